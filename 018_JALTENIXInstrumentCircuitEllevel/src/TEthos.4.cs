@@ -1,0 +1,887 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using JALTENIX.App.Localization;
+using JALTENIX.App.Logging;
+using JALTENIX.App.Tools;
+using JALTENIX.App.Types;
+using JALTENIX.Instrument.Circuit.Ellevel.Base;
+
+
+namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
+{
+    public partial class TEthos : TEllevelBase
+    {
+        #region Overrides
+
+        /// <summary>
+        /// Builds the adjustable settings for the active memory of this circuit. Each entry is
+        /// filled from m_ParamMemory_Struct at index m_ActiveMemory, so that index must be valid
+        /// for every per-memory array read below. The method returns null instead of throwing if
+        /// anything fails, so callers must check for null.
+        /// </summary>
+        protected override TParameterList SetMemoryParameters(TProductStyleInfo a_ProductStyleInfo)
+        {
+            try
+            {
+                TParameterList _ParamList = new TParameterList();
+                TLib_ParameterData _DisplayData = new TLib_ParameterData();
+
+                // This runs before any field of m_ParamMemory_Struct is read, so every rw_Value
+                // below comes from whatever state this call leaves. Moving it later would show
+                // values from before the call.
+                Lib_GetParams();
+
+                // *** Input Group ***
+
+                // Mic. Input
+                _DisplayData.rw_Name = TParamName.MIC_INPUT.ToString();
+                _DisplayData.rw_DisplayName = Resources.rsMicrophoneInput;
+                // Every setting carries five test values and five ship values. The position in the
+                // list, not the value, selects which default applies, so each list must keep
+                // exactly five entries in the same order.
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Units = "";    // Microphone input has no units.
+                // rw_Index values run from 0 to 42 in the order the settings are added here. Pairs
+                // that edit the same stored value share an index (3, 11, 19, 27), so the numbering
+                // is not unique per entry.
+                _DisplayData.rw_Index = (ushort)0;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_DisplayValues = new List<string>
+                    {
+                        Resources.rsMicrophoneAbbrev,
+                        Resources.rsDirectAudioInputDAIAbbrev,
+                        Resources.rsTelecoil,
+                        Resources.rsRearMicOnly,
+                        Resources.rsCardioid,
+                        Resources.rsSuperCardioid,
+                        Resources.rsHyperCardioid,
+                        string.Format("{0} ({1})", Resources.rsAdaptiveDirectionalAbbrev, Resources.rsCardioid),
+                        string.Format("{0} ({1})", Resources.rsAdaptiveDirectionalAbbrev, Resources.rsSuperCardioid),
+                        string.Format("{0} ({1})", Resources.rsAdaptiveDirectionalAbbrev, Resources.rsHyperCardioid),
+                        Resources.rsNoiseGenerator,
+                        Resources.rsMic1Telecoil,
+                        Resources.rsMic1DAI,
+                        Resources.rsMic1NoiseGenerator
+                    };
+                // Maps each label position to a stored value one to one, 0 through 13. The list
+                // must stay the same length as rw_DisplayValues.
+                _DisplayData.rw_DisplayValuesIndex = new List<ushort>()
+                    {
+                        (ushort)0, (ushort)1, (ushort)2, (ushort)3, (ushort)4, (ushort)5, (ushort)6, (ushort)7, (ushort)8, (ushort)9, (ushort)10, (ushort)11, (ushort)12, (ushort)13
+                    };
+                // The maximum is derived from the label count rather than fixed. The 14 labels
+                // above give 14 - 1 = 13, which matches the last entry of rw_DisplayValuesIndex.
+                // Adding a label needs a matching index entry, or the two lists will disagree.
+                _DisplayData.rw_Max = (ushort)(_DisplayData.rw_DisplayValues.Count - 1);
+                // Unlike the other settings, the value is not read straight from
+                // m_ParamMemory_Struct. It goes through GetMicInputFilteredIndexValue, which
+                // receives the display data just built, so the labels and index list must be set
+                // before this call.
+                _DisplayData.rw_Value = this.GetMicInputFilteredIndexValue(_DisplayData);
+
+                // This is the only setting registered with a getter and before/after-set
+                // callbacks. All other settings pass null for all four and are handled only
+                // through their stored value.
+                AddParameterSettings(_DisplayData, _ParamList, null, this.GetMicInput, this.BeforeSettingMicInput, this.AfterSettingMicInput);
+
+                //Preamp Gain
+                _DisplayData = new TLib_ParameterData();
+                // Every setting after the first starts from a fresh TLib_ParameterData. Reusing
+                // the previous object would carry over fields such as rw_LinkingType, rw_Direction
+                // or rw_DisplayValuesIndex that a later setting does not set.
+                _DisplayData.rw_Name = TParamName.PREAMP_GAIN0.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)1;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                // m_PreampGainLst is assigned by reference and shared with Preamp Gain 1. The
+                // compression, kneepoint, MPO and equalizer entries likewise share one list per
+                // kind, so changing a shared list changes every setting that uses it.
+                _DisplayData.rw_DisplayValues = m_PreampGainLst;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.preamp_gain0[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Preamp Gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.PREAMP_GAIN1.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)2;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                _DisplayData.rw_DisplayValues = m_PreampGainLst;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.preamp_gain1[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.C1_RATIO.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
+                // The fifth test and ship value is 0 for every compression ratio and kneepoint.
+                // Elsewhere it matches the other four, so the fifth slot is set separately for
+                // these settings.
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                // The range 0 to 15 gives 16 steps, and each step is expected to have a label in
+                // m_CompressionRatioLst.
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)3;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                // The compression, kneepoint, MPO, equalizer and matrix gain settings use CLSPT
+                // linking. The input, noise reduction, feedback and timing settings leave
+                // rw_LinkingType unset.
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Compression ratio (Same name as Prescriptive parameter).
+                _DisplayData = new TLib_ParameterData();
+                // RATIO1 uses the same rw_Index (3) and the same memory field (C1_Ratio) as
+                // C1_RATIO above, so both names edit one stored value. Only RATIO1 through RATIO8
+                // join the "Ratio" group; C1_RATIO does not. Changing the index or source of one
+                // without the other would let the two names diverge.
+                _DisplayData.rw_Name = TParamName.RATIO1.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)3;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                // The item is looked up by rw_Name after AddParameterSettings has run, so this
+                // line must stay after that call. The "Ratio" group entry must already exist in
+                // _ParamList, or the indexer lookup fails and the whole method returns null. The
+                // same pattern applies to the "TK", "MPO" and "EQ" groups below.
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO2.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)4;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C2_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO3.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)5;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C3_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO4.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)6;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C4_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO5.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)7;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C5_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO6.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)8;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C6_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO7.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)5, (ushort)5, (ushort)5, (ushort)5, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)9;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)5, (ushort)5, (ushort)5, (ushort)5, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C7_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Compression ratio
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.RATIO8.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsCompressionRatioAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Units = "";
+                _DisplayData.rw_Index = (ushort)10;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C8_Ratio[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.C1_TK.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                // The range 0 to 7 gives 8 steps for the kneepoint, taken from m_CompressionTKLst.
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)11;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                // TK1 repeats C1_TK: same rw_Index 11, same field C1_TK and same defaults. Only
+                // TK1 through TK8 are added to the "TK" group.
+                _DisplayData.rw_Name = TParamName.TK1.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)11;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK2.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)12;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C2_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK3.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)13;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C3_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK4.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)14;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C4_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK5.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)15;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C5_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK6.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)16;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C6_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK7.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)17;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C7_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Threshold kneepoint
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TK8.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsThresholdKneepointAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Units = "dBSPL";
+                _DisplayData.rw_Index = (ushort)18;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_CompressionTKLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C8_TK[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["TK"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.C1_MPO.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                // The range 0 to 11 gives 12 steps. Both test and ship defaults sit at the top
+                // step, 11.
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)19);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Maximum Power Output (Same name as Prescriptive parameter)
+                _DisplayData = new TLib_ParameterData();
+                // MPO1 repeats C1_MPO at rw_Index 19 with the same field. Only MPO1 through MPO8
+                // join the "MPO" group.
+                _DisplayData.rw_Name = TParamName.MPO1.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)19);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO2.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)20);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C2_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO3.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)21);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C3_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO4.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)22);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C4_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO5.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)23);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C5_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO6.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)24);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C6_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO7.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)25);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C7_MPO[m_ActiveMemory];
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Maximum Power Output
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MPO8.ToString();
+                _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsMaximumPowerOutputAbbrev);
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = ((ushort)26);
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_DisplayValues = m_MPOLst;
+                _DisplayData.rw_Direction = TParamDirection.MPO;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.C8_MPO[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["MPO"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ1_GAIN.ToString();
+                // These band labels are fixed strings, not taken from Resources, so they are not
+                // localized.
+                _DisplayData.rw_DisplayName = "200 Hz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                // The range 0 to 20 gives 21 steps per band. All twelve bands share
+                // m_EqualizerLst.
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)27;
+                // For the equalizer bands the ship defaults (18) differ from the test defaults
+                // (17) in the first four slots only. Both lists must be edited on purpose.
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Equalizer band gain (Same name as Prescriptive parameter)
+                _DisplayData = new TLib_ParameterData();
+                // EQ1 repeats BEQ1_GAIN at rw_Index 27 with the same field and defaults. Only EQ1
+                // and BEQ2 through BEQ12 join the "EQ" group, so the group holds 12 bands.
+                _DisplayData.rw_Name = TParamName.EQ1.ToString();
+                _DisplayData.rw_DisplayName = "200 Hz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)27;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ2_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "500 Hz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)28;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ2_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ3_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "1.0 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)29;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ3_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ4_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "1.5 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)30;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ4_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ5_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "2.0 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)31;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ5_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ6_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "2.5 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)32;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ6_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ7_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "3.0 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)33;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ7_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ8_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "3.5 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)34;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ8_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ9_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "4.2 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)35;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ9_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ10_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "5.2 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)36;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ10_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ11_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "6.2 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)37;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ11_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Equalizer band gain
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.BEQ12_GAIN.ToString();
+                _DisplayData.rw_DisplayName = "7.2 kHz";
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)38;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_DisplayValues = m_EqualizerLst;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ12_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+                _ParamList["EQ"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
+
+                // Matrix Gain Control
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.MATRIX_GAIN.ToString();
+                _DisplayData.rw_DisplayName = Resources.rsGain;
+                // Matrix gain is the only setting whose test values differ across the five slots
+                // (7, 15, 17, 16, 12). Ship values are 27 in every slot.
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)15, (ushort)17, (ushort)16, (ushort)12 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)47;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)39;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)27, (ushort)27, (ushort)27, (ushort)27, (ushort)27 };
+                // The labels are generated rather than taken from a shared list. This uses the
+                // range 0 to 47 in steps of 1 with rw_Max as the limit, so rw_Max must be set
+                // before this line. If the generated list has one label per step, that gives 48
+                // labels for values 0 to 47.
+                _DisplayData.rw_DisplayValues = CreateItemsList(0, 47, 1, (double)_DisplayData.rw_Max, true);
+                // Gain control gets its own direction tag, as the MPO settings do with
+                // TParamDirection.MPO. Settings without a tag keep the default set by
+                // TLib_ParameterData.
+                _DisplayData.rw_Direction = TParamDirection.GAIN_CONTROL;
+                _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.matrix_gain[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Noise Reduction
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.NOISE_REDUCTION.ToString();
+                _DisplayData.rw_DisplayName = Resources.rsNoiseReduction;
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                // The range 0 to 4 gives five steps. The default is 0 for both test and ship
+                // values.
+                _DisplayData.rw_Max = (ushort)4;
+                _DisplayData.rw_Units = "dB";
+                _DisplayData.rw_Index = (ushort)40;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_NoiseReductionLst;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.Noise_Reduction[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // FBC
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.FBC_ENABLE.ToString();
+                _DisplayData.rw_DisplayName = Resources.rsFeedbackCancellation;
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Min = (ushort)0;
+                // This is an on/off setting with two steps, labelled by m_Boollst.
+                _DisplayData.rw_Max = (ushort)1;
+                _DisplayData.rw_Units = "";    // FBC status has no units.
+                _DisplayData.rw_Index = (ushort)41;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_DisplayValues = m_Boollst;
+                _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.FBC_Enable[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                // Timing (Attack/Release)
+                _DisplayData = new TLib_ParameterData();
+                _DisplayData.rw_Name = TParamName.TimeConstants.ToString();
+                _DisplayData.rw_DisplayName = Resources.rsTimeConstants;
+                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)2 };
+                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.rw_Max = (ushort)8;
+                _DisplayData.rw_Units = "msec";
+                _DisplayData.rw_Index = (ushort)42;
+                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)2 };
+                _DisplayData.rw_DisplayValues = m_TimeConstantsLst;
+                // Only positions 1, 4 and 7 are offered out of the 0 to 8 range. The stored value
+                // is converted by GetTimeConstVal on the next line instead of being cast directly,
+                // so the conversion and this index list must agree.
+                _DisplayData.rw_DisplayValuesIndex = new List<ushort>() { (ushort)1, (ushort)4, (ushort)7 };
+                _DisplayData.rw_Value = GetTimeConstVal(m_ParamMemory_Struct.TimeConstants[m_ActiveMemory]);
+                this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
+
+                return _ParamList;
+            }
+            catch (Exception _Exp)
+            {
+                // The exception is logged and swallowed. A partly built list is discarded, and
+                // null is returned instead.
+                TAppLog.LogException("TEthos.SetMemoryParameters", _Exp, "JALTENIX.Log.txt");
+                return null;
+            }
+        }
+
+        #endregion
+    }
+}

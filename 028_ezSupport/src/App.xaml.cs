@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace ezSupport {
+    public partial class App : Application {
+    }
+}
