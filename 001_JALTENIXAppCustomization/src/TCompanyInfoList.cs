@@ -248,6 +248,13 @@ namespace JALTENIX.App.Customization
             info.Logo = @"images/custom/logos/logo-lantaVex.png";
             base.Add(info);
 
+            foreach (TCustomCompany code in new[] { TCustomCompany.Calmeno, TCustomCompany.JalteNixN, TCustomCompany.EVLEVIKTest })
+            {
+                info = new TCompanyInfo();
+                info.Code = code;
+                base.Add(info);
+            }
+
         }
     }
 }

@@ -13,6 +13,8 @@ namespace JALTENIX.App.Logging
     public class TAppLog
     {
         public const string LOG_FILE_NAME = "JALTENIX.Log.txt";
+        public const string LOG_FILENAME = LOG_FILE_NAME;
+        public const string DEFAULT_LOG_FILENAME = LOG_FILE_NAME;
 
         #region LogMessage Functions
         /// <summary>

@@ -377,6 +377,14 @@ namespace JALTENIX.App.Tools
         }
 
         /// <summary>
+        /// Gets the path of the program's own config file.
+        /// </summary>
+        public static string GetApplicationConfigurationFileName()
+        {
+            return AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+        }
+
+        /// <summary>
         /// Gets the handle of the Process in which this function is called (current app)
         /// </summary>
         /// <returns>The value of this.Handle of this thread's current process</returns>

@@ -11,9 +11,6 @@ using JALTENIX.App.Customization;
 using JALTENIX.App.Localization;
 using JALTENIX.App.Logging;
 using JALTENIX.App.Tools;
-using JALTENIX.App.ViewModel;
-using JALTENIX.HearingAid.UI;
-using JALTENIX.Instrument;
 
 namespace ezFIT
 {

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using JALTENIX.App.Logging;
-using JALTENIX.HearingAid.UI;
 using JALTENIX.App.Localization;
-using JALTENIX.Instrument;
 
 namespace ezFIT
 {

@@ -219,14 +219,20 @@ namespace JALTENIX.App.Types
         RaldaVio = 7,
         Talsatra = 8,
         GarreNo = 10,
+        Vista = GarreNo,
         BralaNor = 12,
+        Bralanor = BralaNor,
         DalveTix = 14,
         Custom = 19,
         AlvoBex = 20,
         Zendevik = 21,
         ZalviTor = 22,
         PelreVan = 23,
-        lantaVex = 24
+        lantaVex = 24,
+        JALTENIX = 25,
+        Calmeno,
+        JalteNixN,
+        EVLEVIKTest
 
     };
 

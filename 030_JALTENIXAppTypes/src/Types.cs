@@ -1,4 +1,3 @@
- using JALTENIX.App.Localization.Localization.Types;
  
  namespace JALTENIX.App.Types
  {

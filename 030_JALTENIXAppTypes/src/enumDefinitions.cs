@@ -519,7 +519,7 @@ namespace JALTENIX.App.Types
     /// used to identify manufacturer, given to manufacturer by HID
     /// </summary>
     //---------------------------------------------
-    public enum TManufacturerID { Welnedor = 14, ExSilent = 25, Custom = 53, Custom1 = 53, Custom2 = 54, Custom3 = 53, Custom4 = 54, Zendevik = 53 }
+    public enum TManufacturerID { Oticon = 3, Welnedor = 14, SBK = Welnedor, ExSilent = 25, Custom = 53, Generic = Custom, Custom1 = 53, Custom2 = 54, Custom3 = 53, Custom4 = 54, Zendevik = 53 }
 
 
     //---------------------------------------------

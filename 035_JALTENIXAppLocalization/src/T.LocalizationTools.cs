@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NUnit.Framework;
 
 
 namespace JALTENIX.App.Localization

@@ -90,13 +90,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Native Language from Code")]
-		[TestCase ("en-US", Result = "English")]
-		[TestCase ("fr-CA", Result = "French")]
-		[TestCase ("ko-KR", Result = "Korean")]
-		[TestCase ("it-IT", Result = "Italian")]
-		[TestCase ("es-ES", Result = "Spanish")]
-		[TestCase ("pt-BR", Result = "Portuguese")]
-		[TestCase ("pl-PL", Result = "Polish")]
+		[TestCase ("en-US", ExpectedResult = "English")]
+		[TestCase ("fr-CA", ExpectedResult = "French")]
+		[TestCase ("ko-KR", ExpectedResult = "Korean")]
+		[TestCase ("it-IT", ExpectedResult = "Italian")]
+		[TestCase ("es-ES", ExpectedResult = "Spanish")]
+		[TestCase ("pt-BR", ExpectedResult = "Portuguese")]
+		[TestCase ("pl-PL", ExpectedResult = "Polish")]
 		public string CheckLangNativeFromCode (string aLangCode)
 		{
 			var result = TLocalizationTools.GetLanguageNativeFromCode (aLangCode);
@@ -107,13 +107,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language Code from Native Language")]
-		[TestCase ("English", Result = "en-US")]
-		[TestCase ("French", Result = "fr-CA")]
-		[TestCase ("Korean", Result = "ko-KR")]
-		[TestCase ("Italian", Result = "it-IT")]
-		[TestCase ("Spanish", Result = "es-ES")]
-		[TestCase ("Portuguese", Result = "pt-BR")]
-		[TestCase ("Polish", Result = "pl-PL")]
+		[TestCase ("English", ExpectedResult = "en-US")]
+		[TestCase ("French", ExpectedResult = "fr-CA")]
+		[TestCase ("Korean", ExpectedResult = "ko-KR")]
+		[TestCase ("Italian", ExpectedResult = "it-IT")]
+		[TestCase ("Spanish", ExpectedResult = "es-ES")]
+		[TestCase ("Portuguese", ExpectedResult = "pt-BR")]
+		[TestCase ("Polish", ExpectedResult = "pl-PL")]
 		public string CheckLangCodeFromNative (string aLangNative)
 		{
 			var result = TLocalizationTools.GetCodeFromLanguageNative (aLangNative);
@@ -124,13 +124,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language in English from Native Language")]
-		[TestCase ("English", Result = "English")]
-		[TestCase ("French", Result = "French")]
-		[TestCase ("Korean", Result = "Korean")]
-		[TestCase ("Italian", Result = "Italian")]
-		[TestCase ("Spanish", Result = "Spanish")]
-		[TestCase ("Portuguese", Result = "Portuguese")]
-		[TestCase ("Polish", Result = "Polish")]
+		[TestCase ("English", ExpectedResult = "English")]
+		[TestCase ("French", ExpectedResult = "French")]
+		[TestCase ("Korean", ExpectedResult = "Korean")]
+		[TestCase ("Italian", ExpectedResult = "Italian")]
+		[TestCase ("Spanish", ExpectedResult = "Spanish")]
+		[TestCase ("Portuguese", ExpectedResult = "Portuguese")]
+		[TestCase ("Polish", ExpectedResult = "Polish")]
 		public string CheckLangEnglishFromNative (string aLangNative)
 		{
 			var result = TLocalizationTools.GetLanguageEnglishFromNative (aLangNative);
@@ -141,13 +141,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language Native from Language in English")]
-		[TestCase ("English", Result = "English")]
-		[TestCase ("French", Result = "French")]
-		[TestCase ("Korean", Result = "Korean")]
-		[TestCase ("Italian", Result = "Italian")]
-		[TestCase ("Spanish", Result = "Spanish")]
-		[TestCase ("Portuguese", Result = "Portuguese")]
-		[TestCase ("Polish", Result = "Polish")]
+		[TestCase ("English", ExpectedResult = "English")]
+		[TestCase ("French", ExpectedResult = "French")]
+		[TestCase ("Korean", ExpectedResult = "Korean")]
+		[TestCase ("Italian", ExpectedResult = "Italian")]
+		[TestCase ("Spanish", ExpectedResult = "Spanish")]
+		[TestCase ("Portuguese", ExpectedResult = "Portuguese")]
+		[TestCase ("Polish", ExpectedResult = "Polish")]
 		public string CheckLangNativeFromEnglish (string aLangEnglish)
 		{
 			var result = TLocalizationTools.GetLanguageNativeFromLanguageEnglish (aLangEnglish);
@@ -159,13 +159,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language in English from Code")]
-		[TestCase ("en-US", Result = "English")]
-		[TestCase ("fr-CA", Result = "French")]
-		[TestCase ("ko-KR", Result = "Korean")]
-		[TestCase ("it-IT", Result = "Italian")]
-		[TestCase ("es-ES", Result = "Spanish")]
-		[TestCase ("pt-BR", Result = "Portuguese")]
-		[TestCase ("pl-PL", Result = "Polish")]
+		[TestCase ("en-US", ExpectedResult = "English")]
+		[TestCase ("fr-CA", ExpectedResult = "French")]
+		[TestCase ("ko-KR", ExpectedResult = "Korean")]
+		[TestCase ("it-IT", ExpectedResult = "Italian")]
+		[TestCase ("es-ES", ExpectedResult = "Spanish")]
+		[TestCase ("pt-BR", ExpectedResult = "Portuguese")]
+		[TestCase ("pl-PL", ExpectedResult = "Polish")]
 		public string CheckLangEnglishFromCode (string aLangCode)
 		{
 			var result = TLocalizationTools.GetLanguageEnglishFromCode (aLangCode);
@@ -176,13 +176,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language Code from Language in English")]
-		[TestCase ("English", Result = "en-US")]
-		[TestCase ("French", Result = "fr-CA")]
-		[TestCase ("Korean", Result = "ko-KR")]
-		[TestCase ("Italian", Result = "it-IT")]
-		[TestCase ("Spanish", Result = "es-ES")]
-		[TestCase ("Portuguese", Result = "pt-BR")]
-		[TestCase ("Polish", Result = "pl-PL")]
+		[TestCase ("English", ExpectedResult = "en-US")]
+		[TestCase ("French", ExpectedResult = "fr-CA")]
+		[TestCase ("Korean", ExpectedResult = "ko-KR")]
+		[TestCase ("Italian", ExpectedResult = "it-IT")]
+		[TestCase ("Spanish", ExpectedResult = "es-ES")]
+		[TestCase ("Portuguese", ExpectedResult = "pt-BR")]
+		[TestCase ("Polish", ExpectedResult = "pl-PL")]
 		public string CheckLangCodeFromEnglish (string aLangEnglish)
 		{
 			var result = TLocalizationTools.GetCodeFromLanguageEnglish (aLangEnglish);
@@ -193,13 +193,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language and Code from Language Code")]
-		[TestCase ("English (en-US)", Result = "en-US")]
-		[TestCase ("French (fr-CA)", Result = "fr-CA")]
-		[TestCase ("Korean (ko-KR)", Result = "ko-KR")]
-		[TestCase ("Italian (it-IT)", Result = "it-IT")]
-		[TestCase ("Spanish (es-ES)", Result = "es-ES")]
-		[TestCase ("Portuguese (pt-BR)", Result = "pt-BR")]
-		[TestCase ("Polish (pl-PL)", Result = "pl-PL")]
+		[TestCase ("English (en-US)", ExpectedResult = "en-US")]
+		[TestCase ("French (fr-CA)", ExpectedResult = "fr-CA")]
+		[TestCase ("Korean (ko-KR)", ExpectedResult = "ko-KR")]
+		[TestCase ("Italian (it-IT)", ExpectedResult = "it-IT")]
+		[TestCase ("Spanish (es-ES)", ExpectedResult = "es-ES")]
+		[TestCase ("Portuguese (pt-BR)", ExpectedResult = "pt-BR")]
+		[TestCase ("Polish (pl-PL)", ExpectedResult = "pl-PL")]
 		public string CheckLangCodeFromLangAndCode (string aLanguageAndCode)
 		{
 			var result = TLocalizationTools.GetCodeFromLanguageAndCode (aLanguageAndCode);
@@ -210,13 +210,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Language And Code from Code")]
-		[TestCase ("en-US", Result = "English (en-US)")]
-		[TestCase ("fr-CA", Result = "French (fr-CA)")]
-		[TestCase ("ko-KR", Result = "Korean (ko-KR)")]
-		[TestCase ("it-IT", Result = "Italian (it-IT)")]
-		[TestCase ("es-ES", Result = "Spanish (es-ES)")]
-		[TestCase ("pt-BR", Result = "Portuguese (pt-BR)")]
-		[TestCase ("pl-PL", Result = "Polish (pl-PL)")]
+		[TestCase ("en-US", ExpectedResult = "English (en-US)")]
+		[TestCase ("fr-CA", ExpectedResult = "French (fr-CA)")]
+		[TestCase ("ko-KR", ExpectedResult = "Korean (ko-KR)")]
+		[TestCase ("it-IT", ExpectedResult = "Italian (it-IT)")]
+		[TestCase ("es-ES", ExpectedResult = "Spanish (es-ES)")]
+		[TestCase ("pt-BR", ExpectedResult = "Portuguese (pt-BR)")]
+		[TestCase ("pl-PL", ExpectedResult = "Polish (pl-PL)")]
 		public string CheckLangAndCodeFromCode (string aLangCode)
 		{
 			var result = TLocalizationTools.GetLanguageAndCodeFromCode (aLangCode);
@@ -228,13 +228,13 @@ namespace JALTENIX.App.Localization
 
 		[Test]
 		[Description ("Check Windows Culture Code")]
-		[TestCase ("en-US", Result = "English - United States")]
-		[TestCase ("fr-CA", Result = "French - Canada")]
-		[TestCase ("ko-KR", Result = "Korean - Korea")]
-		[TestCase ("it-IT", Result = "Italian - Italy")]
-		[TestCase ("es-ES", Result = "Spanish - Spain")]
-		[TestCase ("pt-BR", Result = "Portuguese - Brazil")]
-		[TestCase ("pl-PL", Result = "Polish - Poland")]
+		[TestCase ("en-US", ExpectedResult = "English - United States")]
+		[TestCase ("fr-CA", ExpectedResult = "French - Canada")]
+		[TestCase ("ko-KR", ExpectedResult = "Korean - Korea")]
+		[TestCase ("it-IT", ExpectedResult = "Italian - Italy")]
+		[TestCase ("es-ES", ExpectedResult = "Spanish - Spain")]
+		[TestCase ("pt-BR", ExpectedResult = "Portuguese - Brazil")]
+		[TestCase ("pl-PL", ExpectedResult = "Polish - Poland")]
 		public string CheckWinCultureCode (string aLangCode)
 		{
 			var winCultures = TLocalizationTools.GetWindowsCultureCodes ().ToList ();
