@@ -34,7 +34,7 @@ namespace ezSupport
             // Hide noah utils if not a Noah4 committed company application
             switch (AppCustomization.Company.Code)
             {
-                case TCustomCompany.aaWelnedor:
+                case TCustomCompany.Welnedor:
                     lblNoahSupport.Visibility = Visibility.Visible;
                     lstNoahSupport.Visibility = Visibility.Visible;
                     break;
@@ -271,7 +271,7 @@ namespace ezSupport
                         // The module name includes the running application's version, so the
                         // registration follows the installed build. The target path is quoted
                         // because the install folder may contain spaces.
-                        string ModInstallArgs = "--Install --ManufCode 044 --ManufName 'Welnedor' --ModuleCode 002 --ModuleName 'ezFIT " + AppCustomization.Application.AppVersion + "' --ModuleExeFile 'ezfit.exe' --ModuleHelpFile 'UserDoc.CHM' --ModuleLogoFile 'Noah4.FitMod.Logo.dll' --ModuleTargetPath '" + ExecutableCurDir + "'";
+                        string ModInstallArgs = "--Install --ManufCode 044 --ManufName 'Welnedor' --ModuleCode 002 --ModuleName 'ezFIT " + AppCustomization.Application.AppVersion.Version + "' --ModuleExeFile 'ezfit.exe' --ModuleHelpFile 'UserDoc.CHM' --ModuleLogoFile 'Noah4.FitMod.Logo.dll' --ModuleTargetPath '" + ExecutableCurDir + "'";
                         LaunchApp("Nh4FitModInstall", "Nh4FitModInstall.exe", ModInstallArgs, ExecutableCurDir);
                         break;
                     }

@@ -25,6 +25,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsAGCO", Culture); }
         }
 
+        public static string rsAdvanced {
+            get { return ResourceManager.GetString("rsAdvanced", Culture); }
+        }
+
         public static string rsArc {
             get { return ResourceManager.GetString("rsArc", Culture); }
         }
@@ -49,12 +53,80 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsCanal", Culture); }
         }
 
+        public static string rsColorBeige {
+            get { return ResourceManager.GetString("rsColorBeige", Culture); }
+        }
+
+        public static string rsColorBlack {
+            get { return ResourceManager.GetString("rsColorBlack", Culture); }
+        }
+
+        public static string rsColorBlue {
+            get { return ResourceManager.GetString("rsColorBlue", Culture); }
+        }
+
+        public static string rsColorBrown {
+            get { return ResourceManager.GetString("rsColorBrown", Culture); }
+        }
+
+        public static string rsColorChampagne {
+            get { return ResourceManager.GetString("rsColorChampagne", Culture); }
+        }
+
+        public static string rsColorCharcoal {
+            get { return ResourceManager.GetString("rsColorCharcoal", Culture); }
+        }
+
+        public static string rsColorGray {
+            get { return ResourceManager.GetString("rsColorGray", Culture); }
+        }
+
+        public static string rsColorLightBrown {
+            get { return ResourceManager.GetString("rsColorLightBrown", Culture); }
+        }
+
+        public static string rsColorMocha {
+            get { return ResourceManager.GetString("rsColorMocha", Culture); }
+        }
+
+        public static string rsColorRed {
+            get { return ResourceManager.GetString("rsColorRed", Culture); }
+        }
+
+        public static string rsColorSilver {
+            get { return ResourceManager.GetString("rsColorSilver", Culture); }
+        }
+
+        public static string rsColorTan {
+            get { return ResourceManager.GetString("rsColorTan", Culture); }
+        }
+
+        public static string rsColorTitanium {
+            get { return ResourceManager.GetString("rsColorTitanium", Culture); }
+        }
+
+        public static string rsConsiderHornTubing {
+            get { return ResourceManager.GetString("rsConsiderHornTubing", Culture); }
+        }
+
+        public static string rsConstrictingTubing {
+            get { return ResourceManager.GetString("rsConstrictingTubing", Culture); }
+        }
+
+        public static string rsCustom {
+            get { return ResourceManager.GetString("rsCustom", Culture); }
+        }
+
         public static string rsDevMode {
             get { return ResourceManager.GetString("rsDevMode", Culture); }
         }
 
         public static string rsDispenser {
             get { return ResourceManager.GetString("rsDispenser", Culture); }
+        }
+
+        public static string rsEntry {
+            get { return ResourceManager.GetString("rsEntry", Culture); }
         }
 
         public static string rsExclusiveMode {
@@ -97,8 +169,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsHalfShell", Culture); }
         }
 
+        public static string rsHighNoise {
+            get { return ResourceManager.GetString("rsHighNoise", Culture); }
+        }
+
         public static string rsHighPower {
             get { return ResourceManager.GetString("rsHighPower", Culture); }
+        }
+
+        public static string rsHornTubing {
+            get { return ResourceManager.GetString("rsHornTubing", Culture); }
         }
 
         public static string rsInstafit {
@@ -141,6 +221,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsLangSpanish", Culture); }
         }
 
+        public static string rsLaunchApplication {
+            get { return ResourceManager.GetString("rsLaunchApplication", Culture); }
+        }
+
         public static string rsLeft {
             get { return ResourceManager.GetString("rsLeft", Culture); }
         }
@@ -161,6 +245,14 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsMale", Culture); }
         }
 
+        public static string rsMid {
+            get { return ResourceManager.GetString("rsMid", Culture); }
+        }
+
+        public static string rsMiniBTE {
+            get { return ResourceManager.GetString("rsMiniBTE", Culture); }
+        }
+
         public static string rsMiniCIC {
             get { return ResourceManager.GetString("rsMiniCIC", Culture); }
         }
@@ -169,8 +261,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsMiniCanal", Culture); }
         }
 
+        public static string rsModerateNoise {
+            get { return ResourceManager.GetString("rsModerateNoise", Culture); }
+        }
+
         public static string rsModuleMode {
             get { return ResourceManager.GetString("rsModuleMode", Culture); }
+        }
+
+        public static string rsMultiple {
+            get { return ResourceManager.GetString("rsMultiple", Culture); }
         }
 
         public static string rsMusic {
@@ -185,6 +285,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsNewProductPreview", Culture); }
         }
 
+        public static string rsNoSelfLearning {
+            get { return ResourceManager.GetString("rsNoSelfLearning", Culture); }
+        }
+
         public static string rsNone {
             get { return ResourceManager.GetString("rsNone", Culture); }
         }
@@ -193,12 +297,28 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsNormalWDRC", Culture); }
         }
 
+        public static string rsNotApplicable {
+            get { return ResourceManager.GetString("rsNotApplicable", Culture); }
+        }
+
+        public static string rsOK {
+            get { return ResourceManager.GetString("rsOK", Culture); }
+        }
+
         public static string rsOTE {
             get { return ResourceManager.GetString("rsOTE", Culture); }
         }
 
+        public static string rsPathNotFound {
+            get { return ResourceManager.GetString("rsPathNotFound", Culture); }
+        }
+
         public static string rsPower {
             get { return ResourceManager.GetString("rsPower", Culture); }
+        }
+
+        public static string rsPremium {
+            get { return ResourceManager.GetString("rsPremium", Culture); }
         }
 
         public static string rsProgBoxEMiniTec {
@@ -209,8 +329,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsProgBoxHiPro", Culture); }
         }
 
+        public static string rsProgrammingBoxTest {
+            get { return ResourceManager.GetString("rsProgrammingBoxTest", Culture); }
+        }
+
         public static string rsPushButton {
             get { return ResourceManager.GetString("rsPushButton", Culture); }
+        }
+
+        public static string rsQuiet {
+            get { return ResourceManager.GetString("rsQuiet", Culture); }
         }
 
         public static string rsRIC {
@@ -227,6 +355,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsRight {
             get { return ResourceManager.GetString("rsRight", Culture); }
+        }
+
+        public static string rsSelfLearning {
+            get { return ResourceManager.GetString("rsSelfLearning", Culture); }
         }
 
         public static string rsStandard {
@@ -249,6 +381,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsSuper80", Culture); }
         }
 
+        public static string rsSuperPower {
+            get { return ResourceManager.GetString("rsSuperPower", Culture); }
+        }
+
         public static string rsTelephone {
             get { return ResourceManager.GetString("rsTelephone", Culture); }
         }
@@ -263,6 +399,22 @@ namespace JALTENIX.App.Localization {
 
         public static string rsTheatreWorshipHall {
             get { return ResourceManager.GetString("rsTheatreWorshipHall", Culture); }
+        }
+
+        public static string rsThisToolIsNotSupportedByThisOperatingSystemPlatform {
+            get { return ResourceManager.GetString("rsThisToolIsNotSupportedByThisOperatingSystemPlatform", Culture); }
+        }
+
+        public static string rsThisToolWasNotFound {
+            get { return ResourceManager.GetString("rsThisToolWasNotFound", Culture); }
+        }
+
+        public static string rsThisVentSizeGeneratesOcclusion {
+            get { return ResourceManager.GetString("rsThisVentSizeGeneratesOcclusion", Culture); }
+        }
+
+        public static string rsThisVentSizeNotRequired {
+            get { return ResourceManager.GetString("rsThisVentSizeNotRequired", Culture); }
         }
 
         public static string rsToggleSwitch {
