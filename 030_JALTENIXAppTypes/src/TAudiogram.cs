@@ -118,7 +118,10 @@ namespace JALTENIX.App.Types
         ParameterListError,
         FeatureNOTSupported,
         NoProgIntfaceSide,
-        UnknownError
+        UnknownError,
+        NotDetected,
+        CustomMethodExecutionFailed,
+        CustomMethodParamError
     };
 
     /// <summary>
@@ -128,6 +131,8 @@ namespace JALTENIX.App.Types
     public enum TCircuitID
     {
         Unknown = 0,
+        LCC_NONE = Unknown,
+        cUnknown = Unknown,
 
         DigitalOne2ITE = 1,
         DigitalOne2CT = 2,
@@ -202,7 +207,10 @@ namespace JALTENIX.App.Types
         Soft = 40,
         Average = 60,
         Loud = 80,
-        Output90 = 90
+        Output90 = 90,
+        Soft_40 = Soft,
+        Average_60 = Average,
+        Loud_80 = Loud
     };
 
     /// <summary>
@@ -213,6 +221,7 @@ namespace JALTENIX.App.Types
     {
         [System.ComponentModel.Description("Welnedor Hearing Instruments")]
         Unbranded = 0,
+        Neutral = Unbranded,
         Welnedor = 1,
         Brinevan = 3,
         Acoustics = 4,
@@ -232,7 +241,8 @@ namespace JALTENIX.App.Types
         JALTENIX = 25,
         Calmeno,
         JalteNixN,
-        EVLEVIKTest
+        EVLEVIKTest,
+        DRAVARIX
 
     };
 

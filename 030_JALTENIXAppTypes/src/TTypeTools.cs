@@ -181,6 +181,8 @@ namespace JALTENIX.App.Types
                     return string.Format("{0} v.{1} ({2})", Localization.Resources.rsFittingFormula, 3, 2009);
                 case TPrescriptionType.NALNL1:
                     return "NAL-NL1";
+                case TPrescriptionType.DSLV5Ped:
+                    return "DSL v5.0 Pediatric";
             }
 
             return Localization.Resources.rsUndefined;

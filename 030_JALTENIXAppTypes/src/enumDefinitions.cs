@@ -276,7 +276,8 @@ namespace JALTENIX.App.Types
         /// <summary>
         /// Trimmer1 through Trimmer4 are consecutive, and Trimmer4 is the highest id.
         /// </summary>
-        Trimmer1,Trimmer2,Trimmer3,Trimmer4
+        Trimmer1,Trimmer2,Trimmer3,Trimmer4,
+        Invalid
     };
 
     //---------------------------------------------
@@ -290,10 +291,14 @@ namespace JALTENIX.App.Types
         /// ReadOnly is 0, so a default value means read-only.
         /// </summary>
         ReadOnly,
-        ReadWrite
+        ReadWrite,
+        readOnly = ReadOnly,
+        Manufacturing,
+        ClinicModify,
+        Factory
     };
 
-    public enum TParamLinkType { Absolute, Relative }
+    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf }
 
     //---------------------------------------------
     /// <summary>
@@ -321,7 +326,10 @@ namespace JALTENIX.App.Types
         /// <summary>
         /// List parameter based on specific data
         /// </summary>
-        DataList
+        DataList,
+        ListBox,
+        TextBox,
+        ComboBox
     }
 
     //---------------------------------------------
@@ -351,7 +359,14 @@ namespace JALTENIX.App.Types
         /// Param direction requires all parameters to be sent in in reverse order
         /// using the index from the parameter defined array and the order parameter defined
         /// </summary>
-        ReverseOrderBoth = 3
+        ReverseOrderBoth = 3,
+        Direct = IncrementalOrder,
+        Reverse = 4,
+        Flipped = 5,
+        ReverseFlipped = 6,
+        singleDirection = 7,
+        increasingDirection = 8,
+        Both = 9
     }
 
     //---------------------------------------------
@@ -385,7 +400,8 @@ namespace JALTENIX.App.Types
         /// to the enum yields Acoustap.
         /// </summary>
         [Description("SoftTouch")]
-        Acoustap
+        Acoustap,
+        stock
     }
 
     //---------------------------------------------
@@ -462,7 +478,8 @@ namespace JALTENIX.App.Types
         [Description("Fitting Formula v.1 (2001)")]FIG6WelnedorV1 = 1,
         [Description("Fitting Formula v.2 (2006)")]FIG6WelnedorV2 = 2,
         [Description("Fitting Formula v.3 (2009)")]FIG6WelnedorV3 = 4,
-        [Description("NAL-NL1")]NALNL1 = 3
+        [Description("NAL-NL1")]NALNL1 = 3,
+        [Description("DSL v5.0 Pediatric")]DSLV5Ped = 5
     }
 
     /// <summary>
@@ -473,7 +490,8 @@ namespace JALTENIX.App.Types
         None,
         [Description("Ship")]
         Shipping,
-        Test
+        Test,
+        Testing = Test
     }
 
     //---------------------------------------------
@@ -494,7 +512,12 @@ namespace JALTENIX.App.Types
         OpenRealEarSimulated,
         Standard,                                   // Power tubing
         ClosedPower,
-        ClosedHighPower
+        ClosedHighPower,
+        RIC270,
+        RIC500,
+        RIC1300,
+        Classic,
+        Normal
     }
 
 
@@ -511,7 +534,7 @@ namespace JALTENIX.App.Types
     /// used for side or device id
     /// </summary>
     //---------------------------------------------
-    public enum TSide { Left, Right, Both }
+    public enum TSide { Left, Right, Both, Unknown }
 
 
     //---------------------------------------------
@@ -533,6 +556,7 @@ namespace JALTENIX.App.Types
         /// Undefined is 0, so a default value means no interface type has been chosen.
         /// </summary>
         Undefined,
+        None = Undefined,
         Simulation,
         [Description("HI-PRO")]
         HiPro,
@@ -680,7 +704,15 @@ namespace JALTENIX.App.Types
         Undefined = -1,
         Custom = 1,
         Memory = 2,
-        Config = 3
+        Config = 3,
+        CustomSettings = Custom,
+        Configuration = Config,
+        ActiveMemory = Memory,
+        ConfigMemory = Config,
+        NoneSaveAllTo3 = Undefined,
+        NonLinear = 4,
+        dtypeDiscreet = 5,
+        Uint = 6
     }
 
     /// <summary>
@@ -723,7 +755,21 @@ namespace JALTENIX.App.Types
         [Description("Super70")]
         Super70 = 14,
         [Description("Instafit")]
-        Instafit = 15
+        Instafit = 15,
+        [Description("ITC")]
+        ITC = 16,
+        [Description("BTERitz")]
+        BTERitz = 17,
+        [Description("Open")]
+        Open = 18,
+        [Description("Slim")]
+        Slim = 19,
+        [Description("IDO")]
+        IDO = 20,
+        [Description("Other")]
+        Other = 21,
+        Unknown = Undefined,
+        IIC = MiniCIC
     }
     
     /// <summary>
@@ -787,6 +833,10 @@ namespace JALTENIX.App.Types
         /// the default.
         /// </summary>
         prod_Unknown = -2,
+        Unknown = prod_Unknown,
+        PRODUCTID_NONE = -1,
+        cUnitialized = PRODUCTID_NONE,
+        notSet = PRODUCTID_NONE,
         prod_Unbranded = 0,
 
         prod_Instinct = 10,
@@ -914,7 +964,8 @@ namespace JALTENIX.App.Types
         prod_Shooter8 = 132,
         prod_IntuitionAudion8 = 133,
         prod_Intuition6OTE = 134,
-        prod_Intuition8OTE = 135
+        prod_Intuition8OTE = 135,
+        IO_4 = 136
     };
 
     //--------------------------------------------

@@ -16,9 +16,9 @@ namespace JALTENIX.Fitting.Prescriptions
         /// are generated there.
         /// </summary>
         private App.Types.TPrescriptionType m_prescriptionType;
-        private App.Types.TInstrumentDetectedResults m_DetectedSide = App.Types.TInstrumentDetectedResults.IDR_Right;
+        private App.Types.TInstrumentDetectedResults m_DetectedSide = App.Types.TInstrumentDetectedResults.Right;
         private App.Types.TInstrumentStyle m_Style = App.Types.TInstrumentStyle.Unknown;
-        private App.Types.TAutofitAlgorithm m_AutofitAlgorithm = App.Types.TAutofitAlgorithm.Pro;
+        private App.Types.TAutofitAlgorithm m_AutofitAlgorithm = App.Types.TAutofitAlgorithm.AutofitV2;
         private int[] m_Audiogram;
         private Prescriptions.NALNL1.TNALNL1 m_NALNL1;
 
@@ -114,15 +114,15 @@ namespace JALTENIX.Fitting.Prescriptions
 
             this.m_NALNL1.SetAudiogram(this.m_Audiogram);
 
-            // Only IDR_Right maps to FirstFit. Every other detected side, including unknown
-            // values, maps to SecondFit.
-            if (this.m_DetectedSide == App.Types.TInstrumentDetectedResults.IDR_Right)
+            // Only Right maps to fitMonaural. Every other detected side, including unknown
+            // values, maps to fitBinaural.
+            if (this.m_DetectedSide == App.Types.TInstrumentDetectedResults.Right)
             {
-                Storeside = Prescriptions.NALNL1.TNALNL1.TNALFitting.FirstFit;
+                Storeside = Prescriptions.NALNL1.TNALNL1.TNALFitting.fitMonaural;
             }
             else
             {
-                Storeside = Prescriptions.NALNL1.TNALNL1.TNALFitting.SecondFit;
+                Storeside = Prescriptions.NALNL1.TNALNL1.TNALFitting.fitBinaural;
             }
 
             // Only the upper bound is enforced. Counts above 4 become 4, and smaller or negative
@@ -186,21 +186,21 @@ namespace JALTENIX.Fitting.Prescriptions
                 // Behind The Ear (Classic BTEs)
                 case App.Types.TInstrumentStyle.BTE:
                 case App.Types.TInstrumentStyle.BTERitz:
-                    // With PM_70 the classic BTE styles use the Super70 curves, and all other
+                    // With Super70 the classic BTE styles use the Super70 curves, and all other
                     // power matrices use the BTE and FShell curves.
-                    if (a_PowerMatrix == App.Types.TPowerMatrix.PM_70)
+                    if (a_PowerMatrix == App.Types.TPowerMatrix.Super70)
                         target = this.FIG6WelnedorV2_Super70(a_TargetCurve, a_Frequency, a_HTL);
                     else
                         target = this.FIG6WelnedorV2_BTE_FShell(a_TargetCurve, a_Frequency, a_HTL);
                     break;
 
                 // BTE 4 channel ProWin
-                case App.Types.TInstrumentStyle.VoyageI:
+                case App.Types.TInstrumentStyle.Super60:
                     target = this.FIG6WelnedorV2_Super60(a_TargetCurve, a_Frequency, a_HTL);
                     break;
 
                 // BTE 4 channel HW
-                case App.Types.TInstrumentStyle.LexieXT:
+                case App.Types.TInstrumentStyle.Super70:
                     target = this.FIG6WelnedorV2_Super70(a_TargetCurve, a_Frequency, a_HTL);
                     break;
                 
@@ -216,7 +216,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         case App.Types.TTubingType.RIC270:
                         case App.Types.TTubingType.RIC500:
                         case App.Types.TTubingType.RIC1300:
-                        case App.Types.TTubingType.Power:
+                        case App.Types.TTubingType.Standard:
                             target = this.FIG6WelnedorV2_BTE_FShell(a_TargetCurve, a_Frequency, a_HTL);
                             break;
                         default:
@@ -247,27 +247,27 @@ namespace JALTENIX.Fitting.Prescriptions
                 case App.Types.TInstrumentStyle.CIC:
                 case App.Types.TInstrumentStyle.ITC:
                 case App.Types.TInstrumentStyle.IIC:
-                    result = NALNL1.TNALNL1.TNALInstrumentType.Courier;
+                    result = NALNL1.TNALNL1.TNALInstrumentType.itCIC;
                     break;
                 case App.Types.TInstrumentStyle.MiniCanal:
                 case App.Types.TInstrumentStyle.Canal: // HC - 10 channel Canal
-                    result = NALNL1.TNALNL1.TNALInstrumentType.HearingCentreCanal;
+                    result = NALNL1.TNALNL1.TNALInstrumentType.itITC;
                     break;
                 case App.Types.TInstrumentStyle.RIC: // RC
                 case App.Types.TInstrumentStyle.BTERitz:
-                    result = NALNL1.TNALNL1.TNALInstrumentType.HearingCentreSlim;
+                    result = NALNL1.TNALNL1.TNALInstrumentType.itITE;
                     break;
-                case App.Types.TInstrumentStyle.VoyageI:
+                case App.Types.TInstrumentStyle.Super60:
                 case App.Types.TInstrumentStyle.BTE:
                 case App.Types.TInstrumentStyle.Other:
                 case App.Types.TInstrumentStyle.Open:      // HC - Open Ear was sold with tubes - SA10S
                 case App.Types.TInstrumentStyle.Slim: // HS at the time
                 case App.Types.TInstrumentStyle.IDO:          // 10 channels
-                    result = NALNL1.TNALNL1.TNALInstrumentType.Miscellaneous;
+                    result = NALNL1.TNALNL1.TNALInstrumentType.itBTE;
                     break;
                 // Styles not listed here fall back to the same NAL type as RIC.
                 default:
-                    result = NALNL1.TNALNL1.TNALInstrumentType.HearingCentreSlim;
+                    result = NALNL1.TNALNL1.TNALInstrumentType.itITE;
                     break;
             }
             return result;
@@ -475,14 +475,14 @@ namespace JALTENIX.Fitting.Prescriptions
             double target = 0.0;
             
             // remap frequency
-            if (this.m_AutofitAlgorithm == App.Types.TAutofitAlgorithm.Pro)
+            if (this.m_AutofitAlgorithm == App.Types.TAutofitAlgorithm.AutofitV2)
             {
                 switch (a_Frequency)
                 {
-                    case App.Types.TFreq10.f4000:   
-                        a_Frequency = App.Types.TFreq10.f5000; break;
-                    case App.Types.TFreq10.f5000: 
-                        a_Frequency = App.Types.TFreq10.f6000; break;
+                    case App.Types.TFreq10.Freq4000:   
+                        a_Frequency = App.Types.TFreq10.Freq6000; break;
+                    case App.Types.TFreq10.Freq6000: 
+                        a_Frequency = App.Types.TFreq10.Freq8000; break;
                 }
             }
 
@@ -491,7 +491,7 @@ namespace JALTENIX.Fitting.Prescriptions
                 case App.Types.TCurves.Soft_40:
                     switch (a_Frequency)
                     {
-                        case App.Types.TFreq10.f250:
+                        case App.Types.TFreq10.Freq0250:
                             target = 0.0;
                             break;
                         
@@ -500,8 +500,8 @@ namespace JALTENIX.Fitting.Prescriptions
                         \----500 and 750 gain of 0 dB for hearing <=40 dB HL.---
                         \-------Gain = (Hearing Level -55) x 0.5 at 55--------- 
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f500:
-                        case App.Types.TFreq10.f750:
+                        case App.Types.TFreq10.Freq0500:
+                        case App.Types.TFreq10.Freq0750:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL >= 60) target = 20;
                             else if (a_HTL >= 55) target = 15;
@@ -519,9 +519,9 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = (HL / 3) at HLs <= 70 dB------------
                         \---------Gain = ((2 x (HL -55))/ 3) +30 at HL >70------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f1000:
-                        case App.Types.TFreq10.f1500:
-                        case App.Types.TFreq10.f2000:
+                        case App.Types.TFreq10.Freq1000:
+                        case App.Types.TFreq10.Freq1500:
+                        case App.Types.TFreq10.Freq2000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL >= 75) target = 30;
                             else if (a_HTL >= 45) target = Math.Round((double)a_HTL / 2.5);
@@ -535,19 +535,19 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = (HL / 3) at HLs <= 70 dB------------
                         \----------Gain = ((1.75 x (HL -55))/ 3) +30 at HL >70--------------------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f3000:
+                        case App.Types.TFreq10.Freq3000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL <= 80) target = a_HTL / 2;
                             else target = 40;
                             break;
 
-                        case App.Types.TFreq10.f4000:
+                        case App.Types.TFreq10.Freq4000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL <= 70) target = a_HTL / 2 - 6;
                             else
                                 target = 30;
                             break;
-                        case App.Types.TFreq10.f5000:
+                        case App.Types.TFreq10.Freq6000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL <= 70) target = a_HTL/2 - 16;
                             else
@@ -563,7 +563,7 @@ namespace JALTENIX.Fitting.Prescriptions
                 case App.Types.TCurves.Average_60:
                     switch (a_Frequency)
                     {
-                        case App.Types.TFreq10.f250:
+                        case App.Types.TFreq10.Freq0250:
                             target = 0.0;
                             break;
                         
@@ -572,8 +572,8 @@ namespace JALTENIX.Fitting.Prescriptions
                         \----500 and 750 gain of 0 dB for hearing <=40 dB HL.---
                         \-------Gain = (Hearing Level -55) x 0.5 at 55--------- 
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f500:
-                        case App.Types.TFreq10.f750:
+                        case App.Types.TFreq10.Freq0500:
+                        case App.Types.TFreq10.Freq0750:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL >= 60) target = 17;
                             else if (a_HTL >= 55) target = 12;
@@ -590,9 +590,9 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = (HL / 3) - 3 at HLs <= 70 dB------------
                         \---------Gain = ((2 x (HL -55))/ 3) +30-3 at HL >70------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f1000:
-                        case App.Types.TFreq10.f1500:
-                        case App.Types.TFreq10.f2000:
+                        case App.Types.TFreq10.Freq1000:
+                        case App.Types.TFreq10.Freq1500:
+                        case App.Types.TFreq10.Freq2000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL >= 75) target = 27;
                             else if (a_HTL >= 45) target = Math.Round(a_HTL / 2.5) - 3;
@@ -606,7 +606,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = (HL / 3) - 3 at HLs <= 50 dB------------
                         \----------Gain = ((1.75 x (HL -55))/ 3) +30-3 at HL >70--------------------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f3000:
+                        case App.Types.TFreq10.Freq3000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL > 80) target = 37;
                             else if (a_HTL >= 35) target = a_HTL / 2 - 3;
@@ -619,14 +619,14 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = (HL / 2) - 6 to 70 dB------------
                         \----------Gain = 30 dB at HLs > 70 dB--------------------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f4000:
+                        case App.Types.TFreq10.Freq4000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL > 70) target = 27;
                             else if (a_HTL >= 35) target = a_HTL / 2 - 9;
                             else target = 0;
                             break;
                         
-                        case App.Types.TFreq10.f5000:
+                        case App.Types.TFreq10.Freq6000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL > 70) target = 17;
                             else if (a_HTL >= 35) target = a_HTL / 2 - 19;
@@ -647,14 +647,14 @@ namespace JALTENIX.Fitting.Prescriptions
                         \---- gain of 0 dB for hearing <=40 dB HL.---
                         \---- gain of 30.16 dB for hearing >110 dB HL.--------- 
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f250:
+                        case App.Types.TFreq10.Freq0250:
                             target = 0.0;
                             break;
-                        case App.Types.TFreq10.f500:
-                        case App.Types.TFreq10.f750:
-                        case App.Types.TFreq10.f1000:
-                        case App.Types.TFreq10.f1500:
-                        case App.Types.TFreq10.f2000:
+                        case App.Types.TFreq10.Freq0500:
+                        case App.Types.TFreq10.Freq0750:
+                        case App.Types.TFreq10.Freq1000:
+                        case App.Types.TFreq10.Freq1500:
+                        case App.Types.TFreq10.Freq2000:
                             target = DefaultLoudTarget(a_HTL);
                             break;
                         /*----------------------------------------------------
@@ -663,17 +663,17 @@ namespace JALTENIX.Fitting.Prescriptions
                         \------------Gain = 32 dB at HLs > 100 dB------------
                         \----------Gain = (2 x (HL -110)) below 170 dB--------------------
                         \--------------------------------------------------- */
-                        case App.Types.TFreq10.f3000:
+                        case App.Types.TFreq10.Freq3000:
                             if (a_HTL >= 255) target = 0;
                             else if (a_HTL >= 100) target = 32;
                             else if (a_HTL > 40) target = 0.1 * Math.Pow(a_HTL - 40, 1.4);
                             else target = 0;
                             break;
-                        case App.Types.TFreq10.f4000:
+                        case App.Types.TFreq10.Freq4000:
                             if (a_HTL >= 100) target = 32;
                             else target = DefaultLoudTarget(a_HTL) - 6;
                             break;
-                        case App.Types.TFreq10.f5000:
+                        case App.Types.TFreq10.Freq6000:
                             if (a_HTL >= 100) target = 32;
                             else target = DefaultLoudTarget(a_HTL) - 16;
                             break;
@@ -834,12 +834,12 @@ namespace JALTENIX.Fitting.Prescriptions
                 case App.Types.TInstrumentStyle.BTE:
                     {
                         result = GetTargetValue(a_TargetCurve, loud, average, soft);
-                        // PM_70 BTEs are not capped but are cut by a fixed amount at the top two
-                        // bands. An average target of 40 at 6000 becomes 10.
-                        if (a_PowerMatrix == App.Types.TPowerMatrix.PM_70)
+                        // Super70 BTEs are not capped but are cut by a fixed amount at the top two
+                        // bands. An average target of 40 at 8000 becomes 10.
+                        if (a_PowerMatrix == App.Types.TPowerMatrix.Super70)
                         {
-                            if (Freq == App.Types.TFreq10.f5000) result -= 15;
-                            else if (Freq == App.Types.TFreq10.f6000) result -= 30;
+                            if (Freq == App.Types.TFreq10.Freq6000) result -= 15;
+                            else if (Freq == App.Types.TFreq10.Freq8000) result -= 30;
                         }
                     }
                     break;
@@ -865,17 +865,17 @@ namespace JALTENIX.Fitting.Prescriptions
             else
             {
                 // The table is chosen by the algorithm stored by SetPrescriptionData.
-                if (this.m_AutofitAlgorithm == App.Types.TAutofitAlgorithm.Pro) // Autofit PRO rolloff
+                if (this.m_AutofitAlgorithm == App.Types.TAutofitAlgorithm.AutofitV2) // Autofit PRO rolloff
                 {
                     switch (Freq)
                     {
-                        case App.Types.TFreq10.f4000:
+                        case App.Types.TFreq10.Freq4000:
                             rollofftarget = -18;
                             break;
-                        case App.Types.TFreq10.f5000:
+                        case App.Types.TFreq10.Freq6000:
                             rollofftarget = -26;
                             break;
-                        case App.Types.TFreq10.f6000:
+                        case App.Types.TFreq10.Freq8000:
                             rollofftarget = -30;
                             break;
                         default:
@@ -887,13 +887,13 @@ namespace JALTENIX.Fitting.Prescriptions
                 {
                     switch (Freq)
                     {
-                        case App.Types.TFreq10.f4000:
+                        case App.Types.TFreq10.Freq4000:
                             rollofftarget = -15;
                             break;
-                        case App.Types.TFreq10.f5000:
+                        case App.Types.TFreq10.Freq6000:
                             rollofftarget = -23;
                             break;
-                        case App.Types.TFreq10.f6000:
+                        case App.Types.TFreq10.Freq8000:
                             rollofftarget = -28;
                             break;
                         default:
@@ -904,7 +904,7 @@ namespace JALTENIX.Fitting.Prescriptions
             }
 
             // IDO adds -5 at every frequency, including those that would otherwise be 0. For
-            // example, Pro at 5000 gives -26 - 5 = -31, and 1000 gives -5.
+            // example, AutofitV2 at 6000 gives -26 - 5 = -31, and 1000 gives -5.
             if (this.m_Style == App.Types.TInstrumentStyle.IDO)
                 rollofftarget = rollofftarget + -5;
 

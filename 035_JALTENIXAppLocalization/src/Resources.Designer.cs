@@ -105,6 +105,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsColorTitanium", Culture); }
         }
 
+        public static string rsConnectInstrument {
+            get { return ResourceManager.GetString("rsConnectInstrument", Culture); }
+        }
+
         public static string rsConsiderHornTubing {
             get { return ResourceManager.GetString("rsConsiderHornTubing", Culture); }
         }
@@ -183,6 +187,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsInstafit {
             get { return ResourceManager.GetString("rsInstafit", Culture); }
+        }
+
+        public static string rsInstrumentConnectionError {
+            get { return ResourceManager.GetString("rsInstrumentConnectionError", Culture); }
         }
 
         public static string rsIntenseNoise {
@@ -301,6 +309,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsNotApplicable", Culture); }
         }
 
+        public static string rsNotAvailableAbbrev {
+            get { return ResourceManager.GetString("rsNotAvailableAbbrev", Culture); }
+        }
+
         public static string rsOK {
             get { return ResourceManager.GetString("rsOK", Culture); }
         }
@@ -311,6 +323,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsPathNotFound {
             get { return ResourceManager.GetString("rsPathNotFound", Culture); }
+        }
+
+        public static string rsPleaseVerifyInstrumentConnectivity {
+            get { return ResourceManager.GetString("rsPleaseVerifyInstrumentConnectivity", Culture); }
         }
 
         public static string rsPower {
@@ -355,6 +371,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsRight {
             get { return ResourceManager.GetString("rsRight", Culture); }
+        }
+
+        public static string rsSelectTheConnectButtonToReconnectInstrument {
+            get { return ResourceManager.GetString("rsSelectTheConnectButtonToReconnectInstrument", Culture); }
         }
 
         public static string rsSelfLearning {
