@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using JALTENIX.App.Customization;
 using JALTENIX.App.Types;
 using JALTENIX.Products.Specifications;
@@ -17,18 +16,9 @@ namespace Tests.Products
     [TestFixture]
     public class ProductSpecificationListTests
     {
-        /// <summary>
-        /// Builds the list as its constructor does, minus CreateDefaultList's try/catch: Mono has no
-        /// PresentationFramework, so a method naming the WPF MessageBox cannot be compiled here.
-        /// </summary>
         private static TProductSpecificationList NewList(TCustomCompany company, params TAppPermissionType[] permissions)
         {
-            var list = (TProductSpecificationList)FormatterServices.GetUninitializedObject(typeof(TProductSpecificationList));
-            typeof(List<TProductSpecification>).GetConstructor(Type.EmptyTypes).Invoke(list, null);
-            list.CustomCompany = company;
-            list.PermissionTypeList = new ObservableCollection<TAppPermissionType>(permissions);
-            list.RefreshList();
-            return list;
+            return new TProductSpecificationList(company, new ObservableCollection<TAppPermissionType>(permissions));
         }
 
         [TestCase(TCustomCompany.Welnedor, false, "BTE 478P,Cue,Flx 4,Intuition 4,Intuition RIC 6,Octane 12,Sparo 4")]
