@@ -25,7 +25,7 @@ namespace JALTENIX.App.Database
          /// Add our new connection string to
          /// ConnectionStringSettingsCollection
 
-         string connName = "JALTENIX.App.Database.Properties.Settings.ezFIT5DB_localhost";
+         string connName = "ezFIT5DB_localhost";
          // The setting is added, not replaced; adding when one with this name is already in the
          // config file makes Add throw, so this method suits a first-time setup only.
          ConnectionStringSettings mySettings = new ConnectionStringSettings(

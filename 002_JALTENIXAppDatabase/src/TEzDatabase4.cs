@@ -60,6 +60,27 @@ namespace JALTENIX.App.Database
             return DataSet.Tables[0];
         }
 
+        /// <summary>
+        /// True when the table has every column an ezFIT4 patient row is read by: the key and the
+        /// fields that the upgrade copies into an ezFIT5 patient.
+        /// </summary>
+        public bool IsValidEzFIT4PatientTable(DataTable APatientTable)
+        {
+            string[] lColumns = { "PatientRecID", "PatientID", "LastName", "FirstName", "Address1", "Address2", "City", "State",
+                                  "Zip", "Country", "HomePhone", "WorkPhone", "MobilePhone", "Email", "Gender", "BirthDate" };
+
+            foreach (string lColumn in lColumns)
+            {
+                if (!APatientTable.Columns.Contains(lColumn))
+                {
+                    TAppLog.LogMessage("TEzDatabase4.IsValidEzFIT4PatientTable", String.Format("Column {0} is missing.", lColumn), "JALTENIX.Log.txt");
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
         public DataTable GetFittingSessionRec(int AFittingSessionRecID)
         {
             return GetTableRec( AFittingSessionRecID, "FittingSession", "FitSessionRecID");

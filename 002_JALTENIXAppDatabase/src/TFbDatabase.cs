@@ -125,17 +125,16 @@ namespace JALTENIX.App.Database
 
             // Create Database Tables
             FbScript script;
-            script = new FbScript(pathScript);
+            script = FbScript.LoadFromFile(pathScript);
             script.Parse();
 
             using (FbConnection c = new FbConnection(ConnectionStringCfgMgr))
             {
                 // The batch runs the parsed statements in the order the script lists them.
                 FbBatchExecution fbe = new FbBatchExecution(c);
-                foreach (string s in script.Results)
-                    fbe.SqlStatements.Add(s);
+                fbe.AppendSqlStatements(script);
 
-                TAppLog.LogMessage("TFbDatabase.CreateDatabase", $"SQL script:\r\n{fbe.SqlStatements}");
+                TAppLog.LogMessage("TFbDatabase.CreateDatabase", $"SQL script:\r\n{fbe.Statements}");
                 fbe.Execute();
                 TAppLog.LogMessage("TFbDatabase.CreateDatabase", $"Finished executing SQL script.");
             }
@@ -342,6 +341,15 @@ namespace JALTENIX.App.Database
             lCS += string.Format("Password={0};", "masterkey");
             lCS += string.Format("Dialect={0}", 3);
             return lCS;
+        }
+
+        /// <summary>
+        /// Builds the connection string of this object's ServerName, Database and ServerType. Like
+        /// ConnectionStringBuilder, it does not change where the methods of this class connect.
+        /// </summary>
+        public string BuildConnectionString()
+        {
+            return BuildConnectionString(_ServerName, _Database, (TFbDatabaseServerType)(int)_ServerType);
         }
 
         /// <summary>
