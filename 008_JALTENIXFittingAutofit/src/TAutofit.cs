@@ -663,7 +663,7 @@ namespace JALTENIX.Fitting.Autofit
 			
 			int nAvgLevel;
 			List<int> nAvgList = new List<int>();
-			TFreq10 a = TFreq10.Freq250;	// Start index.
+			TFreq10 a = TFreq10.Freq0250;	// Start index.
 			TFreq10 b = TFreq10.Freq8000;	// End index.
 			
 			// Using the channel identifier, set the FREQ 10 id range to get stimuli for.
@@ -673,7 +673,7 @@ namespace JALTENIX.Fitting.Autofit
 				// 1 channel basic...
 				case 1:
 					
-					a = TFreq10.Freq500;
+					a = TFreq10.Freq0500;
 					b = TFreq10.Freq4000;
 					break;
 					
@@ -684,7 +684,7 @@ namespace JALTENIX.Fitting.Autofit
 					{
 						case 1:
 							
-							a = TFreq10.Freq250;
+							a = TFreq10.Freq0250;
 							b = TFreq10.Freq1500;
 							break;
 							
@@ -704,7 +704,7 @@ namespace JALTENIX.Fitting.Autofit
 							
 						case 1:
 							
-							a = TFreq10.Freq250;
+							a = TFreq10.Freq0250;
 							b = TFreq10.Freq1000;
 							break;
 							
@@ -735,7 +735,7 @@ namespace JALTENIX.Fitting.Autofit
 					{
 						case 1:
 							
-							a = TFreq10.Freq250;
+							a = TFreq10.Freq0250;
 							b = TFreq10.Freq1000;
 							break;
 							
@@ -778,19 +778,19 @@ namespace JALTENIX.Fitting.Autofit
 					{
 						case 1:
 							
-							a = TFreq10.Freq250;
-							b = TFreq10.Freq250;
+							a = TFreq10.Freq0250;
+							b = TFreq10.Freq0250;
 							break;
 						
 						case 2:
 							
-							a = TFreq10.Freq250;
-							b = TFreq10.Freq750;
+							a = TFreq10.Freq0250;
+							b = TFreq10.Freq0750;
 							break;
 						
 						case 3:
 							
-							a = TFreq10.Freq750;
+							a = TFreq10.Freq0750;
 							b = TFreq10.Freq1000;
 							break;	
 						
@@ -1442,7 +1442,7 @@ namespace JALTENIX.Fitting.Autofit
 			double nOverallMaxed = ((double)OverallGain.Value /
 			                        ((double)OverallGain.Max - OverallGain.Min));		// As a percentage.
 			
-			ushort nReset = (ushort)Math.Min(OverallGain.Value, 10);				// Just as an initial value for the OverallGain value based upon the soft VC maximum value.
+			ushort nReset = (ushort)Math.Min(OverallGain.Value, (ushort)10);				// Just as an initial value for the OverallGain value based upon the soft VC maximum value.
 			
 			if (nOverallMaxed > 0.80)
 			{

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using JALTENIX.App.Types;
 using JALTENIX.App.Customization;
-using JALTENIX.PA.Info;
 using JALTENIX.Products.Specifications;
 using System.Runtime.Serialization;
 

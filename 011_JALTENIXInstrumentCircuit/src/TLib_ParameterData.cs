@@ -63,18 +63,17 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         /// <summary>
-        /// The default value is kept in m_TestValue, so this property and the test value share one
-        /// field.
+        /// Same field as DefaultValue and rw_ShippingDefaultValue.
         /// </summary>
         public ushort rw_DefaultValue
         {
             get
             {
-                return m_TestValue;
+                return m_ShipValue;
             }
             set
             {
-                m_TestValue = value;
+                m_ShipValue = value;
             }
         }
 
@@ -117,8 +116,13 @@ namespace JALTENIX.Instrument.Circuit
                 base.OnPropertyChanged("Min");
             }
         }
-        public List<ushort> m_TestValues;
-        public List<ushort> m_ShipValues;
+        /// <summary>
+        /// The drivers give the defaults as lists (one per memory, or one for all); the single
+        /// test and shipping values that TParameter reads take the first entry.
+        /// </summary>
+        public List<ushort> m_TestValues { get { return _TestValues; } set { _TestValues = value; m_TestValue = value[0]; } }
+        public List<ushort> m_ShipValues { get { return _ShipValues; } set { _ShipValues = value; m_ShipValue = value[0]; } }
+        private List<ushort> _TestValues, _ShipValues;
 
         public List<string> rw_DisplayValues
         {
@@ -144,7 +148,7 @@ namespace JALTENIX.Instrument.Circuit
                 if ((m_DisplayValuesUnfiltered == null) || (m_DisplayValuesUnfiltered.Count == 0))
                 {
                     m_DisplayValuesUnfiltered = new List<string>(value);
-                    base.OnPropertyChanged("DisplayValueUnfiltered");
+                    base.OnPropertyChanged("DisplayValuesUnfiltered");
                 }
             }
         }
@@ -159,7 +163,7 @@ namespace JALTENIX.Instrument.Circuit
             set
             {
                 m_DisplayValuesUnfiltered = new List<string>(value);
-                base.OnPropertyChanged("DisplayValueUnfiltered");
+                base.OnPropertyChanged("DisplayValuesUnfiltered");
             }
         }
         public List<ushort> rw_DisplayValuesIndex

@@ -6,7 +6,6 @@ using JALTENIX.App.Tools;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Windows;
 using System.Windows.Forms;
 using JALTENIX.App.Logging;
 

@@ -112,7 +112,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         protected override ushort Lib_GetActiveMemory()
         {
             short ActiveMemory = 0;
-            ActiveMemory = TCircuit_DLL_Wrapper.Get_active_program(ref ActiveMemory);
+            TCircuit_DLL_Wrapper.Get_active_program(ref ActiveMemory);
             return (ushort)ActiveMemory;
         }
 

@@ -4,10 +4,8 @@ using System.Linq;
 
 using JALTENIX.App.Types;
 using JALTENIX.App.Localization;
-using JALTENIX.App.Utils;
 using JALTENIX.App.Logging;
 using JALTENIX.Instrument;
-using JALTENIX.Instrument.Circuit.Lib;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
 using JALTENIX.Patient.AudiologicalInfo;
 

@@ -1,8 +1,4 @@
-using JALTENIX.Patient.AudiologicalInfo.BusinessEntity;
-using TCD.Audiology;
-using JALTENIX.Instrument.Circuit.Base;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
-using TCD.AudiologicalFitting;
 using JALTENIX.App.Localization;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8

@@ -76,7 +76,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
             /// fails.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
-            public short[] input_mux, preamp_gain0, preamp_gain1, C1_Ratio, C2_Ratio, C3_Ratio, C4_Ratio,
+            public short[] input_mux;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+            public ushort[] preamp_gain0, preamp_gain1, C1_Ratio, C2_Ratio, C3_Ratio, C4_Ratio,
                 C5_Ratio, C6_Ratio, C7_Ratio, C8_Ratio, C1_TK, C2_TK, C3_TK, C4_TK, C5_TK, C6_TK, C7_TK, C8_TK,
                 C1_MPO, C2_MPO, C3_MPO, C4_MPO, C5_MPO, C6_MPO, C7_MPO, C8_MPO,
                 BEQ1_gain, BEQ2_gain, BEQ3_gain, BEQ4_gain, BEQ5_gain, BEQ6_gain, BEQ7_gain,

@@ -80,6 +80,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         errMethodNotSupported = 1001,
         errAmpNotSupported = 1002,
         errProgrammerNotSupported = 1003,
+        ERRCODE_Failed = -1,
+        ERRCODE_Success = errNone,
+        HI_LIB_OK = errNone,
+        HI_LIB_ERROR = ERRCODE_Failed,
+        HI_LIB_NO_COMMS = errNoInstrument,
     }
 
     /// <summary>
@@ -153,7 +158,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         Mic_Knowles_MQM_32325,
         Mic_Sonion_6295_Omni,
         Mic_Sonion_6295_Dir,
-        Undefined
+        Undefined,
+        RIC_Standard,
+        RIC_Power,
+        RIC_HighPower,
+        OTE_ThinTube,
+        OTE_Standard
     }
     #endregion
 

@@ -40,7 +40,12 @@ namespace JALTENIX.App.Types
         ezFIT4,
         ezFIT5,
         Noah3,
-        Noah4
+        Noah4,
+        EzFITCSV,
+        EzDERM,
+        IOS,
+        dxNoahLink,
+        dxCSV = EzFITCSV
     };
 
     public enum TDataExportPostAction
@@ -58,7 +63,9 @@ namespace JALTENIX.App.Types
         [System.ComponentModel.Description("Autofit v.1 (2010)")]
         AutofitV1,
         [System.ComponentModel.Description("Autofit v.2 (2014)")]
-        AutofitV2
+        AutofitV2,
+        SansSines1257,
+        AdaptiveKASamples
 
     };
 
@@ -87,7 +94,19 @@ namespace JALTENIX.App.Types
         Loop,
         TelephoneViaRelay,
         MusicViaRelay,
-        TelevisionViaRelay
+        TelevisionViaRelay,
+        InterviewCommunication,
+        LoopForce,
+        AdaptiveDirectional,
+        Normal = NormalWDRC,
+        Restaurant = RestaurantParty,
+        Telephone = TelephoneInductionLoop,
+        TV = HomeOfficeTV,
+        Noise = IntenseNoise,
+        LoopSystem = Loop,
+        TelephoneTeleSwitch = TelephoneViaRelay,
+        MusicTeleSwitch = MusicViaRelay,
+        TVTeleSwitch = TelevisionViaRelay
     };
 
     public enum TCircuitErrors
@@ -121,7 +140,19 @@ namespace JALTENIX.App.Types
         UnknownError,
         NotDetected,
         CustomMethodExecutionFailed,
-        CustomMethodParamError
+        CustomMethodParamError,
+        Setting,
+        CircuitOpenError,
+        EACIsClosed,
+        EACOpenError,
+        EACReadError,
+        EACWriteOutputLimitsError,
+        UnableToSetCircuit,
+        WriteMemoryError,
+        NoError = None,
+        EACWriteError = SaveToEEPROMError,
+        EACNotSupported = FeatureNOTSupported,
+        EACMemChangeError = ChangingMemoryError
     };
 
     /// <summary>
@@ -150,17 +181,24 @@ namespace JALTENIX.App.Types
         Audion8 = 23,
         [System.ComponentModel.Description("Audion16")]
         Audion16 = 24,
+        DAC209 = 3,
+        EllevelClassic = 4,
+        ClariDNZ3 = 19,
+        NearZero = 22,
         DSP2Ch = 34,
         Voyageur = 35,
         Wolverine = 36,
         Other = 999,
+        Intune = InTune,
+        Stetting1 = Voyageur,
     };
 
     public enum TCircuitManufCode
     {
         Unassigned = 0,
         Ellevel = 1,
-        OnSemi = 2
+        OnSemi = 2,
+        Unknown = Unassigned
     };
 
     public enum TCompanyValidation
@@ -208,6 +246,7 @@ namespace JALTENIX.App.Types
         Average = 60,
         Loud = 80,
         Output90 = 90,
+        INT = Average,
         Soft_40 = Soft,
         Average_60 = Average,
         Loud_80 = Loud

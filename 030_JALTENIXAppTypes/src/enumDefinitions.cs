@@ -86,7 +86,7 @@ namespace JALTENIX.App.Types
     /// <summary>
     /// FrontMic is 0, so a default value selects the front mic.
     /// </summary>
-    public enum TMicToCalibrate { FrontMic, RearMic }
+    public enum TMicToCalibrate { FrontMic, RearMic, Directional }
 
     //---------------------------------------------------------
     /// <summary>
@@ -277,7 +277,113 @@ namespace JALTENIX.App.Types
         /// Trimmer1 through Trimmer4 are consecutive, and Trimmer4 is the highest id.
         /// </summary>
         Trimmer1,Trimmer2,Trimmer3,Trimmer4,
-        Invalid
+        Invalid,
+        OverallGain,
+        paramProgUI_Mode,
+        paramBatUI_Mode,
+        ProdAndStyleID,
+        CompressionCR, CRForOHFInputs, FrequencyResponse, HighThroughFreq, LowThroughFreq, ImpulseNoiseExternalOutputLimit, ImpulseOrWind,
+        InputLevelMatrix, InputLevelMatrixPeakClippingMode, MicInputLocation, ProgramNumber, RMSInputLevelCapMemory1,
+        CorrectionFilterGain1, CorrectionFilterGain2, CorrectionFilterGain3, CorrectionFilterGain4,
+        CorrectionFilterCenterFrequency1, CorrectionFilterCenterFrequency2, CorrectionFilterCenterFrequency3, CorrectionFilterCenterFrequency4,
+        AmplificationMode, DirectionalMode, DirectionalSensitivity, DirectionalSteering, EnvironmentMode_Behavior, EnvironmentMode_Mute, EnvironmentMode_PowerOnMode, FGC_Enable, FTG_GENERAL, ImprovedS_N, OmniCardioSwitchable, SoftGain,
+        Soft_500, Soft_1000, Soft_1500, Soft_2000, Soft_3000, Soft_4000, Soft_6000, Soft_8000, TK_InterTyp, TK_Wearer, TS_Dir_Dis, TS_On_TC_EN,
+        TS_Set_Mic_Sel, TS_Vol_Dis, T_S_Conflict, Tinnitus, Tinnitus_Mode, VC, VC_MaximumGain, VC_StepSizeIndex, VC_TK_Max, VC_TotalTicks,
+
+        // The same parameters under the names the newer drivers use. These aliases stay last, so
+        // the names above keep their values (new ids go above this line) and ToString gives the
+        // name above, which the drivers also look up as text.
+        MicInput = Input_mux,
+        PreAmpGain0 = Preamp_gain0,
+        PreAmpGain1 = Preamp_gain1,
+        BEQ1_gain = BEQ01_gain,
+        BEQ2_gain = BEQ02_gain,
+        BEQ3_gain = BEQ03_gain,
+        BEQ4_gain = BEQ04_gain,
+        BEQ5_gain = BEQ05_gain,
+        BEQ6_gain = BEQ06_gain,
+        BEQ7_gain = BEQ07_gain,
+        BEQ8_gain = BEQ08_gain,
+        BEQ9_gain = BEQ09_gain,
+        MatrixGain = Matrix_gain,
+        NoiseReductionEx = Noise_Reduction,
+        FBCEnable = FBC_Enable,
+        paramAutoSave = Auto_Save_VC,
+        paramATC = AutoTelecoil,
+        paramHP_Mode = EnableHPmode,
+        paramNoise_Level = Noise_Level,
+        paramPOL = PowerOnLevel,
+        paramPOD = PowerOnDelay,
+        paramAD_Sens = AD_Sens,
+        paramCal_Input = Cal_Input,
+        paramDir_Spacing = Dir_Spacing,
+        paramMic_Cal = Mic_Cal,
+        paramNumber_of_Programs = number_of_programs,
+        paramPGM_Startup = Program_StartUp,
+        paramSwitch_Mode = program_switch_mode,
+        paramTone_Frequency = Tone_Frequency,
+        paramTone_Level = Tone_Level,
+        paramExtVC_Enable = ExternalVC,
+        paramVC_Range = VC_Range,
+        paramVC_Numsteps = VC_DigitalNumSteps,
+        paramVC_Startup = VCStartPos,
+        paramVC_Stepsize = VC_DigitalStepSize,
+        paramVC_Mode = VC_Mode,
+        paramVC_pos = VC_Pos,
+        paramVC_Prompt_Mode = VC_prompt_mode,
+        paramAlgorithm_Version_Major = AlgVer_Major,
+        paramAlgorithm_Version_Minor = AlgVer_Minor,
+        paramManf_ID = MANF_ID,
+        paramPlatformID = PlatformID,
+        paramReserved1 = reserved1,
+        paramReserved2 = reserved2,
+        paramDebug = test,
+        paramManfReserve_1 = MANF_reserve_1,
+        paramManfReserve_2 = MANF_reserve_2,
+        paramManfReserve_3 = MANF_reserve_3,
+        paramManfReserve_4 = MANF_reserve_4,
+        paramManfReserve_5 = MANF_reserve_5,
+        paramManfReserve_6 = MANF_reserve_6,
+        paramManfReserve_7 = MANF_reserve_7,
+        paramManfReserve_8 = MANF_reserve_8,
+        paramManfReserve_9 = MANF_reserve_9,
+        paramManfReserve_10 = MANF_reserve_10,
+        AdaptiveDirectionality = AdaptiveDir,
+        VolCtrlRange = VCRangeInDb,
+        TubingLength = TubingSize,
+        EnvCategory1 = EnvironmentMemory1,
+        EnvCategory2 = EnvironmentMemory2,
+        EnvCategory3 = EnvironmentMemory3,
+        EnvCategory4 = EnvironmentMemory4,
+        MemButton = MemoryButtonEnabled,
+        BEQ01 = BEQ01_gain,
+        BEQ02 = BEQ02_gain,
+        BEQ03 = BEQ03_gain,
+        BEQ04 = BEQ04_gain,
+        BEQ05 = BEQ05_gain,
+        BEQ06 = BEQ06_gain,
+        BEQ07 = BEQ07_gain,
+        BEQ08 = BEQ08_gain,
+        BEQ09 = BEQ09_gain,
+        BEQ10 = BEQ10_gain,
+        BEQ11 = BEQ11_gain,
+        BEQ12 = BEQ12_gain,
+        BEQ13 = BEQ13_gain,
+        BEQ14 = BEQ14_gain,
+        BEQ15 = BEQ15_gain,
+        BEQ16 = BEQ16_gain,
+        CompressionMode = Ratio,
+        Equalizer = EQ,
+        Microphone = Input_mux,
+        MicrophoneMode = Input_mux,
+        Microphone_Mode = Input_mux,
+        NoiseReduction = Noise_Reduction,
+        Ratio_C2 = C2_Ratio,
+        Ratio_C3 = C3_Ratio,
+        Ratio_C4 = C4_Ratio,
+        Ratio_C5 = C5_Ratio,
+        Ratio_C6 = C6_Ratio,
+        TelecoilExists = HasBuiltInTelecoil
     };
 
     //---------------------------------------------
@@ -292,13 +398,14 @@ namespace JALTENIX.App.Types
         /// </summary>
         ReadOnly,
         ReadWrite,
-        readOnly = ReadOnly,
         Manufacturing,
         ClinicModify,
-        Factory
+        Factory,
+        Clients,
+        readOnly = ReadOnly
     };
 
-    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf }
+    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf, Left }
 
     //---------------------------------------------
     /// <summary>
@@ -366,7 +473,10 @@ namespace JALTENIX.App.Types
         ReverseFlipped = 6,
         singleDirection = 7,
         increasingDirection = 8,
-        Both = 9
+        Both = 9,
+        Transmit = 10,
+        None = 11,
+        InputOutput = 12
     }
 
     //---------------------------------------------
@@ -401,7 +511,13 @@ namespace JALTENIX.App.Types
         /// </summary>
         [Description("SoftTouch")]
         Acoustap,
-        stock
+        stock,
+        /// <summary>
+        /// The OnSemi drivers' names: a push button steps round the memories, a toggle switch
+        /// (three positions) picks one.
+        /// </summary>
+        Circular = PushButton,
+        Tri = ToggleSwitch
     }
 
     //---------------------------------------------
@@ -436,7 +552,10 @@ namespace JALTENIX.App.Types
         [Description("Super70")]
         Super70,
         [Description("Super80")]
-        Super80
+        Super80,
+        BTE_105,
+        BTE_105_P,
+        notSet = -1
     }
 
     //---------------------------------------------
@@ -479,7 +598,8 @@ namespace JALTENIX.App.Types
         [Description("Fitting Formula v.2 (2006)")]FIG6WelnedorV2 = 2,
         [Description("Fitting Formula v.3 (2009)")]FIG6WelnedorV3 = 4,
         [Description("NAL-NL1")]NALNL1 = 3,
-        [Description("DSL v5.0 Pediatric")]DSLV5Ped = 5
+        [Description("DSL v5.0 Pediatric")]DSLV5Ped = 5,
+        [Description("User")]User = 6
     }
 
     /// <summary>
@@ -517,7 +637,16 @@ namespace JALTENIX.App.Types
         RIC500,
         RIC1300,
         Classic,
-        Normal
+        Normal,
+        ThinTube,
+        RIC_Standard,
+        RIC_Power,
+        RIC_HighPower,
+        BTE,
+        WaterResistant,
+        WaterResistantV2,
+        LP,
+        notSet = -1
     }
 
 
@@ -526,7 +655,7 @@ namespace JALTENIX.App.Types
     /// self explanatory
     /// </summary>
     //---------------------------------------------
-    public enum TGender { Male, Female }
+    public enum TGender { Male, Female, NotSet }
 
 
     //---------------------------------------------
@@ -564,7 +693,12 @@ namespace JALTENIX.App.Types
         GennumDSP,
         NOAHlink,
         CF2,
-        EMiniTec
+        EMiniTec,
+        iProgRear,
+        WirelessProgInterface,
+        DiagInterface,
+        PIC,
+        File
     };
 
     /// <summary>
@@ -577,7 +711,9 @@ namespace JALTENIX.App.Types
         Open,
         Closed,
         Detected,
-        Initialized
+        Initialized,
+        GraphParamData,
+        DetectedGraphParamData
     }
 
     public enum THearingTreatmentType
@@ -707,12 +843,15 @@ namespace JALTENIX.App.Types
         Config = 3,
         CustomSettings = Custom,
         Configuration = Config,
+        Material = Config,
         ActiveMemory = Memory,
         ConfigMemory = Config,
         NoneSaveAllTo3 = Undefined,
         NonLinear = 4,
         dtypeDiscreet = 5,
-        Uint = 6
+        Uint = 6,
+        Byte = 7,
+        None = Undefined
     }
 
     /// <summary>
@@ -768,8 +907,33 @@ namespace JALTENIX.App.Types
         IDO = 20,
         [Description("Other")]
         Other = 21,
+        [Description("ITE")]
+        ITE = 22,
+        [Description("RITE")]
+        RITE = 23,
+        [Description("BTE100")]
+        BTE100 = 24,
+        [Description("BTE90")]
+        BTE90 = 25,
+        [Description("BodyWorn")]
+        BodyWorn = 26,
+        [Description("RIE")]
+        RIE = 27,
+        [Description("MiniRIC")]
+        MiniRIC = 28,
+        [Description("Ultra")]
+        Ultra = 29,
+        [Description("Pocket")]
+        Pocket = 30,
+        [Description("MiniBTE")]
+        MiniBTE = 31,
         Unknown = Undefined,
-        IIC = MiniCIC
+        IIC = MiniCIC,
+        notSet = Undefined,
+        InseInmlMinicanal = MiniCanal,
+        ItcInmlHalfShell = HalfShell,
+        ItcOrtlFullShell = FullShell,
+        ResInrlSuperPower = Super60
     }
     
     /// <summary>
@@ -815,7 +979,7 @@ namespace JALTENIX.App.Types
     /// <summary>
     /// ToComputerMemory is 0 and is the default target.
     /// </summary>
-    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM }
+    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM, None = ToComputerMemory, No = ToComputerMemory, On = ToInstrumentRAM }
 
 
     //--------------------------------------------
@@ -965,7 +1129,8 @@ namespace JALTENIX.App.Types
         prod_IntuitionAudion8 = 133,
         prod_Intuition6OTE = 134,
         prod_Intuition8OTE = 135,
-        IO_4 = 136
+        IO_4 = 136,
+        AHD = 137
     };
 
     //--------------------------------------------

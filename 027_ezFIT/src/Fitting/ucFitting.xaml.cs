@@ -815,22 +815,22 @@ namespace ezFIT.Fitting
         /// </summary>
         private void ChartData_OnResponseCurveEvent(object sender, TInstrumentEventArgs e)
         {
-            if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Left)
+            if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Left)
             {
                 UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.USER_CURVES);
             }
-            else if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Right)
+            else if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Right)
             {
                 UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.USER_CURVES);
             }
         }
         public void ChartData_OnTargetDataEvent(object sender, TInstrumentEventArgs e)
         {
-            if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Left)
+            if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Left)
             {
                 UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.TARGET_CURVES);
             }
-            else if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Right)
+            else if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Right)
             {
                 UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.TARGET_CURVES);
             }
@@ -1870,12 +1870,12 @@ namespace ezFIT.Fitting
         /// </summary>
         private void Instrument_OnMemoryChange(object sender, TInstrumentEventArgs e)
         {
-            if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Left)
+            if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Left)
             {
                 UpdateParametersMemory(TFittingSide.Left);                
                 UpdateUIBinauralLink(HI[(int)TSide.Left].ActiveMemory);
             }
-            else if (e.CircuitError == TCircuitError.ICC_OK && e.EarSideArgs == TProgInterfaceSide.Right)
+            else if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Right)
             {
                 UpdateParametersMemory(TFittingSide.Right);
                 UpdateUIBinauralLink(HI[(int)TSide.Right].ActiveMemory);

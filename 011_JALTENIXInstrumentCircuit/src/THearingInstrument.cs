@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Reflection;
+using JALTENIX.App.Types;
+using JALTENIX.Fitting.Prescriptions;
+using JALTENIX.Patient.AudiologicalInfo;
+using JALTENIX.Products.Specifications;
+
+namespace JALTENIX.Instrument.Circuit
+{
+    /// <summary>
+    /// The hearing instrument of one ear: its circuit driver and what a fitting reads and sets on
+    /// it. The driver comes from the supported-circuit registry (TSupportedCircuitList in
+    /// JALTENIX.Fitting), which names for each circuit the driver's library file and class.
+    /// </summary>
+    public class THearingInstrument
+    {
+        #region - Fields -
+
+        private TCircuit m_Circuit;
+        private TSide m_EarSide;
+
+        #endregion
+
+        #region - Constructor -
+
+        /// <summary>
+        /// Loads the driver library aDriverFileName (a path; backslashes are taken as the path
+        /// separator) and creates its class aClassName as this instrument's circuit, to be reached
+        /// through aProgInterfaceType. Throws when the library or the class cannot be had.
+        /// </summary>
+        public THearingInstrument(string aDriverFileName, string aClassName, TProgInterfaceType aProgInterfaceType, TSide aEarSide)
+        {
+            Assembly l_Driver = Assembly.LoadFrom(aDriverFileName.Replace('\\', Path.DirectorySeparatorChar));
+            m_Circuit = l_Driver.CreateInstance(aClassName) as TCircuit;
+            if (m_Circuit == null)
+                throw new ArgumentException(String.Format("THearingInstrument: {0} holds no circuit {1}", aDriverFileName, aClassName));
+            m_Circuit.ProgIntfaceType = aProgInterfaceType;
+            m_EarSide = aEarSide;
+            Specification = new TProductSpecification();
+            AutofitAlgorithm = TAutofitAlgorithm.AutofitV2;
+            TriggerParameterChanges = true;
+            TriggerResponseCurveChanges = true;
+            TriggerTargetCurveChanges = true;
+        }
+
+        #endregion
+
+        #region - Properties -
+
+        public TCircuit Circuit { get { return m_Circuit; } }
+        public TSide EarSide { get { return m_EarSide; } }
+
+        public TParameterList Parameters { get { return m_Circuit.Parameters; } }
+        public TParameterList ParametersMemory { get { return m_Circuit.ParametersMemory; } }
+        public TParameterList ParametersConfig { get { return m_Circuit.ParametersConfig; } }
+        public TParameterList ParametersCustom { get { return m_Circuit.ParametersCustom; } }
+
+        public UInt16 Channels { get { return m_Circuit.Channels; } }
+        public TCircuitID CircuitID { get { return m_Circuit.CircuitID; } }
+        public TProductID DetectedProductID { get { return m_Circuit.DetectedProductID; } }
+        public TInstrumentStyle Style { get { return m_Circuit.Style; } }
+        public TTubingType TubingType { get { return m_Circuit.TubingType; } }
+        public TPowerMatrix PowerMatrix { get { return m_Circuit.PowerMatrix; } }
+        public TAudiogram Audiogram { get { return m_Circuit.Audiogram; } }
+
+        public bool IsOTE { get { return Style == TInstrumentStyle.OTE; } }
+        public bool IsRIC { get { return Style == TInstrumentStyle.RIC; } }
+        public bool IsMRIC { get { return Style == TInstrumentStyle.MRIC; } }
+
+        /// <summary>
+        /// The product as specified in the product list; set by the fitting.
+        /// </summary>
+        public TProductSpecification Specification { get; set; }
+
+        public TAutofitAlgorithm AutofitAlgorithm { get; set; }
+
+        /// <summary>
+        /// The prescription that gives the target curves; set by the fitting.
+        /// </summary>
+        public TPrescription Prescription { get; set; }
+
+        public UInt16 ActiveMemory { get { return m_Circuit.ActiveMemory; } }
+
+        /// <summary>
+        /// Shows the parameters of another memory without switching the instrument to it.
+        /// </summary>
+        public UInt16 SimulatedActiveMemory
+        {
+            get { return m_Circuit.ActiveMemory; }
+            set { m_Circuit.ChangeMemoryTo(value, true); }
+        }
+
+        public UInt16 MaxMemories { get { return m_Circuit.MaxMemories; } }
+        public UInt16 AutoTelecoilMemory { get { return m_Circuit.AutoTelecoilMemory; } }
+        public bool HasAutoTelecoil { get { return m_Circuit.HasBuiltInAutoTelecoil; } }
+        public bool HasBuiltInDigitalVC { get { return m_Circuit.HasBuiltInDigitalVC; } }
+        public bool HasBuiltInDirectionalMic { get { return m_Circuit.HasBuiltInDirectionalMic; } }
+        public bool IsMuted { get { return m_Circuit.IsMuted; } }
+
+        public TWriteImmediately WriteImmediately
+        {
+            get { return m_Circuit.WriteImmediately; }
+            set { m_Circuit.WriteImmediately = value; }
+        }
+
+        /// <summary>
+        /// Set by the last Detect.
+        /// </summary>
+        public bool WasDetected { get; private set; }
+
+        /// <summary>
+        /// While false the fitting holds back its parameter, response curve and target curve
+        /// change notices, for a run of changes it reports once at the end.
+        /// </summary>
+        public bool TriggerParameterChanges { get; set; }
+        public bool TriggerResponseCurveChanges { get; set; }
+        public bool TriggerTargetCurveChanges { get; set; }
+
+        #endregion
+
+        #region - Methods -
+
+        /// <summary>
+        /// Opens the programming interface when it is closed, selects this ear and detects the
+        /// instrument.
+        /// </summary>
+        public TCircuitErrors Detect()
+        {
+            TCircuitErrors l_Result = m_Circuit.OpenProgInterface();
+            if (l_Result == TCircuitErrors.None)
+                l_Result = m_Circuit.SetProgInterfaceSide(m_EarSide == TSide.Right ? TProgInterfaceSide.Right : TProgInterfaceSide.Left);
+            if (l_Result == TCircuitErrors.None)
+                l_Result = m_Circuit.Detect();
+            WasDetected = l_Result == TCircuitErrors.None;
+            return l_Result;
+        }
+
+        public TCircuitErrors Read(bool GetEEPROMData = true, bool LoadReadData = true)
+        {
+            return m_Circuit.Read(GetEEPROMData, LoadReadData);
+        }
+
+        public double GetFreqResponse(UInt16 aInputLevel, UInt16 aFrequency, bool aInputResponse = true, bool aAlwaysGetLatestValues = false)
+        {
+            return m_Circuit.GetFreqResponse(aInputLevel, aFrequency, aInputResponse, aAlwaysGetLatestValues);
+        }
+
+        /// <summary>
+        /// The prescription's target gain of aCurve at aFrequency for this ear's audiogram; -1
+        /// without a prescription.
+        /// </summary>
+        public double GetTargetValue(TCurves aCurve, UInt16 aFrequency)
+        {
+            if (Prescription == null)
+                return -1;
+            TFreq10 l_Band = TTypeTools.GetFreq10FromValue(aFrequency);
+            return Prescription.GetPrescription(aCurve, l_Band, Audiogram.StimulusInterpolated[(int)l_Band], TubingType, PowerMatrix);
+        }
+
+        public TCircuitErrors PlayTone(Int16 Freq, Int16 Level, Int16 Duration)
+        {
+            return m_Circuit.PlayTone(Freq, Level, Duration);
+        }
+
+        public TCircuitErrors TestTone(Int16 numofbeeps)
+        {
+            return m_Circuit.TestTone(numofbeeps);
+        }
+
+        #endregion
+    }
+}
