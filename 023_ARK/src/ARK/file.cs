@@ -133,6 +133,12 @@ namespace ARK
         [MethodImplAttribute (MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void Burn ([In] EarConstants ear, [In] short memoryno, [In, MarshalAs(UnmanagedType.Interface)] Memory values, [In] bool verify = false);
         /// <summary>
+        /// The control memory is passed by reference and filled from the device (from 031's copy).
+        /// </summary>
+        [DispId(1610874880)]
+        [MethodImplAttribute (MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        int InitEx ([In] EarConstants ear, [In, Out, MarshalAs(UnmanagedType.Interface)] ref Memory control);
+        /// <summary>
         /// mem is marshalled in and out by reference, so the server can fill the caller's object or
         /// hand back a different one in its place.
         /// </summary>
@@ -232,6 +238,12 @@ namespace ARK
         [MethodImplAttribute (MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Memory GetFull ([In] MemoryConstants Type = MemoryConstants.fResistor);
+        /// <summary>
+        /// Called by TWolverine; its DispId is not known here, so it has none.
+        /// </summary>
+        [MethodImplAttribute (MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Memory GetControllerMemoryEx ([In] LocationConstants location, [In] MemoryConstants type, [In, Out, MarshalAs(UnmanagedType.Interface)] ref Memory mem);
         [DispId(1610809346)]
         [MethodImplAttribute (MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void SetControllerMemoryEx ([In, MarshalAs(UnmanagedType.Interface)] Memory mem);

@@ -12,7 +12,7 @@ namespace ARK
 	/// <summary>
 	/// IUnknown-only, so calls go through the vtable; member order must match the native interface.
 	/// </summary>
-	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("385416A5-6DAA-4D18-89BF-27E3F283599F"), TypeIdentifier]
+	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("385416A5-6DAA-4D18-89BF-27E3F283599F")]
 	public interface IVentureProduct9 : IVentureProduct8
 	{
 		/// <summary>

@@ -64,6 +64,16 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         protected UInt16 m_LibraryID = 0;
 
         /// <summary>
+        /// The controller of the OnSemi libraries, and the control memory parameters holding the
+        /// chip's hybrid (circuit), library, manufacturer and firmware IDs.
+        /// </summary>
+        protected const string LIBRARY_CONTROLLER = "Wolverine";
+        protected const string HYBRIDID_PARAM = "HybridID";
+        protected const string LIBRARYID_PARAM = "LibraryID";
+        protected const string MANID_PARAM = "ManID";
+        protected const string FIRMWARE_PARAM = "Firmware";
+
+        /// <summary>
         /// Initializes the circuit library.
         /// </summary>
         /// <returns></returns>
@@ -158,8 +168,86 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// </summary>
         protected void InitArkLibrary()
         {
-            m_ARKCore = (Core2)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("4689781D-6EFD-41BC-950B-E6983890FA5C")));
+            Guid arkClsid = new Guid("4689781D-6EFD-41BC-950B-E6983890FA5C");
+            // Where no COM class is registered for ARK (as off Windows), its managed stand-in (stubs/ARK) is used.
+            if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + arkClsid + "}") == null)
+                m_ARKCore = new ArkCore();
+            else
+                m_ARKCore = (Core2)Activator.CreateInstance(Type.GetTypeFromCLSID(arkClsid));
             Lib_CreateLibraryList(ref m_LibraryInfoList);
+        }
+
+        /// <summary>
+        /// Opens the ARK library with its password and takes its product at aProductIndex as the
+        /// product style, with its parameters, and the programmer of the interface in use.
+        /// </summary>
+        /// <param name="aLibraryName"></param>
+        /// <param name="aPassword"></param>
+        /// <param name="aProductIndex"></param>
+        /// <returns>false when the library, product or programmer cannot be had</returns>
+        protected bool SetLibrary(string aLibraryName, string aPassword, int aProductIndex)
+        {
+            try
+            {
+                m_ARKLibrary = m_ARKCore.OpenLibrary(aLibraryName, aPassword);
+                m_ARKProductStyle = (IProduct2)m_ARKLibrary.Products[aProductIndex];
+                m_ARKProgInterface = m_ARKCore.GetProgrammer(m_ProgIntfaceType.ToString());
+                m_ARKParamList = m_ARKProductStyle.IntParameters;
+                m_ARKExtParamList = m_ARKProductStyle.ExtParameters;
+                m_LastParameterMap = m_ARKProductStyle.ParameterMap;
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Gets a parameter of the control memory (as the chip gave it to InitEx).
+        /// </summary>
+        /// <param name="aName"></param>
+        /// <returns></returns>
+        protected IParameter GetMemParam(string aName)
+        {
+            return m_ARKMemory.Parameters[aName];
+        }
+
+        /// <summary>
+        /// Builds the parameter aParamName from the ARK parameter aArkName: memory parameters from
+        /// the product's audio (Int) parameters, the others from its control (Ext) parameters. Its
+        /// range, value, default and display values come from the ARK parameter, and a change of it
+        /// is written there (and marks the active memory modified).
+        /// </summary>
+        /// <param name="aArkName"></param>
+        /// <param name="aParamName"></param>
+        /// <param name="aParamList">the list the parameter is built for</param>
+        /// <param name="aParamType"></param>
+        /// <param name="aDirection"></param>
+        /// <returns></returns>
+        protected TLib_ParameterData GetParamDataFromArkLib(string aArkName, TParamName aParamName, TParameterList aParamList, TParamType aParamType, TParamDirection aDirection)
+        {
+            IParameter3 arkParam = (aParamType == TParamType.Memory ? m_ARKParamList : m_ARKExtParamList)[aArkName];
+            TLib_ParameterData pData = new TLib_ParameterData();
+            pData.rw_Name = aParamName.ToString();
+            pData.rw_DisplayName = aArkName;
+            pData.rw_ParameterType = aParamType;
+            pData.rw_Direction = aDirection;
+            pData.rw_Units = arkParam.Units;
+            pData.rw_DisplayValues = GetParamDisplayList(arkParam);
+            pData.rw_Min = (UInt16)arkParam.Min;
+            pData.rw_Max = (UInt16)arkParam.Max;
+            pData.rw_Value = (UInt16)arkParam.Value;
+            pData.m_TestValues = new List<UInt16>() { (UInt16)arkParam.DefaultValue };
+            pData.m_ShipValues = new List<UInt16>() { (UInt16)arkParam.DefaultValue };
+            pData.OnChanging += (sender, e) =>
+            {
+                (aParamType == TParamType.Memory ? m_ARKParamList : m_ARKExtParamList)[aArkName].Value = sender.Value;
+                if (aParamType == TParamType.Memory)
+                    m_ModifiedMemories[m_ActiveMemory] = true;
+                return true;
+            };
+            return pData;
         }
 
         /// <summary>
@@ -194,6 +282,12 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         {
             if (ForceOpen || (m_ProgIntfaceState == TProgInterfaceState.Closed))
             {
+                // The programmer comes with a library: the first of the list until Detect finds the chip's own.
+                if (m_ARKProgInterface == null)
+                {
+                    InitArkLibrary();
+                    SetLibrary(m_LibraryInfoList[0].LibraryName, m_LibraryInfoList[0].Password, 0);
+                }
                 if (m_ARKProgInterface != null)
                 {
                     try
@@ -531,7 +625,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     m_ActiveMemory = 0;
                 }
                 else {
-                    m_ARKchipInfo = m_ARKProgInterface.WhichChip(m_ProgIntfaceSide, "");
+                    m_ARKchipInfo = m_ARKProgInterface.WhichChip((EarConstants)m_ProgIntfaceSide, "");
                     m_DetectedLibController = m_ARKchipInfo.Name;
                     m_FirstAudioMemory = -1;
                     m_ControlMemory = -1;
@@ -539,7 +633,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     m_MaxMemoriesSupported = (UInt16)Lib_GetMemoryCount();
                     for (short i = 0; i < m_ARKchipInfo.MemoryCount; i++)
                     {
-                        IMemory EmptyMem = m_ARKProgInterface.GetEmpty(m_ProgIntfaceSide, i, "");
+                        IMemory EmptyMem = m_ARKProgInterface.GetEmpty((EarConstants)m_ProgIntfaceSide, i, "");
                         if (EmptyMem.Type == MemoryConstants.fPatient && m_FirstAudioMemory < 0)
                             m_FirstAudioMemory = i;
                         else if (EmptyMem.Type == MemoryConstants.fControl)
@@ -683,7 +777,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                         for (LocalIndex = (short)m_FirstMemory; LocalIndex < (m_MaxMemories + m_FirstMemory); LocalIndex++)
                         {
                             if (m_ARKLastSavedToEEPROM[LocalIndex] == null)
-                                m_ARKLastSavedToRAM[m_ActiveMemory] = null;
+                                m_ARKLastSavedToRAM[LocalIndex] = null;
                             else
                                 m_ARKLastSavedToRAM[LocalIndex] = (m_ARKLastSavedToEEPROM[LocalIndex] as IMemory2).Copy(true);
                         }
@@ -777,7 +871,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                         m_ARKMemories[m_ActiveMemory] = PrepareMemoryToSave(m_ARKLastSavedToEEPROM[m_ActiveMemory], LocationConstants.fROMandRegisters, MemoryConstants.fResistor, ref NewMemory);
                         if (Lib_SetValidMemory(ref m_ARKMemories[m_ActiveMemory], (short)m_ActiveMemory, true))
                         {
-                            m_ARKProgInterface.Burn(m_ProgIntfaceSide, (short)m_ActiveMemory, m_ARKMemories[m_ActiveMemory], false);
+                            m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, (short)m_ActiveMemory, m_ARKMemories[m_ActiveMemory], false);
                             if (m_ARKLastSavedToEEPROM[m_ActiveMemory] == null)
                             {
                                 Memory TempMemory = null; // Temporary memory to create a new reference
@@ -833,7 +927,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                                     {
                                         Memory NewMemory = null;
                                         m_ARKMemories[LocalIndex] = PrepareMemoryToSave(m_ARKLastSavedToEEPROM[m_ActiveMemory], LocationConstants.fROMandRegisters, MemoryConstants.fResistor, ref NewMemory);
-                                        m_ARKProgInterface.Burn(m_ProgIntfaceSide, LocalIndex, m_ARKMemories[LocalIndex], false);
+                                        m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, LocalIndex, m_ARKMemories[LocalIndex], false);
                                         if (m_ARKLastSavedToEEPROM[LocalIndex] == null)
                                         {
                                             Memory TempMemory = null; // Temporary memory to create a new reference
@@ -894,7 +988,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     // Prepare the active memory
                     Memory NewMemory = null;
                     m_ARKMemories[m_ActiveMemory] = PrepareMemoryToSave(m_ARKLastSavedToRAM[m_ActiveMemory], LocationConstants.fRegisters, MemoryConstants.fResistor, ref NewMemory);
-                    m_ARKProgInterface.Write(m_ProgIntfaceSide, (short)m_ActiveMemory, m_ARKMemories[m_ActiveMemory]);
+                    m_ARKProgInterface.Write((EarConstants)m_ProgIntfaceSide, (short)m_ActiveMemory, m_ARKMemories[m_ActiveMemory]);
                     if (m_ARKLastSavedToRAM[m_ActiveMemory] == null)
                     {
                         Memory TempMemory = null; // Temporary memory to create a new reference
@@ -905,7 +999,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                 }
                 catch (Exception)
                 {
-                    aResult = TCircuitErrors.EACWriteRAMError;
+                    aResult = TCircuitErrors.SaveToRAMError;
                 }
             }
             else if (m_ProgIntfaceType != TProgInterfaceType.File)
@@ -926,7 +1020,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     if (m_ARKMemory != null)
                         m_ARKMemory = Lib_GetControllerMemory(LocationConstants.fROM, MemoryConstants.fControl, ref m_ARKMemory);
                     if (m_ControlMemory != -1)
-                        m_ARKProgInterface.Burn(m_ProgIntfaceSide, (short)m_ActiveMemory, m_ARKMemory, false);
+                        m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, m_ControlMemory, m_ARKMemory, false);
                 }
                 else if (m_ProgIntfaceType != TProgInterfaceType.File)
                     aResult = false;
@@ -950,7 +1044,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
             {
                 for (int i = m_FirstMemory; i < m_MaxMemoriesSupported; i++)
                 {
-                    mem = m_ARKProgInterface.Read(m_ProgIntfaceSide, (short)i);
+                    mem = m_ARKProgInterface.Read((EarConstants)m_ProgIntfaceSide, (short)i);
                     Lib_GetValidMemory(mem, (short)i);
                     if (!m_ValidMemories[i])
                         aResult--;
@@ -973,12 +1067,12 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     if ((m_ARKMemories[i] != null) && (i < m_MaxMemories) && (!m_ValidMemories[i]))
                     {
                         Lib_SetValidMemory(ref m_ARKMemories[i], (short)i, true);
-                        m_ARKProgInterface.Burn(m_ProgIntfaceSide, (short)i, m_ARKMemories[i], false);
+                        m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, (short)i, m_ARKMemories[i], false);
                     }
                     if ((m_ARKMemories[i] != null) && (i >= m_MaxMemories) && (m_ValidMemories[i]))
                     {
                         Lib_SetValidMemory(ref m_ARKMemories[i], (short)i, false);
-                        m_ARKProgInterface.Burn(m_ProgIntfaceSide, (short)i, m_ARKMemories[i], false);
+                        m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, (short)i, m_ARKMemories[i], false);
                     }
                 }
             }
@@ -1031,7 +1125,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     m_ActiveMemory = a_MemoryNo;
                     if ((m_ProgIntfaceState == TProgInterfaceState.DetectedGraphParamData) && (m_ValidMemories[a_MemoryNo]))
                     {
-                        m_ARKProgInterface.SwitchToMemory(m_ProgIntfaceSide, (short)a_MemoryNo);
+                        m_ARKProgInterface.SwitchToMemory((EarConstants)m_ProgIntfaceSide, (short)a_MemoryNo);
                         if (m_ARKMemories[a_MemoryNo] != null)
                             m_ARKProductStyle.SetControllerMemoryEx(m_ARKMemories[a_MemoryNo]);
                         else
@@ -1211,7 +1305,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     aInputLevel = 0;
                 if (a_AlwaysGetlatestValues == true)
                     m_ARKGraph.Prepare();
-                return m_ARKGraph.CalcPoint(a_InputLevel, a_Frequency, 0) - aInputLevel;
+                return m_ARKGraph.CalcPoint(aInputLevel, a_Frequency, 0) - aInputLevel;
             }
             else
                 return -1;
@@ -1232,7 +1326,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
             {
                 ARKProduct.InitScratch(MAXBYTES);
                 ScratchMem = m_ARKProductStyle.GetFull(MemoryConstants.fScratch);
-                m_ARKProgInterface.ReadEx(m_ProgIntfaceSide, -1, ScratchMem);                
+                m_ARKProgInterface.ReadEx((EarConstants)m_ProgIntfaceSide, -1, ref ScratchMem);                
                 ARKProduct.MemoryToScratchArraySafe(ScratchMem, MAXBYTES, out byteArray);
                 int iMin = byteArray.GetLowerBound(0);
                 int iMax = byteArray.GetUpperBound(0);
@@ -1273,7 +1367,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                 Array aValuesCopy = aValues;
                 Memory ScratchToSave = ARKProduct.ScratchArrayToMemorySafe(ref aValuesCopy, MAXBYTES);
                 if (ScratchToSave != null)
-                    m_ARKProgInterface.Burn(m_ProgIntfaceSide, (short)-1, ScratchToSave, false);
+                    m_ARKProgInterface.Burn((EarConstants)m_ProgIntfaceSide, (short)-1, ScratchToSave, false);
                 else
                     aRslt = false;
             }
@@ -1759,7 +1853,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
 
             switch (aMic)
             {
-                case TMicToCalibrate.Rear:
+                case TMicToCalibrate.RearMic:
                     if (iMicInputLocationParam > -1)
                         m_Parameters[TParamName.MicInputLocation].Value = (UInt16)iMicInputLocationParam;
                     else

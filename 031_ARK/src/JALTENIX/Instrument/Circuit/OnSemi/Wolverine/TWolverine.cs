@@ -18,17 +18,39 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
     /// </summary>
     public class TWolverine : TOnSemiBase, ICloneable
     {
+        /// <summary>
+        /// The audio memory parameter flagging the memory as valid (in use).
+        /// </summary>
+        private const string VALIDMEM_PARAM = "MemValid";
+
+        /// <summary>
+        /// The display texts of the parameters, filled by the constructor.
+        /// </summary>
+        private List<string> m_SwitchModeLst, m_VC_MapLst, m_VC_RangeLst, m_Dir_SpacingLst, m_AD_SensLst, m_Tone_FrequencyLst,
+            m_Tone_LevelLst, m_POLLst, m_PODLst, m_Cal_InputLst, m_Noise_LevelLst, m_PreampGainLst, m_CompressionRatioLst,
+            m_CompressionTKLst, m_Boollst, m_MPOLst, m_TimeConstantsLst, m_NoiseReductionLst, _TugingSizeLst, m_EqualizerLst,
+            m_MicInputLst, m_AdaptiveDirLst, m_VCModeLst;
+
         #region Parameter Change Notifications
         /// <summary>
-        /// Switches the instrument style to the entry picked in the display list. needUpate is
-        /// false, so the parameter lists are not rebuilt from inside this change notification.
+        /// Switches the instrument style to the entry picked in the display list. aLoadProductinfo
+        /// is false, so the parameter lists are not rebuilt from inside this change notification.
         /// </summary>
         private bool SetCustomFieldStyleID(TParameter Param_Data, TParamEventArgs e)
         {
             TInstrumentStyleInfo currStyle = m_InstrumentStyleAllList[Param_Data.DisplayValue];
             // A style index outside m_InstrumentStyleAllList makes the indexer fail, and no range
             // check is done here first.
-            return SetInstrumentStyle(currStyle.Style, currStyle.PowerMatrix, needUpate: false);
+            return SetInstrumentStyle(currStyle.Style, currStyle.PowerMatrix, aLoadProductinfo: false);
+        }
+        /// <summary>
+        /// Runs before the expansion switch changes. Expansion is only on or off here, with no
+        /// threshold to keep apart from the compression thresholds, so the change always goes
+        /// through.
+        /// </summary>
+        private bool BeforeSettingExpansionTK(TParameter Param_Data, ref ushort a_NewValue, TParamEventArgs e)
+        {
+            return true;
         }
         private ushort GetCustomFieldStyleID(TParameter Param_Data)
         {
@@ -134,7 +156,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                         // The control memory must be fetched before InitEx, because InitEx fills
                         // it from the device. Only after that do the GetMemParam reads for hybrid,
                         // library, manufacturer and firmware IDs return chip values.
-                        m_Timing = m_ARKProgInterface.InitEx(this.m_ProgIntfaceSide, ref m_ARKMemory);
+                        m_Timing = m_ARKProgInterface.InitEx((EarConstants)this.m_ProgIntfaceSide, ref m_ARKMemory);
                         m_CircuitID = (TCircuitID)GetMemParam(HYBRIDID_PARAM).Value;
                         m_LibraryID = (UInt16)GetMemParam(LIBRARYID_PARAM).Value;
                         m_ManufacturerID = (UInt16)GetMemParam(MANID_PARAM).Value;
@@ -150,12 +172,12 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
 
                     return TCircuitErrors.None;
                 }
-                return TCircuitErrors.OpenParamLibraryErr;
+                return TCircuitErrors.LibraryError;
             }
             catch (Exception e)
             {
                 // Any failure is written to the console and reported as UnableToSetCircuit; an ARK
-                // library that cannot be opened gives OpenParamLibraryErr instead.
+                // library that cannot be opened gives LibraryError instead.
                 Console.WriteLine(String.Format("TWolverine.Lib_Initialize() Exception: {0} {1} {2}", e.GetType(), e.Message, e.InnerException));
             }
 
@@ -202,7 +224,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             try
             {
                 a_Memory = m_ARKProductStyle.GetFull(MemoryConstants.fResistor);
-                m_ARKProgInterface.ReadEx(this.m_ProgIntfaceSide, a_MemoryNo, ref a_Memory);
+                m_ARKProgInterface.ReadEx((EarConstants)this.m_ProgIntfaceSide, a_MemoryNo, ref a_Memory);
                 return true;
             }
             catch (Exception)
@@ -224,6 +246,27 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
         }
 
         /// <summary>
+        /// Takes the memory's valid flag into m_ValidMemories; a memory not read counts as valid.
+        /// </summary>
+        protected override bool Lib_GetValidMemory(Memory a_Memory, short a_MemoryNo)
+        {
+            m_ValidMemories[a_MemoryNo] = (a_Memory == null) || (a_Memory.Parameters[VALIDMEM_PARAM].Value != 0);
+            return m_ValidMemories[a_MemoryNo];
+        }
+
+        /// <summary>
+        /// Sets the memory's valid flag (burnt with the memory) and m_ValidMemories.
+        /// </summary>
+        protected override bool Lib_SetValidMemory(ref Memory a_Memory, short a_MemoryNo, bool a_status)
+        {
+            if (a_Memory == null)
+                return false;
+            a_Memory.Parameters[VALIDMEM_PARAM].Value = a_status ? 1 : 0;
+            m_ValidMemories[a_MemoryNo] = a_status;
+            return true;
+        }
+
+        /// <summary>
         /// Mutes or unmutes through the IVentureProduct9 interface. If the product object does not
         /// implement it, the cast yields null and the resulting exception is reported as
         /// WriteMemoryError.
@@ -235,7 +278,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             try
             {
                 IVentureProduct9 VenProd = m_ARKProductStyle as IVentureProduct9;
-                VenProd.Mute(m_ARKProgInterface, this.ProgInterfaceSide, aMute);
+                VenProd.Mute(m_ARKProgInterface, (EarConstants)this.ProgIntfaceSide, aMute);
             }
             catch
             {
@@ -261,7 +304,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             info.ProductID = (TProductID)103;
             info.ManID = 14;
             info.BrandID = 0;
-            info.CircuitID = TCircuitID.Hermes;
+            info.CircuitID = TCircuitID.Wolverine;
             info.Password = "LIBRARY_PASSWORD";
             // Clones are added so that reusing or changing info cannot alter entries already in
             // the list.
@@ -274,7 +317,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             info.ProductID = (TProductID)121;
             info.ManID = 14;
             info.BrandID = 0;
-            info.CircuitID = TCircuitID.Hermes;
+            info.CircuitID = TCircuitID.Wolverine;
             info.Password = "LIBRARY_PASSWORD";
             aLibraryList.Add((TLibraryInfo)info.Clone());
 
@@ -285,7 +328,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             info.ProductID = (TProductID)104;
             info.ManID = 1;
             info.BrandID = 0;
-            info.CircuitID = TCircuitID.Hermes;
+            info.CircuitID = TCircuitID.Wolverine;
             // This entry sets no Password, unlike the two above it.
             aLibraryList.Add((TLibraryInfo)info.Clone());
         }
@@ -340,7 +383,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             {
                 TParameterList rwMemoryParameterList = new TParameterList();
 
-                TLib_ParameterData pData = GetParamDataFromArkLib("VC", TParamName.lib_VC, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                TLib_ParameterData pData = GetParamDataFromArkLib("VC", TParamName.OverallGain, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsGain;
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
@@ -354,27 +397,27 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
 
                 AddParameterSettings(pData, rwMemoryParameterList);
 
-                pData = GetParamDataFromArkLib("FEMode", TParamName.lib_MicInput, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("FEMode", TParamName.Input_mux, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsMicrophoneInput;
                 pData.rw_DisplayValues = m_MicInputLst;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 
-                pData = GetParamDataFromArkLib("AGCO", TParamName.lib_MPO, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("AGCO", TParamName.MPO, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsMaximumPowerOutputAbbrev;
                 pData.rw_LinkingType = TParamLinkType.Left;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 
-                pData = GetParamDataFromArkLib("Noise Reduction", TParamName.lib_NoiseReduction, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("Noise Reduction", TParamName.Noise_Reduction, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsNoiseReduction;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 
-                pData = GetParamDataFromArkLib("FeedBackCanceller", TParamName.lib_ANR, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("FeedBackCanceller", TParamName.FBC_Enable, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsFeedbackCancellation;
                 AddParameterSettings(pData, rwMemoryParameterList);                
 
                 // Expansion is exposed as a plain on/off switch with the range forced to 0..1. A
                 // library value above 1 is clamped just below so it stays within the new range.
-                pData = GetParamDataFromArkLib("SQRATIO1", TParamName.pmc_Expansion, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("SQRATIO1", TParamName.Expansion_Enable, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = string.Format("{0}", Resources.rsExpansion);
                 pData.m_TestValues = new List<ushort>() {0,0,0,0,0};
                 pData.rw_Min = 0;
@@ -397,97 +440,97 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                     }
                     case (TProductID)103: // Wolverine
                     {
-                        pData = GetParamDataFromArkLib("Streaming Enabled", TParamName.lib_StreamingEnabled, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                        pData = GetParamDataFromArkLib("Streaming Enabled", TParamName.Streaming_Enabled, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                         pData.rw_DisplayName = Resources.rsStreaming;
                         pData.rw_DisplayValues = new List<string> { Resources.rsDisabled, Resources.rsEnabled };
                         pData.rw_Min = 0;
                         pData.rw_Max = 1;
                         AddParameterSettings(pData, rwMemoryParameterList);
 
-                        pData = GetParamDataFromArkLib("Stereo MWAtten", TParamName.lib_StereoMWAtten, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                        pData = GetParamDataFromArkLib("Stereo MWAtten", TParamName.StereoAudio_LocalMicWirelessAttenuation, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                         pData.rw_DisplayName = "Mic Attenuation (Stereo Audio source)";
                         AddParameterSettings(pData, rwMemoryParameterList);
 
-                        pData = GetParamDataFromArkLib("Stereo WAtten", TParamName.lib_StereoWAtten, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                        pData = GetParamDataFromArkLib("Stereo WAtten", TParamName.StereoAudio_StreamingWirelessAttenuation, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                         pData.rw_DisplayName = "Streaming Audio Attenuation (Stereo Audio source)";
                         AddParameterSettings(pData, rwMemoryParameterList);
 
-                        pData = GetParamDataFromArkLib("Phone MWAtten", TParamName.lib_PhoneMWAtten, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                        pData = GetParamDataFromArkLib("Phone MWAtten", TParamName.Phone_LocalMicWirelessAttenuation, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                         pData.rw_DisplayName = "Mic Attenuation (Phone source)";
                         AddParameterSettings(pData, rwMemoryParameterList);
 
-                        pData = GetParamDataFromArkLib("Phone WAtten", TParamName.lib_PhoneWAtten, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                        pData = GetParamDataFromArkLib("Phone WAtten", TParamName.Phone_StreamingWirelessAttenuation, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                         pData.rw_DisplayName = "Streaming Audio Attenuation (Phone source)";
                         AddParameterSettings(pData, rwMemoryParameterList);
 
                         break;
                     }
                 }
-                // The 125 Hz library field is registered twice: once as the lib_EQ_125Hz group
-                // entry and once as the pmc_125_Hz band below.
-                pData = GetParamDataFromArkLib("125 Hz", TParamName.lib_EQ_125Hz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                // The 125 Hz library field is registered twice: once as the "EQ" group entry and
+                // once as the BEQ01_gain band below.
+                pData = GetParamDataFromArkLib("125 Hz", TParamName.EQ, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = string.Format("{0}", Resources.rsEqualizerAbbrev);
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);                
                 
-                pData = GetParamDataFromArkLib("125 Hz", TParamName.pmc_125_Hz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("125 Hz", TParamName.BEQ01_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "125 Hz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 
-                pData = GetParamDataFromArkLib("500 Hz", TParamName.pmc_500_Hz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("500 Hz", TParamName.BEQ02_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "500 Hz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("1 kHz", TParamName.pmc_1_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("1 kHz", TParamName.BEQ03_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "1.0 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("1.5 kHz", TParamName.pmc_1_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("1.5 kHz", TParamName.BEQ04_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "1.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("2 kHz", TParamName.pmc_2_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("2 kHz", TParamName.BEQ05_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "2.0 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 
-                pData = GetParamDataFromArkLib("2.5 kHz", TParamName.pmc_2_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("2.5 kHz", TParamName.BEQ06_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "2.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 
-                pData = GetParamDataFromArkLib("3 kHz", TParamName.pmc_3_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("3 kHz", TParamName.BEQ07_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "3.0 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 
-                pData = GetParamDataFromArkLib("3.5 kHz", TParamName.pmc_3_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("3.5 kHz", TParamName.BEQ08_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "3.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("4.5 kHz", TParamName.pmc_4_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("4.5 kHz", TParamName.BEQ10_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "4.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
@@ -495,21 +538,21 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwMemoryParameterList, null, null, null, SetPairEQAfterParameterSetting);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("5.5 kHz", TParamName.pmc_5_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("5.5 kHz", TParamName.BEQ12_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "5.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList, null, null, null, SetPairEQAfterParameterSetting);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
             
-                pData = GetParamDataFromArkLib("6.5 kHz", TParamName.pmc_6_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("6.5 kHz", TParamName.BEQ14_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "6.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList, null, null, null, SetPairEQAfterParameterSetting);
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
-                pData = GetParamDataFromArkLib("7.5 kHz", TParamName.pmc_7_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("7.5 kHz", TParamName.BEQ16_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "7.5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
@@ -517,25 +560,25 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 ((TParameterList)rwMemoryParameterList["EQ"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
 
                 // The 4, 5, 6 and 7 kHz bands are registered but are not added to the "EQ" group.
-                pData = GetParamDataFromArkLib("4 kHz", TParamName.pmc_4_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("4 kHz", TParamName.BEQ09_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "4 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
 
-                pData = GetParamDataFromArkLib("5 kHz", TParamName.pmc_5_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("5 kHz", TParamName.BEQ11_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "5 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 
-                pData = GetParamDataFromArkLib("6 kHz", TParamName.pmc_6_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("6 kHz", TParamName.BEQ13_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "6 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
                 AddParameterSettings(pData, rwMemoryParameterList);
                 
-                pData = GetParamDataFromArkLib("7 kHz", TParamName.pmc_7_kHz, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
+                pData = GetParamDataFromArkLib("7 kHz", TParamName.BEQ15_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.InputOutput);
                 pData.rw_DisplayName = "7 kHz";
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
@@ -545,7 +588,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 // "CR1" backs the overall ratio parameter that acts as the "Ratio" group; the loop
                 // below adds the channel entries to it. "LTH1" and "LLGAIN1" play the same role
                 // for their own groups.
-                pData = GetParamDataFromArkLib("CR1", TParamName.pmc_CR, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("CR1", TParamName.Ratio, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = string.Format("{0} ", Resources.rsCompressionRatioAbbrev);
                 pData.rw_LinkingType = TParamLinkType.Left;
                 AddParameterSettings(pData, rwMemoryParameterList);
@@ -556,7 +599,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 for (int i = 1; i <= 8; i++)
                 {
                     // Channel 1 is read again here under the per-channel name, even though "CR1"
-                    // already backs the overall pmc_CR parameter above.
+                    // already backs the overall "Ratio" parameter above.
                     pData = GetParamDataFromArkLib(String.Format("CR{0}", i), (TParamName)Enum.Parse(typeof(TParamName), "C" + i + "_Ratio"), rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                     pData.rw_DisplayName = string.Format("{0} {1}", Resources.rsCompressionRatioAbbrev, i);
                     pData.rw_LinkingType = TParamLinkType.Left;
@@ -564,7 +607,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                     ((TParameterList)rwMemoryParameterList["Ratio"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 }
 
-                pData = GetParamDataFromArkLib("LTH1", TParamName.pmc_TK, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("LTH1", TParamName.TK, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = string.Format("{0}", Resources.rsThresholdKneepointAbbrev);
                 pData.rw_LinkingType = TParamLinkType.Left;
                 AddParameterSettings(pData, rwMemoryParameterList);
@@ -578,7 +621,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                     ((TParameterList)rwMemoryParameterList["TK"].ParameterItems).Add(rwMemoryParameterList[pData.rw_Name]);
                 }
 
-                pData = GetParamDataFromArkLib("LLGAIN1", TParamName.pmc_LL_Gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                pData = GetParamDataFromArkLib("LLGAIN1", TParamName.LLGain, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = string.Format("{0} {1}", Resources.rsSoft, Resources.rsGain);
                 pData.rw_LinkingType = TParamLinkType.Left;
                 AddParameterSettings(pData, rwMemoryParameterList);
@@ -612,7 +655,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 TParameterList rwConfigParameterList = new TParameterList();
 
                 TLib_ParameterData pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.pmc_MaximumMemories.ToString();
+                pData.rw_Name = TParamName.number_of_programs.ToString();
                 pData.rw_DisplayName = Resources.rsNumberOfPrograms;
                 // Stored 0-based. With 5 programs the value is 4, shown to the user as "5".
                 pData.m_TestValues = new List<ushort>() { Convert.ToUInt16(m_MaxMemoriesSupported-1) };
@@ -629,31 +672,31 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
 
                 AddParameterSettings(pData, rwConfigParameterList, SetNumberOfPrograms);
 
-                pData = GetParamDataFromArkLib("ExtVC", TParamName.pmc_ExternalVolumeControlEnabled, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("ExtVC", TParamName.ExternalVC, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsExternalVolumeControlAbbrev;
                 // Syncs the overall gain parameter to the external VC value read from the library
                 // before the parameter is registered.
                 UpdateOverAllGainParameter((pData.Value == 1) ? true : false);
                 AddParameterSettings(pData, rwConfigParameterList, null, null, null, AfterSettingExternalVC);
 
-                pData = GetParamDataFromArkLib("PowerOnDelay", TParamName.lib_PowerOnDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("PowerOnDelay", TParamName.PowerOnDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsPowerOnDelay;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("LowBatMode", TParamName.lib_LowBatteryMode, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("LowBatMode", TParamName.Low_Batt_Warning, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsLowBatteryWarning;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("DigVCRange", TParamName.lib_DigVCRange, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("DigVCRange", TParamName.VC_Range, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsVolumeControlRangeAbbrev;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("MSSMode", TParamName.lib_MSMode, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("MSSMode", TParamName.program_switch_mode, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsToggleSwitch;
                 pData.rw_DisplayValues = m_SwitchModeLst;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("MemIndicatorEn", TParamName.lib_MemIndicatorEnable, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("MemIndicatorEn", TParamName.Switch_Tone, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsSwitchTone;
                 pData.rw_DisplayValues = new List<string> { Resources.rsOff, Resources.rsOn };
                 AddParameterSettings(pData, rwConfigParameterList);
@@ -666,46 +709,46 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                     case (TProductID)103: // Wolverine
                         {
 
-                            pData = GetParamDataFromArkLib("DeviceID", TParamName.lib_DeviceID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("DeviceID", TParamName.DeviceSideID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = string.Format("{0} ({1})", Resources.rsSide, Resources.rsInstrument);
                             pData.rw_DisplayValues = new List<string> { Resources.rsLeft, Resources.rsRight };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("VendorID", TParamName.lib_VendorID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("VendorID", TParamName.RemoteControl_VendorID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = Resources.rsVendorID;
                             pData.rw_Min = 0;
                             pData.rw_Max = 255;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("NetworkID", TParamName.lib_NetworkID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("NetworkID", TParamName.RemoteControl_NetworkID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = Resources.rsSerialID;
                             pData.rw_Min = 0;
                             pData.rw_Max = 65535;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("MSSynch", TParamName.lib_MS_Synch, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("MSSynch", TParamName.MemSelectionSync, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "Mem Selection Sync";
                             pData.rw_DisplayValues = new List<string> { Resources.rsDisabled, Resources.rsEnabled };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("VCSynch", TParamName.lib_VC_Synch, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("VCSynch", TParamName.VCSync, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "VC Sync";
                             pData.rw_DisplayValues = new List<string> { Resources.rsDisabled, Resources.rsEnabled };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("InterAuralDelay", TParamName.lib_InterauralDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("InterAuralDelay", TParamName.InterAuralAudioDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "Interaural Audio Delay";
                             pData.rw_Min = 0;
                             pData.rw_Max = 32;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("TxLevel", TParamName.lib_TxLevel, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("TxLevel", TParamName.NFMITxLevel, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "NFMI Transmiter Signal Level";
                             // The 16 display texts cover raw values 0..15; rw_Max must stay at the
                             // list length minus one.
@@ -714,7 +757,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                             pData.rw_Max = 15;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("LowPowerDelay", TParamName.lib_EZSync_With_No_AudioTimeout, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("LowPowerDelay", TParamName.LowPowerDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "No Audio Timeout";
                             // The 13 texts map values 0..12 to 5 s steps, so 0 means 5 s and 12
                             // means 65 s.
@@ -724,14 +767,14 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                             pData.rw_Max = 12;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("MS2Lock", TParamName.lib_MS2Lock, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("MS2Lock", TParamName.MemSelection2Lock, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "Memory Selection 2 Lock";
                             pData.rw_DisplayValues = new List<string> { "Unlocked", "Locked" };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("RelativeMSMaxMem", TParamName.lib_RelativeMS, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("RelativeMSMaxMem", TParamName.RelativeMemSelectionMaxMem, rwConfigParameterList, TParamType.Material, TParamDirection.None);
                             pData.rw_DisplayName = "Relative Memory Selection Max Memory";
                             // Values 0..5 map to memories 1..6.
                             pData.rw_DisplayValues = new List<string> { "Mem 1", "Mem 2", "Mem 3", "Mem 4", "Mem 5", "Mem 6" };
@@ -764,7 +807,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 TParameterList rwCustomParameterList = new TParameterList();
                 //------------------
                 TLib_ParameterData pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.HardwareStyleID.ToString();
+                pData.rw_Name = TParamName.StyleID.ToString();
                 pData.rw_DisplayName = Resources.rsStyle;
                 pData.m_TestValues = new List<ushort>() { 0 };
                 pData.rw_Min = 0;
@@ -782,7 +825,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 //------------------
 
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.AutofitEnvironment1.ToString();
+                pData.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 pData.rw_DisplayName = string.Format("{0} 1", Resources.rsEnvironmentMemory);
                 pData.m_TestValues = new List<ushort>() { 0 };
                 pData.rw_Min = (ushort)0;// First environment on the list box
@@ -801,7 +844,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 //------------------
 
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.AutofitEnvironment2.ToString();
+                pData.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 pData.rw_DisplayName = string.Format("{0} 2", Resources.rsEnvironmentMemory);
                 pData.m_TestValues = new List<ushort>() { 3 };
                 pData.rw_Min = (ushort)0;// First environment on the list box
@@ -816,7 +859,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 //------------------
 
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.AutofitEnvironment3.ToString();
+                pData.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 pData.rw_DisplayName = string.Format("{0} 3", Resources.rsEnvironmentMemory);
                 pData.m_TestValues = new List<ushort>() { 4 };
                 pData.rw_Min = (ushort)0;// First environment on the list box
@@ -831,7 +874,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 //------------------
 
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.AutofitEnvironment4.ToString();
+                pData.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 pData.rw_DisplayName = string.Format("{0} 4", Resources.rsEnvironmentMemory);
                 pData.m_TestValues = new List<ushort>() { 5 };
                 pData.rw_Min = (ushort)0;// First environment on the list box
@@ -859,7 +902,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetDirectionalMic);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.HasBuiltInExternalVolumeControl.ToString();
+                pData.rw_Name = TParamName.HasBuiltInExternalVC.ToString();
                 pData.rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 pData.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
                 pData.rw_Min = 0;
@@ -873,7 +916,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetHasExternalVC);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.HasBuiltInDigitalVolumeControl.ToString();
+                pData.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();
                 pData.rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 pData.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
                 pData.rw_Min = 0;
@@ -930,7 +973,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetMemoryAccessType);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.MemoryButton.ToString();
+                pData.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 pData.rw_DisplayName = Resources.rsMemoryButton;
                 pData.m_TestValues = new List<ushort>() { 1 };
                 pData.rw_Min = 0;
@@ -945,7 +988,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetMemoryButton);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.MaximumMemories.ToString();
+                pData.rw_Name = TParamName.MaxMemories.ToString();
                 pData.rw_DisplayName = Resources.rsMaximumMemories;
                 pData.m_TestValues = new List<ushort>() { 4 };
                 pData.rw_Min = 1;
@@ -1036,7 +1079,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetVentSize);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.ManufacturerID.ToString();
+                pData.rw_Name = TParamName.MANF_ID.ToString();
                 pData.rw_DisplayName = Resources.rsManufacturerID;
                 pData.m_TestValues = new List<ushort>() { 0 };
                 pData.rw_Min = 0;
