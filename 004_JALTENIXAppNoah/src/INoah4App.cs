@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 using JALTENIX.App.Noah.AudiogramDef100;
 using JALTENIX.Patient.AudiologicalInfo;
-using JALTENIX.Patient.ContactInfo;
+using JALTENIX.Patient.PatientInfo;
 using Privevex.Noah.Modules;
 
 namespace JALTENIX.App.Noah

@@ -149,7 +149,7 @@ namespace JALTENIX.App.Noah
         /// <param name="aSide"></param>
         /// <param name="aContentType"></param>
         /// <returns></returns>
-        public JALTENIX.Patient.AudiologicalInfo.TAudiogram GetAudiogram(TSide aSide, TAudiogramContentType aContentType = TAudiogramContentType.Air)
+        public JALTENIX.Patient.AudiologicalInfo.TAudiogram GetAudiogram(TSide aSide, TAudiogramContentType aContentType = TAudiogramContentType.AirConduction)
         {
             // Every stimulus slot receives a value; frequencies with no measured point come back
             // as -1 from GetIntensityFreq.
@@ -161,7 +161,7 @@ namespace JALTENIX.App.Noah
             for (int i = 0; i < Enum.GetValues(typeof(TFreq10)).Length; i++)
             {
                 // By nice coincidence the code are frequency values
-                Int16 freqCode = (Int16)TTypeTools.GetFreqValue((TFreq10)i);
+                Int16 freqCode = (Int16)TTypeTools.GetFreq((TFreq10)i);
                 // The slot index follows the TFreq10 order, not the order of points in the
                 // measured curve.
                 result.Stimulus[i] = GetIntensityFreq(freqCode, aSide, aContentType);
@@ -175,7 +175,7 @@ namespace JALTENIX.App.Noah
         /// </summary>
         public JALTENIX.Patient.AudiologicalInfo.TAudiogram GetAirConductionAudiogram(TSide aSide)
         {
-            return GetAudiogram(aSide, TAudiogramContentType.Air);
+            return GetAudiogram(aSide, TAudiogramContentType.AirConduction);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace JALTENIX.App.Noah
         /// </summary>
         public JALTENIX.Patient.AudiologicalInfo.TAudiogram GetBoneConductionAudiogram(TSide aSide)
         {
-            return GetAudiogram(aSide, TAudiogramContentType.Bone);
+            return GetAudiogram(aSide, TAudiogramContentType.BoneConduction);
         }
         #endregion
 
@@ -196,11 +196,12 @@ namespace JALTENIX.App.Noah
         {
             // Every failure inside the try block is logged and swallowed, so callers get no
             // exception and must not assume the buffers were refreshed.
-            TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Start.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Start.", "JALTENIX.NoahApp.log.txt");
             try
             {
+                DataFmtCodeStd = aDataFmtCodeStd;
                 // Reset buffer
-                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Initializing audiogram buffer...", "NoahApp.log");
+                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Initializing audiogram buffer...", "JALTENIX.NoahApp.log.txt");
                 // Any format other than fmt100 is handled as fmt200, both here and in the storing
                 // step below.
                 switch (aDataFmtCodeStd)
@@ -221,23 +222,23 @@ namespace JALTENIX.App.Noah
                 }
 
                 // Store loaded received data
-                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Storing audiogram data...", "NoahApp.log");
+                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Storing audiogram data...", "JALTENIX.NoahApp.log.txt");
                 switch (aDataFmtCodeStd)
                 {
                     case TNoahActionDataFormat.fmt100:
-                        AudioSession100 = (JALTENIX.App.Noah.AudiogramDef100.TAudioSession100)(object)PubData;
+                        AudioSession100 = TAudioRecord.Read<JALTENIX.App.Noah.AudiogramDef100.TAudioDataFmt100>(PubData).Audio;
                         break;
 
                     case TNoahActionDataFormat.fmt200:
-                        AudioSession200 = (JALTENIX.App.Noah.AudiogramDef200.TAudioSession200)(object)PubData;
+                        AudioSession200 = TAudioRecord.Read<JALTENIX.App.Noah.AudiogramDef200.TAudioDataFmt200>(PubData).Audio;
                         break;
 
                     default:
-                        AudioSession200 = (JALTENIX.App.Noah.AudiogramDef200.TAudioSession200)(object)PubData;
+                        AudioSession200 = TAudioRecord.Read<JALTENIX.App.Noah.AudiogramDef200.TAudioDataFmt200>(PubData).Audio;
                         break;
                 }
 
-                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Calling LoadToneTHRAudiogram()...", "NoahApp.log");
+                TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "Calling LoadToneTHRAudiogram()...", "JALTENIX.NoahApp.log.txt");
                 // Conversion into the per-ear buffers happens only after the session data is
                 // stored, since it reads from the session objects.
                 LoadToneTHRAudiogram();
@@ -245,9 +246,9 @@ namespace JALTENIX.App.Noah
             }
             catch (Exception e)
             {
-                TAppLog.LogException("TNoahAudiogram.LoadAudiograms", e, "NoahApp.log");
+                TAppLog.LogException("TNoahAudiogram.LoadAudiograms", e, "JALTENIX.NoahApp.log.txt");
             }
-            TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "End.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAudiogram.LoadAudiograms", "End.", "JALTENIX.NoahApp.log.txt");
         }
 
         #region Method: LoadToneTHRAudiogram
@@ -256,7 +257,7 @@ namespace JALTENIX.App.Noah
         /// </summary>
         private void LoadToneTHRAudiogram()
         {
-            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", "Start.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", "Start.", "JALTENIX.NoahApp.log.txt");
 
             // Formats other than fmt100 and fmt200 match no case, leaving the per-ear buffers as
             // they were.
@@ -294,7 +295,7 @@ namespace JALTENIX.App.Noah
                     break;
 
                 case TNoahActionDataFormat.fmt200:
-                    for (int i = 0; i < AudioSession100.ToneTHRAudiogram.Length; i++)
+                    for (int i = 0; i < AudioSession200.ToneTHRAudiogram.Length; i++)
                     {
                         // In this branch the session record itself is stored, not a copy, so the
                         // per-ear buffer and the session share one object.
@@ -335,8 +336,8 @@ namespace JALTENIX.App.Noah
                 sMsg += DebugToneTHRAudiograms(BoneConductionToneTHR);
                 sMsg += DebugToneTHRAudiograms(BoneConductionToneTHR);
             }
-            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", String.Format("Data:\n{0}", sMsg), "NoahApp.log");
-            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", "End.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", String.Format("Data:\n{0}", sMsg), "JALTENIX.NoahApp.log.txt");
+            TAppLog.LogMessage("TNoahAudiogram.LoadToneTHRAudiogram", "End.", "JALTENIX.NoahApp.log.txt");
         }
         #endregion
 
@@ -449,7 +450,7 @@ namespace JALTENIX.App.Noah
         /// Reads audiometric standard (NOAH Format 500) and stores it in our JALTENIX.Patient.Audiogram structure.
         /// </summary>
         /// <param name="anAction">NOAH module action</param>
-        private void ReadAudiogram500(Privevex.Noah.Modules.Action anAction)
+        public void ReadAudiogram500(Privevex.Noah.Modules.Action anAction)
         {
             TSide curSide = TSide.Left;
             // AC is the target array for the current ToneThresholdAudiogram element; it is
@@ -513,7 +514,7 @@ namespace JALTENIX.App.Noah
                                 }
                                 TAppLog.LogMessage("TNoahAudiogram.ReadAudiogram500()",
                                     String.Format("Audiogram ({0})", (curSide == TSide.Right) ? "R" : "L"),
-                                    "NoahApp.log"
+                                    "JALTENIX.NoahApp.log.txt"
                                 );
                             }
                             else if ((childReader.NodeType == XmlNodeType.Element) && (childReader.Name == "StimulusFrequency"))
@@ -533,16 +534,17 @@ namespace JALTENIX.App.Noah
 
                                 TAppLog.LogMessage("TNoahAudiogram.ReadAudiogram500()",
                                     String.Format("Stimulus: Freq{0}={1}; Masking: Freq{2}={3}", curFreq, curDB, maskFreq, maskDB),
-                                    "NoahApp.log"
+                                    "JALTENIX.NoahApp.log.txt"
                                 );
 
                                 i++;
+                                // Levels are stored in tenths of dB, as GetIntensityFreq reads them.
                                 // Values are narrowed to 16 bits without an overflow check, so
                                 // anything outside the Int16 range wraps.
                                 AC[(int)curSide].Curve[i].Freq1 = (short)curFreq;
-                                AC[(int)curSide].Curve[i].Intensity1 = (short)curDB;
+                                AC[(int)curSide].Curve[i].Intensity1 = (short)(curDB * 10);
                                 AC[(int)curSide].Curve[i].Freq2 = (short)maskFreq;
-                                AC[(int)curSide].Curve[i].Intensity2 = (short)maskDB;
+                                AC[(int)curSide].Curve[i].Intensity2 = (short)(maskDB * 10);
                             }
 
                         } // END OF -> Inner Child loop
@@ -566,7 +568,7 @@ namespace JALTENIX.App.Noah
         /// <param name="aSide"></param>
         /// <param name="aContentType"></param>
         /// <returns></returns>
-        public short GetIntensityFreq(short FreqToUse, TSide aSide, TAudiogramContentType aContentType = TAudiogramContentType.Air)
+        public short GetIntensityFreq(short FreqToUse, TSide aSide, TAudiogramContentType aContentType = TAudiogramContentType.AirConduction)
         {
             // The chosen curve depends on content type and side; unknown values of either fall
             // back to air conduction and to the left ear.
@@ -574,7 +576,7 @@ namespace JALTENIX.App.Noah
 
             switch (aContentType)
             {
-                case TAudiogramContentType.Air:
+                case TAudiogramContentType.AirConduction:
                     switch (aSide)
                     {
                         case TSide.Left:
@@ -588,7 +590,7 @@ namespace JALTENIX.App.Noah
                             break;
                     }
                     break;
-                case TAudiogramContentType.Bone:
+                case TAudiogramContentType.BoneConduction:
                     switch (aSide)
                     {
                         case TSide.Left:

@@ -100,9 +100,9 @@ namespace JALTENIX.App.Noah
 
         public TNoahAction(DateTime aCreationDate, string aDescription, short aDeviceType, TNoahActionDataType aDataType, TNoahActionDataFormat aDataFormatPublic, byte[] pubdata = null, short aDataFormatPriv = 0, byte[] privdata = null)
         {
-            TAppLog.LogMessage("TNoahAction.ctor", "Start.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAction.ctor", "Start.", "JALTENIX.NoahApp.log.txt");
 
-            TAppLog.LogMessage("TNoahAction.ctor", string.Format("Assigning data to action for {0}.", aDataType), "NoahApp.log");
+            TAppLog.LogMessage("TNoahAction.ctor", string.Format("Assigning data to action for {0}.", aDataType), "JALTENIX.NoahApp.log.txt");
 
             this.NhAction = new Action { Description = aDescription, DeviceType = aDeviceType, DataType = new DataType { Code = (short)aDataType, Format = (short)aDataFormatPublic, FormatExt = 0 } };
 
@@ -111,7 +111,7 @@ namespace JALTENIX.App.Noah
             switch (aDataType)
             {
                 case TNoahActionDataType.dtc_Audiogram:
-                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning Audiogram action public data.", "NoahApp.log");
+                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning Audiogram action public data.", "JALTENIX.NoahApp.log.txt");
                     if (pubdata != null)
                     {
                         // The limit is 3 * 1024 * 1000 = 3,072,000 bytes, exclusive. Data of that
@@ -128,7 +128,7 @@ namespace JALTENIX.App.Noah
                 case TNoahActionDataType.dtc_HIFitting_L:
                 case TNoahActionDataType.dtc_HIFitting_R:
 
-                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning HI Fitting action public data.", "NoahApp.log");
+                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning HI Fitting action public data.", "JALTENIX.NoahApp.log.txt");
 
                     // This repeats the Format value already set in the initializer above.
                     this.NhAction.DataType.Format = (short)aDataFormatPublic;
@@ -140,7 +140,7 @@ namespace JALTENIX.App.Noah
                         }
                     }
 
-                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning HI Fitting action private data.", "NoahApp.log");
+                    TAppLog.LogMessage("TNoahAction.ctor", "Assigning HI Fitting action private data.", "JALTENIX.NoahApp.log.txt");
 
                     this.NhAction.DataType.FormatExt = aDataFormatPriv;
 
@@ -167,7 +167,7 @@ namespace JALTENIX.App.Noah
                     break;
             }
 
-            TAppLog.LogMessage("TNoahAction.ctor", "End.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAction.ctor", "End.", "JALTENIX.NoahApp.log.txt");
         }
 
         private void NotifyPropertyChanged(string name)
@@ -185,13 +185,13 @@ namespace JALTENIX.App.Noah
 
         public void AddRefAction(Action refAction)
         {
-            TAppLog.LogMessage("TNoahAction.AddRefAction", "Start.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAction.AddRefAction", "Start.", "JALTENIX.NoahApp.log.txt");
 
             // This replaces any earlier references with a single id, and a null action clears
             // them.
             this.NhAction.ReferencedActions = refAction == null ? null : new[] { refAction.Id };
 
-            TAppLog.LogMessage("TNoahAction.AddRefAction", "End.", "NoahApp.log");
+            TAppLog.LogMessage("TNoahAction.AddRefAction", "End.", "JALTENIX.NoahApp.log.txt");
         }
     }
 }

@@ -1,4 +1,4 @@
-using JALTENIX.Patient.ContactInfo;
+using JALTENIX.Patient.PatientInfo;
 
 namespace JALTENIX.App.Noah
 {
@@ -66,7 +66,7 @@ namespace JALTENIX.App.Noah
         /// </summary>
         public TNoahPatient(Privevex.Noah.Modules.Patient aPatient)
         {
-            JALTENIX.App.Logging.TAppLog.LogMessage("TNoahPatient.ctor", "Alloc patient mem...", "NoahApp.log");
+            JALTENIX.App.Logging.TAppLog.LogMessage("TNoahPatient.ctor", "Alloc patient mem...", "JALTENIX.NoahApp.log.txt");
 
             NhPatient = aPatient;
         }

@@ -191,6 +191,8 @@ namespace JALTENIX.App.Types
         Other = 999,
         Intune = InTune,
         Stetting1 = Voyageur,
+        ciUH_Intune = InTune,
+        Ellevel_NZ = NearZero,
     };
 
     public enum TCircuitManufCode

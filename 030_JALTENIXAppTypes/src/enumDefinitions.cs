@@ -851,7 +851,8 @@ namespace JALTENIX.App.Types
         dtypeDiscreet = 5,
         Uint = 6,
         Byte = 7,
-        None = Undefined
+        None = Undefined,
+        Unknown = Undefined
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ namespace JALTENIX.Patient.PatientInfo
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using JALTENIX.App.Types;
 
     #region TMarketingInfo Class
 

@@ -1278,7 +1278,8 @@ namespace JALTENIX.Patient.PatientInfo
 
             ARow.ADDRESS1 = ContactInfo.Address.AddressLn1;
             ARow.ADDRESS2 = ContactInfo.Address.AddressLn2;
-            ARow.ADDRESS3 = ContactInfo.Address.City;
+            ARow.ADDRESS3 = ContactInfo.Address.AddressLn3;
+            ARow.CITY = ContactInfo.Address.City;
             ARow.STATEPROV = ContactInfo.Address.StateProv;
             ARow.POSTALCODE = ContactInfo.Address.PostalCode;
             ARow.COUNTRY = ContactInfo.Address.Country;
@@ -1318,7 +1319,8 @@ namespace JALTENIX.Patient.PatientInfo
             // Primary Contact Information
             ARow["ADDRESS1"] = ContactInfo.Address.AddressLn1;
             ARow["ADDRESS2"] = ContactInfo.Address.AddressLn2;
-            ARow["ADDRESS3"] = ContactInfo.Address.City;
+            ARow["ADDRESS3"] = ContactInfo.Address.AddressLn3;
+            ARow["CITY"] = ContactInfo.Address.City;
             ARow["STATEPROV"] = ContactInfo.Address.StateProv;
             ARow["POSTALCODE"] = ContactInfo.Address.PostalCode;
             ARow["COUNTRY"] = ContactInfo.Address.Country;
@@ -1332,7 +1334,8 @@ namespace JALTENIX.Patient.PatientInfo
             // Secondary Contact Information
             ARow["ALTADDRESS1"] = ContactInfoSecondary.Address.AddressLn1;
             ARow["ALTADDRESS2"] = ContactInfoSecondary.Address.AddressLn2;
-            ARow["ALTADDRESS3"] = ContactInfoSecondary.Address.City;
+            ARow["ALTADDRESS3"] = ContactInfoSecondary.Address.AddressLn3;
+            ARow["ALTCITY"] = ContactInfoSecondary.Address.City;
             ARow["ALTSTATEPROV"] = ContactInfoSecondary.Address.StateProv;
             ARow["ALTPOSTALCODE"] = ContactInfoSecondary.Address.PostalCode;
             ARow["ALTCOUNTRY"] = ContactInfoSecondary.Address.Country;
@@ -1346,7 +1349,8 @@ namespace JALTENIX.Patient.PatientInfo
             // Emergency Contact Information
             ARow["ICEADDRESS1"] = ContactInfoEmergency.Address.AddressLn1;
             ARow["ICEADDRESS2"] = ContactInfoEmergency.Address.AddressLn2;
-            ARow["ICEADDRESS3"] = ContactInfoEmergency.Address.City;
+            ARow["ICEADDRESS3"] = ContactInfoEmergency.Address.AddressLn3;
+            ARow["ICECITY"] = ContactInfoEmergency.Address.City;
             ARow["ICESTATEPROV"] = ContactInfoEmergency.Address.StateProv;
             ARow["ICEPOSTALCODE"] = ContactInfoEmergency.Address.PostalCode;
             ARow["ICECOUNTRY"] = ContactInfoEmergency.Address.Country;
@@ -1406,7 +1410,7 @@ namespace JALTENIX.Patient.PatientInfo
             Gender = (ARow.GENDER < 0 || ARow.GENDER > 1 ? TGender.Male : (TGender)ARow.GENDER);
 
             BirthDate = 
-              (ARow.BIRTHDATE.ToString().Contains("") ? 
+              (ARow.IsNull("BIRTHDATE") ? 
                  DateTime.Parse("01/01/1900") : 
                  DateTime.Parse(ARow.BIRTHDATE.ToString()));
 

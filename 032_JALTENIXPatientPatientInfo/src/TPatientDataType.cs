@@ -6,15 +6,6 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace JALTENIX.Patient.PatientInfo
 {
-    public enum THearingTreatmentType
-    {
-        None,
-        HearingLoss,
-        Tinnitus,        
-        Balance,
-        AuditoryProcessingDisorders
-    }    
-
     public enum TInstrumentType
     {
         None,
@@ -29,7 +20,12 @@ namespace JALTENIX.Patient.PatientInfo
         Add,
         Edit,
         View,
-        Delete
+        Delete,
+        // The names the ezFIT screens use.
+        opInsertRecord = Add,
+        opDataChanged = Edit,
+        otOldAndModified = Edit,
+        opNone = View
     }
 
     public enum TProductOrigin

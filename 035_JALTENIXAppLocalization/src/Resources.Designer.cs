@@ -85,8 +85,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsAutoTelecoil", Culture); }
         }
 
+        public static string rsAutoTelecoilMemory {
+            get { return ResourceManager.GetString("rsAutoTelecoilMemory", Culture); }
+        }
+
         public static string rsBTE {
             get { return ResourceManager.GetString("rsBTE", Culture); }
+        }
+
+        public static string rsBassBoost {
+            get { return ResourceManager.GetString("rsBassBoost", Culture); }
         }
 
         public static string rsBinauralTelecoil {
@@ -117,8 +125,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsCardioid", Culture); }
         }
 
+        public static string rsChannel {
+            get { return ResourceManager.GetString("rsChannel", Culture); }
+        }
+
         public static string rsChannelAbbrev {
             get { return ResourceManager.GetString("rsChannelAbbrev", Culture); }
+        }
+
+        public static string rsChannelCrossover {
+            get { return ResourceManager.GetString("rsChannelCrossover", Culture); }
         }
 
         public static string rsCheckEarCanalForWaxDebris {
@@ -309,6 +325,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsExpansion", Culture); }
         }
 
+        public static string rsExpansionThreshold {
+            get { return ResourceManager.GetString("rsExpansionThreshold", Culture); }
+        }
+
         public static string rsExperienced {
             get { return ResourceManager.GetString("rsExperienced", Culture); }
         }
@@ -329,8 +349,16 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsFamiliar", Culture); }
         }
 
+        public static string rsFeedBackNotchMap {
+            get { return ResourceManager.GetString("rsFeedBackNotchMap", Culture); }
+        }
+
         public static string rsFeedbackCancellation {
             get { return ResourceManager.GetString("rsFeedbackCancellation", Culture); }
+        }
+
+        public static string rsFeedbackNotch {
+            get { return ResourceManager.GetString("rsFeedbackNotch", Culture); }
         }
 
         public static string rsFemale {
@@ -391,6 +419,14 @@ namespace JALTENIX.App.Localization {
 
         public static string rsHigh {
             get { return ResourceManager.GetString("rsHigh", Culture); }
+        }
+
+        public static string rsHighCut {
+            get { return ResourceManager.GetString("rsHighCut", Culture); }
+        }
+
+        public static string rsHighDefinitionAbbrev {
+            get { return ResourceManager.GetString("rsHighDefinitionAbbrev", Culture); }
         }
 
         public static string rsHighNoise {
@@ -529,8 +565,20 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsLowBatteryWarning", Culture); }
         }
 
+        public static string rsLowCut {
+            get { return ResourceManager.GetString("rsLowCut", Culture); }
+        }
+
+        public static string rsLowCutSlope {
+            get { return ResourceManager.GetString("rsLowCutSlope", Culture); }
+        }
+
         public static string rsMPO {
             get { return ResourceManager.GetString("rsMPO", Culture); }
+        }
+
+        public static string rsMPOMap {
+            get { return ResourceManager.GetString("rsMPOMap", Culture); }
         }
 
         public static string rsMRIC {
@@ -547,6 +595,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsManufacturerReserve {
             get { return ResourceManager.GetString("rsManufacturerReserve", Culture); }
+        }
+
+        public static string rsMap {
+            get { return ResourceManager.GetString("rsMap", Culture); }
         }
 
         public static string rsMaximum {
@@ -725,6 +777,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsOpen", Culture); }
         }
 
+        public static string rsOutputMode {
+            get { return ResourceManager.GetString("rsOutputMode", Culture); }
+        }
+
         public static string rsOval {
             get { return ResourceManager.GetString("rsOval", Culture); }
         }
@@ -819,6 +875,22 @@ namespace JALTENIX.App.Localization {
 
         public static string rsRIC {
             get { return ResourceManager.GetString("rsRIC", Culture); }
+        }
+
+        public static string rsRatio {
+            get { return ResourceManager.GetString("rsRatio", Culture); }
+        }
+
+        public static string rsRearMicOnly {
+            get { return ResourceManager.GetString("rsRearMicOnly", Culture); }
+        }
+
+        public static string rsReceiver {
+            get { return ResourceManager.GetString("rsReceiver", Culture); }
+        }
+
+        public static string rsReceivers {
+            get { return ResourceManager.GetString("rsReceivers", Culture); }
         }
 
         public static string rsReduceVent {
@@ -1045,6 +1117,10 @@ namespace JALTENIX.App.Localization {
             get { return ResourceManager.GetString("rsTimeConstants", Culture); }
         }
 
+        public static string rsTip {
+            get { return ResourceManager.GetString("rsTip", Culture); }
+        }
+
         public static string rsToggleSwitch {
             get { return ResourceManager.GetString("rsToggleSwitch", Culture); }
         }
@@ -1059,6 +1135,14 @@ namespace JALTENIX.App.Localization {
 
         public static string rsTones {
             get { return ResourceManager.GetString("rsTones", Culture); }
+        }
+
+        public static string rsTrimmer {
+            get { return ResourceManager.GetString("rsTrimmer", Culture); }
+        }
+
+        public static string rsTrimmerXDirection {
+            get { return ResourceManager.GetString("rsTrimmerXDirection", Culture); }
         }
 
         public static string rsTubingSize {
@@ -1103,6 +1187,10 @@ namespace JALTENIX.App.Localization {
 
         public static string rsVentSize {
             get { return ResourceManager.GetString("rsVentSize", Culture); }
+        }
+
+        public static string rsVenting {
+            get { return ResourceManager.GetString("rsVenting", Culture); }
         }
 
         public static string rsViaRelay {

@@ -331,10 +331,6 @@ namespace Noah4.FitMod.Install
         // Displays an info box of the valid command line arguments.
         private void ShowUsage()
         {
-            // Only the reference from App.mArgs is kept, so the new array is thrown away. NoahArgs
-            // is not used afterwards.
-            string[] NoahArgs = new string[App.mArgs.Length];
-            NoahArgs = App.mArgs;
             string ExeToUpper = Path.GetFileName(Application.ExecutablePath).ToUpper();
 
             MessageBox.Show(
@@ -434,7 +430,8 @@ namespace Noah4.FitMod.Install
             bool result = false;
             try
             {
-                result = NoahAppInstaller.UnregisterFromNoah(paramManufCode, paramModuleCode);
+                result = NoahAppInstaller.UnregisterFromNoah(paramManufCode, paramModuleCode) &&
+                         !new NoahCallback().DoesModuleExist(paramManufCode, paramModuleCode);
 
                 if (result)
                     TAppLog.LogMessage("FitModInstall.UninstallModule", "Fitting Module was unregistered from Noah 4.", "noahinstall.txt");

@@ -1,7 +1,5 @@
 using System;
 using JALTENIX.App.Types;
-using ModuleAPI.Interfaces;
-using ModuleAPI.Interfaces.Data;
 
 namespace JALTENIX.App.Noah.AudiogramDef100
 {
@@ -165,12 +163,11 @@ namespace JALTENIX.App.Noah.AudiogramDef100
 
     public class TToneTHRAudiogram
     {
-        public TMeasCond MeasCond;
-        public TTonePoint[] Curve = new TTonePoint[24];
+        public TMeasCond MeasCond = new TMeasCond();
+        public TTonePoint[] Curve = Array.ConvertAll(new TTonePoint[24], p => new TTonePoint());
 
         /// <summary>
-        /// Str dereferences MeasCond and every Curve entry. None of them are allocated by this
-        /// class, so all must be assigned before it is called.
+        /// Str dereferences MeasCond and every Curve entry, which this class allocates.
         /// </summary>
         public string Str()
         {

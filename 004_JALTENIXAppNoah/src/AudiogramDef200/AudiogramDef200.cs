@@ -89,8 +89,8 @@ namespace JALTENIX.App.Noah.AudiogramDef200
         /// </summary>
         public Int16 Freq1;       // Stimulus Freq
         /// <summary>
-        /// GetIntensityFreq divides this value by 10 before returning it, and ReadAudiogram500
-        /// stores rounded whole values here.
+        /// In tenths of dB: GetIntensityFreq divides this value by 10 before returning it, and
+        /// ReadAudiogram500 stores the rounded whole dB times 10 here.
         /// </summary>
         public Int16 Intensity1;  // Stimulus dB SPL
         public Int16 Freq2;       // Mask Freq

@@ -1,6 +1,4 @@
 using System;
-using ModuleAPI.Interfaces;
-using ModuleAPI.Interfaces.Data;
 using JALTENIX.App.Types;
 using System.IO;
 
@@ -156,12 +154,11 @@ namespace JALTENIX.App.Noah.AudiogramDef200
 
     public class TToneTHRAudiogram
     {
-        public TMeasCond MeasCond;
-        public TTonePoint[] Curve = new TTonePoint[24];
+        public TMeasCond MeasCond = new TMeasCond();
+        public TTonePoint[] Curve = Array.ConvertAll(new TTonePoint[24], p => new TTonePoint());
 
         /// <summary>
-        /// This requires MeasCond to be set and every Curve slot to be non-null; otherwise it
-        /// throws NullReferenceException. The constructor allocates neither.
+        /// This requires MeasCond and every Curve slot, which this class allocates.
         /// </summary>
         public string Str()
         {
@@ -515,7 +512,7 @@ namespace JALTENIX.App.Noah.AudiogramDef200
             int i;
 
             // Every slot gets its own instance, so no two audiograms share one object. MeasCond
-            // and the Curve points inside each audiogram are left null here.
+            // and the Curve points are left null here, except in the threshold audiograms.
             for (i = 0; i < ToneTHRAudiogram.Length; i++)
             {
                 ToneTHRAudiogram[i] = new TToneTHRAudiogram();

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace DBInstaller
+{
+    /// <summary>
+    /// Opens winMain.
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using System.Text;
+using JALTENIX.App.Noah;
+using JALTENIX.App.Types;
+using JALTENIX.Patient.AudiologicalInfo;
+using JALTENIX.Patient.PatientInfo;
+using Microsoft.Win32;
+using Noah4.FitMod.Install;
+using NUnit.Framework;
+using Privevex.Noah.Modules;
+using Def100 = JALTENIX.App.Noah.AudiogramDef100;
+using Def200 = JALTENIX.App.Noah.AudiogramDef200;
+
+namespace Tests.Noah
+{
+    /// <summary>
+    /// The Noah link (004) and the Noah module installer (037), over the stand-in of Noah's module API.
+    /// </summary>
+    [TestFixture]
+    public class NoahTests
+    {
+        private const string NoahKey = @"SOFTWARE\PRIVEVEX\Installationinfo\Noah\v4";
+
+        [Test]
+        public void InstallerRegistersAndUnregistersTheModule()
+        {
+            // Noah 4 is installed: its installation key holds a version.
+            bool hadKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PRIVEVEX") != null;
+            if (!TNoah4App.IsNoahInstalled())
+                Registry.LocalMachine.CreateSubKey(NoahKey).SetValue("Version", "4.4");
+            try
+            {
+                int moduleId = (44 << 16) + 7;
+                new TNoahFitModInstall().Execute(new[] { "--Install", "--ManufCode", "044", "--ManufName", "Welnedor", "--ModuleCode", "007",
+                    "--ModuleName", "ezFIT test", "--ModuleExeFile", "ezfit.exe", "--ModuleHelpFile", "UserDoc.CHM", "--ModuleLogoFile", "Noah4.FitMod.Logo.dll", "--ModuleTargetPath", "/opt/ezfit" });
+                Module module = new ModuleAPI().Modules.Single(m => m.Id == moduleId);
+                Assert.AreEqual("ezFIT test", module.Name);
+                Assert.AreEqual((short)TNoahModuleCategory.Fitting, module.Category);
+                Assert.AreEqual(System.IO.Path.Combine("/opt/ezfit", "ezfit.exe"), module.ExePath);
+
+                // A wrong count (the module code is missing) shows the usage, whose message box
+                // throws at once here with no display, and uninstalls nothing.
+                Assert.Throws<TypeInitializationException>(() => new TNoahFitModInstall().Execute(new[] { "--Uninstall", "--ManufCode", "044" }));
+                Assert.IsTrue(new ModuleAPI().Modules.Any(m => m.Id == moduleId));
+
+                new TNoahFitModInstall().Execute(new[] { "--Uninstall", "--ManufCode", "044", "--ModuleCode", "007" });
+                Assert.IsFalse(new ModuleAPI().Modules.Any(m => m.Id == moduleId));
+            }
+            finally
+            {
+                if (!hadKey)
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\PRIVEVEX");
+            }
+        }
+
+        [Test]
+        public void NoahPatientAndItsAudiogramsConvert()
+        {
+            Privevex.Noah.Modules.Patient nhPatient = new Privevex.Noah.Modules.Patient
+            {
+                Id = 17, Number = "P-0017", FirstName = "Ada", LastName = "Byron", BirthDate = new DateTime(1950, 12, 10),
+                Gender = (short)TNoahGender.Female, City = "London", Insurance1 = "NHS"
+            };
+
+            // Left air conduction in format 1.00 and right bone conduction in format 2.00, in tenths of
+            // dB HL, and right air conduction in the XML format 500, in dB HL.
+            Def100.TAudioSession100 audio100 = new Def100.TAudioSession100();
+            audio100.Clear();
+            audio100.ToneTHRAudiogram[2].MeasCond.SignalOutput1 = Def100.TSignalOutput.ACL;
+            audio100.ToneTHRAudiogram[2].MeasCond.dBWeighting1 = Def100.TdBWeighting.HTL;
+            audio100.ToneTHRAudiogram[2].Curve[0] = new Def100.TTonePoint { Freq1 = 500, Intensity1 = 350 };
+            audio100.ToneTHRAudiogram[2].Curve[1] = new Def100.TTonePoint { Freq1 = 2000, Intensity1 = 600 };
+            Def200.TAudioSession200 audio200 = new Def200.TAudioSession200();
+            audio200.ToneTHRAudiogram[9].MeasCond.SignalOutput1 = Def200.TSignalOutput.so_BCR;
+            audio200.ToneTHRAudiogram[9].MeasCond.dBWeighting1 = Def200.TdBWeighting.HTL;
+            audio200.ToneTHRAudiogram[9].Curve[0] = new Def200.TTonePoint { Freq1 = 1000, Intensity1 = 400 };
+            string xml500 = "<PRIVEVEXAudiometricStandard>\n <ToneThresholdAudiogram>\n  <StimulusSignalOutput>AirConductorRight</StimulusSignalOutput>\n" +
+                "  <TonePoint>\n   <StimulusFrequency>4000</StimulusFrequency>\n   <StimulusLevel>45</StimulusLevel>\n" +
+                "   <MaskingFrequency>0</MaskingFrequency>\n   <MaskingLevel>0</MaskingLevel>\n  </TonePoint>\n </ToneThresholdAudiogram>\n</PRIVEVEXAudiometricStandard>";
+            Session session = new Session();
+            session.Actions.Add(new TNoahAction(DateTime.Now, "1.00", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt100,
+                TAudioRecord.Write(new Def100.TAudioDataFmt100 { Audio = audio100 })).GetAction());
+            session.Actions.Add(new TNoahAction(DateTime.Now, "2.00", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt200,
+                TAudioRecord.Write(new Def200.TAudioDataFmt200 { Audio = audio200 })).GetAction());
+            session.Actions.Add(new TNoahAction(DateTime.Now, "500", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt500,
+                Encoding.UTF8.GetBytes(xml500)).GetAction());
+            nhPatient.Sessions.Add(session);
+            new ModuleAPI().CurrentPatient = nhPatient;
+
+            TNoah4App noah = new TNoah4App();
+            noah.SetPatient();
+            TPatient patient = noah.GetCurrentPatient();
+            Assert.AreEqual("Byron", patient.LastName);
+            Assert.AreEqual("17", patient.PatientID);
+            Assert.AreEqual("P-0017", patient.SocialSecurityNumber);
+            Assert.AreEqual(TGender.Female, patient.Gender);
+            Assert.AreEqual(new DateTime(1950, 12, 10), patient.BirthDate);
+            Assert.AreEqual("London", patient.ContactInfo.Address.City);
+            Assert.AreEqual("NHS", patient.InsuranceInfo.Insurance1);
+
+            var audiograms = noah.GetAllActionsByType(TNoahActionDataType.dtc_Audiogram);
+            TAudiogram left = noah.ConvertAndGetAudiogram(audiograms[0].NhAction).AirConductionAudiogram[(int)TSide.Left];
+            Assert.AreEqual(35, left.Stimulus[(int)TFreq10.Freq0500]);
+            Assert.AreEqual(60, left.Stimulus[(int)TFreq10.Freq2000]);
+            Assert.AreEqual(-1, left.Stimulus[(int)TFreq10.Freq1000]);
+            TAudiometry second = noah.ConvertAndGetAudiogram(audiograms[1].NhAction);
+            Assert.AreEqual(40, second.BoneConductionAudiogram[(int)TSide.Right].Stimulus[(int)TFreq10.Freq1000]);
+            Assert.IsTrue(second.AirConductionAudiogram[(int)TSide.Right].IsEmpty());
+            TAudiometry third = noah.ConvertAndGetAudiogram(audiograms[2].NhAction);
+            Assert.AreEqual(45, third.AirConductionAudiogram[(int)TSide.Right].Stimulus[(int)TFreq10.Freq4000]);
+        }
+
+        [Test]
+        public void AudiogramActionTakesItsDataUpToTheSizeLimit()
+        {
+            byte[] data = new byte[100];
+            TNoahAction action = new TNoahAction(DateTime.Now, "Audiogram", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt200, data);
+            Assert.AreEqual("Audiogram", action.DataType);
+            Assert.AreEqual((short)TNoahActionDataFormat.fmt200, action.GetAction().DataType.Format);
+            Assert.AreSame(data, action.GetAction().GetPublicData());
+
+            // Public data of Noah's maximum size or more is refused.
+            TNoahAction tooBig = new TNoahAction(DateTime.Now, "Audiogram", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt200,
+                new byte[(int)TNoahBlobSize.MaxPublicData]);
+            Assert.IsNull(tooBig.GetAction().GetPublicData());
+        }
+    }
+}
