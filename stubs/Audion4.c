@@ -1,8 +1,9 @@
 /* Stand-in for Audion4.dll, the chip vendor's library through which
  * JALTENIX.Instrument.Circuit.Ellevel.Audion4 (012, TCircuit_DLL_Wrapper) programs an Audion4
  * hearing-aid chip over a programming box. This is NOT the vendor's library: it drives no box
- * and no chip. It keeps a blank Audion4 chip in memory per side (Set_RL_channel 0 left, 1 right),
- * so that what Set_params/Set_config/Set_MDA write, Get_params/Get_config/Get_MDA read back;
+ * and no chip. It keeps an Audion4 chip in memory per side (Set_RL_channel 0 left, 1 right),
+ * blank but for its product style, so that what Set_params/Set_config/Set_MDA write,
+ * Get_params/Get_config/Get_MDA read back;
  * Detect reports the chip's platform (21), versions, IDs and first ten MANF_reserve words from
  * its MDA (custom) block. It fits and measures nothing and keeps no passcode.
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box need
@@ -13,6 +14,9 @@
 #define NO_PROGRAMMER 1     /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001  /* TErrorCode.errMethodNotSupported */
 #define PLATFORM_AUDION4 21 /* TCircuitID.Audion4: the Platform_ID the driver accepts */
+/* The product style its maker programs into MANF_reserve word 1 (bits 0-9): style 13 of the
+ * driver's product list, an AUDION BTE2. */
+#define PRODUCT_STYLE 13
 
 typedef struct {           /* TDetect_Data, 60 bytes */
     short Platform_ID, AlgVer_Major, AlgVer_Minor, LayoutVersion, MANF_ID, ModelID, reserved[4];
@@ -39,6 +43,7 @@ static short side, iface, program, ceiling, last_error;
 static void blank(void)
 {
     memset(chips, 0, sizeof chips);
+    chips[0].custom.MANF_reserve[1] = chips[1].custom.MANF_reserve[1] = PRODUCT_STYLE;
     chips[0].custom.Platform_ID = chips[1].custom.Platform_ID = PLATFORM_AUDION4;
     blank_done = 1;
 }

@@ -1,8 +1,9 @@
 /* Stand-in for Audion6.dll, the chip vendor's library through which
  * JALTENIX.Instrument.Circuit.Ellevel.Audion6 (013, TCircuit_DLL_Wrapper) programs an Audion6
  * hearing-aid chip over a programming box. This is NOT the vendor's library: it drives no box
- * and no chip. It keeps a blank Audion6 chip in memory per side (Set_RL_channel 0 left, 1 right),
- * so that what Set_params/Set_config/Set_MDA write, Get_params/Get_config/Get_MDA read back;
+ * and no chip. It keeps an Audion6 chip in memory per side (Set_RL_channel 0 left, 1 right),
+ * blank but for its product style, so that what Set_params/Set_config/Set_MDA write,
+ * Get_params/Get_config/Get_MDA read back;
  * Detect reports the chip's platform (20), versions, IDs and first ten MANF_reserve words from
  * its MDA (custom) block. It fits and measures nothing and keeps no passcode.
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box (including
@@ -13,6 +14,9 @@
 
 #define NO_PROGRAMMER 1     /* TErrorCode.errNoProgrammer */
 #define PLATFORM_AUDION6 20 /* TCircuitID.Audion6: the Platform_ID the driver accepts */
+/* The product style its maker programs into MANF_reserve word 1 (bits 0-9): style 1 of the
+ * driver's product list, an AUDION_R ITCPolaris. */
+#define PRODUCT_STYLE 1
 
 typedef struct {           /* TDetect_Data, 60 bytes */
     short Platform_ID, AlgVer_Major, AlgVer_Minor, LayoutVersion, MANF_ID, ModelID, reserved[4];
@@ -23,7 +27,7 @@ typedef struct {           /* TParameters_Custom, 202 bytes */
     short AlgVer_Major, AlgVer_Minor, LayoutVersion, ManufacturerID, ModelID, PassCode, Platform_ID;
     unsigned short MANF_reserve[94];
 } TParameters_Custom;
-typedef struct { short v[53][5], VcPosition; } TParameters_Memory; /* Pack=1, 532 bytes */
+typedef struct { short VcPosition, v[53][5]; } TParameters_Memory; /* Pack=1, 532 bytes */
 typedef struct { float element[65]; } TResponse;
 
 typedef struct { TParameters_Config config; TParameters_Custom custom; TParameters_Memory params; } Chip;
@@ -35,6 +39,7 @@ static short side, iface, program;
 static void blank(void)
 {
     memset(chips, 0, sizeof chips);
+    chips[0].custom.MANF_reserve[1] = chips[1].custom.MANF_reserve[1] = PRODUCT_STYLE;
     chips[0].custom.Platform_ID = chips[1].custom.Platform_ID = PLATFORM_AUDION6;
     blank_done = 1;
 }

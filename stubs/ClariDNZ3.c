@@ -13,7 +13,7 @@
 
 #define NO_PROGRAMMER 1      /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001   /* TErrorCode.errMethodNotSupported */
-#define PLATFORM_CLARIDNZ3 4 /* TCircuitID.ClariDNZ3 (value this stand-in assumes) */
+#define PLATFORM_CLARIDNZ3 19 /* TCircuitID.ClariDNZ3 */
 
 typedef struct {             /* TDetect_Data: 7 shorts, padding, 10 ints: 56 bytes */
     short Platform_ID, AlgVer_Major, AlgVer_Minor, MANF_ID, reserved[3];

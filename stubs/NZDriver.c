@@ -13,8 +13,7 @@
 
 #define NO_PROGRAMMER 1    /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001 /* TErrorCode.errMethodNotSupported */
-#define PLATFORM_NZ 3      /* TCircuitID.Ellevel_NZ (= NearZero) and TCircuitPlatform.INTUITION2CU
-                              (values this stand-in assumes) */
+#define PLATFORM_NZ 22     /* TCircuitID.Ellevel_NZ (= NearZero) and TCircuitPlatform.INTUITION2CU */
 
 typedef struct {           /* TDetect_Data: 7 shorts, padding, 10 ints: 56 bytes */
     short Platform_ID, AlgVer_Major, AlgVer_Minor, MANF_ID, reserved[3];

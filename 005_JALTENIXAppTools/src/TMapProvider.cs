@@ -6,6 +6,7 @@ namespace JALTENIX.App.Tools
     public enum TMapProvider
     {
         Google,
+        GoogleMaps = Google,
         OpenStreeMap
     }
 }

@@ -49,5 +49,34 @@ namespace JALTENIX.App.Tools
             FileVersionInfo VersionInfo = FileVersionInfo.GetVersionInfo(aFileName);
             return String.Format("{0} : {1} ({2:yyyy-MM-dd HH:mm})\n", aFileName, VersionInfo.FileVersion, File.GetLastWriteTime(aFileName));
         }
+
+        /// <summary>
+        /// Windows releases in order, so versions can be compared with &gt;=.
+        /// </summary>
+        public enum __WindowsVersion { Unknown, WindowsXP, WindowsVista, Windows7, Windows8, Windows10 }
+
+        /// <summary>
+        /// Gets the running Windows release from Environment.OSVersion; Unknown on other systems.
+        /// </summary>
+        public static __WindowsVersion WindowsVersion()
+        {
+            Version Version = Environment.OSVersion.Version;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT || Version.Major < 5)
+                return __WindowsVersion.Unknown;
+            if (Version.Major == 5)
+                return __WindowsVersion.WindowsXP;
+            if (Version.Major == 6)
+                return (Version.Minor == 0) ? __WindowsVersion.WindowsVista : (Version.Minor == 1) ? __WindowsVersion.Windows7 : __WindowsVersion.Windows8;
+            return __WindowsVersion.Windows10;
+        }
+
+        /// <summary>
+        /// Gets the system's UAC shield icon as an image for a button that starts an elevated tool.
+        /// </summary>
+        public static System.Windows.Media.ImageSource LoadUACShield()
+        {
+            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(System.Drawing.SystemIcons.Shield.Handle,
+                System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+        }
     }
 }

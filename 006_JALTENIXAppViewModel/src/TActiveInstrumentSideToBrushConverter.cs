@@ -16,11 +16,11 @@ namespace JALTENIX.App.ViewModel
         {
             switch ((TActiveInstrumentSide)value)
             {
-                case TActiveInstrumentSide.ActiveIsRight:
+                case TActiveInstrumentSide.Right:
                     return Brushes.SteelBlue;
-                case TActiveInstrumentSide.ActiveIsLeft:
+                case TActiveInstrumentSide.Left:
                     return Brushes.Crimson;
-                case TActiveInstrumentSide.ActiveIsNone:
+                case TActiveInstrumentSide.Binaural:
                     return Brushes.DimGray;
                 // Any value outside the three named sides is shown in Black, which ConvertBack
                 // does not turn back into a side.
@@ -35,15 +35,15 @@ namespace JALTENIX.App.ViewModel
             // through to UnsetValue, and the binding then takes no value.
             if (aSelectedBrush.Equals(Brushes.SteelBlue))
             {
-                return TActiveInstrumentSide.ActiveIsRight;
+                return TActiveInstrumentSide.Right;
             }
             else if (aSelectedBrush.Equals(Brushes.Crimson))
             {
-                return TActiveInstrumentSide.ActiveIsLeft;
+                return TActiveInstrumentSide.Left;
             }
             else if (aSelectedBrush.Equals(Brushes.DimGray))
             {
-                return TActiveInstrumentSide.ActiveIsNone;
+                return TActiveInstrumentSide.Binaural;
             }
             else
             {

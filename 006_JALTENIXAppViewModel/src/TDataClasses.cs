@@ -285,11 +285,11 @@ namespace JALTENIX.App.ViewModel
         {
             int signNumber = (int)value;
             // Indexes 0 to 2 cast straight to the enum. Any other value, including -1 from an
-            // empty selection, becomes Advanced.
+            // empty selection, becomes Experienced.
             if ((signNumber >= 0) && (signNumber <= 2))
                 return (TExperienceLevel)signNumber;
             else
-                return (TExperienceLevel)TExperienceLevel.Advanced;
+                return (TExperienceLevel)TExperienceLevel.Experienced;
         }
     }
 
@@ -433,9 +433,9 @@ namespace JALTENIX.App.ViewModel
         public object ConvertBack(object value, Type targetType,
             object parameter, System.Globalization.CultureInfo culture)
         {
-            TAutofitEnvironment autoFitType = (TAutofitEnvironment)TAutofitEnvironment.Invalid;
+            TAutofitEnvironment autoFitType = (TAutofitEnvironment)TAutofitEnvironment.Undefined;
             // When TryParse fails, it resets autoFitType to default(TAutofitEnvironment), not
-            // Invalid. A numeric string outside the defined names still parses and gives an
+            // Undefined. A numeric string outside the defined names still parses and gives an
             // undefined enum value.
             Enum.TryParse(((int)value).ToString(), out autoFitType);
             return autoFitType;

@@ -15,7 +15,10 @@ namespace JALTENIX.Fitting
 		/// <summary>
 		/// Binaural means both instruments are active together, beside the single-sided values.
 		/// </summary>
-		Binaural
+		Binaural,
+
+		Both = Binaural,
+		BilateralLinked = Binaural
 	};
 
 	/// <summary>

@@ -1231,8 +1231,8 @@ namespace JALTENIX.Fitting.Autofit
 		/// </summary>
 		protected virtual void Normal(TAutofitEnvironment a_AutofitType)
 		{
-			//Store the hard gain.
-			bool IsToggleOn = Convert.ToBoolean(Parameters[TParamName.FGC_Enable].Value);
+			//Store the hard gain (an instrument without the switch has none to keep).
+			bool IsToggleOn = Parameters[TParamName.FGC_Enable] != null && Convert.ToBoolean(Parameters[TParamName.FGC_Enable].Value);
 			
 			ushort LimitMax = this.Parameters[TParamName.BEQ01].Max;			// Same value for BEQ02 in this case.
 
@@ -1249,8 +1249,8 @@ namespace JALTENIX.Fitting.Autofit
 				if (a_AutofitType == TAutofitEnvironment.Normal)
 				{
 					
-					//Compression Ratios.
-					for (int nChannel=1; nChannel <= Parameters[TParamName.VC].ParameterItems.Count; nChannel++)
+					//Compression Ratios: one per channel, as SetCompressionRatio counts them.
+					for (int nChannel=1; nChannel <= _Instrument.Channels; nChannel++)
 					{
 						
 						// Get thresholds per channel to determine ratio.
@@ -1418,7 +1418,7 @@ namespace JALTENIX.Fitting.Autofit
 			{
 				
 				//Restore Hard Gain.
-				Parameters[TParamName.FGC_Enable, false].Value = (ushort)(IsToggleOn ? 1:0);
+				if (Parameters[TParamName.FGC_Enable] != null) Parameters[TParamName.FGC_Enable, false].Value = (ushort)(IsToggleOn ? 1:0);
 				
 			}
 

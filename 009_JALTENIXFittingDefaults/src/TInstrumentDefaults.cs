@@ -91,9 +91,9 @@ namespace JALTENIX.Fitting.Defaults
          // this is checked before the omni/cardioid rule.
          bool isAtTelecoilMemory = (_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == _Instrument.AutoTelecoilMemory);
 
-         if (this.Parameters[TParamName.TelecoilExists].Value == 1 && isAtTelecoilMemory)
+         if (this.Parameters[TParamName.TelecoilExists]?.Value == 1 && isAtTelecoilMemory)
             SetTelecoilDefaults();
-         else if (this.Parameters[TParamName.OmniCardioSwitchable].Value == 1)
+         else if (this.Parameters[TParamName.OmniCardioSwitchable]?.Value == 1)
          {
             // On switchable devices memory 1 is cardioid, and memory 2 is telecoil only when there
             // is no auto telecoil.
@@ -102,7 +102,7 @@ namespace JALTENIX.Fitting.Defaults
                this.Parameters[TParamName.AmplificationMode].Value = (ushort)1;
                this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsCardioid);
             }
-            else if ((this.Parameters[TParamName.TelecoilExists].Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
+            else if ((this.Parameters[TParamName.TelecoilExists]?.Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
                SetTelecoilDefaults();
             else
             {
@@ -111,7 +111,7 @@ namespace JALTENIX.Fitting.Defaults
                this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
             }
          }
-         else if (this.Parameters[TParamName.TelecoilExists].Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
+         else if (this.Parameters[TParamName.TelecoilExists]?.Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
             SetTelecoilDefaults();
          else
          {
@@ -123,9 +123,8 @@ namespace JALTENIX.Fitting.Defaults
 
       private void SetDefaults(ushort HImemory)
       {
-         // SetDefaults(FirstActiveMemory) is the only call that skips this step and uses whatever
-         // memory is simulated at that point.
-         if (FirstActiveMemory != HImemory)
+         // The memory is switched to unless the instrument is on it already.
+         if (_Instrument.ActiveMemory != HImemory)
             _Instrument.SimulatedActiveMemory = HImemory;
 
          SetOverallGain();
@@ -180,10 +179,12 @@ namespace JALTENIX.Fitting.Defaults
              _Instrument.TriggerTargetCurveChanges = true;
 
              //Trigger Changes
-             _Instrument.Parameters[TParamName.ImprovedS_N].Value = _Instrument.Parameters[TParamName.ImprovedS_N].Value;
+             if (_Instrument.Parameters[TParamName.ImprovedS_N] != null)
+                _Instrument.Parameters[TParamName.ImprovedS_N].Value = _Instrument.Parameters[TParamName.ImprovedS_N].Value;
              // Assigning the value to itself, now that triggers are on again, is meant to raise
              // one change notification covering everything set while they were off.
-             _Instrument.Parameters[TParamName.ImprovedS_N].Value = _Instrument.Parameters[TParamName.ImprovedS_N].Value;
+             if (_Instrument.Parameters[TParamName.ImprovedS_N] != null)
+                _Instrument.Parameters[TParamName.ImprovedS_N].Value = _Instrument.Parameters[TParamName.ImprovedS_N].Value;
           }
           return retVal;
        }

@@ -183,6 +183,7 @@ namespace JALTENIX.Instrument.Circuit
         public bool HasBuiltInDirectionalMic { get { return m_HasBuiltInDirectionalMic; } }
         public bool HasBuiltInDigitalVC { get { return m_HasBuiltInDigitalVC; } }
         public bool HasBuiltInAutoTelecoil { get { return m_HasBuiltInAutoTelecoil; } }
+        public TMemAccessType MemoryAccessType { get { return m_MemoryAccessType; } }
 
         #endregion
 
@@ -286,17 +287,52 @@ namespace JALTENIX.Instrument.Circuit
 
         public virtual bool LoadImportedProductInformation() { return false; }
 
-        public virtual bool SwapMemoryParameters(UInt16 MemoryA, UInt16 MemoryB) { return false; }
+        /// <summary>
+        /// Here, for a driver without a copy of its own, the values are set parameter by
+        /// parameter (SetMemoryValues).
+        /// </summary>
+        public virtual bool SwapMemoryParameters(UInt16 MemoryA, UInt16 MemoryB)
+        {
+            TParameterList l_ParamsA = GetParamMemory(MemoryA);
+            return SetMemoryValues(GetParamMemory(MemoryB), MemoryA) && SetMemoryValues(l_ParamsA, MemoryB);
+        }
 
-        public virtual bool CopyMemorySettings(UInt16 MemoryFrom, UInt16 MemoryTo) { return false; }
+        public virtual bool CopyMemorySettings(UInt16 MemoryFrom, UInt16 MemoryTo)
+        {
+            return SetMemoryValues(GetParamMemory(MemoryFrom), MemoryTo);
+        }
 
-        public virtual bool CopyMemorySettings(object ParametersObjFrom, short MemoryFrom = -1, short MemoryTo = -1) { return false; }
+        /// <summary>
+        /// ParametersObjFrom is what ParametersMemoryObj of a circuit of the same kind gave. With
+        /// MemoryFrom -1 every memory is copied to the memory of the same number.
+        /// </summary>
+        public virtual bool CopyMemorySettings(object ParametersObjFrom, short MemoryFrom = -1, short MemoryTo = -1)
+        {
+            TParameterList[] l_From = ParametersObjFrom as TParameterList[];
+            if (l_From == null)
+                return false;
+            if (MemoryFrom >= 0)
+                return MemoryFrom < l_From.Length && SetMemoryValues(l_From[MemoryFrom], (UInt16)(MemoryTo < 0 ? MemoryFrom : MemoryTo));
+            bool l_Result = true;
+            for (int l_Memory = 0; l_Memory < Math.Min(l_From.Length, m_MaxMemoriesSupported); l_Memory++)
+                l_Result &= SetMemoryValues(l_From[l_Memory], (UInt16)l_Memory);
+            return l_Result;
+        }
 
-        public virtual object ParametersMemoryObj() { return null; }
+        /// <summary>
+        /// The parameters of every memory as they are now, indexed by memory number.
+        /// </summary>
+        public virtual object ParametersMemoryObj()
+        {
+            TParameterList[] l_Memories = new TParameterList[m_MaxMemoriesSupported];
+            for (UInt16 l_Memory = 0; l_Memory < m_MaxMemoriesSupported; l_Memory++)
+                l_Memories[l_Memory] = GetParamMemory(l_Memory);
+            return l_Memories;
+        }
 
         public virtual object ParametersConfigObj() { return null; }
 
-        protected virtual void UpdateEQs(Int32 Freq, Int32 Gain) { }
+        protected internal virtual void UpdateEQs(Int32 Freq, Int32 Gain) { }
 
         protected virtual void SetExternalVC_Position(UInt16 aValue) { }
 
@@ -404,6 +440,35 @@ namespace JALTENIX.Instrument.Circuit
         protected bool ValidateFreqInputData(UInt16 a_InputLevel, UInt16 a_Frequency)
         {
             return a_InputLevel <= 120 && a_Frequency >= 100 && a_Frequency <= 10000;
+        }
+
+        /// <summary>
+        /// Sets the parameters of memory a_MemoryNo to the values of a_Values, matched by name,
+        /// that memory being shown meanwhile; false when it cannot be shown or a value is refused.
+        /// </summary>
+        protected bool SetMemoryValues(TParameterList a_Values, UInt16 a_MemoryNo)
+        {
+            UInt16 l_ActiveMemory = m_ActiveMemory;
+            if (a_Values == null || ChangeMemoryTo(a_MemoryNo, true) != TCircuitErrors.None)
+                return false;
+            try
+            {
+                foreach (TParameter l_Value in a_Values)
+                {
+                    TParameter l_Param = m_ParametersMemory[l_Value.Name];
+                    if (l_Param != null && !l_Param.IsReferenceParameter && l_Param.Value != l_Value.Value)
+                        l_Param.Value = l_Value.Value;
+                }
+                return true;
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+            finally
+            {
+                ChangeMemoryTo(l_ActiveMemory, true);
+            }
         }
 
         protected void ClearAudiogram()

@@ -80,7 +80,14 @@ namespace JALTENIX.Instrument.Circuit
         /// </summary>
         public TPrescription Prescription { get; set; }
 
-        public UInt16 ActiveMemory { get { return m_Circuit.ActiveMemory; } }
+        /// <summary>
+        /// Setting it changes the instrument to that memory.
+        /// </summary>
+        public UInt16 ActiveMemory
+        {
+            get { return m_Circuit.ActiveMemory; }
+            set { m_Circuit.ChangeMemoryTo(value); }
+        }
 
         /// <summary>
         /// Shows the parameters of another memory without switching the instrument to it.
@@ -91,12 +98,27 @@ namespace JALTENIX.Instrument.Circuit
             set { m_Circuit.ChangeMemoryTo(value, true); }
         }
 
-        public UInt16 MaxMemories { get { return m_Circuit.MaxMemories; } }
+        public UInt16 MaxMemories { get { return m_Circuit.MaxMemories; } set { m_Circuit.MaxMemories = value; } }
+
+        /// <summary>
+        /// The number of the last memory in use (memories count from 0).
+        /// </summary>
+        public UInt16 LastMemory { get { return (UInt16)(MaxMemories - 1); } }
         public UInt16 AutoTelecoilMemory { get { return m_Circuit.AutoTelecoilMemory; } }
         public bool HasAutoTelecoil { get { return m_Circuit.HasBuiltInAutoTelecoil; } }
+        public bool HasBuiltInAutoTelecoil { get { return m_Circuit.HasBuiltInAutoTelecoil; } }
         public bool HasBuiltInDigitalVC { get { return m_Circuit.HasBuiltInDigitalVC; } }
         public bool HasBuiltInDirectionalMic { get { return m_Circuit.HasBuiltInDirectionalMic; } }
         public bool IsMuted { get { return m_Circuit.IsMuted; } }
+        public bool IsDatalogSupported { get { return m_Circuit.IsDatalogSupported; } }
+        public TPrescriptionType PrescriptionType { get { return m_Circuit.PrescriptionType; } }
+        public string SerialNumber { get { return m_Circuit.SerialNumber; } }
+        public bool ExternalVC { get { return m_Circuit.ExternalVC; } }
+
+        /// <summary>
+        /// The label of the instrument's memory access type (e.g. "Push Button").
+        /// </summary>
+        public string MemoryAccessTypeName { get { return TTypeTools.GetEnumDescription(m_Circuit.MemoryAccessType); } }
 
         public TWriteImmediately WriteImmediately
         {
@@ -148,14 +170,80 @@ namespace JALTENIX.Instrument.Circuit
 
         /// <summary>
         /// The prescription's target gain of aCurve at aFrequency for this ear's audiogram; -1
-        /// without a prescription.
+        /// without a prescription. Between two audiogram bands (where the equalizer centres lie)
+        /// the target runs straight between the targets of the two bands.
         /// </summary>
         public double GetTargetValue(TCurves aCurve, UInt16 aFrequency)
         {
             if (Prescription == null)
                 return -1;
-            TFreq10 l_Band = TTypeTools.GetFreq10FromValue(aFrequency);
-            return Prescription.GetPrescription(aCurve, l_Band, Audiogram.StimulusInterpolated[(int)l_Band], TubingType, PowerMatrix);
+            int l_High = 0;
+            while (l_High < (int)TFreq10.Freq8000 && TTypeTools.GetFreq((TFreq10)l_High) < aFrequency)
+                l_High++;
+            int l_Low = TTypeTools.GetFreq((TFreq10)l_High) > aFrequency ? Math.Max(0, l_High - 1) : l_High;
+            double l_Fraction = l_Low == l_High ? 0 : (aFrequency - TTypeTools.GetFreq((TFreq10)l_Low)) / (double)(TTypeTools.GetFreq((TFreq10)l_High) - TTypeTools.GetFreq((TFreq10)l_Low));
+            return GetBandTarget(aCurve, (TFreq10)l_Low) * (1 - l_Fraction) + GetBandTarget(aCurve, (TFreq10)l_High) * l_Fraction;
+        }
+
+        private double GetBandTarget(TCurves aCurve, TFreq10 aBand)
+        {
+            return Prescription.GetPrescription(aCurve, aBand, Audiogram.StimulusInterpolated[(int)aBand], TubingType, PowerMatrix);
+        }
+
+        /// <summary>
+        /// The parameters of every memory, for CopyMemorySettings of another instrument.
+        /// </summary>
+        public object ParametersMemoryObj { get { return m_Circuit.ParametersMemoryObj(); } }
+
+        /// <summary>
+        /// The parameters of memory srcMem (memories count from 0), apart from the active memory's list.
+        /// </summary>
+        public TParameterList GetParamMemory(UInt16 srcMem) { return m_Circuit.GetParamMemory(srcMem); }
+
+        /// <summary>
+        /// The custom parameters of memory srcMem; without a memory, those of the instrument.
+        /// </summary>
+        public TParameterList GetParamCustom(UInt16 srcMem) { return m_Circuit.GetParamCustom(srcMem); }
+        public TParameterList GetParamCustom() { return m_Circuit.ParametersCustom; }
+
+        /// <summary>
+        /// Copies memory MemoryFrom of ParametersObjFrom (another instrument's
+        /// ParametersMemoryObj) to memory MemoryTo; with -1 every memory.
+        /// </summary>
+        public bool CopyMemorySettings(object ParametersObjFrom, short MemoryFrom = -1, short MemoryTo = -1)
+        {
+            return m_Circuit.CopyMemorySettings(ParametersObjFrom, MemoryFrom, MemoryTo);
+        }
+
+        /// <summary>
+        /// Sets the parameters of the given memory list back to their defaults of that kind.
+        /// </summary>
+        public void DefaultActiveMemory(TParameterList aParameters, TInstrumentDefaultsType aDefaultType)
+        {
+            aParameters.SetDefault(aDefaultType);
+        }
+
+        public bool SwapMemoryParameters(UInt16 MemoryA, UInt16 MemoryB)
+        {
+            return m_Circuit.SwapMemoryParameters(MemoryA, MemoryB);
+        }
+
+        public TCircuitErrors ChangeMemoryTo(UInt16 a_MemoryNo, bool SimulateMemoryChange = false)
+        {
+            return m_Circuit.ChangeMemoryTo(a_MemoryNo, SimulateMemoryChange);
+        }
+
+        public bool IsPlayToneSupported()
+        {
+            return m_Circuit.IsPlayToneSupported();
+        }
+
+        /// <summary>
+        /// Moves the equalizer gain at Freq (Hz) by Gain (dB), as a drag on the fitting chart does.
+        /// </summary>
+        public void UpdateEQs(Int32 Freq, Int32 Gain)
+        {
+            m_Circuit.UpdateEQs(Freq, Gain);
         }
 
         public TCircuitErrors PlayTone(Int16 Freq, Int16 Level, Int16 Duration)

@@ -19,6 +19,12 @@ namespace JALTENIX.Instrument.Circuit
 	{
 		#region - Fields -
 
+		/// <summary>
+		/// Index of each instrument in the fitting's Instruments array (the same as TSide).
+		/// </summary>
+		public const int LeftInstrumentIndex = 0;
+		public const int RightInstrumentIndex = 1;
+
 		protected string					m_Name;
 		protected string					m_DisplayName;
 
@@ -918,6 +924,14 @@ namespace JALTENIX.Instrument.Circuit
 
             return success;
 		}
+
+        /// <summary>
+        /// Shows and enables the parameter (true) or hides and disables it (false).
+        /// </summary>
+        public Boolean SetStatus(Boolean IsEnabledAndVisible)
+        {
+            return SetStatus(IsEnabledAndVisible, IsEnabledAndVisible);
+        }
 
         /// <summary>
         /// Keeps the current selection when the list changes. It matches the current label, or the

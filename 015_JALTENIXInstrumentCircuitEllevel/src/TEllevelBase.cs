@@ -51,6 +51,22 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         protected static List<string> _PrescriptionTypesLst = Enumerable.Range(0, (int)Enum.GetValues(typeof(TPrescriptionType)).Cast<TPrescriptionType>().Max() + 1).Select(a_Value => TTypeTools.GetPrescriptionStringFromType((TPrescriptionType)a_Value)).ToList();
         protected static List<string> _ReceiverTipLst = new List<string> { Resources.rsXSmall, Resources.rsSmall, Resources.rsMedium, Resources.rsLarge, Resources.rsXLarge };
         protected static List<string> _HightPower_ReceiverTipLst = new List<string> { Resources.rsSmall, Resources.rsMedium, Resources.rsLarge };
+        protected static List<string> _DomeSizeLst = new List<string> { Resources.rsXSmall, Resources.rsSmall, Resources.rsMedium, Resources.rsLarge, Resources.rsXLarge };
+        /// <summary>
+        /// The receivers of the RIC products: tubing types 5, 6 and 7 (standard, power, high power).
+        /// </summary>
+        protected static List<string> _IRIC_TubingTypesLst = new List<string> { Resources.rsStandard, Resources.rsPower, Resources.rsHighPower };
+        protected static List<string> _Nve_TubingTypesLst = new List<string> { Resources.rsStandard, Resources.rsPower };
+        protected static List<string> _ZipTipVentingLst = new List<string> { Resources.rsOpen, "8", "6", Resources.rsClosed };
+        /// <summary>
+        /// The tubing of the OTE/BTE styles (thin tube, earhook) and the TTubingType values they store.
+        /// </summary>
+        protected static List<ushort> _OTE_BTE_TubingValuesList = new List<ushort> { (ushort)TTubingType.ThinTube, (ushort)TTubingType.ClosedBTEEarHook };
+        protected static List<string> _OTE_BTE_TubingTypesList = _OTE_BTE_TubingValuesList.Select(a_Value => ((TTubingType)a_Value).ToString()).ToList();
+        /// <summary>
+        /// Whether the drivers narrow the input choices to what the product has.
+        /// </summary>
+        protected bool m_FilterInputValues = true;
 
         #endregion
 
@@ -344,6 +360,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 : (a_ParamType == TParamType.Config || a_ParamType == TParamType.Custom) ? TEllevelDataPass.passConfig : TEllevelDataPass.passAll;
             try
             {
+                SetProgInterfaceSide(m_ProgIntfaceSide);
                 return Lib_SaveToRAM((short)l_Pass, a_ParamType) == TErrorCode.errNone ? TCircuitErrors.None : TCircuitErrors.SaveToRAMError;
             }
             catch (Exception ex)
@@ -363,6 +380,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 return TCircuitErrors.None;
             try
             {
+                SetProgInterfaceSide(m_ProgIntfaceSide);
                 if (SaveCustomParamToScratch)
                     Lib_SaveScratchMemory();
                 TCircuitErrors l_Result = SaveToRAM(a_ParamType);
@@ -440,6 +458,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 if (m_FreqResponse == null || a_AlwaysGetlatestValues || m_FreqResponseLevel != a_InputLevel)
                 {
                     float[] l_Response = new float[m_MaxFreqValues];
+                    SetProgInterfaceSide(m_ProgIntfaceSide);
                     if (Lib_GetFreqResponse(a_InputLevel, ref l_Response) != TErrorCode.errNone)
                         return -1;
                     m_FreqResponse = l_Response;
@@ -553,6 +572,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             else
                 l_Field.SetValue(l_Struct, Convert.ChangeType(a_Param.Value, l_Field.FieldType));
 
+            // The library holds both ears; this instrument's ear is selected before each write.
+            SetProgInterfaceSide(m_ProgIntfaceSide);
             TErrorCode l_Err = l_ParamType == TParamType.Memory ? Lib_SetParamsMem(l_Struct)
                 : l_ParamType == TParamType.Config ? Lib_SetConfigMem(l_Struct) : Lib_SetCustomMem(l_Struct);
             if (l_Err != TErrorCode.errNone)
@@ -624,13 +645,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             return (ushort)Math.Min(2, a_Value / 3);
         }
 
+        protected ushort GetTimeConstVal(short a_Value)
+        {
+            return GetTimeConstVal((ushort)Math.Max((short)0, a_Value));
+        }
+
         /// <summary>
         /// The external volume control mode (0 is none); ExternalVC follows it.
         /// </summary>
-        protected short GetExternalVC(short a_VC_Enable)
+        protected ushort GetExternalVC(short a_VC_Enable)
         {
             m_ExternalVC = a_VC_Enable > 0;
-            return a_VC_Enable;
+            return (ushort)a_VC_Enable;
         }
 
         /// <summary>
@@ -694,6 +720,22 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         protected bool AfterSettingMaxMemory(TParameter Param_Data, TParamEventArgs e)
         {
             m_MaxMemories = (UInt16)(Param_Data.Value + 1);
+            return true;
+        }
+
+        /// <summary>
+        /// Before the external volume control mode is set; here every mode is accepted.
+        /// </summary>
+        protected virtual bool BeforeSettingExternalVC(TParameter Param_Data, ref ushort a_Value, TParamEventArgs e)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The volume control type has no field in the chip's blocks: the parameter keeps it.
+        /// </summary>
+        protected virtual bool SetVCModeCustomParam(TParameter Param_Data, TParamEventArgs e)
+        {
             return true;
         }
 
@@ -810,6 +852,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             a_Word = (a_Word & ~l_Mask) | ((a_Value << a_Shift) & l_Mask);
         }
 
+        /// <summary>
+        /// The brand ID in word 8.
+        /// </summary>
+        protected virtual ushort GetFieldBrandID(ushort a_Word8) { return (ushort)GetBits(a_Word8, 5, 6); }
+
         protected void SetFieldProdAndStyleID(int a_ProductStyleID, ref uint a_Word) { SetBits(ref a_Word, 0, 10, (uint)a_ProductStyleID); }
         protected void SetFieldPrescriptionType(TPrescriptionType a_Prescription, ref uint a_Word) { SetBits(ref a_Word, 10, 6, (uint)a_Prescription); }
         protected void SetFieldTubingType(TTubingType a_TubingType, ref uint a_Word) { SetBits(ref a_Word, 0, 5, (uint)a_TubingType); }
@@ -862,6 +909,43 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 SetBits(ref a_Word3, 11, 5, (uint)a_Environment + 1);
         }
 
+        // The same for the drivers whose MANF_reserve words are 16 bits: the word is widened, set
+        // as above and narrowed back.
+        private delegate void TWordSetter(ref uint a_Word);
+        private static void SetWord(ref ushort a_Word, TWordSetter a_Setter) { uint l_Word = a_Word; a_Setter(ref l_Word); a_Word = (ushort)l_Word; }
+        protected void SetFieldProdAndStyleID(int a_ProductStyleID, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldProdAndStyleID(a_ProductStyleID, ref w)); }
+        protected void SetFieldPrescriptionType(TPrescriptionType a_Prescription, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldPrescriptionType(a_Prescription, ref w)); }
+        protected void SetFieldTubingType(TTubingType a_TubingType, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldTubingType(a_TubingType, ref w)); }
+        protected void SetFieldBrandID(int a_BrandID, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldBrandID(a_BrandID, ref w)); }
+        protected void SetFieldHasDirMic(bool a_HasDirMic, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldHasDirMic(a_HasDirMic, ref w)); }
+        protected void SetFieldVentSize(int a_VentSize, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldVentSize(a_VentSize, ref w)); }
+        protected void SetFieldHasExternalVC(bool a_HasExternalVC, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldHasExternalVC(a_HasExternalVC, ref w)); }
+        protected void SetFieldHasDigitalVC(bool a_HasDigitalVC, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldHasDigitalVC(a_HasDigitalVC, ref w)); }
+        protected void SetFieldHasTCoil(bool a_HasTCoil, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldHasTCoil(a_HasTCoil, ref w)); }
+        protected void SetFieldHasAutoTCoil(bool a_HasAutoTCoil, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldHasAutoTCoil(a_HasAutoTCoil, ref w)); }
+        protected void SetFieldMemoryAccessType(TMemAccessType a_MemoryAccessType, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldMemoryAccessType(a_MemoryAccessType, ref w)); }
+        protected void SetFieldTubingLength(int a_TubingLength, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldTubingLength(a_TubingLength, ref w)); }
+        protected void SetFieldDomeSize(int a_DomeSize, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldDomeSize(a_DomeSize, ref w)); }
+        protected void SetFieldAcclimatization(TExperienceLevel a_Acclimatization, ref ushort a_Word) { SetWord(ref a_Word, (ref uint w) => SetFieldAcclimatization(a_Acclimatization, ref w)); }
+        protected void SetSerialNumber(string a_SerialNumber, ref ushort a_Word1, ref ushort a_Word3, ref ushort a_Word4)
+        {
+            uint w1 = a_Word1, w3 = a_Word3, w4 = a_Word4;
+            SetSerialNumber(a_SerialNumber, ref w1, ref w3, ref w4);
+            a_Word1 = (ushort)w1; a_Word3 = (ushort)w3; a_Word4 = (ushort)w4;
+        }
+        protected void SetScratchMemAudiogram(TAudiogram a_Audiogram, ref ushort a_Word1, ref ushort a_Word5, ref ushort a_Word6, ref ushort a_Word7)
+        {
+            uint w1 = a_Word1, w5 = a_Word5, w6 = a_Word6, w7 = a_Word7;
+            SetScratchMemAudiogram(a_Audiogram, ref w1, ref w5, ref w6, ref w7);
+            a_Word1 = (ushort)w1; a_Word5 = (ushort)w5; a_Word6 = (ushort)w6; a_Word7 = (ushort)w7;
+        }
+        protected void SetFieldAutofitSettings(int a_Memory, ushort a_Environment, ref ushort a_Word1, ref ushort a_Word3)
+        {
+            uint w1 = a_Word1, w3 = a_Word3;
+            SetFieldAutofitSettings(a_Memory, a_Environment, ref w1, ref w3);
+            a_Word1 = (ushort)w1; a_Word3 = (ushort)w3;
+        }
+
         /// <summary>
         /// The autofit environment stored for a_Memory (1..4), or a_Default when none is.
         /// </summary>
@@ -884,7 +968,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             uint l_Serial = GetBits(w[3], 0, 16) | (GetBits(w[2], 0, 11) << 16);
             m_SerialNumber = l_Serial == 0 ? "" : l_Serial.ToString();
             m_TubingType = (TTubingType)GetBits(w[7], 0, 5);
-            m_BrandID = (UInt16)GetBits(w[7], 5, 6);
+            m_BrandID = GetFieldBrandID((ushort)w[7]);
             m_HasBuiltInDirectionalMic = GetBits(w[7], 11, 1) == 1;
             m_VentSize = (UInt16)GetBits(w[7], 12, 4);
             m_HasBuiltInExternalVC = GetBits(w[8], 0, 1) == 1;

@@ -274,16 +274,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         /// TParameters_Memory layout.
         /// </summary>
         [DllImport(DLL_NAME, EntryPoint = "NZ3_get_params")]
-        internal static extern Int16 Get_params(Int16 version, ref TParameters_Memory Params);
+        internal static extern Int16 Get_params(UInt16 version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "NZ3_set_params")]
-        internal static extern Int16 Set_params(Int16 version, ref TParameters_Memory Params);
+        internal static extern Int16 Set_params(UInt16 version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "NZ3_get_config")]
-        internal static extern Int16 Get_config(Int16 version, ref TParameters_Config config);
+        internal static extern Int16 Get_config(UInt16 version, ref TParameters_Config config);
 
         [DllImport(DLL_NAME, EntryPoint = "NZ3_set_config")]
-        internal static extern Int16 Set_config(Int16 version, ref TParameters_Config config);
+        internal static extern Int16 Set_config(UInt16 version, ref TParameters_Config config);
 
         /// <summary>
         /// The program number comes back through the reference, and the Int16 return value is a

@@ -516,7 +516,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 // FillResponseValues demands.
                 m_MaxMemoriesSupported = 4;
                 m_MaxFreqValues = 65;
-                m_AutoTelecoilMemorySupported = false;
+                _AutoTelecoilMemorySupported = false;
                 // Scratch data is loaded after the config read, so it works from the config just
                 // fetched.
                 LoadScratchData();
@@ -849,11 +849,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             switch ((TCircuitProdStyle)a_ProductStyleInfo.m_StyleIDs[0])
             {        
                 case TCircuitProdStyle.CIC_I4:                
-                    if (FilterInputValues)
+                    if (m_FilterInputValues)
                     {
                         TParameter tmpParamInput_Mux = m_ParametersMemory["Input_mux"];
                         // Microphone pairs with code 1 and Telecoil with code 0, so the CIC list
-                        // keeps only those two inputs while FilterInputValues is set.
+                        // keeps only those two inputs while m_FilterInputValues is set.
                         tmpParamInput_Mux.FilterDisplayValues(new List<string>() { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<UInt16>() { 1, 0 }, false);
                     }
 
@@ -945,7 +945,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                     tmpParam = (TLib_ParameterData)m_ParametersCustom["TubingType"];
                     if (tmpParam != null)
                     {
-                        ((TParameter)tmpParam).rw_IsVisible = true;
+                        tmpParam.rw_IsVisible = true;
                         tmpParam.rw_IsEnabled = true;
                         tmpParam.rw_DisplayValues = _Nve_TubingTypesLst;
                         // Taking the maximum from the list length keeps the range in step with
@@ -966,7 +966,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                     tmpParam = (TLib_ParameterData)m_ParametersCustom["TubingSize"];
                     if (tmpParam != null)
                     {
-                        ((TParameter)tmpParam).rw_IsVisible = true;
+                        tmpParam.rw_IsVisible = true;
                         tmpParam.rw_IsEnabled = true;
                         tmpParam.rw_DisplayName = String.Format("{0} ({1})", Resources.rsLength, Resources.rsReceiver);
                         ((TParameter)tmpParam).Update();
@@ -975,7 +975,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                     tmpParam = (TLib_ParameterData)m_ParametersCustom["DomeSize"];
                     if (tmpParam != null)
                     {
-                        ((TParameter)tmpParam).rw_IsVisible = true;
+                        tmpParam.rw_IsVisible = true;
                         tmpParam.rw_IsEnabled = true;
                         tmpParam.rw_DisplayName = String.Format("{0} ({1})", Resources.rsTip, Resources.rsReceiver);
                         // Three receiver tips, positions 0 to 2. Test and ship both default to the
@@ -1047,7 +1047,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.PreampGain.ToString();
+                tmp_Param.rw_Name = TParamName.Preamp_gain0.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 0", Resources.rsPreampGain);
                 tmp_Param.m_TestValues = new List<UInt16>()               {3, 3, 3, 3, 3 };
                 tmp_Param.rw_Min = 0;
@@ -1062,7 +1062,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //1
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C1_Ratio.ToString();
+                tmp_Param.rw_Name = TParamName.Ratio.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
                 // Ship value 8 selects "1.67 : 1" in the ratio list. The fifth entry, 0, is "1 :
                 // 1".
@@ -1078,9 +1078,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                // This reads the same C1_Ratio field as the entry above. Only this CR variant
-                // joins the combined "Ratio" parameter.
-                tmp_Param.rw_Name = TParamName.C1_RatioCR.ToString();
+                // This reads the same C1_Ratio field as the "Ratio" entry above. Only this
+                // variant joins the combined "Ratio" parameter.
+                tmp_Param.rw_Name = TParamName.C1_Ratio.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 8, 8, 8, 8, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1096,7 +1096,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //2
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C2_RatioCR.ToString();
+                tmp_Param.rw_Name = TParamName.C2_Ratio.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 2", Resources.rsCompressionRatioAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 8, 8, 8, 8, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1113,7 +1113,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //3
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C3_RatioCR.ToString();
+                tmp_Param.rw_Name = TParamName.C3_Ratio.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 3", Resources.rsCompressionRatioAbbrev);
                 // Channels 3 and 4 ship at 7, which is "1.54 : 1".
                 tmp_Param.m_TestValues = new List<UInt16>()               { 7, 7, 7, 7, 0 };
@@ -1130,7 +1130,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //4
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C4_RatioCR.ToString();
+                tmp_Param.rw_Name = TParamName.C4_Ratio.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 4", Resources.rsCompressionRatioAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 7, 7, 7, 7, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1146,7 +1146,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                
                 //1
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C1_TKCR.ToString();
+                tmp_Param.rw_Name = TParamName.TK.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
                 // Ship value 2 selects "50" dBSPL in the kneepoint list.
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 0 };
@@ -1161,9 +1161,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                // This reads the same C1_TK field as C1_TKCR above. This variant is the one added
-                // to the combined "TK" parameter.
-                tmp_Param.rw_Name = TParamName.C1_TKMPO.ToString();
+                // This reads the same C1_TK field as the "TK" entry above. This variant is the one
+                // added to the combined "TK" parameter.
+                tmp_Param.rw_Name = TParamName.C1_TK.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1180,7 +1180,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //2
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C2_TKCR.ToString();
+                tmp_Param.rw_Name = TParamName.C2_TK.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 2", Resources.rsThresholdKneepointAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1197,7 +1197,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //3
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C3_TKCR.ToString();
+                tmp_Param.rw_Name = TParamName.C3_TK.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 3", Resources.rsThresholdKneepointAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1214,7 +1214,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //4
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.C4_TKCR.ToString();
+                tmp_Param.rw_Name = TParamName.C4_TK.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 4", Resources.rsThresholdKneepointAbbrev);
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 0 };
                 tmp_Param.rw_Min = 0;
@@ -1230,7 +1230,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["TK"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.Time_Constants.ToString();
+                tmp_Param.rw_Name = TParamName.TimeConstants.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsTimeConstants;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 2, 2, 2, 2, 2 };
                 tmp_Param.rw_Min = 0;
@@ -1260,7 +1260,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ1_gain.ToString();
+                tmp_Param.rw_Name = TParamName.EQ.ToString();
                 tmp_Param.rw_DisplayName = "200 Hz";
                 // Ship value 7 selects "-16" in the equalizer list. The other bands ship at 4,
                 // which is "-24".
@@ -1278,7 +1278,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param = new TLib_ParameterData();
                 // This reads the same BEQ1_gain field as the entry above. This variant is the one
                 // added to the combined "EQ" parameter.
-                tmp_Param.rw_Name = TParamName.BEQ1_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ1_gain.ToString();
                 tmp_Param.rw_DisplayName = "200 Hz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 7, 7, 7, 7, 7 };
                 tmp_Param.rw_Min = 0;
@@ -1294,7 +1294,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ2_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ2_gain.ToString();
                 tmp_Param.rw_DisplayName = "500 Hz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4,4,4,4,4 };
                 tmp_Param.rw_Min = 0;
@@ -1310,7 +1310,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ3_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ3_gain.ToString();
                 tmp_Param.rw_DisplayName = "1.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1326,7 +1326,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ4_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ4_gain.ToString();
                 tmp_Param.rw_DisplayName = "1.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1342,7 +1342,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ5_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ5_gain.ToString();
                 tmp_Param.rw_DisplayName = "2.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1358,7 +1358,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ6_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ6_gain.ToString();
                 tmp_Param.rw_DisplayName = "2.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1374,7 +1374,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ7_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ7_gain.ToString();
                 tmp_Param.rw_DisplayName = "3.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1390,7 +1390,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ8_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ8_gain.ToString();
                 tmp_Param.rw_DisplayName = "3.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1406,7 +1406,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ9_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ9_gain.ToString();
                 tmp_Param.rw_DisplayName = "4.2 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1422,7 +1422,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ10_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ10_gain.ToString();
                 tmp_Param.rw_DisplayName = "5.2 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1438,7 +1438,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ11_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ11_gain.ToString();
                 tmp_Param.rw_DisplayName = "6.2 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1454,7 +1454,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ12_gainEQ.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ12_gain.ToString();
                 tmp_Param.rw_DisplayName = "7.2 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1489,7 +1489,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //AGCo
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.AGCo_MPO.ToString();
+                tmp_Param.rw_Name = TParamName.C1_MPO.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
                 // Ship value 5 selects "-16" in the MPO list.
                 tmp_Param.m_TestValues = new List<UInt16>()               { 5, 5, 5, 5, 5 };
@@ -1550,7 +1550,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 //The number of programs must be the first parameter set.  During the rest of the parameter settings are created the display lists rely on the max memory being correct.
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.NumberOfMemories.ToString();
+                tmp_Param.rw_Name = TParamName.number_of_programs.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsNumberOfPrograms;            
                 // Test and ship both use m_MaxMemoriesSupported. Lib_Initialize sets it to 4, so
                 // it must have run first.
@@ -1581,7 +1581,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, null, new TParameter.OnPreConditionHandler(this.BeforeSettingNumberOfPrograms), new TParameter.OnPostConditionHandler(this.AfterSettingMaxMemory));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.SwitchMode.ToString();
+                tmp_Param.rw_Name = TParamName.program_switch_mode.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsToggleSwitch;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1611,7 +1611,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, null, new TParameter.OnPreConditionHandler(this.BeforeSettingExternalVC), new TParameter.OnPostConditionHandler(this.AfterSettingExternalVC));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.DigitalVC.ToString();
+                tmp_Param.rw_Name = TParamName.VC_Pos.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsVolumeControlPositionAbbrev;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1624,7 +1624,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.DirSpacing.ToString();
+                tmp_Param.rw_Name = TParamName.Dir_Spacing.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsMicrophoneSpacingAbbrev;
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1639,7 +1639,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, new TParameter.OnGetHandler(this.GetDirSpacing));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MIC_Cal.ToString();
+                tmp_Param.rw_Name = TParamName.Mic_Cal.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsMicrophoneCalibration;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1655,7 +1655,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, new TParameter.OnGetHandler(this.GetMicCal));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.CalInput.ToString();
+                tmp_Param.rw_Name = TParamName.Cal_Input.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsCalibrationInput;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1702,7 +1702,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, null, null, new TParameter.OnPostConditionHandler(AfterSettingManf_ID));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.Output_Mode.ToString();
+                tmp_Param.rw_Name = TParamName.Out_Mode.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsOutputMode;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 1 };
                 tmp_Param.rw_Min = 0;
@@ -1730,7 +1730,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.LowBattWarning.ToString();
+                tmp_Param.rw_Name = TParamName.Low_Batt_Warning.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsLowBatteryWarning;
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1846,7 +1846,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.Test.ToString();
+                tmp_Param.rw_Name = TParamName.test.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsAccessFlag;
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1859,7 +1859,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_1.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_1.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1874,7 +1874,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_2.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_2.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 2", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1887,7 +1887,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_3.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_3.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 3", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1900,7 +1900,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_4.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_4.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 4", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1913,7 +1913,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_5.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_5.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 5", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1926,7 +1926,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_6.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_6.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 6", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1939,7 +1939,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_7.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_7.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 7", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1952,7 +1952,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_8.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_8.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 8", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1965,7 +1965,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_9.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_9.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 9", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -1978,7 +1978,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MANF_Reserve_10.ToString();
+                tmp_Param.rw_Name = TParamName.MANF_reserve_10.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 10", Resources.rsManufacturerReserve);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -2019,7 +2019,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
                 #region Custom
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.ProdStyleID.ToString();
+                tmp_Param.rw_Name = TParamName.StyleID.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsStyle;
                 tmp_Param.m_TestValues = new List<UInt16>()    {0};
                 tmp_Param.rw_Min = 0;
@@ -2085,7 +2085,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetBrandID));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.HasDirMic.ToString();
+                tmp_Param.rw_Name = TParamName.HasBuiltInDirectionalMic.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsHasBuiltInDirectionalMic;
                 tmp_Param.m_TestValues = new List<UInt16>() { (UInt16)(m_Default_BuiltinDirectionalMic ? 1 : 0) };
                 tmp_Param.rw_Min = 0;
@@ -2099,7 +2099,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetDirectionalMic));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.HasExtVC.ToString();
+                tmp_Param.rw_Name = TParamName.HasBuiltInExternalVC.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 tmp_Param.m_TestValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
                 tmp_Param.rw_Min = 0;
@@ -2113,7 +2113,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasExternalVC));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.HasDigVC.ToString();
+                tmp_Param.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 tmp_Param.m_TestValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
                 tmp_Param.rw_Min = 0;
@@ -2127,7 +2127,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasDigitalVC));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.HasTCoil.ToString();
+                tmp_Param.rw_Name = TParamName.HasBuiltInTelecoil.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsHasBuiltInTelecoil;
                 tmp_Param.m_TestValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
                 tmp_Param.rw_Min = 0;
@@ -2141,7 +2141,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasTCoil));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.HasAutoTCoil.ToString();
+                tmp_Param.rw_Name = TParamName.HasBuiltInAutoTelecoil.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsHasBuiltInAutoTelecoil;
                 tmp_Param.rw_Min = 0;
                 tmp_Param.rw_Max = 1;
@@ -2229,7 +2229,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetVentSize));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.EnvironmentMem1.ToString();
+                tmp_Param.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 1", Resources.rsEnvironmentMemory);
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -2245,7 +2245,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem1));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.EnvironmentMem2.ToString();
+                tmp_Param.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 2", Resources.rsEnvironmentMemory);
                 tmp_Param.m_TestValues = new List<UInt16>() { 3 };
                 tmp_Param.rw_Min = 0;
@@ -2259,7 +2259,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem2));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.EnvironmentMem3.ToString();
+                tmp_Param.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 3", Resources.rsEnvironmentMemory);
                 tmp_Param.m_TestValues = new List<UInt16>() { 4 };
                 tmp_Param.rw_Min = 0;
@@ -2273,7 +2273,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem3));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.EnvironmentMem4.ToString();
+                tmp_Param.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 tmp_Param.rw_DisplayName = String.Format("{0} 4", Resources.rsEnvironmentMemory);
                 tmp_Param.m_TestValues = new List<UInt16>() { 5 };
                 tmp_Param.rw_Min = 0;
@@ -2287,7 +2287,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem4));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MemoryButton.ToString();
+                tmp_Param.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsMemoryButton;
                 tmp_Param.m_TestValues = new List<UInt16>() { 1 };
                 tmp_Param.rw_Min = 0;
@@ -2302,7 +2302,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetMemoryButton));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MaxMemory.ToString();
+                tmp_Param.rw_Name = TParamName.MaxMemories.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsMaximumMemories;
                 tmp_Param.m_TestValues = new List<UInt16>() { 4 };
                 tmp_Param.rw_Min = 1;
@@ -2318,7 +2318,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetMaxMemoryCustomParam), new TParameter.OnGetHandler(this.GetMaxMemoryCustomParam));
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.Prescription.ToString();
+                tmp_Param.rw_Name = TParamName.PrescriptionType.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsPrescription;
                 tmp_Param.m_TestValues = new List<UInt16>() { (UInt16)m_Default_PrescriptionType };
                 tmp_Param.rw_Min = 0;
@@ -2334,7 +2334,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 #region Volume Control Positions
                 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.VC_MAP.ToString();
+                tmp_Param.rw_Name = TParamName.VC_Mode.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsVolumeControlType;
                 tmp_Param.m_TestValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_Min = 0;
@@ -2515,7 +2515,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
         /// <summary>
         /// Always stores false, whatever the fitter picks. This matches
-        /// m_AutoTelecoilMemorySupported = false in Lib_Initialize and the fixed rw_Value of 0 on
+        /// _AutoTelecoilMemorySupported = false in Lib_Initialize and the fixed rw_Value of 0 on
         /// the HasAutoTCoil parameter.
         /// </summary>
         private bool SetHasAutoTCoil(TParameter Param_Data, TParamEventArgs e)
@@ -2576,7 +2576,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         /// </summary>
         private ushort GetCustomFieldStyleID(TParameter Param_Data, TProductStyleInfo a_ProductStyleInfo)
         {
-            int styleIndex = m_InstrumentStyleTitles.FindIndex(styleTitle => styleTitle == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix].Title);
+            int styleIndex = m_InstrumentStyleTitles.FindIndex(styleTitle => styleTitle == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix]?.Title);
             if (styleIndex < 0)
                 styleIndex = -1;
 

@@ -9,15 +9,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 	using JALTENIX.App.Localization;
 	using JALTENIX.Instrument.Circuit.Ellevel.Base;
 
-	using LProductID = JALTENIX.App.Localization.TSProductStyle.TProductID;
-
 	/// <summary>
 	/// Catalogue and parameter loading for the Ethos family. Each catalogue entry pairs one or more
 	/// style IDs with a product, a style, a microphone and receiver model and a power matrix.
 	/// Several entries carry other product IDs (TRUE_SERIES, IDO variants), so the catalogue is not
 	/// limited to ETHOS products.
 	/// </summary>
-	public class TEthos : TEllevelBase
+	public partial class TEthos : TEllevelBase
 	{
 		//---------------------------------------------------------------
 		protected override void Lib_CreateProductList( ref TProductStyleList a_ProductStyleList )

@@ -36,7 +36,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // *** Input Group ***
 
                 // Mic. Input
-                _DisplayData.rw_Name = TParamName.MIC_INPUT.ToString();
+                _DisplayData.rw_Name = TParamName.Input_mux.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsMicrophoneInput;
                 // Every setting carries five test values and five ship values. The position in the
                 // list, not the value, selects which default applies, so each list must keep
@@ -92,7 +92,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // Every setting after the first starts from a fresh TLib_ParameterData. Reusing
                 // the previous object would carry over fields such as rw_LinkingType, rw_Direction
                 // or rw_DisplayValuesIndex that a later setting does not set.
-                _DisplayData.rw_Name = TParamName.PREAMP_GAIN0.ToString();
+                _DisplayData.rw_Name = TParamName.Preamp_gain0.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -109,7 +109,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Preamp Gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.PREAMP_GAIN1.ToString();
+                _DisplayData.rw_Name = TParamName.Preamp_gain1.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -121,9 +121,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.preamp_gain1[m_ActiveMemory];
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
 
-                // Compression ratio
+                // Compression ratio: the "Ratio" group entry (channel 1)
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.C1_RATIO.ToString();
+                _DisplayData.rw_Name = TParamName.Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
                 // The fifth test and ship value is 0 for every compression ratio and kneepoint.
                 // Elsewhere it matches the other four, so the fifth slot is set separately for
@@ -146,11 +146,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio (Same name as Prescriptive parameter).
                 _DisplayData = new TLib_ParameterData();
-                // RATIO1 uses the same rw_Index (3) and the same memory field (C1_Ratio) as
-                // C1_RATIO above, so both names edit one stored value. Only RATIO1 through RATIO8
-                // join the "Ratio" group; C1_RATIO does not. Changing the index or source of one
-                // without the other would let the two names diverge.
-                _DisplayData.rw_Name = TParamName.RATIO1.ToString();
+                // C1_Ratio uses the same rw_Index (3) and the same memory field (C1_Ratio) as
+                // the "Ratio" group entry above, so both names edit one stored value. Only C1_Ratio
+                // through C8_Ratio join the group. Changing the index or source of one without the
+                // other would let the two names diverge.
+                _DisplayData.rw_Name = TParamName.C1_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -163,14 +163,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[m_ActiveMemory];
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
                 // The item is looked up by rw_Name after AddParameterSettings has run, so this
-                // line must stay after that call. The "Ratio" group entry must already exist in
-                // _ParamList, or the indexer lookup fails and the whole method returns null. The
+                // line must stay after that call. The "Ratio" group entry is added first, and the
                 // same pattern applies to the "TK", "MPO" and "EQ" groups below.
                 _ParamList["Ratio"].ParameterItems.Add(_ParamList[_DisplayData.rw_Name]);
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO2.ToString();
+                _DisplayData.rw_Name = TParamName.C2_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -186,7 +185,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO3.ToString();
+                _DisplayData.rw_Name = TParamName.C3_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -202,7 +201,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO4.ToString();
+                _DisplayData.rw_Name = TParamName.C4_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -218,7 +217,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO5.ToString();
+                _DisplayData.rw_Name = TParamName.C5_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -234,7 +233,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO6.ToString();
+                _DisplayData.rw_Name = TParamName.C6_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -250,7 +249,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO7.ToString();
+                _DisplayData.rw_Name = TParamName.C7_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)5, (ushort)5, (ushort)5, (ushort)5, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -266,7 +265,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Compression ratio
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.RATIO8.ToString();
+                _DisplayData.rw_Name = TParamName.C8_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsCompressionRatioAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -282,7 +281,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.C1_TK.ToString();
+                _DisplayData.rw_Name = TParamName.TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -298,9 +297,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                // TK1 repeats C1_TK: same rw_Index 11, same field C1_TK and same defaults. Only
-                // TK1 through TK8 are added to the "TK" group.
-                _DisplayData.rw_Name = TParamName.TK1.ToString();
+                // C1_TK repeats the "TK" group entry: same rw_Index 11, same field C1_TK and same
+                // defaults. Only C1_TK through C8_TK are added to the "TK" group.
+                _DisplayData.rw_Name = TParamName.C1_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -316,7 +315,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK2.ToString();
+                _DisplayData.rw_Name = TParamName.C2_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -332,7 +331,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK3.ToString();
+                _DisplayData.rw_Name = TParamName.C3_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -348,7 +347,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK4.ToString();
+                _DisplayData.rw_Name = TParamName.C4_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -364,7 +363,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK5.ToString();
+                _DisplayData.rw_Name = TParamName.C5_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -380,7 +379,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK6.ToString();
+                _DisplayData.rw_Name = TParamName.C6_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -396,7 +395,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK7.ToString();
+                _DisplayData.rw_Name = TParamName.C7_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -412,7 +411,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Threshold kneepoint
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.TK8.ToString();
+                _DisplayData.rw_Name = TParamName.C8_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsThresholdKneepointAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -428,7 +427,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.C1_MPO.ToString();
+                _DisplayData.rw_Name = TParamName.MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -446,9 +445,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output (Same name as Prescriptive parameter)
                 _DisplayData = new TLib_ParameterData();
-                // MPO1 repeats C1_MPO at rw_Index 19 with the same field. Only MPO1 through MPO8
-                // join the "MPO" group.
-                _DisplayData.rw_Name = TParamName.MPO1.ToString();
+                // C1_MPO repeats the "MPO" group entry at rw_Index 19 with the same field. Only
+                // C1_MPO through C8_MPO join the "MPO" group.
+                _DisplayData.rw_Name = TParamName.C1_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -465,7 +464,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO2.ToString();
+                _DisplayData.rw_Name = TParamName.C2_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -482,7 +481,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO3.ToString();
+                _DisplayData.rw_Name = TParamName.C3_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -499,7 +498,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO4.ToString();
+                _DisplayData.rw_Name = TParamName.C4_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -516,7 +515,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO5.ToString();
+                _DisplayData.rw_Name = TParamName.C5_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -533,7 +532,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO6.ToString();
+                _DisplayData.rw_Name = TParamName.C6_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -550,7 +549,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO7.ToString();
+                _DisplayData.rw_Name = TParamName.C7_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -567,7 +566,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Maximum Power Output
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MPO8.ToString();
+                _DisplayData.rw_Name = TParamName.C8_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsMaximumPowerOutputAbbrev);
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -584,7 +583,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ1_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.EQ.ToString();
                 // These band labels are fixed strings, not taken from Resources, so they are not
                 // localized.
                 _DisplayData.rw_DisplayName = "200 Hz";
@@ -605,9 +604,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain (Same name as Prescriptive parameter)
                 _DisplayData = new TLib_ParameterData();
-                // EQ1 repeats BEQ1_GAIN at rw_Index 27 with the same field and defaults. Only EQ1
-                // and BEQ2 through BEQ12 join the "EQ" group, so the group holds 12 bands.
-                _DisplayData.rw_Name = TParamName.EQ1.ToString();
+                // BEQ1_gain repeats the "EQ" group entry at rw_Index 27 with the same field and
+                // defaults. BEQ1 through BEQ12 join the "EQ" group, so the group holds 12 bands.
+                _DisplayData.rw_Name = TParamName.BEQ1_gain.ToString();
                 _DisplayData.rw_DisplayName = "200 Hz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -623,7 +622,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ2_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ2_gain.ToString();
                 _DisplayData.rw_DisplayName = "500 Hz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -639,7 +638,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ3_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ3_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -655,7 +654,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ4_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ4_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -671,7 +670,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ5_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ5_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -687,7 +686,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ6_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ6_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -703,7 +702,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ7_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ7_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -719,7 +718,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ8_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ8_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -735,7 +734,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ9_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ9_gain.ToString();
                 _DisplayData.rw_DisplayName = "4.2 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -751,7 +750,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ10_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ10_gain.ToString();
                 _DisplayData.rw_DisplayName = "5.2 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -767,7 +766,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ11_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ11_gain.ToString();
                 _DisplayData.rw_DisplayName = "6.2 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -783,7 +782,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ12_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ12_gain.ToString();
                 _DisplayData.rw_DisplayName = "7.2 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -799,7 +798,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Matrix Gain Control
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.MATRIX_GAIN.ToString();
+                _DisplayData.rw_Name = TParamName.Matrix_gain.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsGain;
                 // Matrix gain is the only setting whose test values differ across the five slots
                 // (7, 15, 17, 16, 12). Ship values are 27 in every slot.
@@ -824,7 +823,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Noise Reduction
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.NOISE_REDUCTION.ToString();
+                _DisplayData.rw_Name = TParamName.Noise_Reduction.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsNoiseReduction;
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -840,7 +839,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // FBC
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.FBC_ENABLE.ToString();
+                _DisplayData.rw_Name = TParamName.FBC_Enable.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsFeedbackCancellation;
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
                 _DisplayData.rw_Min = (ushort)0;

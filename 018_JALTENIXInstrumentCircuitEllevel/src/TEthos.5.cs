@@ -36,7 +36,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Num_Progs
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_NumOfPrograms.ToString(),
+                    rw_Name = TParamName.number_of_programs.ToString(),
                     rw_DisplayName = Resources.rsNumberOfPrograms,
                     m_TestValues = new List<ushort> { (ushort)(m_MaxMemoriesSupported - 1) },
                     rw_Min = 0,
@@ -77,7 +77,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Switch_Mode
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_SwitchType.ToString(),
+                    rw_Name = TParamName.program_switch_mode.ToString(),
                     rw_DisplayName = Resources.rsToggleSwitch,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -99,7 +99,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //VC_Map
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_VCType.ToString(),
+                    rw_Name = TParamName.ExternalVC.ToString(),
                     rw_DisplayName = Resources.rsExternalVolumeControlAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -125,7 +125,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //VC_Range
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_VolRange.ToString(),
+                    rw_Name = TParamName.VC_Range.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlRangeAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -146,7 +146,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //VC_Pos   
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_VoltPositionFreq.ToString(),
+                    rw_Name = TParamName.VC_Pos.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlPositionAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -166,7 +166,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Dir_Spacing
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_DirSpacing.ToString(),
+                    rw_Name = TParamName.Dir_Spacing.ToString(),
                     rw_DisplayName = Resources.rsMicrophoneSpacingAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -187,7 +187,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Dir_Sens
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ADSens.ToString(),
+                    rw_Name = TParamName.AD_Sens.ToString(),
                     rw_DisplayName = Resources.rsAdaptiveDirectionalitySensitivity,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -208,7 +208,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Manf_ID
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ManfID.ToString(),
+                    rw_Name = TParamName.MANF_ID.ToString(),
                     rw_DisplayName = Resources.rsManufacturerID,
                     m_TestValues = new List<ushort> { 14 },
                     rw_Min = 0,
@@ -229,7 +229,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Switch_Tone
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_SwitchTone.ToString(),
+                    rw_Name = TParamName.Switch_Tone.ToString(),
                     rw_DisplayName = Resources.rsSwitchTone,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -248,7 +248,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Low_Batt_Warning
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_LowBatWarning.ToString(),
+                    rw_Name = TParamName.Low_Batt_Warning.ToString(),
                     rw_DisplayName = Resources.rsLowBatteryWarning,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -267,7 +267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Tone_Frequency
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ProgTestFreq.ToString(),
+                    rw_Name = TParamName.Tone_Frequency.ToString(),
                     rw_DisplayName = Resources.rsToneFrequency,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -289,7 +289,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Tone_Level
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ProgTestLvl.ToString(),
+                    rw_Name = TParamName.Tone_Level.ToString(),
                     rw_DisplayName = Resources.rsToneLevel,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -309,7 +309,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Tone_Reference
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ProgTestRef.ToString(),
+                    rw_Name = TParamName.Tone_Reference.ToString(),
                     rw_DisplayName = Resources.rsToneReference,
                     m_TestValues = new List<ushort> { 1 },
                     rw_Min = 0,
@@ -330,7 +330,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Noise_Level
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_ErrorCorrect.ToString(),
+                    rw_Name = TParamName.Noise_Level.ToString(),
                     rw_DisplayName = Resources.rsNoiseLevel,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -352,7 +352,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //ATC             
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_Telecoil.ToString(),
+                    rw_Name = TParamName.AutoTelecoil.ToString(),
                     rw_DisplayName = Resources.rsAutoTelecoil,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -373,7 +373,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //POL
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_Pwr_On_Lvl.ToString(),
+                    rw_Name = TParamName.PowerOnLevel.ToString(),
                     rw_DisplayName = Resources.rsPowerOnLevel,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -392,7 +392,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //POD
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_Pwr_On_Dly.ToString(),
+                    rw_Name = TParamName.PowerOnDelay.ToString(),
                     rw_DisplayName = Resources.rsPowerOnDelay,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -411,7 +411,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Cal_Input
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MIC_CAL_Input.ToString(),
+                    rw_Name = TParamName.Cal_Input.ToString(),
                     rw_DisplayName = Resources.rsCalibrationInput,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -433,7 +433,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mic_Cal
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MIC_CAL.ToString(),
+                    rw_Name = TParamName.Mic_Cal.ToString(),
                     rw_DisplayName = Resources.rsMicrophoneCalibration,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -456,7 +456,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //HPM
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_HPM.ToString(),
+                    rw_Name = TParamName.EnableHPmode.ToString(),
                     rw_DisplayName = Resources.rsHighPowerMode,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -474,7 +474,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //PlatformID
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_EEPROMPlatformID.ToString(),
+                    rw_Name = TParamName.PlatformID.ToString(),
                     rw_DisplayName = Resources.rsCircuitID,
                     m_TestValues = new List<ushort> { 10 },
                     rw_Min = 0,
@@ -494,7 +494,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Alg_Major_Version
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_AlgorithmMajorVersion.ToString(),
+                    rw_Name = TParamName.AlgVer_Major.ToString(),
                     rw_DisplayName = Resources.rsFirmwareMajorVersion,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -526,7 +526,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Alg_Minor_Version
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_AlgorithmMinorVersion.ToString(),
+                    rw_Name = TParamName.AlgVer_Minor.ToString(),
                     rw_DisplayName = Resources.rsFirmwareMinorVersion,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -546,7 +546,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Reserved1
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_Reserved1.ToString(),
+                    rw_Name = TParamName.reserved1.ToString(),
                     rw_DisplayName = Resources.rsReserved,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -565,7 +565,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Reserved2
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_Reserved2.ToString(),
+                    rw_Name = TParamName.reserved2.ToString(),
                     rw_DisplayName = Resources.rsChecksum,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -585,7 +585,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Access_Flags
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_AccessFlag.ToString(),
+                    rw_Name = TParamName.test.ToString(),
                     rw_DisplayName = Resources.rsAccessFlag,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -603,7 +603,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve1
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes1.ToString(),
+                    rw_Name = TParamName.MANF_reserve_1.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 1",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -623,7 +623,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve2
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes2.ToString(),
+                    rw_Name = TParamName.MANF_reserve_2.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 2",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -641,7 +641,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve3
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes3.ToString(),
+                    rw_Name = TParamName.MANF_reserve_3.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 3",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -659,7 +659,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve4
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes4.ToString(),
+                    rw_Name = TParamName.MANF_reserve_4.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 4",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -677,7 +677,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve5
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes5.ToString(),
+                    rw_Name = TParamName.MANF_reserve_5.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 5",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -695,7 +695,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve6
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes6.ToString(),
+                    rw_Name = TParamName.MANF_reserve_6.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 6",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -713,7 +713,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve7
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes7.ToString(),
+                    rw_Name = TParamName.MANF_reserve_7.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 7",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -731,7 +731,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve8
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes8.ToString(),
+                    rw_Name = TParamName.MANF_reserve_8.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 8",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -749,7 +749,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve9
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes9.ToString(),
+                    rw_Name = TParamName.MANF_reserve_9.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 9",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -767,7 +767,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //Mfr_Reserve10
                 pData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.PP_MfgBytes10.ToString(),
+                    rw_Name = TParamName.MANF_reserve_10.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 10",
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
-using JALTENIX.Instrument.Types;
 using JALTENIX.App.Types;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
@@ -29,7 +28,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 base.LoadScratchData();
 
                 #region Set Parameters
-                data.rw_Name = TParamName.CUSTOM_PARAM_PRODUCT_STYLE.ToString();
+                data.rw_Name = TParamName.ProductStyleID.ToString();
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsStyle;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -56,7 +55,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // is handed the instance. Reusing one would overwrite settings that were already
                 // added.
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.VOLUME_CONTROL_START_POSITION.ToString();                //Volume Control Start Position
+                data.rw_Name = TParamName.VCStartPos.ToString();                //Volume Control Start Position
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsVolumeControlStartPosition;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -71,7 +70,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(OnSetVC_Start));
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.ADAPT_MODE_CLNCL.ToString();
+                data.rw_Name = TParamName.AdaptiveDir.ToString();
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsAdaptiveDirectionality;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -90,7 +89,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();                                //Volume control range value
-                data.rw_Name = TParamName.VOLUME_CONTROL_RANGE_VALUE.ToString();
+                data.rw_Name = TParamName.VCRangeInDb.ToString();
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsVolumeControlRangeValueAbbrev;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -106,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList);
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_PRODUCT_STYLE_ID.ToString();                //Product Style ID
+                data.rw_Name = TParamName.ProdAndStyleID.ToString();                //Product Style ID
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsProductStyleID;
                 data.m_TestValues = new List<ushort>() { m_Default_ProductStyleID };
                 data.rw_Min = 0;
@@ -138,7 +137,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // the third entry.
                 w_TubingTypeIndex = GetParameterValue((ushort)m_Default_TubingType, data.rw_DisplayValuesIndex);
 
-                data.rw_Name = TParamName.TUBING_TYPE.ToString();
+                data.rw_Name = TParamName.TubingType.ToString();
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsTubingType;
                 data.m_TestValues = new List<ushort>() { w_TubingTypeIndex };
                 data.rw_Min = 0;
@@ -160,7 +159,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 #endregion
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_BRAND_ID.ToString();                //Brand ID
+                data.rw_Name = TParamName.BrandID.ToString();                //Brand ID
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsBrandID;
                 data.m_TestValues = new List<ushort>() { m_Default_BrandID };
                 data.rw_Min = 0;
@@ -174,7 +173,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetBrandID));
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_HAS_BUILTIN_DIRECTIONAL_MIC.ToString();                //Directional Mic Availible
+                data.rw_Name = TParamName.HasBuiltInDirectionalMic.ToString();                //Directional Mic Availible
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsHasBuiltInDirectionalMic;
                 data.rw_Min = 0;
                 data.rw_Max = 1;
@@ -192,7 +191,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_HAS_BUILTIN_EXTERNAL_VC_ABBREV.ToString();           //EVC Availible
+                data.rw_Name = TParamName.HasBuiltInExternalVC.ToString();           //EVC Availible
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
                 data.rw_Min = 0;
@@ -207,7 +206,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_HAS_BUILTIN_DIGITAL_VC_ABBREV.ToString();           //DVC Availible
+                data.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();           //DVC Availible
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
                 data.rw_Min = 0;
@@ -222,7 +221,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_HAS_TELECOIL.ToString();                //Telecoil Availible
+                data.rw_Name = TParamName.HasBuiltInTelecoil.ToString();                //Telecoil Availible
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsHasBuiltInTelecoil;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
                 data.rw_Min = 0;
@@ -238,7 +237,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_HAS_AUTO_TELECOIL.ToString();                //Auto Telecoil Availible
+                data.rw_Name = TParamName.HasBuiltInAutoTelecoil.ToString();                //Auto Telecoil Availible
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsHasBuiltInAutoTelecoil;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) };
                 data.rw_Min = 0;
@@ -256,7 +255,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_MEMORY_ACCESS_TYPE.ToString();                //Memory Access Type
+                data.rw_Name = TParamName.MemoryAccessType.ToString();                //Memory Access Type
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsMemoryAccessType;
                 data.m_TestValues = new List<ushort>() { (ushort)m_Default_MemoryAccessType };
                 data.rw_Min = 0;
@@ -279,7 +278,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_TUBING_LENGTH.ToString();           //  Tubing Length   
+                data.rw_Name = TParamName.TubingSize.ToString();           //  Tubing Length   
                 data.rw_DisplayName = string.Format("{0} ({1})", JALTENIX.App.Localization.Resources.rsTubingSize, JALTENIX.App.Localization.Resources.rsLength);
                 data.m_TestValues = new List<ushort>() { m_Default_TubingLength };
                 data.rw_Min = 0;
@@ -295,7 +294,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_DOME_SIZE.ToString();                   // Dome Size       
+                data.rw_Name = TParamName.DomeSize.ToString();                   // Dome Size       
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsDomeSize;
                 data.m_TestValues = new List<ushort>() { m_Default_DomeSize };
                 data.rw_Min = 0;
@@ -318,7 +317,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetDomeSize));
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_VENT_SIZE.ToString();                //Vent Size
+                data.rw_Name = TParamName.VentSize.ToString();                //Vent Size
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsVentSize;
                 data.m_TestValues = new List<ushort>() { m_Default_VentSize };
                 data.rw_Min = 0;
@@ -350,7 +349,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();                                //Environment Memory 1
-                data.rw_Name = TParamName.CUSTOM_PARAM_ENVIRONMENT_MEMORY_1.ToString();                 //Environment Memory 1
+                data.rw_Name = TParamName.EnvironmentMemory1.ToString();                 //Environment Memory 1
                 data.rw_DisplayName = string.Format("{0} 1", JALTENIX.App.Localization.Resources.rsEnvironmentMemory);
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -370,7 +369,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_ENVIRONMENT_MEMORY_2.ToString();                 //Environment Memory 2
+                data.rw_Name = TParamName.EnvironmentMemory2.ToString();                 //Environment Memory 2
                 data.rw_DisplayName = string.Format("{0} 2", JALTENIX.App.Localization.Resources.rsEnvironmentMemory);
                 // Each memory ships with its own default environment: memory 1 uses 0, memory 2
                 // uses 3, memory 3 uses 4 and memory 4 uses 5.
@@ -387,7 +386,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_ENVIRONMENT_MEMORY_3.ToString();                 //Environment Memory 3
+                data.rw_Name = TParamName.EnvironmentMemory3.ToString();                 //Environment Memory 3
                 data.rw_DisplayName = string.Format("{0} 3", JALTENIX.App.Localization.Resources.rsEnvironmentMemory);
                 data.m_TestValues = new List<ushort>() { 4 };
                 data.rw_Min = 0;
@@ -402,7 +401,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_ENVIRONMENT_MEMORY_4.ToString();                 //Environment Memory 4
+                data.rw_Name = TParamName.EnvironmentMemory4.ToString();                 //Environment Memory 4
                 data.rw_DisplayName = string.Format("{0} 4", JALTENIX.App.Localization.Resources.rsEnvironmentMemory);
                 data.m_TestValues = new List<ushort>() { 5 };
                 data.rw_Min = 0;
@@ -417,7 +416,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_MEMORY_BUTTON.ToString();                        //Enable/Disable Memory Button
+                data.rw_Name = TParamName.MemoryButtonEnabled.ToString();                        //Enable/Disable Memory Button
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsMemoryButton;
                 data.m_TestValues = new List<ushort>() { 1 };
                 data.rw_Min = 0;
@@ -434,7 +433,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_MAX_MEMORIES.ToString();                        //Maximum Memories
+                data.rw_Name = TParamName.MaxMemories.ToString();                        //Maximum Memories
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsMaximumMemories;
                 data.m_TestValues = new List<ushort>() { 4 };
                 data.rw_Min = 1;
@@ -450,7 +449,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(base.SetMaxMemoryCustomParam), new TParameter.OnGetHandler(base.GetMaxMemoryCustomParam));
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.CUSTOM_PARAM_PRESCRIPTION_TYPE.ToString();             //Prescription Type
+                data.rw_Name = TParamName.PrescriptionType.ToString();             //Prescription Type
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsPrescription;
                 data.m_TestValues = new List<ushort>() { 2 };
                 data.rw_Min = 0;
@@ -466,7 +465,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetPrescriptionType));
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.FREQUENCY_LOWER_CUTOFF.ToString();                     //Soft Touch
+                data.rw_Name = TParamName.SoftTouch.ToString();                     //Soft Touch
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsSoftTouch;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -482,7 +481,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 AddParameterSettings(data, BustersList);
 
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.VC_MAP.ToString();                                     // VC Mode
+                data.rw_Name = TParamName.VC_Mode.ToString();                                     // VC Mode
                 data.rw_DisplayName = JALTENIX.App.Localization.Resources.rsVolumeControlType;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;

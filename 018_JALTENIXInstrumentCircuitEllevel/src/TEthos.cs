@@ -592,7 +592,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         {
             int index = m_InstrumentStyleTitles.FindIndex(a_StyleTitles =>
                                                     {
-                                                        return a_StyleTitles == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix].Title;
+                                                        return a_StyleTitles == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix]?.Title;
                                                     }
                                         );
 
@@ -644,7 +644,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                     if (ad_SensParameter != null)
                     {
-                        ad_SensParameter.rw_Name = TParamName.AD_SENS.ToString();
+                        ad_SensParameter.rw_Name = TParamName.AD_Sens.ToString();
                         ad_SensParameter.rw_DisplayValues = new List<string>() { Resources.rsDoubleTap, Resources.rsSingleTap, Resources.rsCoverAndTap, Resources.rsOff };
                         // The display values and their index codes are matched by position, so
                         // both lists must keep the same order and length.

@@ -283,16 +283,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         // Parameter Functions
         // -------------------------
         [DllImport(DLL_NAME, EntryPoint = "InTune_Get_params")]
-        unsafe internal static extern short Get_params(short version, ref TParameters_Memory Params);
+        unsafe internal static extern short Get_params(ushort version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "InTune_Set_params")]
-        unsafe internal static extern short Set_params(short version, ref TParameters_Memory Params);
+        unsafe internal static extern short Set_params(ushort version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "InTune_Get_config")]
-        unsafe internal static extern short Get_config(short version, ref TParameters_Config config);
+        unsafe internal static extern short Get_config(ushort version, ref TParameters_Config config);
 
         [DllImport(DLL_NAME, EntryPoint = "InTune_Set_config")]
-        unsafe internal static extern short Set_config(short version, ref TParameters_Config config);
+        unsafe internal static extern short Set_config(ushort version, ref TParameters_Config config);
 
         /// <summary>
         /// The result comes back through the ref argument; the return value is the status.

@@ -15,17 +15,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
     /// Driver for the Intune circuit. It keeps the detect, config and memory structs exchanged with
     /// the circuit library, and it packs fitting details into the config struct's reserve words.
     /// </summary>
-    public class TIntune : TEllevelBase
+    public partial class TIntune : TEllevelBase
     {
-        #region Attributes
-        
-        private TCircuit_DLL_Wrapper.TDetect_Data m_Detect_Data_Struct;
-        private TCircuit_DLL_Wrapper.TParameters_Config m_ParamConfig_Struct;
-        private TCircuit_DLL_Wrapper.TParameters_Memory m_ParamMemory_Struct;
-        private TCircuit_DLL_Wrapper.TResponse m_FreqResponse;
-
-        #endregion
-
         #region Methods
         
         #region Lib Methods
@@ -34,7 +25,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         {
             // Custom parameter sets are not supported here, so deserializing them is always
             // rejected, whatever the XML or version.
-            return TErrorCode.errInvalidParameter;
+            return TErrorCode.errBadArgument;
         }
 
         protected override Object Lib_GetParamMemoryStruct()
@@ -62,7 +53,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
             return (TErrorCode)TCircuit_DLL_Wrapper.SetToTest(m_Detect_Data_Struct.Platform_ID, (Int16)m_ManufacturerID);
         }
 
-        protected override TErrorCode Lib_SaveToRAM(Int16 SaveType = -1, TParamType a_ParamType = TParamType.pPokeBoth)
+        protected override TErrorCode Lib_SaveToRAM(Int16 SaveType = -1, TParamType a_ParamType = TParamType.Undefined)
         {
             return (TErrorCode)TCircuit_DLL_Wrapper.Load(SaveType);
         }
@@ -88,9 +79,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
             // cannot pass other read modes through.
             ReadType = ReadType == (Int16)Param_ReadType.readAllPatient ? ReadType : (Int16)Param_ReadType.read;
 
-            // On the fitting interface nothing is read from the device, and success is reported
+            // In simulation nothing is read from the device, and success is reported
             // straight away.
-            if (m_ProgIntfaceType == TProgInterfaceType.piFitting)
+            if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
             {
                 return TErrorCode.errNoError;
             }
@@ -156,10 +147,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         protected override UInt16 Lib_GetActiveMemory()
         {
             Int16 Memory = 0;
-            // The value returned by the call replaces whatever was written through the ref
-            // argument. A negative result becomes a large number after the UInt16 cast, for
-            // example -1 becomes 65535.
-            Memory = TCircuit_DLL_Wrapper.Get_active_program(ref Memory);
+            TCircuit_DLL_Wrapper.Get_active_program(ref Memory);
             return (UInt16)Memory;
         }
 
@@ -195,13 +183,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         protected override TCircuitErrors Lib_GetDatalog()
         {
             // Datalogging is currently NOT supported for this device
-            return TCircuitErrors.ecNotImplemented;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_ResetDatalog()
         {
             // Datalogging is currently NOT supported for this device
-            return TCircuitErrors.ecNotImplemented;
+            return TCircuitErrors.FeatureNOTSupported;
         }
         
         #endregion
@@ -253,16 +241,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
             if (Result == TErrorCode.errNoError)
             {
-                if (m_ProgIntfaceType == TProgInterfaceType.piFitting)
+                if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
                 {
-                    // On the fitting interface the platform ID is forced, so m_CircuitID below
+                    // In simulation the platform ID is forced, so m_CircuitID below
                     // becomes ciUH_Intune and Lib_ValidCircuit passes. Otherwise m_CircuitID comes
                     // from whatever the detect struct holds.
                     m_Detect_Data_Struct.Platform_ID = (Int16)TCircuitID.ciUH_Intune;
                 }
                 else
                 {
-                    m_DetectedProductID = TProductID.ciUnknown;
+                    m_DetectedProductID = TProductID.Unknown;
                 }
 
                 m_Library_CircuitID = TCircuitID.ciUH_Intune;
@@ -271,7 +259,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 #region Capabilites
                 
                 m_IsDatalogSupported = true;
-                m_AutoTelecoilMemory = (Int16)TMemory.mA4; // This is probably needed for this circuit
+                m_AutoTelecoilMemory = (UInt16)TMemory.mA4; // This is probably needed for this circuit
 
                 #endregion
 
@@ -341,10 +329,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         //=====================================
         // Helper Function
         //=====================================
-        private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.pPokeMemory)
+        private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
-            TCircuitErrors Result = TCircuitErrors.ecNoisyInstrument;
-            TErrorCode ErrorCode = TErrorCode.errInvalidParameter;
+            TCircuitErrors Result = TCircuitErrors.UnknownError;
+            TErrorCode ErrorCode = TErrorCode.errBadArgument;
 
             // The programming side is selected before anything is sent to the device.
             SetProgInterfaceSide(m_ProgIntfaceSide);
@@ -354,24 +342,24 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
             // Only memory and configure types send a struct. Any other type skips the library
             // write and goes straight to SaveToRAM.
-            if (a_ParamType == TParamType.pPokeMemory)
+            if (a_ParamType == TParamType.Memory)
             {
                 ErrorCode = (TErrorCode)TCircuit_DLL_Wrapper.Set_params((int)Param_ReadType.read, ref m_ParamMemory_Struct);
             }
-            else if (a_ParamType == TParamType.pPokeConfigure)
+            else if (a_ParamType == TParamType.Config)
             {
                 ErrorCode = (TErrorCode)TCircuit_DLL_Wrapper.Set_config((int)Param_ReadType.read, ref m_ParamConfig_Struct);
             }
 
             if (ErrorCode == TErrorCode.errNoError)
             {
-                Result = TCircuitErrors.ecNoError;
+                Result = TCircuitErrors.NoError;
             }
 
             Result = (TCircuitErrors)SaveToRAM(a_ParamType);
 
             // The parameter object is updated only when the save reports no error.
-            if ((Result == TCircuitErrors.ecNoError) && (a_ParamData != null))
+            if ((Result == TCircuitErrors.NoError) && (a_ParamData != null))
             {
                 a_ParamData.Update();
             }

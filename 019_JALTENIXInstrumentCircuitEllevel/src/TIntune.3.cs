@@ -461,7 +461,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 				a_ProductStyleInfo.m_ProductID = TKernelConst.C_ID_PRODUCT_UNDEFINED;
 				a_ProductStyleInfo.m_ManID = TKernelConst.C_ID_MAN_ELLEVEL;
 				a_ProductStyleInfo.m_BrandID = TKernelConst.C_ID_BRAND_GENERIC;
-				a_ProductStyleInfo.m_Style = TInstrumentStyle.UNDEFINED;
+				a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;
 				a_ProductStyleInfo.m_MicModel = TMicReceiverModels.TC4BTE;
 				a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.TC4BTEC50;
 
@@ -500,7 +500,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 			if (m_FilterInputValues)
 			{
 				// Set value strings input mic validation
-				TParameter p = m_Parameters[TParamName.EE_InputTypeSelec];
+				TParameter p = m_Parameters[TParamName.Input_mux];
 				// strArray and valueArray are matched by position: the n-th label is shown for the
 				// n-th input-type code, so both lists must keep the same length and order.
 				List<string> strArray = new List<string>() { Resources.rsMicrophoneAbbrev,

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using JALTENIX.App.Logging.Loggers;
 using JALTENIX.App.Tools;
 using JALTENIX.App.Types;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
-using JALTENIX.Instrument.Circuit.Base;
 using Resources = JALTENIX.App.Localization.Resources;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.Intune

@@ -37,7 +37,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // to 12 have no label here. The two lists must keep the same length and order.
                 TLib_ParameterData microphoneTLibData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.MicMode.ToString(),
+                    rw_Name = TParamName.Input_mux.ToString(),
                     rw_DisplayName = Resources.rsMicrophoneInput,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -77,7 +77,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Preamp Gain
                 TLib_ParameterData preampGainTLibdData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.AmpGain.ToString(),
+                    rw_Name = TParamName.Preamp_gain0.ToString(),
                     rw_DisplayName = string.Format("{0} 0",Resources.rsPreampGain),
                     m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 },
                     rw_Min = 0,
@@ -96,7 +96,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Compression Ratio
                 TLib_ParameterData ratio = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Chnl_1_gr.ToString(),
+                    rw_Name = TParamName.Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 1",Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_Min = 0,
@@ -108,16 +108,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_LinkingType = TParamLinkType.LinkOneAll,
                     rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[(int)m_ActiveMemory]
                 };
-                // Chnl_1_gr and CompRatio1 both read C1_Ratio and share rw_Index 2. Only the
-                // CompRatio entries are added to the "Ratio" group, so this name stays a
-                // standalone entry.
+                // The "Ratio" group and C1_Ratio both read C1_Ratio and share rw_Index 2; the
+                // channel entries are added to the group.
                 AddParameterSettings(ratio, paramList);
 
                 // Ratio entries use rw_Max 15, so m_CompressionRatioLst needs at least 16 labels
                 // for every raw value to have one.
                 ratio = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.CompRatio1.ToString(),
+                    rw_Name = TParamName.C1_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_Min = 0,
@@ -138,7 +137,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Channel 2, 3 and 4 
                 ratio = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.CompRatio2.ToString(),
+                    rw_Name = TParamName.C2_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_Min = 0,
@@ -157,7 +156,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 ratio = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.CompRatio3.ToString(),
+                    rw_Name = TParamName.C3_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 3", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 7, 7, 7, 7, 0 },
                     rw_Min = 0,
@@ -174,7 +173,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 ratio = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.CompRatio4.ToString(),
+                    rw_Name = TParamName.C4_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 4", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 7, 7, 7, 7, 0 },
                     rw_Min = 0,
@@ -192,7 +191,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Compression TK
                 TLib_ParameterData compKnee = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.CompKnee1.ToString(),
+                    rw_Name = TParamName.TK.ToString(),
                     rw_DisplayName = string.Format("{0} 1",Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_Min = 0,
@@ -210,7 +209,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 compKnee = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.TK1.ToString(),
+                    rw_Name = TParamName.C1_TK.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_Min = 0,
@@ -229,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Channel 2,3, and 4
                 compKnee = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.TK2.ToString(),
+                    rw_Name = TParamName.C2_TK.ToString(),
                     rw_DisplayName = string.Format("{0} 2", Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_Min = 0,
@@ -246,7 +245,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 compKnee = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.TK3.ToString(),
+                    rw_Name = TParamName.C3_TK.ToString(),
                     rw_DisplayName = string.Format("{0} 3", Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_Min = 0,
@@ -263,7 +262,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 compKnee = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.TK4.ToString(),
+                    rw_Name = TParamName.C4_TK.ToString(),
                     rw_DisplayName = string.Format("{0} 4", Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_Min = 0,
@@ -298,7 +297,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Noise Reduction
                 TLib_ParameterData noiseReduction = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.NoiseReductionEnable.ToString(),
+                    rw_Name = TParamName.Noise_Reduction.ToString(),
                     rw_DisplayName = Resources.rsNoiseReduction,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -314,7 +313,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Equalizer
                 TLib_ParameterData tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ1_gain.ToString(),
+                    rw_Name = TParamName.EQ.ToString(),
                     rw_DisplayName = "500 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -330,7 +329,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_Low.ToString(),
+                    rw_Name = TParamName.BEQ1_gain.ToString(),
                     rw_DisplayName = "200 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -351,7 +350,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // 13 to 23.
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_500.ToString(),
+                    rw_Name = TParamName.BEQ2_gain.ToString(),
                     rw_DisplayName = "500Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -368,7 +367,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_1000.ToString(),
+                    rw_Name = TParamName.BEQ3_gain.ToString(),
                     rw_DisplayName = "1.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -385,7 +384,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_1500.ToString(),
+                    rw_Name = TParamName.BEQ4_gain.ToString(),
                     rw_DisplayName = "1.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -402,7 +401,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_2000.ToString(),
+                    rw_Name = TParamName.BEQ5_gain.ToString(),
                     rw_DisplayName = "2.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -419,7 +418,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_2500.ToString(),
+                    rw_Name = TParamName.BEQ6_gain.ToString(),
                     rw_DisplayName = "2.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -436,7 +435,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_3000.ToString(),
+                    rw_Name = TParamName.BEQ7_gain.ToString(),
                     rw_DisplayName = "3.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -453,7 +452,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain_3500.ToString(),
+                    rw_Name = TParamName.BEQ8_gain.ToString(),
                     rw_DisplayName = "3.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -541,7 +540,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //Gain
                 TLib_ParameterData gain_data = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Gain.ToString(),
+                    rw_Name = TParamName.Matrix_gain.ToString(),
                     rw_DisplayName = Resources.rsGain,
                     m_TestValues = new List<ushort> { 7, 15, 17, 16, 12 },
                     rw_Min = 0,

@@ -31,7 +31,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Number of programs
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.NUMBER_OF_PROGRAMS.ToString();
+                Data.rw_Name = TParamName.number_of_programs.ToString();
                 Data.rw_DisplayName = Resources.rsNumberOfPrograms;
                 // Raw values are zero-based and the range is 0..m_MaxMemoriesSupported-1. Test and
                 // ship defaults both use the top value, which means every supported memory is in
@@ -53,11 +53,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // executes with m_ProcessDevConfig = true)
                 Data.rw_Value = GetMaxMemory(m_ParamConfig_Struct.number_of_programs);
 
-                // In HOST mode, before the session parameters have been loaded, the value just
+                // In simulation, before the session parameters have been loaded, the value just
                 // computed is written back into the struct. Later reads of number_of_programs then
                 // see the same count as this parameter. It must run before AddParameterSettings,
                 // which is where the memory count is used during ProcessDevConfig.
-                if ((m_ProgIntfaceType == TProgInterfaceType.HOST) && (m_SessionConfigParametersLoaded == false))
+                if ((m_ProgIntfaceType == TProgInterfaceType.Simulation) && (m_SessionConfigParametersLoaded == false))
                     m_ParamConfig_Struct.number_of_programs = (Int16)Data.rw_Value;
 
                 // Number of programs and external VC are the only parameters here that pass both a
@@ -66,7 +66,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 
                 // Switch Mode
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.SWITCH_MODE.ToString();
+                Data.rw_Name = TParamName.program_switch_mode.ToString();
                 Data.rw_DisplayName = Resources.rsToggleSwitch;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -86,7 +86,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Extern Volume Control Enable
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.EXT_VOLUME_CONTROL.ToString();
+                Data.rw_Name = TParamName.ExternalVC.ToString();
                 Data.rw_DisplayName = Resources.rsExternalVolumeControlAbbrev;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -103,7 +103,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Volume Control Range
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.VOL_CONTROL_RANGE.ToString();
+                Data.rw_Name = TParamName.VC_Range.ToString();
                 Data.rw_DisplayName = Resources.rsVolumeControlRangeAbbrev;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -119,7 +119,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Volume Control Volume Position
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.VOL_CONTROL_POSITION.ToString();
+                Data.rw_Name = TParamName.VC_Pos.ToString();
                 Data.rw_DisplayName = Resources.rsVolumeControlPositionAbbrev;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -135,7 +135,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Directional Mic Spacing
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MIC_SPACING.ToString();
+                Data.rw_Name = TParamName.Dir_Spacing.ToString();
                 Data.rw_DisplayName = Resources.rsMicrophoneSpacingAbbrev;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -150,7 +150,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Microphone Calibration
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MIC_CAL.ToString();
+                Data.rw_Name = TParamName.Mic_Cal.ToString();
                 Data.rw_DisplayName = Resources.rsMicrophoneCalibration;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -167,7 +167,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Calibration Input
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.CAL_INPUT.ToString();
+                Data.rw_Name = TParamName.Cal_Input.ToString();
                 Data.rw_DisplayName = Resources.rsCalibrationInput;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -182,7 +182,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // POD
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.POD.ToString();
+                Data.rw_Name = TParamName.PowerOnDelay.ToString();
                 Data.rw_DisplayName = Resources.rsPowerOnDelay;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -199,7 +199,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // POL
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.POL.ToString();
+                Data.rw_Name = TParamName.PowerOnLevel.ToString();
                 Data.rw_DisplayName = Resources.rsPowerOnLevel;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -234,7 +234,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Output Mode
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.OUT_MODE.ToString();
+                Data.rw_Name = TParamName.Out_Mode.ToString();
                 Data.rw_DisplayName = Resources.rsOutputMode;
                 // The default is 1 (On) for both test and ship, unlike the surrounding on/off
                 // settings, which default to 0.
@@ -251,7 +251,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Switch Tone
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.SWITCH_TONE.ToString();
+                Data.rw_Name = TParamName.Switch_Tone.ToString();
                 Data.rw_DisplayName = Resources.rsSwitchTone;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -266,7 +266,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Low Battery Warning
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.LOW_BATT_WARNING.ToString();
+                Data.rw_Name = TParamName.Low_Batt_Warning.ToString();
                 Data.rw_DisplayName = Resources.rsLowBatteryWarning;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -280,7 +280,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Tone Frequency
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.TONE_FREQUENCY.ToString();
+                Data.rw_Name = TParamName.Tone_Frequency.ToString();
                 Data.rw_DisplayName = Resources.rsToneFrequency;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -296,7 +296,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Tone Level
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.TONE_LEVEL.ToString();
+                Data.rw_Name = TParamName.Tone_Level.ToString();
                 Data.rw_DisplayName = Resources.rsToneLevel;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -312,7 +312,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // AutoTelecoil Enable
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.AT_ENABLED.ToString();
+                Data.rw_Name = TParamName.AutoTelecoil.ToString();
                 Data.rw_DisplayName = Resources.rsAutoTelecoil;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -326,7 +326,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Major firmware version
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.FIRMWARE_MAJOR.ToString();
+                Data.rw_Name = TParamName.AlgVer_Major.ToString();
                 Data.rw_DisplayName = Resources.rsFirmwareMajorVersion;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -343,7 +343,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Minor firmware version
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.FIRMWARE_MINOR.ToString();
+                Data.rw_Name = TParamName.AlgVer_Minor.ToString();
                 Data.rw_DisplayName = Resources.rsFirmwareMinorVersion;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -361,7 +361,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // The reserved and checksum entries alternate in index order 19 to 22, each
                 // reading the next struct field. RESERVED_1 uses reserved1, CHECKSUM_1 uses
                 // reserved2, RESERVED_2 uses reserved3 and CHECKSUM_2 uses reserved4.
-                Data.rw_Name = TParamName.RESERVED_1.ToString();
+                Data.rw_Name = TParamName.reserved1.ToString();
                 Data.rw_DisplayName = Resources.rsReserved;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -378,7 +378,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data = new TLib_ParameterData();
                 // The display name is a checksum, but the value comes from the struct field
                 // reserved2.
-                Data.rw_Name = TParamName.CHECKSUM_1.ToString();
+                Data.rw_Name = TParamName.reserved2.ToString();
                 Data.rw_DisplayName = Resources.rsChecksum;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -393,7 +393,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Reserved 2
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.RESERVED_2.ToString();
+                Data.rw_Name = TParamName.reserved3.ToString();
                 Data.rw_DisplayName = Resources.rsReserved;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -410,7 +410,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data = new TLib_ParameterData();
                 // The display name is a checksum, but the value comes from the struct field
                 // reserved4.
-                Data.rw_Name = TParamName.CHECKSUM_2.ToString();
+                Data.rw_Name = TParamName.reserved4.ToString();
                 Data.rw_DisplayName = Resources.rsChecksum;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -427,7 +427,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data = new TLib_ParameterData();
                 // The range runs to 29300 and is writable with no label list, so the raw number is
                 // what gets edited.
-                Data.rw_Name = TParamName.TEST_FLAG.ToString();
+                Data.rw_Name = TParamName.test.ToString();
                 Data.rw_DisplayName = Resources.rsAccessFlag;
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -443,7 +443,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // Manufacturer reserved 1
                 int index = 1;
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED1.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_1.ToString();
                 // The number appended to the localized text must match the struct field read
                 // below, since nothing derives it from index.
                 Data.rw_DisplayName = String.Format("{0} 1", Resources.rsManufacturerReserve);
@@ -467,7 +467,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 2
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED2.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_2.ToString();
                 Data.rw_DisplayName = String.Format("{0} 2", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -481,7 +481,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 3
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED3.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_3.ToString();
                 Data.rw_DisplayName = String.Format("{0} 3", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -495,7 +495,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 4
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED4.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_4.ToString();
                 Data.rw_DisplayName = String.Format("{0} 4", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -509,7 +509,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 5
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED5.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_5.ToString();
                 Data.rw_DisplayName = String.Format("{0} 5", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -523,7 +523,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 6
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED6.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_6.ToString();
                 Data.rw_DisplayName = String.Format("{0} 6", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -537,7 +537,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 7
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED7.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_7.ToString();
                 Data.rw_DisplayName = String.Format("{0} 7", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -551,7 +551,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 8
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED8.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_8.ToString();
                 Data.rw_DisplayName = String.Format("{0} 8", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -565,7 +565,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 9
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED9.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_9.ToString();
                 Data.rw_DisplayName = String.Format("{0} 9", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;
@@ -579,7 +579,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // Manufacturer reserved 10
                 Data = new TLib_ParameterData();
-                Data.rw_Name = TParamName.MANUFACTURER_RESERVED10.ToString();
+                Data.rw_Name = TParamName.MANF_reserve_10.ToString();
                 Data.rw_DisplayName = String.Format("{0} 10", Resources.rsManufacturerReserve);
                 Data.m_TestValues = new List<ushort>() { 0 };
                 Data.rw_Min = 0;

@@ -11,13 +11,8 @@ using JALTENIX.App.Logging;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 {
-    public class TIntune : TEllevelBase
+    public partial class TIntune : TEllevelBase
     {
-        private TCircuit_DLL_Wrapper.TParameters_Config m_ParamConfig_Struct;
-
-        private List<string> m_Boollst;
-        private List<string> m_AdaptiveDirLst;
-
         /// <summary>
         /// Builds the per-circuit settings list. Each setting gets its own rw_Index, numbered 0 to
         /// 22 in the order it is added. Returns null rather than a partial list if any step throws,
@@ -37,7 +32,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // Each setting is a fresh TLib_ParameterData, so a field left unassigned here
                 // never carries over a value from the setting before it.
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.STYLE.ToString();
+                lData.rw_Name = TParamName.ProductStyleID.ToString();
                 lData.rw_DisplayName = Resources.rsStyle;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -55,7 +50,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetCustomFieldStyleID, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.C_ADAPTIVE_DIRECTIONALITY.ToString();
+                lData.rw_Name = TParamName.AdaptiveDirectionality.ToString();
                 lData.rw_DisplayName = Resources.rsAdaptiveDirectionality;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -74,7 +69,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetAdaptiveDirectionality, GetAdaptiveDirectionality);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.VOLUME_CONTROL_RANGE.ToString();
+                lData.rw_Name = TParamName.VolCtrlRange.ToString();
                 lData.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -91,7 +86,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, null, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.PROD_STYLE_ID.ToString();
+                lData.rw_Name = TParamName.ProdAndStyleID.ToString();
                 lData.rw_DisplayName = Resources.rsProductStyleID;
                 lData.m_TestValues = new List<ushort> { m_Default_ProductStyleID };
                 lData.rw_Min = 0;
@@ -110,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_DisplayValuesIndex = new List<ushort>() { 0, 1, 2, 3 };
                 ushort TubingTypeIndex = GetParameterValue((ushort)m_Default_TubingType, lData.rw_DisplayValuesIndex);
 
-                lData.rw_Name = TParamName.TUBING_TYPE.ToString();
+                lData.rw_Name = TParamName.TubingType.ToString();
                 lData.rw_DisplayName = Resources.rsTubingType;
                 lData.m_TestValues = new List<ushort> { TubingTypeIndex };
                 lData.rw_Min = 0;
@@ -130,7 +125,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetTubingType, null, null, AfterSettingTubingType);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.BRAND_ID.ToString();
+                lData.rw_Name = TParamName.BrandID.ToString();
                 lData.rw_DisplayName = Resources.rsBrandID;
                 lData.m_TestValues = new List<ushort> { m_Default_BrandID };
                 lData.rw_Min = 0;
@@ -144,7 +139,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetBrandID, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.B_HAS_EXTERNAL_DIRECTIONAL_MIC.ToString();
+                lData.rw_Name = TParamName.HasBuiltInDirectionalMic.ToString();
                 lData.rw_DisplayName = Resources.rsHasBuiltInDirectionalMic;
                 // Boolean defaults and current values are stored as 0 or 1 to fit the 0..1 pick
                 // list.
@@ -160,7 +155,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetDirectionalMic, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.HAS_EXTERNAL_VOLUME_CONTROL.ToString();
+                lData.rw_Name = TParamName.HasBuiltInExternalVC.ToString();
                 lData.rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 lData.m_TestValues = new List<ushort> { m_Default_HasBuiltInExternalVC ? (ushort)1 : (ushort)0 };
                 lData.rw_Min = 0;
@@ -174,7 +169,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetHasExternalVC, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.HAS_DIGITAL_VOLUME_CONTROL.ToString();
+                lData.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();
                 lData.rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 lData.m_TestValues = new List<ushort> { m_Default_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0 };
                 lData.rw_Min = 0;
@@ -188,7 +183,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetHasDigitalVC, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.B_HAS_EXTERNAL_TELECOIL.ToString();
+                lData.rw_Name = TParamName.HasBuiltInTelecoil.ToString();
                 lData.rw_DisplayName = Resources.rsHasBuiltInTelecoil;
                 lData.m_TestValues = new List<ushort> { m_Default_HasBuiltInTelecoil ? (ushort)1 : (ushort)0 };
                 lData.rw_Min = 0;
@@ -202,7 +197,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetHasTCoil, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.B_HAS_AUTO_TELECOIL.ToString();
+                lData.rw_Name = TParamName.HasBuiltInAutoTelecoil.ToString();
                 lData.rw_DisplayName = Resources.rsHasBuiltInAutoTelecoil;
                 lData.rw_Min = 0;
                 lData.rw_Max = 1;
@@ -219,7 +214,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetHasAutoTCoil, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.MEMORY_ACCESS_TYPE.ToString();
+                lData.rw_Name = TParamName.MemoryAccessType.ToString();
                 lData.rw_DisplayName = Resources.rsMemoryAccessType;
                 lData.m_TestValues = new List<ushort> { (ushort)m_Default_MemoryAccessType };
                 lData.rw_Min = 0;
@@ -240,7 +235,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetMemoryAccessType, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.TUBING_LENGTH.ToString();
+                lData.rw_Name = TParamName.TubingLength.ToString();
                 lData.rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 lData.m_TestValues = new List<ushort> { m_Default_TubingLength };
                 lData.rw_Min = 0;
@@ -255,7 +250,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetTubingLength, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.DOME_SIZE.ToString();
+                lData.rw_Name = TParamName.DomeSize.ToString();
                 lData.rw_DisplayName = Resources.rsDomeSize;
                 lData.m_TestValues = new List<ushort> { m_Default_DomeSize };
                 lData.rw_Min = 0;
@@ -271,7 +266,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetDomeSize, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.VENT_SIZE.ToString();
+                lData.rw_Name = TParamName.VentSize.ToString();
                 lData.rw_DisplayName = Resources.rsVentSize;
                 lData.m_TestValues = new List<ushort> { m_Default_VentSize };
                 lData.rw_Min = 0;
@@ -303,7 +298,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetVentSize, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EM1_CUSTOM_FIELD_ENVIRONMENT.ToString();
+                lData.rw_Name = TParamName.EnvCategory1.ToString();
                 lData.rw_DisplayName = String.Format("{0} 1", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -321,7 +316,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem1, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EM2_CUSTOM_FIELD_ENVIRONMENT.ToString();
+                lData.rw_Name = TParamName.EnvCategory2.ToString();
                 lData.rw_DisplayName = String.Format("{0} 2", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 3 };
                 lData.rw_Min = 0;
@@ -336,7 +331,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem2, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EM3_CUSTOM_FIELD_ENVIRONMENT.ToString();
+                lData.rw_Name = TParamName.EnvCategory3.ToString();
                 lData.rw_DisplayName = String.Format("{0} 3", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 4 };
                 lData.rw_Min = 0;
@@ -351,7 +346,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem3, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EM4_CUSTOM_FIELD_ENVIRONMENT.ToString();
+                lData.rw_Name = TParamName.EnvCategory4.ToString();
                 lData.rw_DisplayName = String.Format("{0} 4", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 5 };
                 lData.rw_Min = 0;
@@ -367,7 +362,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 // This setting and the three after it leave rw_Permission unassigned.
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.B_PC_MEMORY_BUTTON.ToString();
+                lData.rw_Name = TParamName.MemButton.ToString();
                 lData.rw_DisplayName = Resources.rsMemoryButton;
                 lData.m_TestValues = new List<ushort> { 1 };
                 lData.rw_Min = 0;
@@ -384,7 +379,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetMemoryButton, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.MAX_NUM_MEMORY_PER_HA_PC.ToString();
+                lData.rw_Name = TParamName.MaxMemories.ToString();
                 lData.rw_DisplayName = Resources.rsMaximumMemories;
                 lData.m_TestValues = new List<ushort> { 4 };
                 // Range 1..5, and both test and ship default to 4. This is the only setting here
@@ -400,7 +395,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetMaxMemoryCustomParam, GetMaxMemoryCustomParam);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.PRESCRIPTION_METHOD.ToString();
+                lData.rw_Name = TParamName.PrescriptionType.ToString();
                 lData.rw_DisplayName = Resources.rsPrescription;
                 lData.m_TestValues = new List<ushort> { 2 };
                 lData.rw_Min = 0;
@@ -416,7 +411,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetPrescriptionType, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.VOLUME_CONTROL_TYPE.ToString();
+                lData.rw_Name = TParamName.VC_Mode.ToString();
                 lData.rw_DisplayName = Resources.rsVolumeControlType;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;

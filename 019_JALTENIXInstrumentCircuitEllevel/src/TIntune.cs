@@ -638,11 +638,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
           return (TErrorCode)TCircuit_DLL_Wrapper.Set_params((UInt16)TMem.MemoryI, ref m_ParamMemory_Struct);
         }
         // A null result and any exception, including bad XML, are both reported as MemCheckFail.
-        return TErrorCode.MemCheckFail;
+        return TErrorCode.errChecksumError;
       }
       catch
       {
-        return TErrorCode.MemCheckFail;
+        return TErrorCode.errChecksumError;
       }
     }
 
@@ -659,11 +659,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
           m_ParamConfig_Struct = (TCircuit_DLL_Wrapper.TParameters_Config)DeserializedParameters;
           return (TErrorCode)TCircuit_DLL_Wrapper.Set_config((UInt16)TMem.MemoryI, ref m_ParamConfig_Struct);
         }
-        return TErrorCode.MemCheckFail;
+        return TErrorCode.errChecksumError;
       }
       catch
       {
-        return TErrorCode.MemCheckFail;
+        return TErrorCode.errChecksumError;
       }
     }
     #endregion

@@ -29,6 +29,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             loadProgramUpdates = -2,
         }
 
+        /// <summary>
+        /// The platform ID the library reports for the chip; valued as its TCircuitID.
+        /// </summary>
+        internal enum TCircuitPlatform
+        {
+            INTUITION2CU = 22
+        }
+
         #region Dll Functions
 
         /// <summary>

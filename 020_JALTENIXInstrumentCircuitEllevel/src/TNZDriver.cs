@@ -21,7 +21,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// </summary>
         private const ushort LIBRARY_CHANNELS = 2;
         /// <summary>
-        /// Copied into m_IsDatalogSupported; the datalog calls below report LibNotSupported.
+        /// Copied into m_IsDatalogSupported; the datalog calls below report FeatureNOTSupported.
         /// </summary>
         private const Boolean DATALOGSUPPORTED = false;
         private const ushort DEFAULT_AUTOTELECOILMEM = 4;
@@ -207,7 +207,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// with m_TrimmerDescrLst: 1 = low cut (HPFC_MAP), 2 = MPO (MPO_MAP), 3 = channel 1
         /// threshold (LCTH_MAP), 4 = gain (TG_MAP). Type 0 is "off" and has no map.
         /// </summary>
-        private List<TParamName> m_TrimmerMapLst = new List<TParamName> { TParamName.HPFC_MAP, TParamName.MPO_MAP, TParamName.LCTH_MAP , TParamName.TG_MAP };
+        private List<TParamName> m_TrimmerMapLst = new List<TParamName> { TParamName.LC_MAP, TParamName.MPO_MAP, TParamName.LCTH_MAP , TParamName.TG_MAP };
         #endregion
 
 
@@ -452,7 +452,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         {
             // The title for the product's style and power matrix is looked up, and its position in
             // m_InstrumentStyleTitles, the Style parameter's display list, is returned.
-            int iIndex = m_InstrumentStyleTitles.FindIndex(a_StyleTitles => a_StyleTitles == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix].Title);
+            int iIndex = m_InstrumentStyleTitles.FindIndex(a_StyleTitles => a_StyleTitles == m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix]?.Title);
             if (iIndex < 0)
                 iIndex = -1;    // Sets the style ID to -1 (meaning not found) instead of 0, because style 0 means (device not present)
             // Cast to ushort, -1 arrives as 65535, which is outside every position of the title
@@ -811,13 +811,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                     return ((TErrorCode)TCircuit_DLL_Wrapper.Set_params(1, ref m_ParamMemory_Struct));
                 }
                 else
-                    return (TErrorCode.WriteError);
+                    return (TErrorCode.errNL_Write_Error);
             }
             catch
             {
-                // A parse failure and a null result both report WriteError; the cache is left
+                // A parse failure and a null result both report errNL_Write_Error; the cache is left
                 // unchanged in those cases.
-                return (TErrorCode.WriteError);
+                return (TErrorCode.errNL_Write_Error);
             }
         }
 
@@ -837,13 +837,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                     return ((TErrorCode)TCircuit_DLL_Wrapper.Set_config(1, ref m_ParamConfig_Struct));
                 }
                 else
-                    return (TErrorCode.WriteError);
+                    return (TErrorCode.errNL_Write_Error);
             }
             catch
             {
-                // A parse failure and a null result both report WriteError; the cache is left
+                // A parse failure and a null result both report errNL_Write_Error; the cache is left
                 // unchanged in those cases.
-                return (TErrorCode.WriteError);
+                return (TErrorCode.errNL_Write_Error);
             }
         }
 
@@ -852,7 +852,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// </summary>
         protected override TErrorCode Lib_SetDeserializeParamsCustom(String XMLstr, int VersionNo)
         {
-            return (TErrorCode.WriteError);     // Custom Parameters not supported in this driver
+            return (TErrorCode.errNL_Write_Error);     // Custom Parameters not supported in this driver
         }
 
         /// <summary>
@@ -1053,7 +1053,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// </summary>
         protected override TCircuitErrors Lib_PlayTone(short Freq, short Level, short Duration)
         {
-            return (TCircuitErrors.LibNotSupported);
+            return (TCircuitErrors.FeatureNOTSupported);
         }
 
 
@@ -1063,7 +1063,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// <param name="numofbeeps">number of beeps the device should issue</param>
         protected override TCircuitErrors Lib_TestTone(short numofbeeps)
         {
-            return (TCircuitErrors.LibNotSupported);
+            return (TCircuitErrors.FeatureNOTSupported);
         }
 
 
@@ -1072,7 +1072,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// </summary>
         protected override TCircuitErrors Lib_GetDatalog()
         {
-            return (TCircuitErrors.LibNotSupported);
+            return (TCircuitErrors.FeatureNOTSupported);
         }
 
 
@@ -1081,7 +1081,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// </summary>
         protected override TCircuitErrors Lib_ResetDatalog()
         {
-            return (TCircuitErrors.LibNotSupported);
+            return (TCircuitErrors.FeatureNOTSupported);
         }
 
 
@@ -1137,9 +1137,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             if (Status == TErrorCode.Success)
             {
                 if (m_ProgIntfaceType == TProgInterfaceType.USB)
-                    m_Detect_Data_Struct.Platform_ID = (ushort)TCircuit_DLL_Wrapper.TCircuitPlatform.INTUITION2CU;
+                    m_Detect_Data_Struct.Platform_ID = (short)TCircuit_DLL_Wrapper.TCircuitPlatform.INTUITION2CU;
                 else
-                    m_DetectedProductID = TProductID.MAIN_ALG;
+                    m_DetectedProductID = TProductID.Unknown;
 
                 m_Library_CircuitID = LIBRARY_CIRCUITID;
                 m_Channels = LIBRARY_CHANNELS;
@@ -1206,8 +1206,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// <param name="a_ParamType"><see cref="TParamType"/> that defines which parameter section to save</param>
         private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = (TParamType)TCircuitParam.PARAMETERS)
         {
-            TCircuitErrors Status = TCircuitErrors.QueryError;
-            TErrorCode WriteResult = TErrorCode.WriteError;
+            TCircuitErrors Status = TCircuitErrors.UnknownError;
+            TErrorCode WriteResult = TErrorCode.errNL_Write_Error;
             // The side is selected before the write, so the struct goes to the side held in
             // m_ProgIntfaceSide and not to whatever side the library last used.
             SetProgInterfaceSide(m_ProgIntfaceSide);
@@ -1216,7 +1216,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // the struct that a_ParamType selects: m_ParamMemory_Struct for PARAMETERS,
             // m_ParamConfig_Struct for CONFIGURATION.
             a_Param = a_Value;
-            // For any other a_ParamType nothing is sent, and WriteResult stays at WriteError.
+            // For any other a_ParamType nothing is sent, and WriteResult stays at errNL_Write_Error.
             if (a_ParamType == (TParamType)TCircuitParam.PARAMETERS)
             {
                 WriteResult = ((TErrorCode)TCircuit_DLL_Wrapper.Set_params(1, ref m_ParamMemory_Struct));
@@ -1261,7 +1261,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 21 - CIC
             TProductStyleInfo TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_CIC_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.CIC;
@@ -1276,10 +1276,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 24 - HS
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_Canal_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
-            TempProdStyle.m_Style = TInstrumentStyle.HS;
+            TempProdStyle.m_Style = TInstrumentStyle.HalfShell;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R3_CIC_FNU;
             TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
@@ -1288,7 +1288,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 23 - MiniCanal
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_MiniCanal_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.MiniCanal;
@@ -1300,7 +1300,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 22 - Canal
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_HS_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.Canal;
@@ -1313,7 +1313,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 4 - ITE - Full3
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_FSS_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.ITE;
@@ -1325,7 +1325,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 25 - ITE (Open) - SuperCanal / Slim Tip
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_Super60_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.Slim;
@@ -1337,7 +1337,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 5 - BTE
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_ITE_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.BTE;
@@ -1349,7 +1349,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // 3 - Full Shell
             TempProdStyle = new TProductStyleInfo();
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.Intuition2_BTE_I2 };
-            TempProdStyle.m_ProductID = TProductID.IN_537_I2;
+            TempProdStyle.m_ProductID = TProductID.prod_Intuition2;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.FullShell;
@@ -1363,7 +1363,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // This is the only entry with the Simplex product ID. Its style ID selects the Simplex
             // case in SetAdditionalStyleInfo, which offers only microphone and telecoil inputs.
             TempProdStyle.m_StyleIDs = new System.Collections.Generic.List<ushort>() { (ushort)TCircuitProdStyle.BTE_Simplex2P };
-            TempProdStyle.m_ProductID = TProductID.IN_559_SIMPLEX_2P;
+            TempProdStyle.m_ProductID = TProductID.prod_Simplex2PBTE;
             TempProdStyle.m_ManID = 14;
             TempProdStyle.m_BrandID = 0;
             TempProdStyle.m_Style = TInstrumentStyle.FullShell;
@@ -1413,10 +1413,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             if (a_ProductStyleInfo == null)
             {
                 a_ProductStyleInfo = new TProductStyleInfo();
-                a_ProductStyleInfo.m_ProductID = TProductID.MAIN_ALG;
+                a_ProductStyleInfo.m_ProductID = TProductID.Unknown;
                 a_ProductStyleInfo.m_ManID = 14;
                 a_ProductStyleInfo.m_BrandID = 0;
-                a_ProductStyleInfo.m_Style = TInstrumentStyle.DeviceDetected;
+                a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;
                 a_ProductStyleInfo.m_MicModel = TMicReceiverModels.I17_FN;
                 a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.R2_BTE_FNU;
                 a_ProductStyleInfo.m_StyleIDs = new List<ushort>() { (ushort)TCircuitProdStyle.Undefined };
@@ -1446,8 +1446,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // change.
             switch(a_ProductStyleInfo.m_ProductID)
             {
-                case TProductID.IN_537_I2:
-                case TProductID.IN_559_SIMPLEX_2P:
+                case TProductID.prod_Intuition2:
+                case TProductID.prod_Simplex2PBTE:
                     break;
             }
         }
@@ -1500,7 +1500,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                     // The custom entry set to 1 below is the one named Telecoil, the built-in
                     // telecoil flag.
                     m_HasBuiltInExternalVC = true;
-                    TLib_ParameterData IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.Telecoil];
+                    TLib_ParameterData IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
                     if (IsExternalVCEnabled != null)
                     {
                         IsExternalVCEnabled.rw_Value = 1;
@@ -1523,7 +1523,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                     // This variable was declared in the previous case; a switch block shares one
                     // scope. It is reassigned here before use, so this case does not depend on the
                     // other having run.
-                    IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.Telecoil];
+                    IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
                     if (IsExternalVCEnabled != null)
                     {
                         IsExternalVCEnabled.rw_Value = 1;
@@ -1575,7 +1575,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Preamp Gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.preamp_gain.ToString();
+                TempItem.rw_Name = TParamName.Preamp_gain0.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain);
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1590,7 +1590,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Low Pass Filter Order
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.hp_filter_order.ToString();
+                TempItem.rw_Name = TParamName.LowCut_Slope.ToString();
                 TempItem.rw_DisplayName = Resources.rsLowCutSlope;
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1606,7 +1606,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // HP Filter Corner
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.hp_filter_corner.ToString();
+                TempItem.rw_Name = TParamName.Low_Cut.ToString();
                 TempItem.rw_DisplayName = Resources.rsLowCut;
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1622,7 +1622,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // LP Filter Corner
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.lp_filter_corner.ToString();
+                TempItem.rw_Name = TParamName.High_Cut.ToString();
                 TempItem.rw_DisplayName = Resources.rsHighCut;
                 TempItem.m_TestValues = new List<ushort>() { 6, 6, 6, 6 };
                 TempItem.rw_Min = 0;
@@ -1631,7 +1631,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 4;
                 TempItem.m_ShipValues = new List<ushort>() { 6, 6, 6, 6 };
                 TempItem.rw_DisplayValues = m_HighCutLst;
-                TempItem.rw_Direction = TParamDirection.Ascending;
+                TempItem.rw_Direction = TParamDirection.increasingDirection;
                 TempItem.rw_LinkingType = TParamLinkType.Channel;
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.lp_filter_corner[(int)m_ActiveMemory];
 
@@ -1639,7 +1639,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Feedback Notch
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.feedback_notch.ToString();
+                TempItem.rw_Name = TParamName.FB_Notch.ToString();
                 TempItem.rw_DisplayName = Resources.rsFeedbackNotch;
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1654,7 +1654,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Channel Crossover
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.channel_crossover.ToString();
+                TempItem.rw_Name = TParamName.ChannelCrossover.ToString();
                 TempItem.rw_DisplayName = Resources.rsChannelCrossover;
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1669,7 +1669,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // LC Ratio
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_ratio.ToString();
+                TempItem.rw_Name = TParamName.Ratio.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
                 TempItem.m_TestValues = new List<ushort>() { 3, 3, 3, 3 }; // 2:1
                 TempItem.rw_Min = 0;
@@ -1686,7 +1686,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem = new TLib_ParameterData();
                 // This sub-item and the group entry above both read LC_ratio. The group is filled
                 // with its channel 1 and channel 2 items, and the channel 2 item reads HC_ratio.
-                TempItem.rw_Name = TParamName.LC_ratio1.ToString();
+                TempItem.rw_Name = TParamName.C1_Ratio.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev);
                 TempItem.m_TestValues = new List<ushort>() { 3, 3, 3, 3 }; // 2:1
                 TempItem.rw_Min = 0;
@@ -1701,10 +1701,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList);
                 // The item is looked up again by name so the group holds the entry stored in
                 // TempList, not the local TempItem.
-                TempList[TParamName.LC_ratio.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.Ratio.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_ratio2.ToString();
+                TempItem.rw_Name = TParamName.C2_Ratio.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev);
                 TempItem.m_TestValues = new List<ushort>() { 3, 3, 3, 3 }; // 2:1
                 TempItem.rw_Min = 0;
@@ -1719,11 +1719,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.HC_ratio[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_ratio.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.Ratio.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // LC Threshold
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_threshold.ToString();
+                TempItem.rw_Name = TParamName.TK.ToString();
                 TempItem.rw_DisplayName = Resources.rsThresholdKneepointAbbrev;
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1738,7 +1738,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_threshold1.ToString();
+                TempItem.rw_Name = TParamName.C1_TK.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1751,10 +1751,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.LC_threshold[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_threshold.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.TK.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_threshold2.ToString();
+                TempItem.rw_Name = TParamName.C2_TK.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsThresholdKneepointAbbrev);
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1767,11 +1767,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.HC_threshold[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_threshold.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.TK.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // LC TimeConstants
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_time_const.ToString();
+                TempItem.rw_Name = TParamName.TimeConstants.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsTimeConstants);
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1790,7 +1790,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_time_const1.ToString();
+                TempItem.rw_Name = TParamName.TimeConstants1.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsTimeConstants);
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1803,10 +1803,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = GetTimeConstVal(m_ParamMemory_Struct.LC_time_const[(int)m_ActiveMemory]);
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_time_const.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.TimeConstants.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_time_const2.ToString();
+                TempItem.rw_Name = TParamName.TimeConstants2.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsTimeConstants);
                 TempItem.m_TestValues = new List<ushort>() { 2, 2, 2, 2 };
                 TempItem.rw_Min = 0;
@@ -1819,11 +1819,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = GetTimeConstVal(m_ParamMemory_Struct.HC_time_const[(int)m_ActiveMemory]);
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_time_const.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.TimeConstants.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // Expansion
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_expansion.ToString();
+                TempItem.rw_Name = TParamName.ExpTK.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsExpansionThreshold);
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1838,7 +1838,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LC_expansion1.ToString();
+                TempItem.rw_Name = TParamName.C1_ExpTK.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsExpansionThreshold);
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1851,10 +1851,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.LC_expansion[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_expansion.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.ExpTK.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.HC_expansion.ToString();
+                TempItem.rw_Name = TParamName.C2_ExpTK.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsExpansionThreshold);
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -1867,11 +1867,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.HC_expansion[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.LC_expansion.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.ExpTK.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ1_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ1_gain.ToString();
+                TempItem.rw_Name = TParamName.EQ.ToString();
                 TempItem.rw_DisplayName = "1.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1888,8 +1888,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 TempItem = new TLib_ParameterData();
                 // This second 1.0 kHz item reads the same BEQ1_gain value as the group entry. It
-                // and the following bands are added as items of the BEQ1_gain group.
-                TempItem.rw_Name = TParamName.BEQ_1000_gain.ToString();
+                // and the following bands are added as items of the EQ group.
+                TempItem.rw_Name = TParamName.BEQ1_gain.ToString();
                 TempItem.rw_DisplayName = "1.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1903,7 +1903,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ2_gain
                 TempItem = new TLib_ParameterData();
@@ -1920,7 +1920,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ2_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ3_gain
                 TempItem = new TLib_ParameterData();
@@ -1937,7 +1937,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ3_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ4_gain
                 TempItem = new TLib_ParameterData();
@@ -1954,7 +1954,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ4_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ5_gain
                 TempItem = new TLib_ParameterData();
@@ -1971,7 +1971,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ5_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ6_gain
                 TempItem = new TLib_ParameterData();
@@ -1988,7 +1988,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ6_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ7_gain
                 TempItem = new TLib_ParameterData();
@@ -2005,7 +2005,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ7_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ8_gain
                 TempItem = new TLib_ParameterData();
@@ -2022,7 +2022,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ8_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ9_gain
                 TempItem = new TLib_ParameterData();
@@ -2039,7 +2039,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ9_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // BEQ10_gain
                 TempItem = new TLib_ParameterData();
@@ -2056,7 +2056,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.BEQ10_gain[(int)m_ActiveMemory];
 
                 AddParameterSettings(TempItem, TempList);
-                TempList[TParamName.BEQ1_gain.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
+                TempList[TParamName.EQ.ToString()].ParameterItems.Add(TempList[TempItem.rw_Name]);
 
                 // Input/Output Gain
                 TempItem = new TLib_ParameterData();
@@ -2073,7 +2073,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 // Entries run from 0 to 47 in steps of 1, so raw values 0-47 each get a display
                 // entry.
                 TempItem.rw_DisplayValues = CreateItemsList(0, 47, 1, TempItem.rw_Max, true);
-                TempItem.rw_Direction = TParamDirection.Descending;
+                TempItem.rw_Direction = TParamDirection.High_to_Low;
                 TempItem.rw_LinkingType = TParamLinkType.Channel;
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.matrix_gain[(int)m_ActiveMemory];
 
@@ -2090,7 +2090,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 26;
                 TempItem.m_ShipValues = new List<ushort>() { 1, 1, 1, 1 };
                 TempItem.rw_DisplayValues = m_MPOLst;
-                TempItem.rw_Direction = TParamDirection.Ascending;
+                TempItem.rw_Direction = TParamDirection.increasingDirection;
                 TempItem.rw_LinkingType = TParamLinkType.Channel;
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.MPO[(int)m_ActiveMemory];
 
@@ -2098,7 +2098,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // MPO Time Constants
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.MPO_time_const.ToString();
+                TempItem.rw_Name = TParamName.MPO_Release.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} ({1}) ", Resources.rsTimeConstants, Resources.rsMPO);
                 TempItem.m_TestValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_Min = 0;
@@ -2107,7 +2107,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 27;
                 TempItem.m_ShipValues = new List<ushort>() { 0, 0, 0, 0 };
                 TempItem.rw_DisplayValues = new List<String>() { Resources.rsOff, Resources.rsOn };
-                TempItem.rw_Direction = TParamDirection.Ascending;
+                TempItem.rw_Direction = TParamDirection.increasingDirection;
                 TempItem.rw_LinkingType = TParamLinkType.Channel;
                 TempItem.rw_Value = (ushort)m_ParamMemory_Struct.MPO_time_const[(int)m_ActiveMemory];
 
@@ -2184,7 +2184,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // HPFO_MAP
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.HPFO_MAP.ToString();
+                TempItem.rw_Name = TParamName.LCSlope_Map.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} {1}", Resources.rsLowCutSlope, Resources.rsMap);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2201,7 +2201,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // HPFC_MAP
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.HPFC_MAP.ToString();
+                TempItem.rw_Name = TParamName.LC_MAP.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} {1}", Resources.rsLowCut, Resources.rsMap);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2216,7 +2216,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // LPF_MAP
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.LPF_MAP.ToString();
+                TempItem.rw_Name = TParamName.HC_MAP.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} {1}", Resources.rsHighCut, Resources.rsMap);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2336,7 +2336,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // VC_MAP
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.VC_MAP.ToString();
+                TempItem.rw_Name = TParamName.ExternalVC.ToString();
                 TempItem.rw_DisplayName = Resources.rsExternalVolumeControlAbbrev;
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2354,7 +2354,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 1 Direction
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_dir_1.ToString();
+                TempItem.rw_Name = TParamName.T1_DIR.ToString();
                 TempItem.rw_DisplayName = string.Format(Resources.rsTrimmerXDirection, 1);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2370,7 +2370,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 2 Direction
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_dir_2.ToString();
+                TempItem.rw_Name = TParamName.T2_DIR.ToString();
                 TempItem.rw_DisplayName = string.Format(Resources.rsTrimmerXDirection, 2);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2386,7 +2386,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 3 Direction
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_dir_3.ToString();
+                TempItem.rw_Name = TParamName.T3_DIR.ToString();
                 TempItem.rw_DisplayName = string.Format(Resources.rsTrimmerXDirection, 3);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2402,7 +2402,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 4 Direction
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_dir_4.ToString();
+                TempItem.rw_Name = TParamName.T4_DIR.ToString();
                 TempItem.rw_DisplayName = string.Format(Resources.rsTrimmerXDirection, 4);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2418,7 +2418,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 1 (Forward or Reverse) position
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_pos_1.ToString();
+                TempItem.rw_Name = TParamName.T1_Pos.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2436,7 +2436,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 2 (Forward or Reverse) position
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_pos_2.ToString();
+                TempItem.rw_Name = TParamName.T2_Pos.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2452,7 +2452,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 3 (Forward or Reverse) position
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_pos_3.ToString();
+                TempItem.rw_Name = TParamName.T3_Pos.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 3", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2468,7 +2468,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Trimmer 4 (Forward or Reverse) position
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.trim_pos_4.ToString();
+                TempItem.rw_Name = TParamName.T4_Pos.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 4", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2484,7 +2484,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // VC Position
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.VC_pos.ToString();
+                TempItem.rw_Name = TParamName.VC_Pos.ToString();
                 TempItem.rw_DisplayName = Resources.rsVolumeControlPositionAbbrev;
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2709,7 +2709,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 TLib_ParameterData TempItem = new TLib_ParameterData();
 
-                TempItem.rw_Name = TParamName.Style.ToString();
+                TempItem.rw_Name = TParamName.ProductStyleID.ToString();
                 TempItem.rw_DisplayName = Resources.rsStyle;
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2730,7 +2730,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList, SetCustomFieldStyleID);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.ProductStyleID.ToString();
+                TempItem.rw_Name = TParamName.ProdAndStyleID.ToString();
                 TempItem.rw_DisplayName = Resources.rsProductStyleID;
                 TempItem.m_TestValues = new List<ushort>() { m_Default_ProductStyleID };
                 TempItem.rw_Min = 0;
@@ -2759,7 +2759,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Directional Mic
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BuiltInDirectional.ToString();
+                TempItem.rw_Name = TParamName.HasBuiltInDirectionalMic.ToString();
                 TempItem.rw_DisplayName = Resources.rsHasBuiltInDirectionalMic;
                 TempItem.m_TestValues = new List<ushort>() { m_Default_BuiltinDirectionalMic ? (ushort)1 : (ushort)0 };
                 TempItem.rw_Min = 0;
@@ -2774,7 +2774,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Has External VC or Volume Control
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.HasExternalVC.ToString();
+                TempItem.rw_Name = TParamName.HasBuiltInExternalVC.ToString();
                 TempItem.rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 TempItem.m_TestValues = new List<ushort>() { m_Default_HasBuiltInExternalVC ? (ushort)1 : (ushort)0 };
                 TempItem.rw_Min = 0;
@@ -2789,7 +2789,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Has Digital VC
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.HasDigitalVC.ToString();
+                TempItem.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();
                 TempItem.rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 TempItem.m_TestValues = new List<ushort>() { m_Default_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0 };
                 TempItem.rw_Min = 0;
@@ -2804,7 +2804,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Has TCoil
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Telecoil.ToString();
+                TempItem.rw_Name = TParamName.HasBuiltInTelecoil.ToString();
                 TempItem.rw_DisplayName = Resources.rsHasBuiltInTelecoil;
                 TempItem.m_TestValues = new List<ushort>() { m_Default_HasBuiltInTelecoil ? (ushort)1 : (ushort)0 };
                 TempItem.rw_Min = 0;
@@ -2818,7 +2818,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList, SetHasTCoil);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.AutoTCoil.ToString();
+                TempItem.rw_Name = TParamName.HasBuiltInAutoTelecoil.ToString();
                 TempItem.rw_DisplayName = Resources.rsHasBuiltInAutoTelecoil;
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = 1;
@@ -2833,14 +2833,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Custom fields environment memory 1-4
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Env_Mem1.ToString();
+                TempItem.rw_Name = TParamName.EnvCategory1.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsEnvironmentMemory);
-                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.BACKGROUND };
+                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max<TAutofitEnvironment>();
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 15;
-                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.BACKGROUND };
+                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };
                 TempItem.rw_ParameterType = TParamType.Custom;
                 TempItem.rw_Permission = TParamPermissions.Write;
                 // Each environment memory is unpacked from reserves 1 and 3 of the config just
@@ -2849,42 +2849,42 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem1);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Env_Mem2.ToString();
+                TempItem.rw_Name = TParamName.EnvCategory2.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsEnvironmentMemory);
-                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.IN_CAR };           // In Car
+                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };           // In Car
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max<TAutofitEnvironment>();
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 16;
-                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.IN_CAR };           // In Car
+                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };           // In Car
                 TempItem.rw_ParameterType = TParamType.Custom;
                 TempItem.rw_Permission = TParamPermissions.Write;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 2, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem2);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Env_Mem3.ToString();
+                TempItem.rw_Name = TParamName.EnvCategory3.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 3", Resources.rsEnvironmentMemory);
-                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.LARGE_ROOM };      // Large Room
+                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.TheatreWorshipHall };      // Large Room
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max<TAutofitEnvironment>();
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 17;
-                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.LARGE_ROOM };      // Large Room
+                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.TheatreWorshipHall };      // Large Room
                 TempItem.rw_ParameterType = TParamType.Custom;
                 TempItem.rw_Permission = TParamPermissions.Write;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 3, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem3);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Env_Mem4.ToString();
+                TempItem.rw_Name = TParamName.EnvCategory4.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 4", Resources.rsEnvironmentMemory);
-                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.RESTAURANT };      // Reverberant (Restaurant)
+                TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.RestaurantParty };      // Reverberant (Restaurant)
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max<TAutofitEnvironment>();
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 18;
-                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.RESTAURANT };      // Reverberant (Restaurant)
+                TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.RestaurantParty };      // Reverberant (Restaurant)
                 TempItem.rw_ParameterType = TParamType.Custom;
                 TempItem.rw_Permission = TParamPermissions.Write;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 4, TempItem.m_ShipValues[0]);
@@ -2943,12 +2943,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem = new TLib_ParameterData();
                 TempItem.rw_Name = TParamName.PrescriptionType.ToString();
                 TempItem.rw_DisplayName = Resources.rsPrescription;
-                TempItem.m_TestValues = new List<ushort>() { (ushort)TPrescriptionType.DSL };
+                TempItem.m_TestValues = new List<ushort>() { (ushort)TPrescriptionType.DSLV5Ped };
                 TempItem.rw_Min = 0;
                 TempItem.rw_Max = (ushort)Enum.GetValues(typeof(TPrescriptionType)).Cast<TPrescriptionType>().Max<TPrescriptionType>();
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 22;
-                TempItem.m_ShipValues = new List<ushort>() { (ushort)TPrescriptionType.DSL };
+                TempItem.m_ShipValues = new List<ushort>() { (ushort)TPrescriptionType.DSLV5Ped };
                 TempItem.rw_ParameterType = TParamType.Custom;
                 TempItem.rw_Value = (ushort)m_PrescriptionType;
                 TempItem.rw_DisplayValues = _PrescriptionTypesLst;
@@ -3020,7 +3020,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Volume Control Type
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.VolumeControlType.ToString();
+                TempItem.rw_Name = TParamName.VC_Mode.ToString();
                 TempItem.rw_DisplayName = Resources.rsVolumeControlType;
                 TempItem.m_TestValues = new List<ushort>() { (ushort)0 };
                 TempItem.rw_Min = 0;

@@ -9,14 +9,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     public partial class TSpinNR : TEllevelBase
     {
         /// <summary>
-        /// Any read type other than flash is coerced to a RAM read. With the Spike interface, no
+        /// Any read type other than flash is coerced to a RAM read. In simulation, no
         /// library read is issued and the call always reports OK.
         /// </summary>
         protected override TErrorCode  Lib_Read(short ReadType = TConstants.READ_FROM_RAM)
         {
             if (ReadType != TCircuit_DLL_Wrapper.READ_FROM_FLASH)
                               ReadType = TConstants.READ_FROM_RAM;
-            if (m_ProgIntfaceType == TProgInterfaceType.Spike)
+            if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
                        return TErrorCode.OK;
             else            
             return (TErrorCode)(TCircuit_DLL_Wrapper.Read(ReadType));
@@ -105,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         /// </summary>
         protected override TCircuitErrors Lib_PlayTone(short Freq, short Level, short Duration)
         {
-            return TCircuitErrors.NOT_SUPPORTED;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_TestTone(short numofbeeps)
@@ -115,12 +115,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
         protected override TCircuitErrors Lib_GetDatalog()
         {
-            return TCircuitErrors.NOT_SUPPORTED;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_ResetDatalog()
         {
-            return TCircuitErrors.NOT_SUPPORTED;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override void Lib_ScratchMemoryFromConfigData()
@@ -163,10 +163,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             errorCode = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(TCircuit_DLL_Wrapper.COPY_2_SCRATCH, ref m_ParamConfig_Struct);
             if (errorCode == TErrorCode.OK)
             {
-                // With the Spike interface the platform ID is forced to 16 instead of setting the
+                // In simulation the platform ID is forced to 16 instead of setting the
                 // detected product ID, so the circuit ID taken from it below comes from that
                 // forced value.
-                if (m_ProgIntfaceType == TProgInterfaceType.Spike)
+                if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
                     m_Detect_Data_Struct.Platform_ID = 16;
                 else
                     m_DetectedProductID = (JALTENIX.App.Types.TProductID)TCircuit_DLL_Wrapper.PID_TCValidation;
@@ -174,7 +174,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 m_Channels = TConstants.Channels;
                 m_IsDatalogSupported = true;
                 m_AutoTelecoilMemory = TConstants.AUTO_TELECOIL_MEMORY;
-                // Read after the Spike override above, so the ordering of these two steps matters.
+                // Read after the simulation override above, so the ordering of these two steps matters.
                 m_CircuitID = (JALTENIX.App.Types.TCircuitID)m_Detect_Data_Struct.Platform_ID;
                 m_ManufacturerID = (ushort)m_Detect_Data_Struct.MANF_ID;
                 m_FirmwareMajor = m_Detect_Data_Struct.AlgVer_Major;
@@ -220,20 +220,20 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             return (m_CircuitID == TCircuitID.SpinNR);
         }
 
-        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Odd)
+        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
             // Starts as an error code; it only becomes NO_ERROR via the library result or
             // SaveToRAM.
-            TCircuitErrors Return = TCircuitErrors.UserParam01;
-            TErrorCode libResult = TErrorCode.InvalidType;
+            TCircuitErrors Return = TCircuitErrors.UnknownError;
+            TErrorCode libResult = TErrorCode.errBadArgument;
             // The programming side is selected before the library is called.
             SetProgInterfaceSide(m_ProgIntfaceSide);
             // The value is written into the struct field by ref before the struct is sent, so the
             // library receives the new value.
             a_Param = a_Value;
-            // Any parameter type other than Odd or Config skips the library call and leaves
+            // Any parameter type other than Memory or Config skips the library call and leaves
             // libResult as InvalidType.
-            if (a_ParamType == TParamType.Odd)
+            if (a_ParamType == TParamType.Memory)
             {
                 libResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_params(TCircuit_DLL_Wrapper.COMBINE_PARAMS_2_SCRATCH, ref m_ParamMemory_Struct);
             }
@@ -242,14 +242,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 libResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_config(TCircuit_DLL_Wrapper.COMBINE_PARAMS_2_SCRATCH, ref m_ParamConfig_Struct);
             }
             if (libResult == TErrorCode.OK)
-                Return = TCircuitErrors.NO_ERROR;
+                Return = TCircuitErrors.NoError;
 
             // This overwrites the result from the library step, so the returned code reflects only
             // SaveToRAM.
             Return = SaveToRAM(a_ParamType);
             // The parameter object is updated only when the save succeeded and a parameter was
             // supplied.
-            if (Return == TCircuitErrors.NO_ERROR && a_ParamData != null)
+            if (Return == TCircuitErrors.NoError && a_ParamData != null)
                 a_ParamData.Update();
             return Return;
         }

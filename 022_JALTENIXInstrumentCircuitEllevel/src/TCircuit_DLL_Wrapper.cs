@@ -50,16 +50,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         internal static extern Int16 Get_last_interface_error();
 
         [DllImport(DLL_NAME, EntryPoint = "Get_params")]
-        internal static extern Int16 Get_params(Int16 version, ref TParameters_Memory Params);
+        internal static extern Int16 Get_params(UInt16 version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "Set_params")]
-        internal static extern Int16 Set_params(Int16 version, ref TParameters_Memory Params);
+        internal static extern Int16 Set_params(UInt16 version, ref TParameters_Memory Params);
 
         [DllImport(DLL_NAME, EntryPoint = "Get_config")]
-        internal static extern Int16 Get_config(Int16 version, ref TParameters_Config config);
+        internal static extern Int16 Get_config(UInt16 version, ref TParameters_Config config);
 
         [DllImport(DLL_NAME, EntryPoint = "Set_config")]
-        internal static extern Int16 Set_config(Int16 version, ref TParameters_Config config);
+        internal static extern Int16 Set_config(UInt16 version, ref TParameters_Config config);
 
         /// <summary>
         /// The library writes the current program number into the ref argument. The returned Int16
@@ -143,6 +143,20 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         internal static extern Int16 Set_VC_Mode(Int16 mode);
 
         /* DEF Files*/
+        /// <summary>
+        /// Read request for the instrument's flash (see TConstants.READ_FROM_RAM).
+        /// </summary>
+        internal const Int16 READ_FROM_FLASH = -3;
+        /// <summary>
+        /// Block versions: Get_config copies the block into the library's scratch copy, Set_params
+        /// and Set_config combine the given block with it.
+        /// </summary>
+        internal const UInt16 COPY_2_SCRATCH = 1;
+        internal const UInt16 COMBINE_PARAMS_2_SCRATCH = 2;
+        /// <summary>
+        /// The product ID a SpinNR chip is taken for (the first product of its catalogue).
+        /// </summary>
+        internal const Int16 PID_TCValidation = (Int16)JALTENIX.App.Types.TProductID.TwinkleField1;
         internal const UInt16 MAX_MEM_SUPPORTED = 5;
         /// <summary>
         /// Every frequency response array holds this many points, for both the float and the Int16

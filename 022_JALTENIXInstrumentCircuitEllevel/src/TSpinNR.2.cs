@@ -8,7 +8,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     /// Circuit-specific override of the base class that supplies the style table for this
     /// noise-reduction family. Everything else it needs comes from TEllevelBase.
     /// </summary>
-    public class TSpinNR : TEllevelBase
+    public partial class TSpinNR : TEllevelBase
     {
         /// <summary>
         /// Fills the table that maps the style number read from a connected device to its product,

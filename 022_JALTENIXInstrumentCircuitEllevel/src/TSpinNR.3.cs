@@ -48,7 +48,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         protected override TProductStyleInfo Lib_UpdateProductStyleInfo(TProductStyleInfo a_ProductStyleInfo)
         {
             // A null input is replaced by a default SpinEvo description whose only style is
-            // UnknownCircuitProdStyle. No case in SetAdditionalStyleInfo matches that style, so
+            // Undefined. No case in SetAdditionalStyleInfo matches that style, so
             // only the product rules change the lists.
             if (a_ProductStyleInfo == null)
             {
@@ -61,7 +61,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 a_ProductStyleInfo.m_ReceiverModel = (TMicReceiverModels)TMicReceiver.R161_2;
                 // The list holds exactly one ID, which keeps m_StyleIDs[0] valid in
                 // SetAdditionalStyleInfo.
-                a_ProductStyleInfo.m_StyleIDs = new List<ushort>(){(ushort)TSpinNR.TCircuitProdStyle.UnknownCircuitProdStyle};
+                a_ProductStyleInfo.m_StyleIDs = new List<ushort>(){(ushort)TSpinNR.TCircuitProdStyle.Undefined};
             }
 
             // Get all the styles for this SpinNR circuit.
@@ -120,7 +120,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         // The display names and the values pair by position, so both lists must
                         // keep the same length and order. Here the three entries give Mic1,
                         // Mic1Telecoil and Telecoil.
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev , Resources.rsMic1Telecoil, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev , Resources.rsMic1Telecoil, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil }, true);
                     }
                     break;
 
@@ -130,11 +130,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     m_ParametersConfig[TParamName.InputPowerMode].SetStatus(false, false);
                     // The OTE style has no vent to choose, so vent size is hidden and tubing
                     // switches to the OTE/BTE list.
-                    m_ParametersCustom[TParamName.Ventsize].SetStatus(false, false);
+                    m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                     m_ParametersCustom[TParamName.TubingType].UpdateDisplayValues(_OTE_BTE_TubingTypesList, _OTE_BTE_TubingValuesList);
                     if (m_FilterInputValues)
                     {
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsMic1Telecoil, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsMic1Telecoil, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil }, true);
                     }
                
                     break;
@@ -147,7 +147,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         // This two-entry list pairs the telecoil name with MemoryMicInput.Invalid
                         // rather than MemoryMicInput.Telecoil; names and values still match by
                         // position.
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Invalid }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Invalid }, true);
                     }
                     break;
 
@@ -204,7 +204,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     {
                         // These styles get two choices, microphone and telecoil, with values Mic1
                         // and Telecoil in matching order.
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Telecoil }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Telecoil }, true);
                     }
                     break;
 
@@ -225,26 +225,26 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     {
                         // These styles add the combined and directional inputs, giving four
                         // name/value pairs in matching order.
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsMic1Telecoil, Resources.rsTelecoil, Resources.rsDirectional }, new List<ushort> { (ushort)MemoryMicInput.Mic1,  (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil, (ushort)MemoryMicInput.Directional }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsMic1Telecoil, Resources.rsTelecoil, Resources.rsDirectional }, new List<ushort> { (ushort)MemoryMicInput.Mic1,  (ushort)MemoryMicInput.Mic1Telecoil, (ushort)MemoryMicInput.Telecoil, (ushort)MemoryMicInput.Directional }, true);
                     }
                     break;
 
                 case TSpinNR.TCircuitProdStyle.Flx2_OTE:
                     // This product is different from the Flx2_BTE
-                    m_ParametersCustom[TParamName.Ventsize].SetStatus(false, false);
+                    m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                     // Although there is a VC built into the Instrument there is also an external VC.
                     m_HasBuiltInDigitalVC = true;
                     m_HasBuiltInDirectionalMic = false;
                     if (m_FilterInputValues)
                     {
-                        m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Invalid }, true);
+                        m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil }, new List<ushort> { (ushort)MemoryMicInput.Mic1, (ushort)MemoryMicInput.Invalid }, true);
                     }
                     break;
 
                 case TSpinNR.TCircuitProdStyle.Sparo2ER_OTE:
                 case TSpinNR.TCircuitProdStyle.Sparo2Plus_OTE:
                     m_ParametersConfig[TParamName.InputPowerMode].SetStatus(false, false);
-                    m_ParametersCustom[TParamName.Ventsize].SetStatus(false, false);
+                    m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                     m_HasBuiltInDigitalVC = false;
                     break;
 
@@ -282,7 +282,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.MicLength];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingLength];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -292,7 +292,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.Dome];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.DomeSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -310,7 +310,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.Ventsize];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -353,7 +353,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.MicLength];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingLength];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -361,7 +361,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.Dome];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.DomeSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -379,7 +379,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.Ventsize];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.

@@ -29,12 +29,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 TLib_ParameterData paramData;
 
                 // Lib_GetParams runs before any setting is built, because every rw_Value below
-                // reads from m_ParamMemory_Struct and MIC_INPUT goes through GetMicInput.
+                // reads from m_ParamMemory_Struct and Input_mux goes through GetMicInput.
                 Lib_GetParams();
 
                 // The m_TestValues and m_ShipValues lists in this method have five entries, one
-                // for each default set. CAL_INPUT is the only setting that has a single entry.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.MIC_INPUT.ToString(), rw_DisplayName = Resources.rsMicrophoneInput };
+                // for each default set. Cal_Input is the only setting that has a single entry.
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Input_mux.ToString(), rw_DisplayName = Resources.rsMicrophoneInput };
                 paramData.m_TestValues = new List<ushort>() { 1, 1, 1, 1, 1 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 5;
@@ -42,13 +42,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 0;
                 paramData.m_ShipValues = new List<ushort>() { 1, 1, 1, 1, 1 };
                 paramData.rw_DisplayValues = m_MicInputLst;
-                // MIC_INPUT is the only setting whose value comes from a helper instead of a
+                // Input_mux is the only setting whose value comes from a helper instead of a
                 // direct read of m_ParamMemory_Struct. The helper is given the setting itself and
                 // null as its second argument.
                 paramData.rw_Value = GetMicInput(paramData, null);
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.PREAMP_GAIN_0.ToString(), rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain) };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Preamp_gain0.ToString(), rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain) };
                 paramData.m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 7;
@@ -61,7 +61,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.preamp_gain0[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.PREAMP_GAIN_1.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain) };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Preamp_gain1.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain) };
                 paramData.m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 7;
@@ -74,7 +74,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
                 // The compression ratio settings share m_CompressionRatioLst, and that list needs
                 // at least 7 entries to cover the steps 0 to 6.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.CR_LOW.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev) };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Ratio.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev) };
                 paramData.m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -86,10 +86,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.CRL[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                // CR_1 repeats CR_LOW: same display label, same rw_Index of 3 and the same CRL
-                // source value. Only CR_1 is added to the "Ratio" group, so the two entries show
-                // the same device value.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.CR_1.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev) };
+                // C1_Ratio repeats the "Ratio" entry: same display label, same rw_Index of 3 and
+                // the same CRL source value. C1_Ratio is added to the "Ratio" group, so the two
+                // entries show the same device value.
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.C1_Ratio.ToString(), rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev) };
                 paramData.m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -105,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // named "Ratio", so AddParameterSettings has to supply it.
                 paramList["Ratio"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.CR_2.ToString(), rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev) };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.C2_Ratio.ToString(), rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev) };
                 paramData.m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -114,15 +114,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.m_ShipValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_DisplayValues = m_CompressionRatioLst;
                 paramData.rw_LinkingType = TParamLinkType.COUPLED;
-                // CR_2 reads CRH, which is the high-side ratio, while CR_LOW and CR_1 both read
-                // CRL.
+                // C2_Ratio reads CRH, which is the high-side ratio, while Ratio and C1_Ratio both
+                // read CRL.
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.CRH[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["Ratio"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
                 // The threshold step runs from 0 to 6 and is shown through m_CompressionTKLst in
                 // dBSPL. Its default of 2 is the same in all five sets.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.THRESHOLD.ToString(), rw_DisplayName = Resources.rsThresholdKneepointAbbrev };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.TK.ToString(), rw_DisplayName = Resources.rsThresholdKneepointAbbrev };
                 paramData.m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -136,7 +136,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
                 // Low cut defaults to step 0 and high cut to step 6, the top of the shared 0 to 6
                 // range. The filter band therefore starts fully open.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.LOW_CUT.ToString(), rw_DisplayName = Resources.rsLowCut };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Low_Cut.ToString(), rw_DisplayName = Resources.rsLowCut };
                 paramData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -148,7 +148,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.Low_Cut[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.HIGH_CUT.ToString(), rw_DisplayName = Resources.rsHighCut };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.High_Cut.ToString(), rw_DisplayName = Resources.rsHighCut };
                 paramData.m_TestValues = new List<ushort>() { 6, 6, 6, 6, 6 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -164,7 +164,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.High_Cut[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.NOISE_REDUCTION.ToString(), rw_DisplayName = Resources.rsNoiseReduction };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Noise_Reduction.ToString(), rw_DisplayName = Resources.rsNoiseReduction };
                 paramData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 3;
@@ -177,7 +177,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
                 // The 12 equalizer bands share the range 0 to 15, the default 11 and
                 // m_EqualizerLst. Their labels are fixed Hz strings and are not localized.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ1_GAIN.ToString(), rw_DisplayName = "200 Hz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.EQ.ToString(), rw_DisplayName = "200 Hz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -189,10 +189,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                // BEQ1_GAIN_LOW repeats BEQ1_GAIN with the same label, rw_Index 9 and BEQ1_gain
-                // source. BEQ1_GAIN stays outside the "EQ" group, and BEQ1_GAIN_LOW is the entry
-                // placed in it.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ1_GAIN_LOW.ToString(), rw_DisplayName = "200 Hz" };
+                // BEQ01_gain repeats the "EQ" entry with the same label, rw_Index 9 and BEQ1_gain
+                // source. "EQ" stays outside the group, and BEQ01_gain is the entry placed in it.
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ01_gain.ToString(), rw_DisplayName = "200 Hz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -204,11 +203,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 // "EQ" must already exist in paramList, in the same way as "Ratio". Only the BEQ
-                // entries from BEQ1_GAIN_LOW onward are added to it, so the EQ group holds 12
+                // entries from BEQ01_gain onward are added to it, so the EQ group holds 12
                 // bands.
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ2_GAIN.ToString(), rw_DisplayName = "500 Hz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ02_gain.ToString(), rw_DisplayName = "500 Hz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -221,7 +220,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ3_GAIN.ToString(), rw_DisplayName = "1.0 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ03_gain.ToString(), rw_DisplayName = "1.0 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -234,7 +233,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ4_GAIN.ToString(), rw_DisplayName = "1.5 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ04_gain.ToString(), rw_DisplayName = "1.5 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -247,7 +246,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ5_GAIN.ToString(), rw_DisplayName = "2.0 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ05_gain.ToString(), rw_DisplayName = "2.0 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -260,7 +259,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ6_GAIN.ToString(), rw_DisplayName = "2.5 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ06_gain.ToString(), rw_DisplayName = "2.5 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -273,7 +272,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ7_GAIN.ToString(), rw_DisplayName = "3.0 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ07_gain.ToString(), rw_DisplayName = "3.0 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -286,7 +285,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ8_GAIN.ToString(), rw_DisplayName = "3.5 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ08_gain.ToString(), rw_DisplayName = "3.5 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -299,7 +298,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ9_GAIN.ToString(), rw_DisplayName = "4.2 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ09_gain.ToString(), rw_DisplayName = "4.2 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -312,7 +311,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ10_GAIN.ToString(), rw_DisplayName = "5.2 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ10_gain.ToString(), rw_DisplayName = "5.2 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -325,7 +324,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ11_GAIN.ToString(), rw_DisplayName = "6.2 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ11_gain.ToString(), rw_DisplayName = "6.2 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -338,7 +337,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ12_GAIN.ToString(), rw_DisplayName = "7.2 kHz" };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.BEQ12_gain.ToString(), rw_DisplayName = "7.2 kHz" };
                 paramData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 15;
@@ -351,7 +350,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.MATRIX_GAIN.ToString(), rw_DisplayName = Resources.rsGain };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Matrix_gain.ToString(), rw_DisplayName = Resources.rsGain };
                 // MATRIX_GAIN is the only setting whose test defaults differ between sets (7, 15,
                 // 17, 16, 12), while its ship default is 27 in every set.
                 paramData.m_TestValues = new List<ushort>() { 7, 15, 17, 16, 12 };
@@ -368,7 +367,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.matrix_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.MAXIMUM_POWER_OUTPUT.ToString(), rw_DisplayName = Resources.rsMaximumPowerOutputAbbrev };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.MPO.ToString(), rw_DisplayName = Resources.rsMaximumPowerOutputAbbrev };
                 paramData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 6;
@@ -384,7 +383,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
                 // Feedback cancellation is an on/off switch with steps 0 and 1, shown through
                 // m_Boollst. It is off by default in every set.
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.FBC_ENABLE.ToString(), rw_DisplayName = Resources.rsFeedbackCancellation };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.FBC_Enable.ToString(), rw_DisplayName = Resources.rsFeedbackCancellation };
                 paramData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 1;
@@ -395,7 +394,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.FBC_Enable[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.MIC_CAL.ToString(), rw_DisplayName = Resources.rsMicrophoneCalibration };
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Mic_Cal.ToString(), rw_DisplayName = Resources.rsMicrophoneCalibration };
                 paramData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 paramData.rw_Min = 0;
                 paramData.rw_Max = 31;
@@ -409,8 +408,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.Mic_Cal[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
-                paramData = new TLib_ParameterData() { rw_Name = TParamName.CAL_INPUT.ToString(), rw_DisplayName = Resources.rsCalibrationInput };
-                // CAL_INPUT has a single test default and a single ship default, unlike the
+                paramData = new TLib_ParameterData() { rw_Name = TParamName.Cal_Input.ToString(), rw_DisplayName = Resources.rsCalibrationInput };
+                // Cal_Input has a single test default and a single ship default, unlike the
                 // five-entry lists used everywhere else.
                 paramData.m_TestValues = new List<ushort> { 0 };
                 paramData.rw_Min = 0;

@@ -31,7 +31,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // ushort cast turns into 65535 in the default unchecked context.
                 TLib_ParameterData parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.NumberOfPrograms).ToString(),
+                    rw_Name = (TParamName.number_of_programs).ToString(),
                     rw_DisplayName = Resources.rsNumberOfPrograms,
                     m_TestValues = new List<ushort>() { (ushort)(m_MaxMemoriesSupported - 1) },
                     rw_Min = 0,
@@ -44,12 +44,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_ParameterType = TParamType.Struct,
                     rw_Value = GetMaxMemory(m_ParamConfig_Struct.number_of_programs),
                 };
-                // Over the EMIT interface, before session parameters have been loaded,
+                // In simulation, before session parameters have been loaded,
                 // number_of_programs is overwritten with the value just read through GetMaxMemory,
                 // so the struct and the parameter start out equal. Once
                 // m_SessionConfigParametersLoaded is set, or for any other interface, the struct
                 // is left as read.
-                if (m_ProgIntfaceType == TProgInterfaceType.EMIT && !m_SessionConfigParametersLoaded)
+                if (m_ProgIntfaceType == TProgInterfaceType.Simulation && !m_SessionConfigParametersLoaded)
                     m_ParamConfig_Struct.number_of_programs = (short)parameter.rw_Value;
 
                 // BeforeSettingNumberOfPrograms is attached as the pre-condition and
@@ -84,7 +84,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // list and rw_Max have to change together.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.VCRange.ToString(),
+                    rw_Name = TParamName.VC_Range.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlRangeAbbrev,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -100,7 +100,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // There are 32 positions, 0 to 31, and no display list.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.VCPosition).ToString(),
+                    rw_Name = (TParamName.VC_Pos).ToString(),
                     rw_DisplayName = Resources.rsVolumeControlPositionAbbrev,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -117,7 +117,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // from the struct.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.TKMAP).ToString(),
+                    rw_Name = (TParamName.TK_MAP).ToString(),
                     rw_DisplayName = Resources.rsThresholdKneepointAbbrev,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -132,7 +132,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.HighCut).ToString(),
+                    rw_Name = (TParamName.HC_MAP).ToString(),
                     rw_DisplayName = Resources.rsHighCut,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -146,7 +146,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.LowCut).ToString(),
+                    rw_Name = (TParamName.LC_MAP).ToString(),
                     rw_DisplayName = Resources.rsLowCut,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -224,7 +224,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // rather than cast directly.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.CoilPGM).ToString(),
+                    rw_Name = (TParamName.AutoTeleCoilMemory).ToString(),
                     rw_DisplayName = Resources.rsAutoTelecoilMemory,
                     m_TestValues = new List<ushort>() { 4 },
                     rw_Min = 0,
@@ -259,7 +259,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // Output mode defaults to 1, shown as On, for both the test and ship values.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.OutMode).ToString(),
+                    rw_Name = (TParamName.Out_Mode).ToString(),
                     rw_DisplayName = Resources.rsOutputMode,
                     m_TestValues = new List<ushort>() { 1 },
                     rw_Min = 0,
@@ -339,7 +339,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // attached as its post-condition.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.ATC).ToString(),
+                    rw_Name = (TParamName.AutoTelecoil).ToString(),
                     rw_DisplayName = Resources.rsAutoTelecoil,
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -488,7 +488,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // struct.
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.T1_POS.ToString(),
+                    rw_Name = TParamName.T1_Pos.ToString(),
                     rw_DisplayName = $"{Resources.rsTrimmer} 1",
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -503,7 +503,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.T2_POS).ToString(),
+                    rw_Name = (TParamName.T2_Pos).ToString(),
                     rw_DisplayName = $"{Resources.rsTrimmer} 2",
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,
@@ -519,7 +519,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 
                 parameter = new TLib_ParameterData
                 {
-                    rw_Name = (TParamName.T3_POS).ToString(),
+                    rw_Name = (TParamName.T3_Pos).ToString(),
                     rw_DisplayName = $"{Resources.rsTrimmer} 3",
                     m_TestValues = new List<ushort>() { 0 },
                     rw_Min = 0,

@@ -30,7 +30,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 LoadScratchData();
 
                 //SpeechProcessor_CP
-                data.rw_Name = TParamName.SpeechProcessor_CP.ToString();
+                data.rw_Name = TParamName.ProductStyleID.ToString();
                 data.rw_DisplayName = Resources.rsStyle;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -53,7 +53,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 //           in Spin is set to 50 dB. Not doing so would caused the vc range in this platform to be mismatched to V3+
                 //           and therefore behave differently
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.VCInfo_CP.ToString();
+                data.rw_Name = TParamName.VolCtrlRange.ToString();
                 data.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -70,7 +70,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 
                 //Use ProductStyleNumber as ParameterID instead of ProductID (as in TIntricBase, it simply does (ProductID == m_Default_ProductStyleID)
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.ProductID.ToString();
+                data.rw_Name = TParamName.ProdAndStyleID.ToString();
                 data.rw_DisplayName = Resources.rsProductStyleID;
                 // ProductStyleNumber is used as the parameter ID, so test and ship values use the
                 // default style ID, not a product ID.
@@ -100,7 +100,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 ushort DefaultTubingTypeIdx = GetParameterValue((ushort)m_Default_TubingType, data.rw_DisplayValuesIndex);
 
                 // 1: TubingType_CP
-                data.rw_Name = TParamName.TubingType_CP.ToString();
+                data.rw_Name = TParamName.TubingType.ToString();
                 data.rw_DisplayName = Resources.rsTubingType;
                 data.m_TestValues = new List<ushort> { DefaultTubingTypeIdx };
                 data.rw_Min = (ushort)TTubingType.Tubing_Style6;
@@ -160,7 +160,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // external VolumeControl
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.HasBuiltInExternalVolumeControl.ToString();
+                data.rw_Name = TParamName.HasBuiltInExternalVC.ToString();
                 data.rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
                 data.rw_Min = 0;
@@ -176,7 +176,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // digital volumecontrol
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.HasBuiltInDigitalVolumeControl.ToString();
+                data.rw_Name = TParamName.HasBuiltInDigitalVC.ToString();
                 data.rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev;
                 data.m_TestValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
                 data.rw_Min = 0;
@@ -226,7 +226,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // Tubing Size - Length
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.TubingSizeLength.ToString();
+                data.rw_Name = TParamName.TubingLength.ToString();
                 data.rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 data.m_TestValues = new List<ushort>() { m_Default_TubingLength };
                 data.rw_Min = 0;
@@ -356,7 +356,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // MemoryButton
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.MemoryButton.ToString();
+                data.rw_Name = TParamName.MemButton.ToString();
                 data.rw_DisplayName = Resources.rsMemoryButton;
                 data.m_TestValues = new List<ushort>() { 1 };
                 data.rw_Min = 0;
@@ -393,7 +393,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 //AccessorySwitch //ToggleSwitch
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.AccessorySwitch.ToString();
+                data.rw_Name = TParamName.program_switch_mode.ToString();
                 data.rw_DisplayName = Resources.rsToggleSwitch;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -418,7 +418,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 //PushButtonMode //MemoryAccessType
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.PushButtonMode.ToString();
+                data.rw_Name = TParamName.MemoryAccessType.ToString();
                 data.rw_DisplayName = Resources.rsMemoryAccessType;
                 data.m_TestValues = new List<ushort>() { (ushort)m_Default_MemoryAccessType };
                 data.rw_Min = 0;
@@ -437,7 +437,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 //Prescription_CP
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.Prescription_CP.ToString();
+                data.rw_Name = TParamName.PrescriptionType.ToString();
                 data.rw_DisplayName = Resources.rsPrescription;
                 data.m_TestValues = new List<ushort>() { 2 };
                 data.rw_Min = 0;
@@ -455,7 +455,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // VCMode_CP // previously VCInfo3_CP but is better matched to vc_mode
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.VCType_CP.ToString();
+                data.rw_Name = TParamName.VC_Mode.ToString();
                 data.rw_DisplayName = Resources.rsVolumeControlType;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;

@@ -1,6 +1,4 @@
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
-using JALTENIX.App.Types.Base;
-using JALTENIX.Instrument.Circuit.Ellevel.Types;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 {

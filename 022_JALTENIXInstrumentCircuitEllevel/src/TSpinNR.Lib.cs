@@ -3,7 +3,6 @@ using System.Linq;
 using JALTENIX.App.Logging;
 using JALTENIX.Instrument.Circuit;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
-using JALTENIX.Instrument.Circuit.Diag;
 using System.Xml.Serialization;
 using JALTENIX.App.Tools;
 using JALTENIX.App.Types;
@@ -209,12 +208,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         }
 
         // Invalid Data...
-        return TErrorCode.BadParameterData;
+        return TErrorCode.errBadArgument;
       }
       catch
       {
         // Translation error...
-        return TErrorCode.BadParameterData;
+        return TErrorCode.errBadArgument;
       }
     }
 
@@ -238,12 +237,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         }
 
         // Invalid Data...
-        return TErrorCode.BadParameterData;
+        return TErrorCode.errBadArgument;
       }
       catch
       {
         // Translation error...
-        return TErrorCode.BadParameterData;
+        return TErrorCode.errBadArgument;
       }
     }
 
@@ -256,7 +255,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     protected override TErrorCode Lib_SetDeserializeParamsCustom( string XMLstr, int VersionNo )
     {
       // There is no custom record, so custom XML is always rejected.
-      return TErrorCode.BadParameterData;
+      return TErrorCode.errBadArgument;
     }
 
 
@@ -306,7 +305,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     /// </summary>
     /// <param name="SaveType"> Type used to populate the "save_type" field in the Config Structure </param>
     /// <returns></returns>
-    protected override TErrorCode Lib_SaveToRAM( short SaveType = -1, TParamType a_ParamType = TParamType.DevData )
+    protected override TErrorCode Lib_SaveToRAM( short SaveType = -1, TParamType a_ParamType = TParamType.Undefined )
     {
       // The default SaveType of -1 is passed unchanged to the library, and a_ParamType is not
       // used.

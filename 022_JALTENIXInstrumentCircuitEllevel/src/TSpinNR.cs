@@ -4,7 +4,6 @@ using System.Linq;
 using JALTENIX.App.Logging;
 using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
-using JALTENIX.Instrument.Circuit.Diag;
 using JALTENIX.Instrument.Circuit;
 using System.Xml.Serialization;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
@@ -216,10 +215,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     /// </summary>
     private List<TParamName> m_TrimmerMapLst = new List<TParamName>() 
     {
-      TParamName.POT_MPO_TK, 
-      TParamName.POT_HIGH_CUT,
-      TParamName.POT_LOW_CUT,
-      TParamName.POT_Volume
+      TParamName.TK_MAP, 
+      TParamName.HC_MAP,
+      TParamName.LC_MAP,
+      TParamName.MPO
     };
 
     private List<string> m_NoiseReductionLst = new List<string>
@@ -753,7 +752,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     private ushort GetCustomFieldStyleID( TParameter Param_Data, TProductStyleInfo a_ProductStyleInfo )
     {
       int DisplayID = m_InstrumentStyleTitles.FindIndex( ( string a_StyleTitles ) =>
-        { return a_StyleTitles == m_InstrumentStyleAllList[ a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix ].Title; } );
+        { return a_StyleTitles == m_InstrumentStyleAllList[ a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix ]?.Title; } );
 
       // When no title matches, -1 cast to ushort gives 65535, which is returned as the "not found"
       // index.

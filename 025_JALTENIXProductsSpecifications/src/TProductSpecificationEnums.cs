@@ -75,7 +75,8 @@ namespace JALTENIX.Products.Specifications
         BTE_Classic,
         BTE_Euro,
         BTE_Int,
-        BTE_SuperPower
+        BTE_SuperPower,
+        HA_NOT_INSTALLED
     }
 
     public enum THousingProgPort
@@ -116,7 +117,8 @@ namespace JALTENIX.Products.Specifications
     {
         Unavailable,        // Product does not have the option at all
         Optional,           // Product has the option, but it is optional
-        Standard            // Product always has the option
+        Standard,           // Product always has the option
+        NotAvailable = Unavailable, Installed = Standard
     }
 
     /// <summary>
@@ -131,7 +133,13 @@ namespace JALTENIX.Products.Specifications
         HiProUSB_v2,
         NOAHlink,
         EMiniTec_v1,
-        EMiniTec_v2
+        EMiniTec_v2,
+        SERIAL_USB,
+        SERIAL_BLUE,
+        USB_EXP,
+        USB_NEW,
+        USB_REBRANDING,
+        USB_ZIGZAG
     }
 
     public enum TProgrammerCableType
@@ -141,7 +149,16 @@ namespace JALTENIX.Products.Specifications
         Gray_4x_BatteryDoorConnector,
         Black_5x_BatteryDoorConnector,
         Black_5x,
-        Black_5x_StraightConnector
+        Black_5x_StraightConnector,
+        AIR,
+        AIR_GRAY,
+        AIR_BLACKPILL,
+        AIR_GRAYPILL,
+        ezSerialII,
+        ezVenousShort,
+        ezUniversalExCoax,
+        ezTranscendShort,
+        ezTranscendLong
     }
 
     public enum TStyleType

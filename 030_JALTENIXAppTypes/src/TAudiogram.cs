@@ -106,7 +106,8 @@ namespace JALTENIX.App.Types
         LoopSystem = Loop,
         TelephoneTeleSwitch = TelephoneViaRelay,
         MusicTeleSwitch = MusicViaRelay,
-        TVTeleSwitch = TelevisionViaRelay
+        TVTeleSwitch = TelevisionViaRelay,
+        Telecoil = Loop
     };
 
     public enum TCircuitErrors
@@ -152,7 +153,16 @@ namespace JALTENIX.App.Types
         NoError = None,
         EACWriteError = SaveToEEPROMError,
         EACNotSupported = FeatureNOTSupported,
-        EACMemChangeError = ChangingMemoryError
+        EACMemChangeError = ChangingMemoryError,
+        NoErrors = None,
+        Ok = None,
+        InvalidValues = InvalidParamValue,
+        NotSupported = FeatureNOTSupported,
+        Unknown = UnknownError,
+        InvalidSettingValue = InvalidParamValue,
+        No_Circuit_Error = None,
+        TestToneNotSupported = FeatureNOTSupported,
+        ValueFailedToSave = SaveToRAMError
     };
 
     /// <summary>
@@ -193,6 +203,7 @@ namespace JALTENIX.App.Types
         Stetting1 = Voyageur,
         ciUH_Intune = InTune,
         Ellevel_NZ = NearZero,
+        Ethos_ED1 = Ethos
     };
 
     public enum TCircuitManufCode
@@ -215,7 +226,9 @@ namespace JALTENIX.App.Types
     {
         Standalone,
         NetworkDatabaseClient,
-        NetworkDatabaseServer
+        NetworkDatabaseServer,
+        // Names used by ezFIT's options screen (027).
+        SingleComputer = Standalone, NetworkClient = NetworkDatabaseClient, NetworkServer = NetworkDatabaseServer
     };
 
     public enum TControlDirection
@@ -229,14 +242,17 @@ namespace JALTENIX.App.Types
     {
         NoChange,
         Increase,
-        Decrease
+        Decrease,
+        Increment = Increase, Decrement = Decrease, None = NoChange
     };
 
     public enum TCurveTypes
     {
         ReponseCurves = 0,
         TargetCurves,
-        Both
+        Both,
+        ResponseCurves = ReponseCurves, TargetSoft = TargetCurves,
+        USER_CURVES = ReponseCurves, TARGET_CURVES = TargetCurves, ALL = Both
     };
     
     public enum TCurves
@@ -251,7 +267,8 @@ namespace JALTENIX.App.Types
         INT = Average,
         Soft_40 = Soft,
         Average_60 = Average,
-        Loud_80 = Loud
+        Loud_80 = Loud,
+        OutputVsInput40dB = Soft, OutputVsInput60dB = Average, OutputVsInput80dB = Loud, MPO = Output90
     };
 
     /// <summary>
@@ -283,7 +300,8 @@ namespace JALTENIX.App.Types
         Calmeno,
         JalteNixN,
         EVLEVIKTest,
-        DRAVARIX
+        DRAVARIX,
+        LordaTia
 
     };
 

@@ -20,7 +20,7 @@ namespace JALTENIX.App.Types
         /// TelephoneInductionLoop. AutoSceneDetection, SpeechOptimizer and
         /// BackgroundNoiseCarMachines display as rsUndefined, so they read back as Undefined.
         /// </summary>
-        public static TAutofitEnvironment GetAutofitTypeFromString(string anEnvironment)
+        public static TAutofitEnvironment GetAutofitTypeFromString(this string anEnvironment)
         {
             var _Environment = TAutofitEnvironment.Undefined;
             
@@ -59,7 +59,7 @@ namespace JALTENIX.App.Types
         /// Each relay variant shares its base text here and gets its suffix in the second switch
         /// below.
         /// </summary>
-        public static string GetAutofitStringFromType(TAutofitEnvironment anAutofitType)
+        public static string GetAutofitStringFromType(this TAutofitEnvironment anAutofitType)
         {
             string _Environment = String.Empty;
             switch (anAutofitType)

@@ -278,7 +278,6 @@ namespace JALTENIX.App.Types
         /// </summary>
         Trimmer1,Trimmer2,Trimmer3,Trimmer4,
         Invalid,
-        OverallGain,
         paramProgUI_Mode,
         paramBatUI_Mode,
         ProdAndStyleID,
@@ -286,13 +285,22 @@ namespace JALTENIX.App.Types
         InputLevelMatrix, InputLevelMatrixPeakClippingMode, MicInputLocation, ProgramNumber, RMSInputLevelCapMemory1,
         CorrectionFilterGain1, CorrectionFilterGain2, CorrectionFilterGain3, CorrectionFilterGain4,
         CorrectionFilterCenterFrequency1, CorrectionFilterCenterFrequency2, CorrectionFilterCenterFrequency3, CorrectionFilterCenterFrequency4,
-        AmplificationMode, DirectionalMode, DirectionalSensitivity, DirectionalSteering, EnvironmentMode_Behavior, EnvironmentMode_Mute, EnvironmentMode_PowerOnMode, FGC_Enable, FTG_GENERAL, ImprovedS_N, OmniCardioSwitchable, SoftGain,
+        AmplificationMode, DirectionalMode, DirectionalSensitivity, DirectionalSteering, EnvironmentMode_Behavior, EnvironmentMode_Mute, EnvironmentMode_PowerOnMode, FGC_Enable, ImprovedS_N, OmniCardioSwitchable, SoftGain,
         Soft_500, Soft_1000, Soft_1500, Soft_2000, Soft_3000, Soft_4000, Soft_6000, Soft_8000, TK_InterTyp, TK_Wearer, TS_Dir_Dis, TS_On_TC_EN,
         TS_Set_Mic_Sel, TS_Vol_Dis, T_S_Conflict, Tinnitus, Tinnitus_Mode, VC, VC_MaximumGain, VC_StepSizeIndex, VC_TK_Max, VC_TotalTicks,
+        InstrumentStyleID,
+        m_CommKey,
 
+        InputPowerMode,
+        RemoteGain,
+        ResetButton,
+        BrtnMux, FlagsWord3, RdyTestFail, Tone,
+        Indicators_enableMemSwitchTones, Battery_enableBatteryTones,
+        ST_CB_EN, S_MIC_ATTEN, S_ST_ATTEN, ST_MIC_ATTEN, PH_ST_ATTEN,
+        P_WA_WIRELESS_ADDRESS_, P_P2_VENDOR_ID_, P_P2_NETWORK_ID, P_WA_PWR_LOW_THRSHLD,
         // The same parameters under the names the newer drivers use. These aliases stay last, so
-        // the names above keep their values (new ids go above this line) and ToString gives the
-        // name above, which the drivers also look up as text.
+        // the names above keep their values (new ids go above this line). ToString gives any one
+        // of a value's names, so TParameterList finds a parameter under each of them.
         MicInput = Input_mux,
         PreAmpGain0 = Preamp_gain0,
         PreAmpGain1 = Preamp_gain1,
@@ -374,16 +382,167 @@ namespace JALTENIX.App.Types
         BEQ16 = BEQ16_gain,
         CompressionMode = Ratio,
         Equalizer = EQ,
+        FTG_GENERAL = EQ,
+        OverallGain = Matrix_gain,
         Microphone = Input_mux,
         MicrophoneMode = Input_mux,
-        Microphone_Mode = Input_mux,
+        Microphone_Mode = AdaptiveDir,
         NoiseReduction = Noise_Reduction,
         Ratio_C2 = C2_Ratio,
         Ratio_C3 = C3_Ratio,
         Ratio_C4 = C4_Ratio,
         Ratio_C5 = C5_Ratio,
         Ratio_C6 = C6_Ratio,
-        TelecoilExists = HasBuiltInTelecoil
+        TelecoilExists = HasBuiltInTelecoil,
+        Auto_Save = Auto_Save_VC,
+        Auto_Telecoil_Enable = AutoTelecoil,
+        CompRatio_C1 = C1_Ratio,
+        CompRatio_C2 = C2_Ratio,
+        CompRatio_C3 = C3_Ratio,
+        CompRatio_C4 = C4_Ratio,
+        EQ_200 = BEQ01_gain,
+        EQ_500 = BEQ02_gain,
+        EQ_1K = BEQ03_gain,
+        EQ_1_5K = BEQ04_gain,
+        EQ_2K = BEQ05_gain,
+        EQ_2_5K = BEQ06_gain,
+        EQ_3K = BEQ07_gain,
+        EQ_3_5K = BEQ08_gain,
+        EQ_4_2K = BEQ09_gain,
+        EQ_5_2K = BEQ10_gain,
+        EQ_6_2K = BEQ11_gain,
+        EQ_7_2K = BEQ12_gain,
+        Expansion = Expansion_Enable,
+        ExpansionThresh_E = ExpTK,
+        FBCenabled = FBC_Enable,
+        HighCut = High_Cut,
+        LowCut = Low_Cut,
+        Input_Selection = Input_mux,
+        MaximumPowerOutput = MPO,
+        PreampGain0 = Preamp_gain0,
+        PreampGain1 = Preamp_gain1,
+        Threshold = TK,
+        Low_Battery_Warning = Low_Batt_Warning,
+        ManufacturerId = MANF_ID,
+        MANF_reserve1 = MANF_reserve_1,
+        MANF_reserve2 = MANF_reserve_2,
+        MANF_reserve3 = MANF_reserve_3,
+        MANF_reserve4 = MANF_reserve_4,
+        MANF_reserve5 = MANF_reserve_5,
+        MANF_reserve6 = MANF_reserve_6,
+        MANF_reserve7 = MANF_reserve_7,
+        MANF_reserve8 = MANF_reserve_8,
+        MANF_reserve9 = MANF_reserve_9,
+        MANF_reserve10 = MANF_reserve_10,
+        MaximumMemories = MaxMemories,
+        HasMemoryButton = MemoryButtonEnabled,
+        FieldAutoFitEnvironmentMem1 = EnvironmentMemory1,
+        FieldAutoFitEnvironmentMem2 = EnvironmentMemory2,
+        FieldAutoFitEnvironmentMem3 = EnvironmentMemory3,
+        FieldAutoFitEnvironmentMem4 = EnvironmentMemory4,
+        FieldTrimmerCyber1 = Trimmer1,
+        FieldTrimmerCyber2 = Trimmer2,
+        Output_Mode = Out_Mode,
+        Power_On_Delay = PowerOnDelay,
+        Power_On_Level = PowerOnLevel,
+        Switch_Mode = program_switch_mode,
+        T1_POS = T1_Pos,
+        T2_POS = T2_Pos,
+        VC_AnalogRange = VC_Range,
+        VC_Enable = ExternalVC,
+        VC_StartUp = VCStartPos,
+        VCRange = VCRangeInDb,
+        m_AudioInput = Input_mux,
+        m_VentingSize = VentSize,
+        m_ReceiverTip = DomeSize,
+        m_ReceiverLength = TubingType,
+        BEQ1_Gain = BEQ01_gain,
+        BEQ2_Gain = BEQ02_gain,
+        BEQ3_Gain = BEQ03_gain,
+        BEQ4_Gain = BEQ04_gain,
+        BEQ5_Gain = BEQ05_gain,
+        BEQ6_Gain = BEQ06_gain,
+        BEQ7_Gain = BEQ07_gain,
+        BEQ8_Gain = BEQ08_gain,
+        BEQ9_Gain = BEQ09_gain,
+        BEQ10_Gain = BEQ10_gain,
+        BEQ11_Gain = BEQ11_gain,
+        BEQ12_Gain = BEQ12_gain,
+        EQ_Gain_1 = EQ,
+        C1_TKEx = ExpTK,
+        C1_MPOEx = MPO,
+        C1_RatioEx = Ratio,
+        CR_TK1 = TK,
+        Exp_RatioEx = ExpRatio,
+        Exp_Ratio = C1_ExpRatio,
+        C_Att = Exp_Attack,
+        C_Rel = Exp_Release,
+        matrix_gain = Matrix_gain,
+        preamp_gain0 = Preamp_gain0,
+        preamp_gain1 = Preamp_gain1,
+        TimeConstants1_BiLevel = TimeConstants1,
+        TimeConstants2_BiLevel = TimeConstants2,
+        TimeConstants3_BiLevel = TimeConstants3,
+        TimeConstants4_BiLevel = TimeConstants4,
+        TimeConstants5_BiLevel = TimeConstants5,
+        TimeConstants6_BiLevel = TimeConstants6,
+        VcPosition = VC_Pos,
+        InputMode = Input_mux,
+        CalInput = Cal_Input,
+        DirMicSpacing = Dir_Spacing,
+        LowBatteryWarning = Low_Batt_Warning,
+        MicCalibration = Mic_Cal,
+        NumberofPrograms = number_of_programs,
+        LoopMode = Out_Mode,
+        Channel_Impedance = Out_Mode,
+        ProgramBeepEnable = Switch_Tone,
+        ProgramStartup = Program_StartUp,
+        ProgramSwitchMode = program_switch_mode,
+        ToneFrequency = Tone_Frequency,
+        ToneLevel = Tone_Level,
+        VolumeControlRange = VC_Range,
+        ExternalVolumeControl = ExternalVC,
+        VCType = VC_Mode,
+        DigitalVCNumSteps = VC_DigitalNumSteps,
+        VCStartPosition = VCStartPos,
+        DigitalVCStepSize = VC_DigitalStepSize,
+        ManufacturerID = MANF_ID,
+        ProductStyle = InstrumentStyleID,
+        FieldAutoAdaptiveDirectionalityOn = AdaptiveDir,
+        FieldAutofitSettings_1 = EnvironmentMemory1,
+        FieldAutofitSettings_2 = EnvironmentMemory2,
+        FieldAutofitSettings_3 = EnvironmentMemory3,
+        FieldAutofitSettings_4 = EnvironmentMemory4,
+        MemoryButton = MemoryButtonEnabled,
+        PrescriptionFormula = PrescriptionType,
+        ManufacturerLUT_1 = MANF_reserve_1,
+        ManufacturerLUT_2 = MANF_reserve_2,
+        ManufacturerLUT_3 = MANF_reserve_3,
+        ManufacturerLUT_4 = MANF_reserve_4,
+        ManufacturerLUT_5 = MANF_reserve_5,
+        ManufacturerLUT_6 = MANF_reserve_6,
+        ManufacturerLUT_7 = MANF_reserve_7,
+        ManufacturerLUT_8 = MANF_reserve_8,
+        ManufacturerLUT_9 = MANF_reserve_9,
+        ManufacturerLUT_10 = MANF_reserve_10,
+        Config_Tip = DomeSize,
+        Config_Vent = VentSize,
+        ReceiverLen = TubingLength,
+        ReceiverTubingType = TubingType,
+        ReceiverTubingType_OTE_BTE = TubingType,
+        BtAutophone = AutoTelecoil,
+        ConfigCustom = HasBuiltInTelecoil,
+        Config_FitType = VentSize,
+        // Names the fitting screen (ucFitting) looks for to enable its panels.
+        _BP_Coupling_Tubing_Size = TubingSize, _BP_Coupling_Dome_Size = DomeSize, _Vent_Size = VentSize,
+        _BP_Indicators_Low_Battery = Low_Batt_Warning, _BP_Indicators_Memory_Tones = Switch_Tone,
+        _Matrix_Gain = Matrix_gain, _BP_Electroacoustic_VC_Gain_Type = VC_Mode, _BP_Wireless_Wireless_Mode = P_WA_WIRELESS_ADDRESS_,
+        // Names the report (ucReports) reads the instrument's settings under.
+        SubBands = EQ, Ratios = Ratio, PowerOutput = MPO, ExpansionThresholds = ExpTK, ExpansionRatios = ExpRatio,
+        Input = Input_mux, FeedbackCancellation = FBC_Enable, R1 = FB_Notch, LowCutSlopeIndex = LowCut_Slope,
+        Indication_Freq = Tone_Frequency, Indication_Level = Tone_Level, PushButtonOperation = Switch_Tone, BatteryWarning = Low_Batt_Warning,
+        ExtVC = ExternalVC, MemorySwitch = MemoryAccessType, Tap = MemoryTap, WirelessGroupID = DeviceSideID, WirelessLowPowerDelay = LowPowerDelay,
+        RemoteControlVendorID = RemoteControl_VendorID, RemoteControlNetworkID = RemoteControl_NetworkID
     };
 
     //---------------------------------------------
@@ -402,10 +561,23 @@ namespace JALTENIX.App.Types
         ClinicModify,
         Factory,
         Clients,
-        readOnly = ReadOnly
+        Initial_Fitting,
+        HIDDEN,
+        readOnly = ReadOnly,
+        RW___ = ReadWrite,
+        R____ = ReadOnly,
+        Read = ReadOnly,
+        Write = ReadWrite,
+        READ_ONLY = ReadOnly,
+        HDW_READ_ONLY = ReadOnly,
+        HDW_READ = ReadOnly,
+        R_Only = ReadOnly,
+        RW = ReadWrite,
+        None = ReadOnly
     };
 
-    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf, Left }
+    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf, Left, TPARAM_LT_BINAURAL, PROGRAM_MEMORY, Client, kLinked, gtProgram, SimpleToggle, CLSPT, Memories, CHILD, NotLinked,
+        LinkOneAll = commonLinking, COUPLED = commonLinking, Channel = commonLinking, NONE = NotLinked, Variable = Relative, LINKED_FITTING = kLinked, Memory = Memories }
 
     //---------------------------------------------
     /// <summary>
@@ -476,7 +648,22 @@ namespace JALTENIX.App.Types
         Both = 9,
         Transmit = 10,
         None = 11,
-        InputOutput = 12
+        InputOutput = 12,
+        High_to_Low = 13,
+        TPARAM_DIR_IN = 14,
+        kReadWrite = 15,
+        kWriteOnly = 16,
+        rlDownSep = 17,
+        MPO = 18,
+        GAIN_CONTROL = 19,
+        READ = 20,
+        WRITE = 21,
+        TPARAM_DIR_INOUT = InputOutput,
+        Out = Transmit,
+        InOut = InputOutput,
+        BOTH = Both,
+        UP = increasingDirection,
+        Bidirectional = Both
     }
 
     //---------------------------------------------
@@ -517,7 +704,10 @@ namespace JALTENIX.App.Types
         /// (three positions) picks one.
         /// </summary>
         Circular = PushButton,
-        Tri = ToggleSwitch
+        Tri = ToggleSwitch,
+        SingleMemory = None,
+        TMemTap = Acoustap,
+        Toggle = ToggleSwitch, DualSwitch = Rocker, Scroll = PushButton
     }
 
     //---------------------------------------------
@@ -533,7 +723,12 @@ namespace JALTENIX.App.Types
         /// </summary>
         Unassigned,
         True,
-        False
+        False,
+        /// <summary>
+        /// The answers of the autofit screens' questions; Ask (Info) means the user is still to be asked.
+        /// </summary>
+        Yes = True, OK = True, No = False, Fail = False, UnKnown = Unassigned,
+        Ask = 3, Info = Ask
     }
 
     //---------------------------------------------
@@ -555,7 +750,28 @@ namespace JALTENIX.App.Types
         Super80,
         BTE_105,
         BTE_105_P,
-        notSet = -1
+        CIC_H,
+        DUAL,
+        P10_H,
+        TPowerMatrix650P,
+        TPowerMatrix675,
+        TPowerMatrix730S,
+        P1210,
+        P312,
+        P13,
+        PZE,
+        PPG,
+        Power1,
+        Power3,
+        Power4,
+        Low,
+        MM13Low,
+        Linear,
+        PowerMatrixA,
+        PowerMatrixExtra,
+        notSet = -1,
+        TPowerMatrixNone = notSet,
+        None = notSet
     }
 
     //---------------------------------------------
@@ -593,7 +809,8 @@ namespace JALTENIX.App.Types
         /// Values are explicit and not in declaration order. V3 is 4 and NAL-NL1 is 3, so sorting
         /// by value puts NAL-NL1 before V3. Reordering the lines leaves stored values intact.
         /// </summary>
-        [Description("Undefined")] Undefined = 0,
+        [Description("Undefined")]
+        Undefined = 0,
         [Description("Fitting Formula v.1 (2001)")]FIG6WelnedorV1 = 1,
         [Description("Fitting Formula v.2 (2006)")]FIG6WelnedorV2 = 2,
         [Description("Fitting Formula v.3 (2009)")]FIG6WelnedorV3 = 4,
@@ -646,7 +863,60 @@ namespace JALTENIX.App.Types
         WaterResistant,
         WaterResistantV2,
         LP,
-        notSet = -1
+        LargeShort,
+        Long01,
+        Long02,
+        Short02,
+        StandardShort,
+        Stubby,
+        Extra_Slim,
+        Marathon,
+        Slim,
+        Standard_offline,
+        Super_Slim,
+        Thin_offline,
+        Thin_online,
+        UMO_offline,
+        UMO_online,
+        Premium,
+        Mini,
+        XPower,
+        Super70,
+        Medium,
+        NOTUBE,
+        Small,
+        Large,
+        SlimTube,
+        Youth,
+        CShell,
+        notSet = -1,
+        NONE = notSet,
+        HighPower = ClosedHighPower,
+        TTubingType13_0 = ThinTube,
+        TTubingType3_0 = ClosedBTEEarHook,
+        Std = Open,
+        Gold = Closed,
+        std_sf = Standard,
+        thick_sf = ClosedPower,
+        unbendable_sf = ClosedHighPower,
+        Manufacturer1 = Closed,
+        Manufacturer2 = ClosedRealEarSimulated,
+        Manufacturer5 = Standard,
+        Manufacturer6 = ClosedPower,
+        Manufacturer7 = ClosedHighPower,
+        Tubing_Style6 = ClosedPower,
+        Tubing_Style7 = ClosedHighPower,
+        Tubing_Style8 = RIC270,
+        Tubing_Style10 = RIC1300,
+        M_0 = Open,
+        M_1 = Closed,
+        M_2 = ClosedRealEarSimulated,
+        M_3 = ClosedBTEEarHook,
+        M_4 = OpenRealEarSimulated,
+        M_5 = Standard,
+        M_6 = ClosedPower,
+        M_7 = ClosedHighPower,
+        RIC_Medium = M_1
     }
 
 
@@ -698,7 +968,19 @@ namespace JALTENIX.App.Types
         WirelessProgInterface,
         DiagInterface,
         PIC,
-        File
+        File,
+        HIGHSIDE,
+        Recipe,
+        NOAH3,
+        USB,
+        Acoustic,
+        EzFit,
+        LM1,
+        CTC,
+        Noah3 = NOAH3,
+        // Names and newer members used by ezFIT's options, wizards and fitting screens (027).
+        Noahlink = NOAHlink, SIMULATION = Simulation,
+        TCP = CTC + 1, DECIBELS, PROG_BOX, EZprog, PedPort, Dummy
     };
 
     /// <summary>
@@ -851,8 +1133,22 @@ namespace JALTENIX.App.Types
         dtypeDiscreet = 5,
         Uint = 6,
         Byte = 7,
+        BIT = 8,
+        System = 9,
+        ListParameter = 10,
+        ptSetting = 11,
+        COMBOBOX = 12,
         None = Undefined,
-        Unknown = Undefined
+        Unknown = Undefined,
+        ENUMERATED = dtypeDiscreet,
+        USL_PICK_LIST = ListParameter,
+        Struct = Config,
+        cpInt = Uint,
+        NONE = Undefined,
+        Default = Memory,
+        // Names the fitting panels use for the list a parameter is in.
+        Clinical = Custom, ListIntegerNumeric = Custom, Numeric = Custom, DISPLAY = Custom,
+        MemoryParameter = Memory, ShowStopper = Memory, REM = Config, Dependent = Config
     }
 
     /// <summary>
@@ -928,13 +1224,117 @@ namespace JALTENIX.App.Types
         Pocket = 30,
         [Description("MiniBTE")]
         MiniBTE = 31,
+        [Description("BTE2")]
+        BTE2 = 32,
+        [Description("MICRO")]
+        MICRO = 33,
+        [Description("MINI")]
+        MINI = 34,
+        [Description("PING")]
+        PING = 35,
+        [Description("RICE")]
+        RICE = 36,
+        [Description("SUPERCIC")]
+        SUPERCIC = 37,
+        [Description("TING")]
+        TING = 38,
+        [Description("TINY")]
+        TINY = 39,
+        [Description("BTE_AUDION_CAN")]
+        BTE_AUDION_CAN = 40,
+        [Description("CICPolaris")]
+        CICPolaris = 41,
+        [Description("CROSAero")]
+        CROSAero = 42,
+        [Description("CanNuAero7")]
+        CanNuAero7 = 43,
+        [Description("HSITCTrio")]
+        HSITCTrio = 44,
+        [Description("ITCMonarch")]
+        ITCMonarch = 45,
+        [Description("ITCPolaris")]
+        ITCPolaris = 46,
+        [Description("ITC_AudionU11")]
+        ITC_AudionU11 = 47,
+        [Description("ITEMellon")]
+        ITEMellon = 48,
+        [Description("ITE_AudionU1")]
+        ITE_AudionU1 = 49,
+        [Description("ITE_AudionU11")]
+        ITE_AudionU11 = 50,
+        [Description("RIC_Aero")]
+        RIC_Aero = 51,
+        [Description("AMP")]
+        AMP = 52,
+        [Description("BIO")]
+        BIO = 53,
+        [Description("BTEOTE")]
+        BTEOTE = 54,
+        [Description("CHARM")]
+        CHARM = 55,
+        [Description("CTE")]
+        CTE = 56,
+        [Description("CTEM")]
+        CTEM = 57,
+        [Description("DW")]
+        DW = 58,
+        [Description("MCRIC")]
+        MCRIC = 59,
+        [Description("MEDBTE")]
+        MEDBTE = 60,
+        [Description("PHONAK")]
+        PHONAK = 61,
+        [Description("RICBTE")]
+        RICBTE = 62,
+        [Description("SICBTE")]
+        SICBTE = 63,
+        [Description("TEL")]
+        TEL = 64,
+        [Description("POE")]
+        POE = 65,
+        [Description("ITE_MICRO")]
+        ITE_MICRO = 66,
+        [Description("Tube")]
+        Tube = 67,
+        [Description("Closed")]
+        Closed = 68,
+        [Description("BTE1")]
+        BTE1 = 69,
+        [Description("DeepMemory_CIC")]
+        DeepMemory_CIC = 70,
+        [Description("FT_CIC")]
+        FT_CIC = 71,
+        [Description("FT_MAX")]
+        FT_MAX = 72,
+        [Description("MC_CIC")]
+        MC_CIC = 73,
+        [Description("RIC1")]
+        RIC1 = 74,
+        [Description("Scroll")]
+        Scroll = 75,
+        [Description("Wire")]
+        Wire = 76,
+        [Description("PCIC")]
+        PCIC = 77,
+        MC = 78,
+        MCTS = 79,
         Unknown = Undefined,
         IIC = MiniCIC,
         notSet = Undefined,
         InseInmlMinicanal = MiniCanal,
         ItcInmlHalfShell = HalfShell,
         ItcOrtlFullShell = FullShell,
-        ResInrlSuperPower = Super60
+        ResInrlSuperPower = Super60,
+        UNKNOWN = Undefined,
+        ITE_HALF_SHELL = HalfShell,
+        ITE_FULL_SHELL = FullShell,
+        MINI_CANAL = MiniCanal,
+        Mini_RIC = MiniRIC,
+        IIC_Invisible = MiniCIC,
+        INVALID_EMPTY = Undefined,
+        Receiver_in_Canal = RIC,
+        FSS = FullShell,
+        HS = HalfShell
     }
     
     /// <summary>
@@ -963,7 +1363,19 @@ namespace JALTENIX.App.Types
         ExceptionError = -9,
         DetectionMismatch = -10,
         UnsupportedPrivateLabelOrBrand = -11,
-        InvalidBranding = -12
+        InvalidBranding = -12,
+        // Names of the same results used by the fitting panels (027 Fitting/Controls).
+        LeftInstrument = Left, LEFT = Left, LeftFound = Left, LeftAidFound = Left, LeftInstrumentDetected = Left, BinauralLeftInstrument = Left, HI0 = Left,
+        RightInstrument = Right, RIGHT = Right, RightFound = Right, RightAidFound = Right, RightInstrumentDetected = Right, BinauralRightInstrument = Right, HI1 = Right,
+        BothInstruments = Both, Binaural = Both, HI0_HI1 = Both, TwoInstrumentsDetected = Both, BinauralPairFound = Both, BinauralBothInstruments = Both,
+        NONE = None, Unknown = None, NoDefinition = None, BinauralUnknown = None,
+        // Names used by the patient, report and options screens (027).
+        L_and_R = Both, L_Only = Left, R_Only = Right, LeftOnly = Left, RightOnly = Right,
+        // Names used by the fitting screen and autofit (027 Fitting/); DetectSuccess: both found.
+        DeviceOnLeft = Left, LeftRecognized = Left, OnlyLeftIsDetected = Left,
+        DeviceOnRight = Right, RightRecognized = Right, OnlyRightIsDetected = Right,
+        DeviceOnBoth = Both, BinauralRecognized = Both, BinauralIsDetected = Both, DetectSuccess = Both,
+        DeviceNotFound = None, Undetected = None
     }
 
     /// <summary>
@@ -980,7 +1392,7 @@ namespace JALTENIX.App.Types
     /// <summary>
     /// ToComputerMemory is 0 and is the default target.
     /// </summary>
-    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM, None = ToComputerMemory, No = ToComputerMemory, On = ToInstrumentRAM }
+    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM, None = ToComputerMemory, No = ToComputerMemory, On = ToInstrumentRAM, OnChange = ToInstrumentRAM, Off = ToComputerMemory }
 
 
     //--------------------------------------------
@@ -1131,7 +1543,100 @@ namespace JALTENIX.App.Types
         prod_Intuition6OTE = 134,
         prod_Intuition8OTE = 135,
         IO_4 = 136,
-        AHD = 137
+        AHD = 137,
+        AUDION = 138,
+        AUDION_2 = 139,
+        AUDION_MINI_GT = 140,
+        AUDION_MINI_TA = 141,
+        AUDION_RITEFIT_CIC = 142,
+        AUDION_RITEFIT_LP = 143,
+        AUDION_SILK = 144,
+        AUDION_STYLE = 145,
+        AUDION_TWIN_MICRO2_TG_BTE = 146,
+        Audion4_CIC = 147,
+        Audion4_CROS_TRANSMITTER = 148,
+        Audion4_EAR = 149,
+        Audion4_EARACCESS = 150,
+        Audion4_HEARINGHEALTH_IIC = 151,
+        Audion4_IIC_RWV = 152,
+        Audion4_RIC = 153,
+        HarmonixAudion4 = 154,
+        HarmonixAudion4Plus = 155,
+        AERO7 = 156,
+        AERO7CROS = 157,
+        AERO7_CAN = 158,
+        AERO9_RIC_CZ21 = 159,
+        AUDIONU11_ITC_HALF_SHELL_K = 160,
+        AUDIONU11_ITE_HALF_SHELL_HH = 161,
+        AUDIONU1_ITE_HALF_SHELL_CM = 162,
+        AUDIONU2_R = 163,
+        AUDIONU3ANH_ITCMONARCH_VSIBZCAN_R = 164,
+        AUDION_BTEFR = 165,
+        AUDION_BTEF_CAN = 166,
+        AUDION_BTE_ASTM_BLKBOX_CAN = 167,
+        AUDION_CP_BTEFR = 168,
+        AUDION_CP_ITC_AERO7_CAN = 169,
+        AUDION_R = 170,
+        ELLEVEL_3DIC2010 = 171,
+        TwinkleField1 = 172,
+        TwinkleField2 = 173,
+        TwinkleField3 = 174,
+        ToyBox1 = 175,
+        ToyBox2 = 176,
+        ToyBox3 = 177,
+        ToyBox4 = 178,
+        Mombasa6 = 179,
+        Mombasa8 = 180,
+        Madagascar6 = 181,
+        Madagascar8 = 182,
+        ETHOS = 183,
+        TRUE_SERIES = 184,
+        IDO = 185,
+        ETHOS_FT = 186,
+        IDO_SLIM = 187,
+        IDO_MAX = 188,
+        TRUE_SERIES_FT = 189,
+        IDO_INVISIBLE = 190,
+        IDO_FT = 191,
+        ETHOS_PL = 192,
+        TRUE_SERIES_PL = 193,
+        XE_BOX = 194,
+        BOX = 195,
+        XACTO = 196,
+        CI_ITC = 197,
+        FEELH_OTC = 198,
+        OTC1 = 199,
+        ITC1 = 200,
+        PCC1 = 201,
+        PCC2 = 202,
+        PCC3 = 203,
+        HS2 = 204,
+        S3F = 205,
+        S660 = 206,
+        S670 = 207,
+        T700 = 208,
+        EzHear = 209,
+        IReA = 210,
+        BTE2 = 211,
+        NOT_CONNECTED = PRODUCTID_NONE,
+        UnSelected = PRODUCTID_NONE,
+        NOTSETDEFAULT = notSet,
+        Audion_87 = prod_BTED6P,
+        Audion_88 = prod_BTE6AD,
+        Audion_94 = prod_Intuition6,
+        Endura_95 = prod_IntuitionRIC6,
+        Audion_98 = prod_Flx6,
+        BTE_107 = prod_BTED6HP,
+        InSight_115 = prod_Arro6OTE,
+        Endura_119 = prod_Arro6RIC,
+        InSight_122 = prod_Arro6ADOTE,
+        Endura_123 = prod_Arro6ADRIC,
+        Unity2_134 = prod_Intuition6OTE,
+        Ethos = ETHOS,
+        Clik = prod_Clik,
+        Loon = prod_Loon,
+        INVALID_EMPTY = PRODUCTID_NONE,
+        Undefined = PRODUCTID_NONE
     };
 
     //--------------------------------------------

@@ -1315,6 +1315,8 @@ namespace JALTENIX.Patient.PatientInfo
             ARow["PATIENTID"] = PatientID;
             ARow["LASTNAME"] = LastName;
             ARow["FIRSTNAME"] = FirstName;
+            ARow["MIDDLENAME"] = MiddleName;
+            ARow["PREFIX"] = Prefix;
 
             // Primary Contact Information
             ARow["ADDRESS1"] = ContactInfo.Address.AddressLn1;

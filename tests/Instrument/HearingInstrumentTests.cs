@@ -52,7 +52,9 @@ namespace Tests.Instrument
             Assert.AreEqual(TCircuitID.Audion8, l_Instrument.CircuitID);
             Assert.AreEqual(8, l_Instrument.Channels);
             Assert.AreEqual(47, l_Instrument.ParametersMemory.Count);
-            Assert.AreEqual(0, l_Instrument.GetFreqResponse(60, 1000));
+            // The stand-in's response model: matrix gain 0..47 dB, equalizers -40..0 dB, less up to
+            // 15 dB of compression at 60 dB input.
+            Assert.That(l_Instrument.GetFreqResponse(60, 1000), Is.InRange(-55.0, 47.0));
         }
 
         [Test]

@@ -1,0 +1,74 @@
+using System.Collections.ObjectModel;
+using JALTENIX.App.Customization;
+using JALTENIX.App.Types;
+using JALTENIX.Fitting;
+using JALTENIX.Instrument.Circuit;
+using NUnit.Framework;
+
+namespace Tests.Drivers
+{
+    /// <summary>
+    /// The NZDriver (NearZero) instrument as the fitting uses it: its driver created through the circuit
+    /// registry, over the NZDriver.dll stand-in (the programming box and a blank chip per side).
+    /// </summary>
+    [TestFixture]
+    public class NZDriverTests
+    {
+        private THearingInstrument m_Instrument;
+
+        private THearingInstrument DetectedNZDriver(TProgInterfaceSide aSide)
+        {
+            TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[TCircuitID.NearZero];
+            m_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, aSide == TProgInterfaceSide.Left ? TSide.Left : TSide.Right);
+            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.OpenProgInterface());
+            m_Instrument.Circuit.SetProgInterfaceSide(aSide);
+            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
+            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
+            return m_Instrument;
+        }
+
+        [TearDown]
+        public void CloseInterface()
+        {
+            if (m_Instrument != null)
+                m_Instrument.Circuit.CloseProgInterface();
+            m_Instrument = null;
+        }
+
+        [Test]
+        public void DetectReadChangeAndSave()
+        {
+            THearingInstrument l_Instrument = DetectedNZDriver(TProgInterfaceSide.Left);
+            Assert.AreEqual("TNZDriver", l_Instrument.Circuit.GetType().Name);
+            Assert.AreEqual(TCircuitID.NearZero, l_Instrument.CircuitID);
+            Assert.AreEqual(2, l_Instrument.Channels);
+
+            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 20;
+            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+        }
+
+        /// <summary>
+        /// Saving packs the product style into the configuration's reserve words; the next
+        /// detection picks the product style's entry of the catalogue (style 4: the Intuition 2
+        /// FSS, an ITE). The brand is not taken from the saved word but from the detected manufacturer ID
+        /// (14: brand 1).
+        /// </summary>
+        [Test]
+        public void SavedProductStyleSelectsItsCatalogueEntry()
+        {
+            THearingInstrument l_Instrument = DetectedNZDriver(TProgInterfaceSide.Right);
+            l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value = 4;
+            l_Instrument.ParametersCustom[TParamName.BrandID].Value = 5;
+            l_Instrument.ParametersConfig[TParamName.MANF_ID].Value = 14;
+            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+            l_Instrument.Circuit.CloseProgInterface();
+
+            l_Instrument = DetectedNZDriver(TProgInterfaceSide.Right);
+            Assert.AreEqual(TInstrumentStyle.ITE, l_Instrument.Style);
+            Assert.AreEqual(4, l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value);
+            Assert.AreEqual(1, l_Instrument.ParametersCustom[TParamName.BrandID].Value);
+        }
+    }
+}
