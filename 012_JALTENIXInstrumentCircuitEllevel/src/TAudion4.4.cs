@@ -29,6 +29,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // from m_ParamConfig_Struct.
                 TParameterList retParameters = new TParameterList();
                 TLib_ParameterData paramData;
+                m_ParamIndex = 0;
 
                 // Get Instrument Configuration
                 Lib_GetConfig();
@@ -86,7 +87,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 // The display text comes from m_Cal_InputLst, and GetCalInput supplies the value
                 // when this setting is read.
-                AddParameterSettings(paramData, retParameters, getDataHandler: GetCalInput);
+                AddParameterSettings(paramData, retParameters, a_OnGet: GetCalInput);
 
 
                 paramData = new TLib_ParameterData
@@ -107,7 +108,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 // The range 0 to 7 must match the entries in m_Dir_SpacingLst. GetDirSpacing
                 // supplies the value when this setting is read.
-                AddParameterSettings(paramData, retParameters, getDataHandler: GetDirSpacing);
+                AddParameterSettings(paramData, retParameters, a_OnGet: GetDirSpacing);
 
 
                 // Test and ship values are 1, so the warning is On by default.
@@ -227,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Value = (ushort)m_ParamConfig_Struct.Mic_Cal,
                 };
 
-                AddParameterSettings(paramData, retParameters, getDataHandler: GetMicCal);
+                AddParameterSettings(paramData, retParameters, a_OnGet: GetMicCal);
 
 
                 // Stored values run from 0 to m_MaxMemoriesSupported - 1 and are displayed one
@@ -266,8 +267,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // post-condition handler is the same one used for maximum memory. The change
                 // handlers run around any edit of the program count.
                 AddParameterSettings(paramData, retParameters,
-                    preConditionHandler: BeforeSettingNumberOfPrograms,
-                    postConditionHandler: AfterSettingMaxMemory);
+                    a_OnPreCondition: BeforeSettingNumberOfPrograms,
+                    a_OnPostCondition: AfterSettingMaxMemory);
 
 
                 paramData = new TLib_ParameterData
@@ -545,7 +546,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // AfterSettingVCRange runs after the range changes. Raw values 0 to 4 index
                 // m_VC_RangeLst.
                 AddParameterSettings(paramData, retParameters,
-                    postConditionHandler: AfterSettingVCRange);
+                    a_OnPostCondition: AfterSettingVCRange);
 
 
                 paramData = new TLib_ParameterData
@@ -588,7 +589,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    postConditionHandler: AfterSettingVCNumSteps);
+                    a_OnPostCondition: AfterSettingVCNumSteps);
 
 
                 // The raw value is an index from 0 to 5, displayed one higher as the step size in
@@ -638,7 +639,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    postConditionHandler: AfterSettingExternalVC);
+                    a_OnPostCondition: AfterSettingExternalVC);
 
 
                 paramData = new TLib_ParameterData
@@ -767,7 +768,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    notifyHandler: SetActiveVCPosition);
+                    a_OnChanging: SetActiveVCPosition);
 
                 return retParameters;
             }

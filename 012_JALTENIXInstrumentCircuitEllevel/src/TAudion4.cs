@@ -14,14 +14,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
     /// Chip driver for the Audion4 platform. Most calls depend on Lib_Initialize having filled
     /// m_Detect_Data_Struct, because platform, manufacturer and version values are copied from it.
     /// </summary>
-    public class TAudion4 : TEllevelBase
+    public partial class TAudion4 : TEllevelBase
     {
-        private TCircuit_DLL_Wrapper.TDetect_Data m_Detect_Data_Struct; // Recipe upload Detect_Data returned structure
-        private TCircuit_DLL_Wrapper.TParameters_Custom m_ParamCustom_Struct; // Custom returned struct
-        private TCircuit_DLL_Wrapper.TParameters_Config m_ParamConfig_Struct; // Get config returned struct
-        private TCircuit_DLL_Wrapper.TParameters_Memory m_ParamMemory_Struct; // Memory parameters returned struct
-        private TCircuit_DLL_Wrapper.TResponse m_FreqResponse;
-
         /// <summary>
         /// Load and deserializes parameter custom object
         /// </summary>
@@ -96,7 +90,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     // Custom data sends no Load command here and reports success directly.
                     return TErrorCode.Successful;
                 }
-                else if ((a_ParamType == TParamType.Parameters) || (a_ParamType == (TParamType)(-1)))
+                else if ((a_ParamType == TParamType.Memory) || (a_ParamType == (TParamType)(-1)))
                 {
                     // Calculated memory values.
                     return (TErrorCode)TCircuit_DLL_Wrapper.Load(SaveType);
@@ -282,7 +276,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 if (m_ProgIntfaceType == TProgInterfaceType.Recipe)
                 {
                     //This would normally be read from the device, but for recipe uploads we fake it.
-                    m_Detect_Data_Struct.Platform_ID = (UInt16)TCircuitID.Audion4;   
+                    m_Detect_Data_Struct.Platform_ID = (Int16)TCircuitID.Audion4;   
                 }
                 else
                 {
@@ -358,7 +352,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         /// a_Param is meant to be a field inside the struct chosen by a_ParamType. The new value
         /// only reaches the device if it refers to that struct's storage.
         /// </summary>
-        private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = TParamType.Parameters)
+        private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = TParamType.Memory)
         {
             TCircuitErrors retVal = TCircuitErrors.InvalidValues;
             //0001: Onlchange logging of saved parameter happens in the TEllevelBase
@@ -372,7 +366,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
             switch (a_ParamType)
             {
-                case TParamType.Parameters:       
+                case TParamType.Memory:       
                     
                     CircuitAnsTelegram = (TErrorCode)TCircuit_DLL_Wrapper.Set_params(1, ref m_ParamMemory_Struct);
                     break;

@@ -231,10 +231,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         /// </summary>
         private List<TParamName> m_TrimmerMapLst = new List<TParamName>
         {
-            TParamName.CompressionTK,
-            TParamName.HighCut,
-            TParamName.LowCut,
-            TParamName.OutputLimit
+            TParamName.TK_MAP,
+            TParamName.HC_MAP,
+            TParamName.LC_MAP,
+            TParamName.MPO_MAP
         };
 
         /// <summary>

@@ -157,7 +157,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         #region TParameters2_Memory struct
 
         /// <summary>
-        /// Pack = 1 with 26 arrays of MAX_MEM_SUPPORTED Int16 gives 26 * 5 * 2 = 260 bytes; each
+        /// Pack = 1 with 27 arrays of MAX_MEM_SUPPORTED 16-bit values gives 27 * 5 * 2 = 270 bytes; each
         /// array holds one value per memory and must be allocated with exactly five elements before
         /// a call.
         /// </summary>
@@ -165,59 +165,59 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         public struct TParameters_Memory
         {
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ1_gain;
+            public UInt16[] BEQ1_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ2_gain;
+            public UInt16[] BEQ2_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ3_gain;
+            public UInt16[] BEQ3_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ4_gain;
+            public UInt16[] BEQ4_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ5_gain;
+            public UInt16[] BEQ5_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ6_gain;
+            public UInt16[] BEQ6_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ7_gain;
+            public UInt16[] BEQ7_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ8_gain;
+            public UInt16[] BEQ8_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ9_gain;
+            public UInt16[] BEQ9_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ10_gain;
+            public UInt16[] BEQ10_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ11_gain;
+            public UInt16[] BEQ11_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] BEQ12_gain;
+            public UInt16[] BEQ12_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] C1_Ratio;
+            public UInt16[] C1_Ratio;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] C2_Ratio;
+            public UInt16[] C2_Ratio;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] C3_Ratio;
+            public UInt16[] C3_Ratio;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] C4_Ratio;
+            public UInt16[] C4_Ratio;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] Expansion_Enable;
+            public UInt16[] Expansion_Enable;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] FBC_Enable;
+            public UInt16[] FBC_Enable;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] High_Cut;
+            public UInt16[] High_Cut;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
             public Int16[] input_mux;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] Low_Cut;
+            public UInt16[] Low_Cut;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] matrix_gain;
+            public UInt16[] matrix_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] MPO_level;
+            public UInt16[] MPO_level;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] Noise_Reduction;
+            public UInt16[] Noise_Reduction;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] preamp_gain0;
+            public UInt16[] preamp_gain0;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] preamp_gain1;
+            public UInt16[] preamp_gain1;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
-            public Int16[] threshold;
+            public UInt16[] threshold;
         }
 
         #endregion

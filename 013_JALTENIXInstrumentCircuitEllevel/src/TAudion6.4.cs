@@ -1059,7 +1059,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Time Constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants1.ToString(),
+                    rw_Name = TParamName.TimeConstants.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,

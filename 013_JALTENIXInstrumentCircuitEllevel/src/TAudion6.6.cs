@@ -501,7 +501,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				// This clones the shared PrescriptionType entry from m_ParametersConfig, so
 				// marking it as a reference parameter below does not change the shared
 				// configuration object.
-				paramData = (TLib_ParameterData)m_ParametersConfig[TParamName.PrescriptionType].Clone();
+				paramData = (TLib_ParameterData)m_ParametersConfig[TParamName.PrescriptionType]?.Clone();
 				// Only a non-null clone is flagged and added.
 				if (paramData != null)
 				{

@@ -5,7 +5,7 @@ using JALTENIX.Patient.AudiologicalInfo;
 
 namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 {
-	public class TAudion6 : TEllevelBase
+	public partial class TAudion6 : TEllevelBase
 	{
 
 		private enum TCircuitProdStyle

@@ -129,13 +129,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         #region TParameters_Memory struct
 
         /// <summary>
-        /// Pack = 1 with 53 arrays of MAX_MEM_SUPPORTED Int16 and the single VcPosition gives
-        /// 53 * 5 * 2 + 2 = 532 bytes; the fields follow the memory settings' rw_Index (1 to 54).
+        /// Pack = 1 with the single VcPosition and 53 arrays of MAX_MEM_SUPPORTED Int16 gives
+        /// 2 + 53 * 5 * 2 = 532 bytes. The arrays' positions are the memory settings' rw_Index (1 to
+        /// 53); VcPosition, first, is set through Set_Active_VC_Position, not by its position.
         /// Each array must be allocated with exactly five elements before a call.
         /// </summary>
         [Serializable, StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct TParameters_Memory
         {
+            /// <summary>
+            /// One volume-control position for the instrument, not one per memory.
+            /// </summary>
+            public Int16 VcPosition;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
             public Int16[] BEQ1_gain;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
@@ -242,10 +247,6 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             public Int16[] TimeConstants5;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_MEM_SUPPORTED)]
             public Int16[] TimeConstants6;
-            /// <summary>
-            /// One volume-control position for the instrument, not one per memory.
-            /// </summary>
-            public Int16 VcPosition;
         }
 
         #endregion

@@ -239,7 +239,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Essential
 
         /// <summary>
         /// Pack = 1 lays the arrays out back to back with no padding; each field is an inline block
-        /// of five Int16s, one per memory, so the struct is 25 x 5 x 2 = 250 bytes and must match
+        /// of five Int16s, one per memory, so the struct is 26 x 5 x 2 = 260 bytes and must match
         /// the native layout field for field.
         /// </summary>
         [Serializable, StructLayout(LayoutKind.Sequential, Pack = 1)]

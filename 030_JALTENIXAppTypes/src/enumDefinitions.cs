@@ -1318,6 +1318,8 @@ namespace JALTENIX.App.Types
         PCIC = 77,
         MC = 78,
         MCTS = 79,
+        BTE_Receiver = 80,
+        BTE_Speaker = 81,
         Unknown = Undefined,
         IIC = MiniCIC,
         notSet = Undefined,
