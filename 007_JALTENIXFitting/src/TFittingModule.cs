@@ -94,6 +94,12 @@ namespace JALTENIX.Fitting
         public THearingInstrument InstrumentRight { get { return m_Instruments[(int)TSide.Right]; } }
 
         /// <summary>
+        /// The audiograms the instruments held when they were read, before the session's took
+        /// their place; indexed by TSide, null without an instrument.
+        /// </summary>
+        public JALTENIX.Patient.AudiologicalInfo.TAudiogram[] InstrumentAudiograms { get; } = new JALTENIX.Patient.AudiologicalInfo.TAudiogram[2];
+
+        /// <summary>
         /// The right instrument when the right side alone is fitted or present, else the left one.
         /// </summary>
         public THearingInstrument ActiveInstrument
@@ -462,6 +468,7 @@ namespace JALTENIX.Fitting
             for (int l_Side = 0; l_Side < 2; l_Side++)
             {
                 THearingInstrument l_Instrument = m_Instruments[l_Side];
+                InstrumentAudiograms[l_Side] = (l_Instrument != null) ? l_Instrument.Audiogram : null;
                 if (l_Instrument == null)
                     continue;
                 l_Instrument.Specification = m_Products[GetDetectedProductID((TSide)l_Side)] ?? new TProductSpecification();

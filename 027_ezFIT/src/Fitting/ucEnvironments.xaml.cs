@@ -14,7 +14,6 @@ using JALTENIX.App.Tools;
 using ezFIT.Tools;
 using ezFIT.Tools.Controls;
 using JALTENIX.App.Logging;
-using JALTENIX.App.Database.Objects;
 using JALTENIX.Products.Specifications;
 
 namespace ezFIT.Fitting

@@ -13,7 +13,6 @@ using System.Windows.Shapes;
 using System.IO;
 using JALTENIX.Fitting;
 using JALTENIX.App.ViewModel;
-using JALTENIX.App.ViewModel.Common;
 using JALTENIX.App.Types;
 using JALTENIX.App.Tools;
 using JALTENIX.App.Customization;
@@ -28,6 +27,7 @@ using ezFIT.Tools.Controls;
 using JALTENIX.App.Logging;
 using JALTENIX.Fitting.Prescriptions;
 using Localization = JALTENIX.App.Localization;
+using ucMemoryCopy = ezFIT.Fitting.Controls.ucMemoryCopy;
 
 namespace ezFIT.Fitting
 {
@@ -2504,7 +2504,7 @@ namespace ezFIT.Fitting
                     {
                         DataContext = AppVM.FittingViewModel
                     }, Localization.Resources.rsFactorySettings, 0, 0, rowspan, colpan);
-                    ((_pnl.MainControl as ucFactorySettings).ctrlMemoryAccess.OnSelectionChangedLeft -=  new RoutedEventHandler(ctrlFactorySettings_OnChangedMemAccessType));
+                    (_pnl.MainControl as ucFactorySettings).ctrlMemoryAccess.OnSelectionChangedLeft -= new RoutedEventHandler(ctrlFactorySettings_OnChangedMemAccessType);
                     (_pnl.MainControl as ucFactorySettings).ctrlMemoryAccess.OnSelectionChangedLeft += new RoutedEventHandler(ctrlFactorySettings_OnChangedMemAccessType);
                     (_pnl.MainControl as ucFactorySettings).ctrlMemoryAccess.OnSelectionChangedRight -= new RoutedEventHandler(ctrlFactorySettings_OnChangedMemAccessType);
                     (_pnl.MainControl as ucFactorySettings).ctrlMemoryAccess.OnSelectionChangedRight += new RoutedEventHandler(ctrlFactorySettings_OnChangedMemAccessType);

@@ -40,7 +40,7 @@ namespace ezFIT.Fitting {
                 this.AudiogramSource = TAudiogramSource.Database;     // From database
             }
             else if (btnName.Contains("Instrument")) {
-                this.AudiogramSource = TAudiogramSource.Hearing_Instrument;    // From hearing instrument
+                this.AudiogramSource = TAudiogramSource.Instrument;    // From hearing instrument
             }
             else {
                 this.AudiogramSource = TAudiogramSource.None;       // No selection

@@ -68,7 +68,7 @@ namespace ezFIT.Patient
         /// <summary>
         /// Side of the audiogram
         /// </summary>
-        private TAudiogramSide _Side = TAudiogramSide.Undefined;
+        private TAudiogramSide _Side = TAudiogramSide.None;
         /// <summary>
         /// Raises no change notification; its value is read only when the mouse marker is created.
         /// </summary>
@@ -383,7 +383,7 @@ namespace ezFIT.Patient
                     MarkerType = MarkerType.Cross,
                     MarkerSize = 6.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -400,7 +400,7 @@ namespace ezFIT.Patient
                     MarkerType = MarkerType.Circle,
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 2.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -421,7 +421,7 @@ namespace ezFIT.Patient
                     MarkerType = MarkerType.Square,
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 2.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -438,7 +438,7 @@ namespace ezFIT.Patient
                     MarkerType = MarkerType.Triangle,
                     MarkerSize = 6.0,
                     MarkerStrokeThickness = 1.5,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -460,7 +460,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.BoneConductionUnmasked, TSide.Left),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -480,7 +480,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.BoneConductionUnmasked, TSide.Right),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -502,7 +502,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.BoneConductionMasked, TSide.Left),
                     MarkerSize = 3.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -520,7 +520,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.BoneConductionMasked, TSide.Right),
                     MarkerSize = 3.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false,
+                    InterpolationAlgorithm = null,
                     TrackerFormatString = "{4:N0} dB",
                     CanTrackerInterpolatePoints = false
                 };
@@ -542,7 +542,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.MCL, TSide.Left),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false
+                    InterpolationAlgorithm = null
                 };
                 plotModel.Series.Add(lineSerieMC_Left);
 
@@ -558,7 +558,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.MCL, TSide.Right),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false
+                    InterpolationAlgorithm = null
                 };
                 plotModel.Series.Add(lineSerieMC_Right);
             }
@@ -578,7 +578,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.UCL, TSide.Left),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false
+                    InterpolationAlgorithm = null
                 };
                 plotModel.Series.Add(lineSerieUC_Left);
 
@@ -594,7 +594,7 @@ namespace ezFIT.Patient
                     MarkerOutline = GetCustomMarkerOutline(TMarkerType.UCL, TSide.Right),
                     MarkerSize = 5.0,
                     MarkerStrokeThickness = 3.0,
-                    Smooth = false
+                    InterpolationAlgorithm = null
                 };
                 plotModel.Series.Add(lineSerieUC_Right);
             }
@@ -613,7 +613,7 @@ namespace ezFIT.Patient
                     Color = OxyColors.Red,
                     MarkerFill = OxyColors.Transparent,
                     StrokeThickness = 0,
-                    Smooth = true
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline
                 };
 
                 shadowSerie.Points.Add(new DataPoint(0.25, 40));
@@ -707,7 +707,7 @@ namespace ezFIT.Patient
                             Color = OxyColors.Red,
                             MarkerFill = OxyColors.Transparent,
                             StrokeThickness = 0,
-                            Smooth = true
+                            InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline
                         };
 
                         // Same band as in CreateAudiogramModel with Points and Points2 exchanged;
@@ -805,8 +805,8 @@ namespace ezFIT.Patient
             {
                 return TAudiogramContentType.BoneConduction;
             }
-            // None when the curve's type differs from the current input type.
-            return TAudiogramContentType.None;
+            // Undefined when the curve's type differs from the current input type.
+            return TAudiogramContentType.Undefined;
         }
 
         //------------------------------------------------------------------------------------------------------------------------
@@ -1203,7 +1203,7 @@ namespace ezFIT.Patient
 
             // Internal processing variables
             TDataPointOperation operation = TDataPointOperation.Append;
-            TFreq10 Frequency = TFreq10.Freq250Hz;
+            TFreq10 Frequency = TFreq10.Freq0250;
             int GainLevel = 0;
             double xValueCorrected = 0;
             double yValueCorrected = 0;
@@ -1346,7 +1346,7 @@ namespace ezFIT.Patient
             bool SnapToCurrentXValueOnly = true; // This param controls snapping to a fixed grid/table of values supported by the pure tone audiometry methodology
 
             // Internal processing variables
-            TFreq10 Frequency = TFreq10.Freq250Hz;
+            TFreq10 Frequency = TFreq10.Freq0250;
             int GainLevel = 0;
             double xValueCorrected = 0;
             double yValueCorrected = 0;
@@ -1403,27 +1403,27 @@ namespace ezFIT.Patient
             // 0.2, gives 250 Hz, and anything above 7 gives 8 kHz. On the logarithmic axis each
             // boundary lies right of the visual midpoint between the two frequencies.
             if (xValue <= 0.375)
-                return TFreq10.Freq250Hz;
+                return TFreq10.Freq0250;
             else if (xValue <= 0.625)
-                return TFreq10.Freq500Hz;
+                return TFreq10.Freq0500;
             else if (xValue <= 0.875)
-                return TFreq10.Freq750Hz;
+                return TFreq10.Freq0750;
             else if (xValue <= 1.25)
-                return TFreq10.Freq1kHz;
+                return TFreq10.Freq1000;
             else if (xValue <= 1.75)
-                return TFreq10.Freq1_5kHz;
+                return TFreq10.Freq1500;
             else if (xValue <= 2.5)
-                return TFreq10.Freq2kHz;
+                return TFreq10.Freq2000;
             else if (xValue <= 3.5)
-                return TFreq10.Freq3kHz;
+                return TFreq10.Freq3000;
             else if (xValue <= 5.0)
-                return TFreq10.Freq4kHz;
+                return TFreq10.Freq4000;
             else if (xValue <= 7)
-                return TFreq10.Freq6kHz;
+                return TFreq10.Freq6000;
             else if (xValue <= 8)
-                return TFreq10.Freq8kHz;
+                return TFreq10.Freq8000;
             else
-                return TFreq10.Freq8kHz;
+                return TFreq10.Freq8000;
         }
 
         //--------------------------------------------------
@@ -1434,25 +1434,25 @@ namespace ezFIT.Patient
             // own case maps to 8 kHz.
             switch (Frequency)
             {
-                case TFreq10.Freq250Hz:
+                case TFreq10.Freq0250:
                     return 0.25;
-                case TFreq10.Freq500Hz:
+                case TFreq10.Freq0500:
                     return 0.5;
-                case TFreq10.Freq750Hz:
+                case TFreq10.Freq0750:
                     return 0.75;
-                case TFreq10.Freq1kHz:
+                case TFreq10.Freq1000:
                     return 1;
-                case TFreq10.Freq1_5kHz:
+                case TFreq10.Freq1500:
                     return 1.5;
-                case TFreq10.Freq2kHz:
+                case TFreq10.Freq2000:
                     return 2;
-                case TFreq10.Freq3kHz:
+                case TFreq10.Freq3000:
                     return 3;
-                case TFreq10.Freq4kHz:
+                case TFreq10.Freq4000:
                     return 4;
-                case TFreq10.Freq6kHz:
+                case TFreq10.Freq6000:
                     return 6;
-                case TFreq10.Freq8kHz:
+                case TFreq10.Freq8000:
                 default:
                     return 8;
             }
@@ -1586,7 +1586,7 @@ namespace ezFIT.Patient
             // set, so several changes can share one refresh.
             switch (TargetSide)
             {
-                case TAudiogramSide.Undefined:
+                case TAudiogramSide.None:
                     break;
                 
                 case TAudiogramSide.Left:
@@ -1620,7 +1620,7 @@ namespace ezFIT.Patient
             // curves. No refresh is requested here.
             switch (aSide)
             {
-                case TAudiogramSide.Undefined:
+                case TAudiogramSide.None:
                     ((LineSeries)AudiogramModel.Series[0]).IsVisible = false;
                     ((LineSeries)AudiogramModel.Series[1]).IsVisible = false;
                     ((LineSeries)AudiogramModel.Series[2]).IsVisible = false;
@@ -1664,7 +1664,7 @@ namespace ezFIT.Patient
             {
                 switch (aSide)
                 {
-                    case TAudiogramSide.Undefined:
+                    case TAudiogramSide.None:
                         // do nothing
                         break;
                     

@@ -12,7 +12,6 @@ using JALTENIX.App.Tools;
 using JALTENIX.Patient.PatientInfo;
 using ezFIT.Tools;
 using ezFIT.Tools.Controls;
-using ezFIT.Configuration;
 using ezFIT.Fitting.Controls;
 using DrawingImage = System.Drawing.Image;
 using WindowsClipboard = System.Windows.Forms.Clipboard;
@@ -1345,6 +1344,9 @@ namespace ezFIT.Patient
                 , new ezFIT.Fitting.Controls.ucSessionList { DataContext = AppVM, ShowImport = false }
                 , Localization.Resources.rsHistory
                 , 0, 1, 4, 1);
+
+            // A reviewed session is handed on to this control's host.
+            ((ucSessionList)_pnlSessionList.MainControl).OnReviewSessionLoaded += ucPatientInfo_OnReviewSessionLoaded;
         }
           
         private void OnSwitchedPatient(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using JALTENIX.Fitting;
-using JALTENIX.Infrastructure.UI;
 using JALTENIX.Instrument.Circuit;
 using OxyPlot;
 using OxyPlot.Wpf;

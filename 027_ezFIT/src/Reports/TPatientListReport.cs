@@ -4,7 +4,7 @@ using System.Security.Principal;
 using JALTENIX.Patient.PatientInfo;
 using System.Windows.Controls;
 using JALTENIX.App.Localization;
-using MigraDoc.Rendering;
+using MigraDocCore.Rendering;
 using JALTENIX.App.Tools;
 using System.Windows.Documents;
 

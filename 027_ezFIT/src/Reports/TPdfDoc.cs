@@ -7,18 +7,21 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 //=> MigraDoc Namespaces.
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
 
 //=> PdfSharp Namespaces.
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Utils;
+using SixLabors.ImageSharp.PixelFormats;
 
 using JALTENIX.App.Logging;
 
 using System.Windows.Media.Imaging;
-using MigraDoc.Rendering;
+using MigraDocCore.Rendering;
 using System.Windows.Forms;
 using JALTENIX.App.Customization;
 using System.Drawing.Printing;
@@ -36,10 +39,16 @@ namespace ezFIT.Reports
     //----------------------------------------------------------------------------------------------
     public class TPdfDoc 
     {
+        static TPdfDoc()
+        {
+            // MigraDocCore reads the report's images through PdfSharpCore's ImageSharp image source.
+            ImageSource.ImageSourceImpl = new ImageSharpImageSource<Rgba32>();
+        }
+
         //------------------------------------------------------------------------------------------
         // Public Methods
         //------------------------------------------------------------------------------------------
-        public static void SaveDocument(MigraDoc.DocumentObjectModel.Document srcDocument, string dstFilename, bool DisplayDocument = true)
+        public static void SaveDocument(MigraDocCore.DocumentObjectModel.Document srcDocument, string dstFilename, bool DisplayDocument = true)
         {
             // Renders the MigraDoc document to a PDF file and, if asked, opens it. A write failure
             // (IOException) is shown to the user and swallowed. Any other exception is logged and
@@ -53,7 +62,7 @@ namespace ezFIT.Reports
 
                 // The true argument asks PDFsharp for Unicode text encoding, so localized resource
                 // strings with non-Latin characters render correctly.
-                MigraDoc.Rendering.PdfDocumentRenderer pdfRenderer = new MigraDoc.Rendering.PdfDocumentRenderer(true);
+                MigraDocCore.Rendering.PdfDocumentRenderer pdfRenderer = new MigraDocCore.Rendering.PdfDocumentRenderer(true);
                 pdfRenderer.Document = srcDocument;
                 pdfRenderer.RenderDocument();
 
@@ -84,10 +93,11 @@ namespace ezFIT.Reports
         }
 
         //------------------------------------------------------------------------------------------
-        public static void PrintDocument(MigraDoc.DocumentObjectModel.Document srcMigraDocument, string docName = "Document", string PrinterName = "None")
+        public static void PrintDocument(MigraDocCore.DocumentObjectModel.Document srcMigraDocument, string docName = "Document", string PrinterName = "None")
         {
-            // Prints the document with MigraDoc's print adapter. With uiPrint true, the user
-            // confirms the printer and pages in the print dialog first.
+            // MigraDocCore has no print adapter: the document is rendered to a PDF in the temp folder
+            // and handed to the shell's "printto" verb. With uiPrint true, the user confirms the
+            // printer in the print dialog first.
             bool uiPrint = true;
 
             Console.WriteLine("Printing data for document '{0}'", docName);
@@ -114,29 +124,25 @@ namespace ezFIT.Reports
                 System.Windows.Forms.PrintDialog printDialog = new System.Windows.Forms.PrintDialog();
                 printDialog.PrinterSettings = printerSettings;
                 printDialog.AllowSelection = false;
-                // Lets the user print a page range. Selection printing stays off because the
-                // document has no selection.
+                // The dialog offers a page range, but the shell's printto verb prints the whole PDF.
+                // Selection printing stays off because the document has no selection.
                 printDialog.AllowSomePages = true;
 
-                // Create a Migradoc renderer
-                MigraDoc.Rendering.Printing.MigraDocPrintDocument printDocument = new MigraDoc.Rendering.Printing.MigraDocPrintDocument(srcMigraDocument);
-                printDocument.DocumentName = docName;
+                string pdfFile = Path.Combine(Path.GetTempPath(), Path.ChangeExtension(Path.GetFileName(docName), ".pdf"));
+                SaveDocument(srcMigraDocument, pdfFile, false);
 
                 if (uiPrint == true)
                 {
                     // If the user cancels, nothing is printed and no exception is raised.
                     if (printDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        // The dialog's settings replace the preset ones, so the user's choice of
-                        // printer, copies and range wins.
-                        printDocument.PrinterSettings = printDialog.PrinterSettings;
-                        printDocument.Print();
+                        // The PDF goes to the printer chosen in the dialog.
+                        PrintPdfFile(pdfFile, printDialog.PrinterSettings);
                     }
                 }
                 else
                 {
-                    printDocument.PrinterSettings = printerSettings;
-                    printDocument.Print();
+                    PrintPdfFile(pdfFile, printerSettings);
                 }
             }
             catch (Exception ex)
@@ -149,6 +155,12 @@ namespace ezFIT.Reports
                     throw ex;
                 }
             }
+        }
+
+        //------------------------------------------------------------------------------------------
+        private static void PrintPdfFile(string pdfFile, System.Drawing.Printing.PrinterSettings settings)
+        {
+            Process.Start(new ProcessStartInfo(pdfFile) { Verb = "printto", Arguments = "\"" + settings.PrinterName + "\"", UseShellExecute = true });
         }
 
         //------------------------------------------------------------------------------------------
@@ -172,7 +184,7 @@ namespace ezFIT.Reports
             int columns = 2;
             Row row = TPdfDoc.SetupSectionTable(aSection, string.Format("{0}: {1}",
                 JALTENIX.App.Localization.Resources.rsPatientInformation,
-                data.PatientInfo["Name"]), columns, MigraDoc.DocumentObjectModel.Colors.LightGray, aFont);
+                data.PatientInfo["Name"]), columns, MigraDocCore.DocumentObjectModel.Colors.LightGray, aFont);
             // When Name is present, all the other patient keys below are read without their own
             // check.
             if (data.PatientInfo.ContainsKey("Name"))
@@ -212,7 +224,7 @@ namespace ezFIT.Reports
         //------------------------------------------------------------------------------------------
         private static void AddInsuranceInformation(Section aSection, ref TReportData data, Font aFont)
         {
-            Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsInsurance, 3, MigraDoc.DocumentObjectModel.Colors.LightGray, aFont);
+            Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsInsurance, 3, MigraDocCore.DocumentObjectModel.Colors.LightGray, aFont);
             // Insurance is filled only when Physician exists. All eight keys read below must then
             // be present too.
             if (data.Insurance.ContainsKey("Physician"))
@@ -252,7 +264,7 @@ namespace ezFIT.Reports
             Color HeaderColor = Colors.LightGray;
 
             Table table = aSection.AddTable();
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Left.Width = 0.5;
             table.Borders.Right.Width = 0.5;
@@ -313,7 +325,7 @@ namespace ezFIT.Reports
                         // and the temp folder is ignored.
                         string chartFile = Path.Combine(Path.GetTempPath(), data.AudiologicalInfo[string.Format("Chart_{0}", (TSide)col)]);
 
-                        Image image = paragraph.AddImage(chartFile);
+                        Image image = paragraph.AddImage(ImageSource.FromFile(chartFile));
                         image.Width = "10cm";
                     }
                     catch (Exception)
@@ -339,7 +351,7 @@ namespace ezFIT.Reports
             Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsAudiometry, columns, HeaderColor, aFont);
 
             Table table = aSection.AddTable();
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Left.Width = 0.5;
             table.Borders.Right.Width = 0.5;
@@ -393,7 +405,7 @@ namespace ezFIT.Reports
         //------------------------------------------------------------------------------------------
         private static void AddPatientNotes(Section aSection, ref TReportData data, Font aFont)
         {
-            Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsNotes, 1, MigraDoc.DocumentObjectModel.Colors.LightGray, aFont);
+            Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsNotes, 1, MigraDocCore.DocumentObjectModel.Colors.LightGray, aFont);
             if (data.PatientInfo.ContainsKey("Notes"))
             {
                 Paragraph paragraph = row.Cells[0].AddParagraph();
@@ -409,10 +421,10 @@ namespace ezFIT.Reports
             // key.
             if (data.Fittings[(int)aSide].ContainsKey("FittingChart"))
             {
-                string side = string.Format("{0}", (aSide == TSide.tsRight) ? JALTENIX.App.Localization.Resources.rsRight : JALTENIX.App.Localization.Resources.rsLeft);
+                string side = string.Format("{0}", (aSide == TSide.Right) ? JALTENIX.App.Localization.Resources.rsRight : JALTENIX.App.Localization.Resources.rsLeft);
                 // Pink marks the right ear and light blue the left, the same as in the audiogram
                 // header.
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, string.Format("{0} ({1})", JALTENIX.App.Localization.Resources.rsFitting, side), 2, headerColor, aFont);
 
                 Cell cell = row.Cells[0];
@@ -449,7 +461,7 @@ namespace ezFIT.Reports
                     // The chart is loaded from the temp folder by the stored file name. If loading
                     // fails, the right cell holds an empty paragraph.
                     string chartFile = Path.Combine(Path.GetTempPath(), data.Fittings[(int)aSide]["FittingChart"]);
-                    Image image = paragraph.AddImage(chartFile);
+                    Image image = paragraph.AddImage(ImageSource.FromFile(chartFile));
                     image.Width = "10cm";
                 }
                 catch (Exception)
@@ -466,7 +478,7 @@ namespace ezFIT.Reports
             // to the not-applicable text when absent.
             if (data.Instruments[(int)aSide].ContainsKey("Product"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsInstrument, 2, 
                     headerColor, aFont);
 
@@ -489,7 +501,7 @@ namespace ezFIT.Reports
                     // The Image key is read inside the try block. A missing key or image leaves
                     // the cell with only its empty paragraph.
                     string chartFile = Path.Combine(Path.GetTempPath(), data.Instruments[(int)aSide]["Image"]);
-                    Image image = paragraph.AddImage(chartFile);
+                    Image image = paragraph.AddImage(ImageSource.FromFile(chartFile));
                     image.Width = "2cm";
                 }
                 catch (Exception)
@@ -504,7 +516,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Memory1_EQ01"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 // 14 columns: the label, up to 12 bands, and the gain column placed after the last
                 // band.
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsEqualizers, 14, headerColor, aFont);
@@ -554,7 +566,7 @@ namespace ezFIT.Reports
             // its own row.
             if (data.Instruments[(int)aSide].ContainsKey("Memory1_Low_Cut"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsFrequencyCutOff, 2, headerColor, aFont);
                 Table tableParam = aSection.LastTable;
 
@@ -633,7 +645,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Memory1_CR1"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 // 9 columns: the label plus up to eight channels.
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsCompression, 
                     9, headerColor, aFont);
@@ -783,7 +795,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Memory1_Input"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsInput, 
                     2, headerColor, aFont);
 
@@ -803,7 +815,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Memory1_NoiseReduction"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                     Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsAdaptive, 2, headerColor, aFont);
                 Table tableParam = aSection.LastTable;
 
@@ -865,7 +877,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Startup_Delay"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 // Labels and values are added as paired paragraphs. The order in cell 0 and cell 1
                 // must stay the same, or labels and values drift apart.
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsStartup, 2, headerColor, aFont);
@@ -887,7 +899,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Coupling_TubingType"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsCoupling, 2, 
                     headerColor, aFont);
 
@@ -911,7 +923,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Indicators_Freq"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsIndicators, 2, headerColor, aFont);
 
                 row.Cells[0].AddParagraph(JALTENIX.App.Localization.Resources.rsFrequencyAbbrev);
@@ -930,7 +942,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("ManualControls_ExternalVC"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsManualControls, 
                     2, headerColor, aFont);
 
@@ -948,7 +960,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("SoftTouch_MemoryTap"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsSoftTouch, 
                     2, headerColor, aFont);
 
@@ -963,7 +975,7 @@ namespace ezFIT.Reports
         {
             if (data.Instruments[(int)aSide].ContainsKey("Wireless_VCSync"))
             {
-                Color headerColor = (aSide == TSide.tsRight) ? Colors.Pink : Colors.LightBlue;
+                Color headerColor = (aSide == TSide.Right) ? Colors.Pink : Colors.LightBlue;
                 Row row = TPdfDoc.SetupSectionTable(aSection, JALTENIX.App.Localization.Resources.rsWireless, 
                     2, headerColor, aFont);
 
@@ -1004,7 +1016,7 @@ namespace ezFIT.Reports
         private static Row SetupSectionTable(Section aSection, string aTitle, double[] ColumnWidthsInCm, Color aColor, Font aDocFont)
         {
             Table table = aSection.AddTable();
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Left.Width = 0.5;
             table.Borders.Right.Width = 0.5;
@@ -1048,12 +1060,12 @@ namespace ezFIT.Reports
             {
                 // Manifest resource names are the default namespace plus the folder path,
                 // separated by dots. A wrong name throws, and the catch below swallows it.
-                byte[] imageArray = LoadEmbeddedResourceImage("ezHITConfig.images.report.InstrumentControlSystem-TrimmerMap.png");
+                byte[] imageArray = LoadEmbeddedResourceImage("ezFIT.images.report.InstrumentControlSystem-TrimmerMap.png");
                 // The image goes to MigraDoc as a "base64:" name, so no temporary file is written.
                 string tempFile = MigraDocFilenameFromByteArray(imageArray);
                 if (tempFile.Contains("base64"))
                 {
-                    Image image = aRootCell.AddImage(tempFile);
+                    Image image = aRootCell.AddImage(ImageSource.FromBinary(tempFile, () => imageArray));
                     image.Width = "6cm";
                 }
                 else
@@ -1077,7 +1089,7 @@ namespace ezFIT.Reports
                 string tempFile = MigraDocFilenameFromByteArray(imageArray);
                 if (tempFile.Contains("base64"))
                 {
-                    Image image = aRootCell.AddImage(tempFile);
+                    Image image = aRootCell.AddImage(ImageSource.FromBinary(tempFile, () => imageArray));
                     image.Width = "6cm";
                 }
                 else
@@ -1132,7 +1144,7 @@ namespace ezFIT.Reports
             document.DefaultPageSetup.LeftMargin = (Unit)"0.5cm";
             document.DefaultPageSetup.RightMargin = (Unit)"0.5cm";
             document.DefaultPageSetup.PageFormat = PageFormat.Letter;
-            document.DefaultPageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            document.DefaultPageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             // Page size is also set explicitly as 8.5 x 11 in, matching the Letter format.
             document.DefaultPageSetup.PageHeight = "11in";
             document.DefaultPageSetup.PageWidth = "8.5in";
@@ -1193,10 +1205,10 @@ namespace ezFIT.Reports
             targetParagraph = AddReportTimeStamp(targetSection);
 
             // Save Document in DDL format ...
-            MigraDoc.DocumentObjectModel.IO.DdlWriter writer = new MigraDoc.DocumentObjectModel.IO.DdlWriter(Path.Combine(Path.GetTempPath(), "ANSITestRpt.mdddl"));
+            MigraDocCore.DocumentObjectModel.IO.DdlWriter writer = new MigraDocCore.DocumentObjectModel.IO.DdlWriter(Path.Combine(Path.GetTempPath(), "ANSITestRpt.mdddl"));
             // The document is also written as DDL to a fixed file in the temp folder, overwritten
             // on each call. A failure here throws before the document is returned.
-            writer.WriteDocument(document); writer.Close();
+            writer.WriteDocument(document); writer.Dispose();
 
             return document;
         }
@@ -1211,7 +1223,7 @@ namespace ezFIT.Reports
         {
             // Always reads entries 0..2, so each of the three arrays needs at least three
             // elements.
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Left.Width = 0.5;
             table.Borders.Right.Width = 0.5;
@@ -1230,7 +1242,7 @@ namespace ezFIT.Reports
             row.HeadingFormat = true;
             row.Format.Alignment = ParagraphAlignment.Center;
             row.Format.Font.Bold = true;
-            row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             row.Cells[0].AddParagraph("THD");
             row.Cells[0].Format.Alignment = ParagraphAlignment.Left;
             row.Cells[1].AddParagraph("Freq");
@@ -1245,7 +1257,7 @@ namespace ezFIT.Reports
                 row.HeadingFormat = false;
                 row.Format.Alignment = ParagraphAlignment.Left;
                 row.Format.Font.Bold = false;
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Transparent;
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Transparent;
                 row.Cells[0].AddParagraph(string.Format("{0}", THD_Values[i]));
                 row.Cells[0].Format.Alignment = ParagraphAlignment.Right;
                 row.Cells[1].AddParagraph(string.Format("{0}", THD_Freqs[i]));

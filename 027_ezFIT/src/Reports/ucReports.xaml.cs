@@ -222,6 +222,13 @@ namespace ezFIT.Reports
 
         private void btnWebsite_Click(object sender, RoutedEventArgs e)
         {
+            // The company's website opens in the application's own browser window.
+            if (this.DataContext != null)
+            {
+                ezFIT.Tools.winWebBrowser l_Browser = new ezFIT.Tools.winWebBrowser() { Owner = Window.GetWindow(this) };
+                l_Browser.URL = ((TAppViewModel)this.DataContext).AppCustomization.Company.Website;
+                l_Browser.Show();
+            }
         }
 
         /// <summary>
@@ -672,7 +679,7 @@ namespace ezFIT.Reports
                         //Environments
                         for (int i = 1; i <= _Instruments[sid].MaxMemories; i++)
                         {
-                            string environment = TTypeTools.GetAutofitStringFromType(TAutofitEnvironment.Quiet);
+                            string environment = TTypeTools.GetAutofitStringFromType(TAutofitEnvironment.NormalWDRC);
                             if (_Instruments[sid].Parameters != null)
                             {
                                 if (_Instruments[sid].Parameters.Count > 0)
@@ -1076,7 +1083,7 @@ namespace ezFIT.Reports
 
                 // With no detected instruments, the instrument sections stay empty after the
                 // clears above.
-                if (_Fitting.DetectedResults != TDetectionResults.NotDetected)
+                if (_Fitting.DetectedResults != TInstrumentDetectedResults.None)
                 {
                     for (int i = 0; i < 2; i++)
                     {
@@ -1590,8 +1597,8 @@ namespace ezFIT.Reports
                 GenTableDataRow(tableInstrumentSettings, data);
                 data = new List<string>() { Localized.rsStyle, string.Format("{0}", AnInstrument.ParametersCustom["StyleID"].DisplayValue) };
                 GenTableDataRow(tableInstrumentSettings, data);
-                // The style-matrix row is left out for NoPowerSetup.
-                if (AnInstrument.PowerMatrix != TPowerMatrix.NoPowerSetup)
+                // The style-matrix row is left out when no power matrix is set.
+                if (AnInstrument.PowerMatrix != TPowerMatrix.None)
                 {
                     data = new List<string>() { Localized.rsStyleMatrix, string.Format("{0}", AnInstrument.PowerMatrix) };
                     GenTableDataRow(tableInstrumentSettings, data);

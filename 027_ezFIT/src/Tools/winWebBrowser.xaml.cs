@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Keys = JALTENIX.App.Types.Keys;
-
 namespace ezFIT.Tools
 {
 	/// <summary>

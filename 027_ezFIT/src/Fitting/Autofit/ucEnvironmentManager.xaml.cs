@@ -516,7 +516,7 @@ namespace ezFIT.Fitting.Autofit
 
                 try
                 {
-                    TBindingTools.BindControl(DataContext, chkSwitchAutoTelecoilLeft, chkSwitchAutoTelecoilRight, "AutoTelecoil", TParamType.Switch);
+                    TBindingTools.BindControl(DataContext, chkSwitchAutoTelecoilLeft, chkSwitchAutoTelecoilRight, "AutoTelecoil", TParamType.Config);
                     SubscribeToEvents();
                 }
                 catch

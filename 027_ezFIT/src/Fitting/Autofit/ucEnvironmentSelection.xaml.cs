@@ -1008,7 +1008,7 @@ namespace ezFIT.Fitting.Autofit
                     {
                         // WriteImmediately is switched off for the two reads and two writes. The
                         // finally block restores it even when an indexer throws.
-                        HI[(int)Side].WriteImmediately = TWriteImmediately.OFF;
+                        HI[(int)Side].WriteImmediately = TWriteImmediately.Off;
                         _a = HI[(int)Side].ParametersCustom[string.Format("EnvironmentMemory{0}", aMemA + 1), false].Value;
                         _b = HI[(int)Side].ParametersCustom[string.Format("EnvironmentMemory{0}", aMemB + 1), false].Value;
 

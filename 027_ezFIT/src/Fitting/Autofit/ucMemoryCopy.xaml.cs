@@ -361,12 +361,11 @@ namespace ezFIT.Fitting.Autofit
                         // panel stays open.
                         if (HI[(int)DestinationSide].CopyMemorySettings(HI[(int)SourceSide].ParametersMemoryObj, (short)SourceMem, (short)DestinationMem))
                         {
-                            // Added the Blank and Append to the EnvMem, because if the mem is not defined then the cust. par is also undefined. 
                             string toKey = string.Format("EnvironmentMemory{0}", DestinationMem + 1);
                             // Keys are 1-based while memory indices are 0-based. Index 2 reads
                             // "EnvironmentMemory3".
                             string fromKey = string.Format("EnvironmentMemory{0}", SourceMem + 1);
-                            HI[(int)DestinationSide].ParametersCustom[toKey, blank: false].Value = HI[(int)SourceSide].ParametersCustom[fromKey].Value;
+                            HI[(int)DestinationSide].ParametersCustom[toKey].Value = HI[(int)SourceSide].ParametersCustom[fromKey].Value;
 
                             // The event receives the selection before ClearAndResetLinks below
                             // resets the destination to the source.
@@ -409,8 +408,7 @@ namespace ezFIT.Fitting.Autofit
                 {
                     string paramKey = string.Format("EnvironmentMemory{0}", mem + 1);
 
-                    // Added the Blank and Append, because if the mem is not defined then the cust. par is also undefined. 
-                    HI[(int)toSide].ParametersCustom[paramKey, blank: false].Value = HI[(int)aSrcSide].ParametersCustom[paramKey].Value;
+                    HI[(int)toSide].ParametersCustom[paramKey].Value = HI[(int)aSrcSide].ParametersCustom[paramKey].Value;
                 }
                 HI[(int)SourceSide].ActiveMemory = SourceMem;
                 // The opposite aid's active memory changes only if that aid has the memory. For

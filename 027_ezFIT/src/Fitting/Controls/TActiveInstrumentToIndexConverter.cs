@@ -15,10 +15,10 @@ namespace ezFIT.Fitting.Controls
         {
             switch ((TActiveInstrumentSide)value)
             {
-                case TActiveInstrumentSide.isBinaural:
+                case TActiveInstrumentSide.Binaural:
                     return 0;
 
-                case TActiveInstrumentSide.isLeft:
+                case TActiveInstrumentSide.Left:
                     return 2;
 
                 // Right and any other side value give index 1.
@@ -32,14 +32,14 @@ namespace ezFIT.Fitting.Controls
             switch ((int)value)
             {
                 case 2:
-                    return TActiveInstrumentSide.isLeft;
+                    return TActiveInstrumentSide.Left;
 
                 case 0:
-                    return TActiveInstrumentSide.isBinaural;
+                    return TActiveInstrumentSide.Binaural;
 
                 // Any index but 0 or 2, including 1, yields right.
                 default:
-                    return TActiveInstrumentSide.isRight;
+                    return TActiveInstrumentSide.Right;
             }
         }
     }

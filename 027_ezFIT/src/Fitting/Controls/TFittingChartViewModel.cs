@@ -86,16 +86,14 @@ namespace ezFIT.Fitting.Controls
         /// This decides whether AC or BC titled series count as editable and which content type a
         /// selected point reports.
         /// </summary>
-        public TAudiogramContentType ContentTypeForMouseInput = TAudiogramContentType.Unmasked;
+        public TAudiogramContentType ContentTypeForMouseInput = TAudiogramContentType.AirConduction;
         public DataPoint SelectedDataPoint = new DataPoint();
         /// <summary>
-        /// DataPoint is a struct. Because these are fields, not properties, setting .X or .Y in
-        /// place changes the stored value. On a property, that assignment would act on a returned
-        /// copy and C# rejects it.
+        /// DataPoint is a read-only struct, so each change below assigns a whole new point.
         /// </summary>
-        DataPoint SelectedPointDragStart = new DataPoint() { X = 0, Y = 0 };    // dragging might deviate from snapped datapoint
-        DataPoint SelectedPointDragEnd = new DataPoint() { X = 0, Y = 0 };      // dragging might deviate from snapped datapoint
-        public DataPoint SelectedPointDragDisplacement = new DataPoint() { X = 0, Y = 0 }; // snapped x-value to selectedpoint's x-value and full point difference on y-value
+        DataPoint SelectedPointDragStart = new DataPoint(0, 0);    // dragging might deviate from snapped datapoint
+        DataPoint SelectedPointDragEnd = new DataPoint(0, 0);      // dragging might deviate from snapped datapoint
+        public DataPoint SelectedPointDragDisplacement = new DataPoint(0, 0); // snapped x-value to selectedpoint's x-value and full point difference on y-value
 
         public TFittingChartViewModel(TSide aSide)
         {
@@ -234,7 +232,7 @@ namespace ezFIT.Fitting.Controls
                     LineStyle = LineStyle.Dash,
                     StrokeThickness = 3,
                     Color = OxyColors.LightGray,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -249,7 +247,7 @@ namespace ezFIT.Fitting.Controls
                     LineStyle = LineStyle.Dash,
                     StrokeThickness = 3,
                     Color = OxyColors.Gray,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -264,7 +262,7 @@ namespace ezFIT.Fitting.Controls
                     LineStyle = LineStyle.Dash,
                     StrokeThickness = 3,
                     Color = OxyColors.Black,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -279,7 +277,7 @@ namespace ezFIT.Fitting.Controls
                     YAxisKey = outputdBSPLAxis.Key,
                     LineStyle = LineStyle.Solid,
                     StrokeThickness = 3,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -302,7 +300,7 @@ namespace ezFIT.Fitting.Controls
                     Title = string.Format("{0}: {1} (80 dB)", Resources.rsInputResponse, Resources.rsLoud),
                     LineStyle = LineStyle.Solid,
                     StrokeThickness = 3,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -324,7 +322,7 @@ namespace ezFIT.Fitting.Controls
                     Title = string.Format("{0}: {1} (60 dB)", Resources.rsInputResponse,Resources.rsAverage),
                     LineStyle = LineStyle.Solid,
                     StrokeThickness = 3,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -346,7 +344,7 @@ namespace ezFIT.Fitting.Controls
                     Title = string.Format("{0}: {1} (40 dB)", Resources.rsInputResponse, Resources.rsSoft),
                     LineStyle = LineStyle.Solid,
                     StrokeThickness = 3,
-                    Smooth = true,
+                    InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                     TrackerFormatString = "{0}\n{1}: {2:N3}\n{3}: {4:N0}",
                     CanTrackerInterpolatePoints = false
                 };
@@ -430,9 +428,8 @@ namespace ezFIT.Fitting.Controls
                     // at the selected point's X. For example, 37.6 gives 38.
                     this.SelectedPointDragStart = NormalizeDataPoint(this.SelectedDataPoint, aLineSeries.Points[indexOfPointToMove], SnapToCurrentXValueOnly, false);
                     this.SelectedPointDragEnd = this.SelectedPointDragStart;
-                    this.SelectedPointDragDisplacement.X = SelectedPointDragStart.X;
                     // The displacement is zero at the start of a drag, because end equals start.
-                    this.SelectedPointDragDisplacement.Y = SelectedPointDragEnd.Y - SelectedPointDragStart.Y;
+                    this.SelectedPointDragDisplacement = new DataPoint(SelectedPointDragStart.X, SelectedPointDragEnd.Y - SelectedPointDragStart.Y);
 
                     FittingChartModel.InvalidatePlot(false);
                     e.Handled = true;
@@ -452,12 +449,10 @@ namespace ezFIT.Fitting.Controls
                     // X is held at the point's own X, so a drag only changes gain, rounded to
                     // whole dB. For example, 42.5 becomes 43.
                     aLineSeries.Points[indexOfPointToMove] = NormalizeDataPoint(aLineSeries.InverseTransform(e.Position), aLineSeries.Points[indexOfPointToMove], SnapToCurrentXValueOnly, false);
-                    this.SelectedPointDragEnd.X = aLineSeries.Points[indexOfPointToMove].X;
-                    this.SelectedPointDragEnd.Y = aLineSeries.Points[indexOfPointToMove].Y;
-                    this.SelectedPointDragDisplacement.X = SelectedPointDragStart.X;
+                    this.SelectedPointDragEnd = aLineSeries.Points[indexOfPointToMove];
                     // Example: a start of 30 dB and a current Y of 45 dB give a displacement of
                     // (start X, 15).
-                    this.SelectedPointDragDisplacement.Y = SelectedPointDragEnd.Y - SelectedPointDragStart.Y;
+                    this.SelectedPointDragDisplacement = new DataPoint(SelectedPointDragStart.X, SelectedPointDragEnd.Y - SelectedPointDragStart.Y);
 
                     // Annotations are rebuilt on every move so the value labels follow the dragged
                     // point.
@@ -530,8 +525,7 @@ namespace ezFIT.Fitting.Controls
         {
             if (this.SelectedPointDragDisplacement.IsDefined())
             {
-                SelectedPointDragDisplacement.X = this.SelectedPointDragStart.X;
-                this.SelectedPointDragDisplacement.Y = this.SelectedPointDragEnd.Y - this.SelectedPointDragStart.Y;
+                SelectedPointDragDisplacement = new DataPoint(SelectedPointDragStart.X, SelectedPointDragEnd.Y - SelectedPointDragStart.Y);
             }
 
             return this.SelectedPointDragDisplacement;
@@ -598,7 +592,7 @@ namespace ezFIT.Fitting.Controls
                             Color = OxyColors.Red,
                             MarkerFill = OxyColors.Transparent,
                             StrokeThickness = 0,
-                            Smooth = true,
+                            InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline,
                         };
                         // The lower edge runs 10, 20, 20 and 5 dB and the upper edge 40, 50, 50
                         // and 35 dB, so the band is 30 dB wide at every frequency.
@@ -649,7 +643,7 @@ namespace ezFIT.Fitting.Controls
                 IsSideValid = false;
             }
 
-            if ((aLineSeries.Title.Contains("AC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.Unmasked) == 0)) || (aLineSeries.Title.Contains("BC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.Masked) == 0)))
+            if ((aLineSeries.Title.Contains("AC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.AirConduction) == 0)) || (aLineSeries.Title.Contains("BC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.BoneConduction) == 0)))
             {
                 IsTypeValid = true;
             }
@@ -680,16 +674,16 @@ namespace ezFIT.Fitting.Controls
 
         private TAudiogramContentType GetSelectedDataPointContentType(LineSeries aLineSeries, TSide aSide)
         {
-            if (aLineSeries.Title.Contains("AC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.Unmasked) == 0))
+            if (aLineSeries.Title.Contains("AC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.AirConduction) == 0))
             {
-                return TAudiogramContentType.Unmasked;
+                return TAudiogramContentType.AirConduction;
             }
-            else if (aLineSeries.Title.Contains("BC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.Masked) == 0))
+            else if (aLineSeries.Title.Contains("BC") && (ContentTypeForMouseInput.CompareTo(TAudiogramContentType.BoneConduction) == 0))
             {
-                return TAudiogramContentType.Masked;
+                return TAudiogramContentType.BoneConduction;
             }
 
-            return TAudiogramContentType.Unknown;
+            return TAudiogramContentType.Undefined;
         }
 
         /// <summary>
@@ -981,57 +975,57 @@ namespace ezFIT.Fitting.Controls
             // Snap to supported frequency (0.25 to 8 kHz) and acoustic gain levels (5 dB grid)
             if (xValue <= 0.375)
             {
-                Freq = TFreq10.F250Hz;
+                Freq = TFreq10.Freq0250;
                 xValueCorrected = 0.25;
             }
             else if (xValue <= 0.625)
             {
-                Freq = TFreq10.F500Hz;
+                Freq = TFreq10.Freq0500;
                 xValueCorrected = 0.5;
             }
             else if (xValue <= 0.875)
             {
-                Freq = TFreq10.F750Hz;
+                Freq = TFreq10.Freq0750;
                 xValueCorrected = 0.75;
             }
             else if (xValue <= 1.25)
             {
-                Freq = TFreq10.F1kHz;
+                Freq = TFreq10.Freq1000;
                 xValueCorrected = 1;
             }
             else if (xValue <= 1.75)
             {
-                Freq = TFreq10.F1500Hz;
+                Freq = TFreq10.Freq1500;
                 xValueCorrected = 1.5;
             }
             else if (xValue <= 2.5)
             {
-                Freq = TFreq10.F2kHz;
+                Freq = TFreq10.Freq2000;
                 xValueCorrected = 2;
             }
             else if (xValue <= 3.5)
             {
-                Freq = TFreq10.F3kHz;
+                Freq = TFreq10.Freq3000;
                 xValueCorrected = 3;
             }
             else if (xValue <= 5)
             {
-                Freq = TFreq10.F4kHz;
+                Freq = TFreq10.Freq4000;
                 xValueCorrected = 4;
             }
             else if (xValue <= 7.0)
             {
-                Freq = TFreq10.F6kHz;
+                Freq = TFreq10.Freq6000;
                 xValueCorrected = 6;
             }
             else if (xValue <= 8)
             {
-                Freq = TFreq10.F8kHz;
+                Freq = TFreq10.Freq8000;
                 xValueCorrected = 8;
             }
             else
             {
-                Freq = TFreq10.F8kHz;
+                Freq = TFreq10.Freq8000;
                 xValueCorrected = 8;
             }
 

@@ -215,7 +215,7 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSide)
             {
-                case TSide.LEFT:
+                case TSide.Left:
                     // Column 1 holds the left slider and column 0 the right one. The width is
                     // copied before column 1 shrinks; in the reverse order, column 0 would receive
                     // the 1-pixel width.
@@ -223,7 +223,7 @@ namespace ezFIT.Fitting.Controls
 
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(1, GridUnitType.Pixel);
                     break;
-                case TSide.RIGHT:
+                case TSide.Right:
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
 
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Pixel);

@@ -246,7 +246,7 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSide)
             {
-                case TSide.LEFT:
+                case TSide.Left:
                     // Column 2 holds the left slider and column 0 the right one, with the 10-pixel
                     // spacer in column 1 between them. The width is copied before column 2
                     // shrinks; otherwise column 0 would get 1 pixel. The spacer keeps its width
@@ -258,7 +258,7 @@ namespace ezFIT.Fitting.Controls
                     this.lblEastLeft.Visibility = System.Windows.Visibility.Hidden;
                     this.lblEastRight.Visibility = System.Windows.Visibility.Hidden;
                     break;
-                case TSide.RIGHT:
+                case TSide.Right:
                     this.grdControlLayoutRoot.ColumnDefinitions[2].Width = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Pixel);
                     this.lblWestLeft.Visibility = System.Windows.Visibility.Hidden;

@@ -24,7 +24,7 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSide)
             {
-                case TSide.LEFT:
+                case TSide.Left:
                     // The slot is picked by the enum's numeric value, so a TSide outside 0..1
                     // throws IndexOutOfRangeException.
                     this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[1].Width;
@@ -33,7 +33,7 @@ namespace ezFIT.Fitting.Controls
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(0.1, GridUnitType.Pixel);
                     this.txtLeft.Visibility = Visibility.Hidden;
                     break;
-                case TSide.RIGHT:
+                case TSide.Right:
                     this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = this._OriginalColumnWidth[0];
 
@@ -54,10 +54,10 @@ namespace ezFIT.Fitting.Controls
                 // Only the left instrument was found, so the right-ear column, column 0, is
                 // collapsed.
                 case TInstrumentDetectedResults.LEFT:
-                    this.CollapseSide(TSide.RIGHT);
+                    this.CollapseSide(TSide.Right);
                     break;
                 case TInstrumentDetectedResults.RIGHT:
-                    this.CollapseSide(TSide.LEFT);
+                    this.CollapseSide(TSide.Left);
                     break;
                 default:
                     break;

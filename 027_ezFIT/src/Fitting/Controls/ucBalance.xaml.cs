@@ -64,7 +64,7 @@ public partial class ucBalance : UserControl
     {
         get
         {
-            TSide ValidSide = TSide.Undefined;
+            TSide ValidSide = TSide.Unknown;
 
             if (this.DataContext != null && this.DataContext is TFittingViewModel)
             {

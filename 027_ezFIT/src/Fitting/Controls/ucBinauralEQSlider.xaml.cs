@@ -1,8 +1,5 @@
-using JALTENIX.Fitting.Fit.BusinessLogic;
 using JALTENIX.App.Types;
 using JALTENIX.App.Localization;
-using JALTENIX.Fitting.Catalog.DataModel;
-using JALTENIX.Fitting.Catalog.BusinessLogic;
 using JALTENIX.Products.Specifications;
 using JALTENIX.App.ViewModel;
 using Microsoft.Win32;
@@ -10,26 +7,18 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using JALTENIX.Fitting.Database.Fit;
-using JALTENIX.Fitting.Database;
 using System.Windows.Controls.Primitives;
 using System.Windows.Ink;
 
-using ezFIT.Fitting.Windows;
 
 
-using ezFIT.BusinessLogic;
-using ezFIT.BusinessLogic.Tools;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
 
 using System.Xml.Serialization;
 using JALTENIX.Instrument.Circuit;
-using JALTENIX.Fitting.Database.Circuit;
 using System.Windows.Input;
-using ezFIT.Fitting.Fit.Controls;
 using JALTENIX.Fitting;
-using JALTENIX.Fitting.Database.Devices;
 
 
 namespace ezFIT.Fitting.Controls

@@ -730,7 +730,7 @@ namespace ezFIT.Fitting.Controls
                 // Earlier parameters in a group change under OnUpdate. The mode switches to
                 // OnChange just before the group's final parameter, so only that last step runs
                 // under OnChange.
-                HI[side].WriteImmediately = TWriteImmediately.OnUpdate;
+                HI[side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                 // The switch to OnChange for groups 1 and 2 needs the matching group flag. When
                 // All is pressed, only group 3 switches, and only with six or more channels.
                 if (IsChGroup1 | IsChGroupAll)
@@ -787,7 +787,7 @@ namespace ezFIT.Fitting.Controls
             // decrements
             {
                 // Same sequence as the increment branch, with DecrementBy.
-                HI[side].WriteImmediately = TWriteImmediately.OnUpdate;
+                HI[side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                 if (IsChGroup1 | IsChGroupAll)
                 {
                     HI[side].ParametersMemory["C1_" + ParamCategoryName].DecrementBy(1);

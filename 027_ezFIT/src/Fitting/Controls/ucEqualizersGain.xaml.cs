@@ -399,7 +399,7 @@ namespace ezFIT.Fitting.Controls
             EQGroup.RemoveAll(Param => HI[side].ParametersMemory[Param] == null);
 
             // disable writing to iic per parameter
-            HI[side].WriteImmediately = TWriteImmediately.Always;
+            HI[side].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
             // Each click moves every band in the group by one step in the same direction.
             Action<TParameter> AdjustEQBand = IsIncrement ? (Param => Param.IncrementBy(1)) : (Action<TParameter>)(Param => Param.DecrementBy(1));
@@ -408,7 +408,7 @@ namespace ezFIT.Fitting.Controls
             {
                 // enable writing single parameters to iic after last adjustment
                 if (i == EQGroup.Count - 1)
-                    HI[side].WriteImmediately = TWriteImmediately.EnableSingleParam;
+                    HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                 
                 AdjustEQBand(HI[side].ParametersMemory[EQGroup[i]]);
             }

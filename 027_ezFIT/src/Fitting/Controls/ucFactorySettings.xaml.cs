@@ -740,7 +740,7 @@ namespace ezFIT.Fitting.Controls
                 // everything else is right. The same holds for "Shipping" against the standard
                 // defaults.
                 TSide side = ((sender as Button).Name.Contains("Left")) ? TSide.Left : TSide.Right;
-                TInstrumentDefaultsType aDefaultType = (((sender as Button).Name.Contains("Shipping")) ? TInstrumentDefaultsType.ShippingDefault : TInstrumentDefaultsType.Standard);
+                TInstrumentDefaultsType aDefaultType = (((sender as Button).Name.Contains("Shipping")) ? TInstrumentDefaultsType.Shipping : TInstrumentDefaultsType.None);
 
                 switch (side)
                 {
@@ -757,6 +757,36 @@ namespace ezFIT.Fitting.Controls
 
 
         /// <summary>
+        /// Offers the products in ucSwitchProduct, in a dialog of its own.
+        /// </summary>
+        private void btnSwitchProduct_Click(object sender, RoutedEventArgs e)
+        {
+            ucSwitchProduct ctrlSwitchProduct = new ucSwitchProduct();
+            ctrlSwitchProduct.cbxProduct.ItemsSource = Enum.GetValues(typeof(TProductID)).Cast<TProductID>().Distinct();
+            ctrlSwitchProduct.AddHandler(ucSwitchProduct.SwitchProductEvent, new ucSwitchProduct.SwitchProductRoutedEventHandler(ctrlSwitchProduct_SwitchProduct));
+            new Window() { Content = ctrlSwitchProduct, Title = lblSwitchProduct.Text, SizeToContent = SizeToContent.WidthAndHeight, Owner = Window.GetWindow(this) }.ShowDialog();
+        }
+
+        /// <summary>
+        /// The chosen product is simulated on each detected side (simulation only), then the product
+        /// style list is bound again for its display names.
+        /// </summary>
+        private void ctrlSwitchProduct_SwitchProduct(object sender, ucSwitchProduct.SwitchProductRoutedEventArgs e)
+        {
+            Window.GetWindow((DependencyObject)sender).Close();
+            TFittingViewModel lFittingViewModel = DataContext as TFittingViewModel;
+            if (lFittingViewModel != null && lFittingViewModel.Fitting.IsSimulation)
+            {
+                if (DetectedSide != TInstrumentDetectedResults.RightInstrument)
+                    lFittingViewModel.Fitting.SelectedProductIDLeft = e.ProductID;
+                if (DetectedSide != TInstrumentDetectedResults.LeftInstrument)
+                    lFittingViewModel.Fitting.SelectedProductIDRight = e.ProductID;
+                lFittingViewModel.cmdSimulateInstrument(false);
+                BindControlProdStyleList(DataContext, ctrlProdStyle);
+            }
+        }
+
+        /// <summary>
         /// Event Handler for onclick of the reset datalog. 
         /// </summary>
         private void btnResetDatalog_Click(object sender, RoutedEventArgs e)
@@ -768,8 +798,10 @@ namespace ezFIT.Fitting.Controls
                 switch (((sender as Button).Name.Contains("Left")) ? TSide.Left : TSide.Right)
                 {
                     case TSide.Left:
+                        HI[(int)TSide.Left].Circuit.ResetDatalog();
                         break;
                     case TSide.Right:
+                        HI[(int)TSide.Right].Circuit.ResetDatalog();
                         break;
                 }
             }

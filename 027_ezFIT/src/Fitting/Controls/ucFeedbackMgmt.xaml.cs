@@ -186,29 +186,29 @@ namespace ezFIT.Fitting.Controls
                 UInt16 tmpActiveMemoryLeft = ((TFittingViewModel)this.DataContext).Fitting.Instruments[0].ActiveMemory;
                 UInt16 tmpActiveMemoryRight = ((TFittingViewModel)this.DataContext).Fitting.Instruments[1].ActiveMemory;
 
-                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Min != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Min != null)
                 {
-                    anElement.MinimumLeft = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Min;
+                    anElement.MinimumLeft = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Min;
                 }
-                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Min != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Min != null)
                 {
-                    anElement.MinimumRight = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Min;
+                    anElement.MinimumRight = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Min;
                 }
-                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Max != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Max != null)
                 {
-                    anElement.MaximumLeft = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Max;
+                    anElement.MaximumLeft = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Max;
                 }
-                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Max != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Max != null)
                 {
-                    anElement.MaximumRight = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Max;
+                    anElement.MaximumRight = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Max;
                 }
-                if (((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft] != null)
+                if (((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft] != null)
                 {
-                    anElement.ValueLeft = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft];
+                    anElement.ValueLeft = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft];
                 }
-                if (((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Values)[tmpActiveMemoryRight] != null)
+                if (((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Values)[tmpActiveMemoryRight] != null)
                 {
-                    anElement.ValueRight = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Values)[tmpActiveMemoryRight];
+                    anElement.ValueRight = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Values)[tmpActiveMemoryRight];
                 }
             }
             _IsInitializingElements = false;
@@ -241,16 +241,16 @@ namespace ezFIT.Fitting.Controls
                 if (aSide == TInstrumentDetectedResults.Left ||
                     aSide == TInstrumentDetectedResults.Both)
                 {
-                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Min = anElement.MinimumLeft;
-                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Max = anElement.MaximumLeft;
-                    ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft] = (object)anElement.ValueLeft;
+                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Min = anElement.MinimumLeft;
+                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Max = anElement.MaximumLeft;
+                    ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][tmpKey].Values)[tmpActiveMemoryLeft] = (object)anElement.ValueLeft;
                 }
                 if (aSide == TInstrumentDetectedResults.Right ||
                     aSide == TInstrumentDetectedResults.Both)
                 {
-                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Min = anElement.MinimumRight;
-                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Max = anElement.MaximumRight;
-                    ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TSide.Right][tmpKey].Values)[tmpActiveMemoryRight] = (object)anElement.ValueRight;
+                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Min = anElement.MinimumRight;
+                    ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Max = anElement.MaximumRight;
+                    ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Values)[tmpActiveMemoryRight] = (object)anElement.ValueRight;
                 }
             }
         }

@@ -1102,27 +1102,27 @@ namespace ezFIT.Fitting.Controls
             //8kHz	        8
 
             if (xValue <= 0.25 + ((0.50 - 0.25) / 2))
-                Freq = TFreq10.Freq250Hz;
+                Freq = TFreq10.Freq0250;
             else if (xValue <= 0.50 + ((0.75 - 0.50) / 2))
-                Freq = TFreq10.Freq500Hz;
+                Freq = TFreq10.Freq0500;
             else if (xValue <= 0.75 + ((1.00 - 0.75) / 2))
-                Freq = TFreq10.Freq750Hz;
+                Freq = TFreq10.Freq0750;
             else if (xValue <= 1.00 + ((1.50 - 1.00) / 2))
-                Freq = TFreq10.Freq1000Hz;
+                Freq = TFreq10.Freq1000;
             else if (xValue <= 1.50 + ((2.00 - 1.50) / 2))
-                Freq = TFreq10.Freq1500Hz;
+                Freq = TFreq10.Freq1500;
             else if (xValue <= 2.00 + ((3.00 - 2.00) / 2))
-                Freq = TFreq10.Freq2000Hz;
+                Freq = TFreq10.Freq2000;
             else if (xValue <= 3.00 + ((4.00 - 3.00) / 2))
-                Freq = TFreq10.Freq3000Hz;
+                Freq = TFreq10.Freq3000;
             else if (xValue <= 4.00 + ((6.00 - 4.00) / 2))
-                Freq = TFreq10.Freq4000Hz;
+                Freq = TFreq10.Freq4000;
             else if (xValue <= 6.00 + ((8.00 - 6.00) / 2))
-                Freq = TFreq10.Freq6000Hz;
+                Freq = TFreq10.Freq6000;
             else if (xValue <= 8.00)
-                Freq = TFreq10.Freq8000Hz;
+                Freq = TFreq10.Freq8000;
             else
-                Freq = TFreq10.Freq8000Hz;
+                Freq = TFreq10.Freq8000;
 
             // Rounds half away from zero first, so 12.5 becomes 13 and -2.5 becomes -3. The value
             // is then snapped to a multiple of 5.

@@ -156,11 +156,11 @@ namespace ezFIT.Fitting.Controls
         {
             switch (TTypeTools.GetPrescriptionTypeFromString(aSelectedPrescription))
             {
-                case TPrescriptionType.JALTENIXSound:
-                case TPrescriptionType.POGO:
-                case TPrescriptionType.Adaptive:
-                case TPrescriptionType.NAL:
-                case TPrescriptionType.PLFitting:
+                case TPrescriptionType.FIG6WelnedorV1:
+                case TPrescriptionType.FIG6WelnedorV2:
+                case TPrescriptionType.FIG6WelnedorV3:
+                case TPrescriptionType.NALNL1:
+                case TPrescriptionType.DSLV5Ped:
                     break;
             }
 

@@ -65,7 +65,7 @@ namespace ezFIT.Fitting.Controls
         {
             get
             {
-                TSide side = TSide.LeftSide;
+                TSide side = TSide.Left;
                 if (this.DataContext != null && this.DataContext is TFittingViewModel)
                 {
                     side = ((TFittingViewModel)this.DataContext).GetValidSide();

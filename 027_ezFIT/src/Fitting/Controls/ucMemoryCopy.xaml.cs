@@ -11,10 +11,8 @@ namespace ezFIT.Fitting.Controls
 	using JALTENIX.App.Types;
 	using System.Windows.Input;
 	using System.Windows.Media;
-	using JALTENIX.App.Tools.Tools;
 	using JALTENIX.App.Logging;
 	using Petzold.Media2D;
-	using ezFIT.Commands;
 	using JALTENIX.App.ViewModel;
 
 	/// <summary>

@@ -36,7 +36,9 @@ namespace ezFIT.Fitting.Controls
 
         private void btnOk_Click(Object sender, RoutedEventArgs e)
         {
-            this.RaiseEvent(new RoutedEventArgs(ucSwitchProduct.SwitchProductEvent));
+            // Nothing is raised until a product is chosen.
+            if (cbxProduct.SelectedItem is TProductID)
+                this.RaiseEvent(new SwitchProductRoutedEventArgs(ucSwitchProduct.SwitchProductEvent, (TProductID)cbxProduct.SelectedItem));
         }
     }
 }

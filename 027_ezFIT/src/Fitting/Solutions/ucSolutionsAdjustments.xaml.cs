@@ -72,12 +72,12 @@ namespace ezFIT.Fitting.Solutions {
             // Only names containing "Right" give TSide.Right, so the Left and Both buttons both
             // report TSide.Left.
             TSide side = ((Button)sender).Name.Contains("Right") ? TSide.Right : TSide.Left;
-            ClickedApplyStepEvent(side, GetSelectedItemIndex((Button) sender), TSolutionAdjustmentType.Apply);
+            ClickedApplyStepEvent(side, GetSelectedItemIndex((Button) sender), TSolutionAdjustmentType.ApplyStep);
         }
 
         private void btnUndoStep_Click(object sender, RoutedEventArgs e) {            
             TSide side = ((Button)sender).Name.Contains("Right") ? TSide.Right : TSide.Left;
-            ClickedUndoStepEvent(side, GetSelectedItemIndex((Button)sender), TSolutionAdjustmentType.Undo);
+            ClickedUndoStepEvent(side, GetSelectedItemIndex((Button)sender), TSolutionAdjustmentType.UndoStep);
 
         }
 

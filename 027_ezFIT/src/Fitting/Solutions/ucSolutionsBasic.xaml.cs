@@ -4,16 +4,11 @@ using ezFIT.Patient;
 using ezFIT.Fitting;
 using ezFIT.Properties;
 using JALTENIX.Patient.PatientInfo;
-using JALTENIX.Patient.AudiologicalInfo.Interface;
 using JALTENIX.Fitting;
 using JALTENIX.Products.Specifications;
 using JALTENIX.Instrument.Circuit;
 using JALTENIX.App.Types;
-using ezFIT.Fitting.Prescriptions;
 using JALTENIX.Fitting.Prescriptions;
-using JALTENIX.Fitting.Prescriptions.Calculator;
-using JALTENIX.Fitting.Prescriptions.MultiSound;
-using ezFIT.Fitting.Prescriptions.MultiSound;
 using ezFIT.Fitting.Controls;
 
 namespace ezFIT.Fitting.Solutions

@@ -304,22 +304,24 @@ namespace ezFIT.Fitting.Solutions
 
                     switch (Params[i].ParamType)
                     {
+                        // The solutions list marks its rows Byte; they are memory parameters.
+                        case TParamType.Byte:
                         case TParamType.Memory:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
                                     if (HI[(int)aSide].ParametersMemory[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
                                     if (HI[(int)aSide].ParametersMemory[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersMemory[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].Value = Params[i].ParamValue;
@@ -333,19 +335,19 @@ namespace ezFIT.Fitting.Solutions
                         case TParamType.Config:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].Value = Params[i].ParamValue;
@@ -359,19 +361,19 @@ namespace ezFIT.Fitting.Solutions
                         case TParamType.Custom:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].Value = Params[i].ParamValue;
@@ -406,10 +408,12 @@ namespace ezFIT.Fitting.Solutions
 
                     switch (Params[i].ParamType)
                     {
+                        // The solutions list marks its rows Byte; they are memory parameters.
+                        case TParamType.Byte:
                         case TParamType.Memory:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
                                     // Undo reverses the step's operation: an Increment is undone
                                     // with DecrementBy of the same ParamValue, and a Decrement
                                     // with IncrementBy. A step that raised a value by 2 is lowered
@@ -419,13 +423,13 @@ namespace ezFIT.Fitting.Solutions
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
                                     if (HI[(int)aSide].ParametersMemory[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersMemory[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersMemory[Params[i].ParamName].Value = Params[i].ParamValue;
@@ -439,21 +443,21 @@ namespace ezFIT.Fitting.Solutions
                         case TParamType.Config:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
 
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
 
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersConfig[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersConfig[Params[i].ParamName].Value = Params[i].ParamValue;
@@ -467,21 +471,21 @@ namespace ezFIT.Fitting.Solutions
                         case TParamType.Custom:
                             switch (Params[i].ParamOperation)
                             {
-                                case TSolutionParamOperation.Increment:
+                                case TSolutionParamOperation.Increase:
 
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].DecrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Decrement:
+                                case TSolutionParamOperation.Decrease:
 
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].IncrementBy(Params[i].ParamValue);
                                     }
                                     break;
-                                case TSolutionParamOperation.Assign:
+                                case TSolutionParamOperation.Set:
                                     if (HI[(int)aSide].ParametersCustom[Params[i].ParamName] != null)
                                     {
                                         HI[(int)aSide].ParametersCustom[Params[i].ParamName].Value = Params[i].ParamValue;

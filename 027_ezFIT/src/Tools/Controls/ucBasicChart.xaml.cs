@@ -146,7 +146,7 @@ namespace ezFIT.Tools.Controls
             {
                 // When Side excludes the left ear the line is cleared instead of drawn, so a line
                 // left from an earlier Side disappears.
-                if (uccc.Side == TAudiogramSide.Left || uccc.Side == TAudiogramSide.Binaural)
+                if (uccc.Side == TAudiogramSide.Left || uccc.Side == TAudiogramSide.Both)
                 {
                     uccc.DrawAudiogram(TSide.Left);
                 }
@@ -171,7 +171,7 @@ namespace ezFIT.Tools.Controls
             ucBasicChart uccc = source as ucBasicChart;
             if (e.NewValue != null)
             {
-                if (uccc.Side == TAudiogramSide.Right || uccc.Side == TAudiogramSide.Binaural)
+                if (uccc.Side == TAudiogramSide.Right || uccc.Side == TAudiogramSide.Both)
                 {
                     uccc.DrawAudiogram(TSide.Right);
                 }
@@ -208,7 +208,7 @@ namespace ezFIT.Tools.Controls
 
                 // The in-place copy does not fire OnAudiogramLeftPropertyChanged, so the redraw
                 // has to happen here.
-                if (uccc.Side == TAudiogramSide.Left || uccc.Side == TAudiogramSide.Binaural)
+                if (uccc.Side == TAudiogramSide.Left || uccc.Side == TAudiogramSide.Both)
                 {
                     uccc.DrawAudiogram(TSide.Left);
                 }
@@ -239,7 +239,7 @@ namespace ezFIT.Tools.Controls
                     uccc.AudiogramRight[i] = uccc.AudiogramRightList[i];
                 }
 
-                if (uccc.Side == TAudiogramSide.Right || uccc.Side == TAudiogramSide.Binaural)
+                if (uccc.Side == TAudiogramSide.Right || uccc.Side == TAudiogramSide.Both)
                 {
                     uccc.DrawAudiogram(TSide.Right);
                 }
@@ -252,7 +252,7 @@ namespace ezFIT.Tools.Controls
         #endregion
 
         /// <summary>
-        /// Side values not listed here, such as Both, leave both lines as they are.
+        /// Both draws both lines, None clears both.
         /// </summary>
         public void DrawAudiogram()
         {
@@ -261,7 +261,7 @@ namespace ezFIT.Tools.Controls
                 case TAudiogramSide.None: { this.ClearAudiogram(TSide.Left); this.ClearAudiogram(TSide.Right); break; }
                 case TAudiogramSide.Left: { this.DrawAudiogram(TSide.Left); this.ClearAudiogram(TSide.Right); break; }
                 case TAudiogramSide.Right: { this.ClearAudiogram(TSide.Left); this.DrawAudiogram(TSide.Right); break; }
-                case TAudiogramSide.Binaural: { this.DrawAudiogram(TSide.Left); this.DrawAudiogram(TSide.Right); break; }
+                case TAudiogramSide.Both: { this.DrawAudiogram(TSide.Left); this.DrawAudiogram(TSide.Right); break; }
             }
         }
 
@@ -294,10 +294,10 @@ namespace ezFIT.Tools.Controls
                 {
                     switch ((TFreq10)f)
                     {
-                        case TFreq10.Hz025:
-                        case TFreq10.Hz100:
-                        case TFreq10.Hz300:
-                        case TFreq10.Hz800:
+                        case TFreq10.Freq0250:
+                        case TFreq10.Freq1000:
+                        case TFreq10.Freq3000:
+                        case TFreq10.Freq8000:
                             {
                                 break;
                             }
@@ -438,7 +438,7 @@ namespace ezFIT.Tools.Controls
                         DrawFittingRange(TAudiogramSide.Right);
                         break;
                     }
-                case TAudiogramSide.Binaural:
+                case TAudiogramSide.Both:
                     {
                         DrawFittingRange(TAudiogramSide.Both);
                         break;
@@ -497,10 +497,10 @@ namespace ezFIT.Tools.Controls
                 {
                     switch ((TFreq10)f)
                     {
-                        case TFreq10.Hz025:
-                        case TFreq10.Hz100:
-                        case TFreq10.Hz300:
-                        case TFreq10.Hz800:
+                        case TFreq10.Freq0250:
+                        case TFreq10.Freq1000:
+                        case TFreq10.Freq3000:
+                        case TFreq10.Freq8000:
                             {
                                 break;
                             }
@@ -527,10 +527,10 @@ namespace ezFIT.Tools.Controls
                 {
                     switch ((TFreq10)f)
                     {
-                        case TFreq10.Hz025:
-                        case TFreq10.Hz100:
-                        case TFreq10.Hz300:
-                        case TFreq10.Hz800:
+                        case TFreq10.Freq0250:
+                        case TFreq10.Freq1000:
+                        case TFreq10.Freq3000:
+                        case TFreq10.Freq8000:
                             {
                                 break;
                             }

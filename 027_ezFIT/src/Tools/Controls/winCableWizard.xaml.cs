@@ -44,10 +44,10 @@ namespace ezFIT.Tools.Controls
             SelectedProgBoxSpec.ProgInterfaceType = TProgInterfaceType.EZprog;
 
             THousingSpecification housingSpec = new THousingSpecification();
-            housingSpec.ID = THousingID.ezNoProgBox;
+            housingSpec.ID = THousingID.HA_NOT_INSTALLED;
 
             TProductSpecification productSpec = new TProductSpecification();
-            productSpec.ProductID = TProductID.ezNone;
+            productSpec.ProductID = TProductID.PRODUCTID_NONE;
         }
 
         private void Window_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)

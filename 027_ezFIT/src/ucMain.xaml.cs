@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using JALTENIX.App.Customization;
+using JALTENIX.App.Logging;
+using JALTENIX.App.Tools;
+using JALTENIX.App.Types;
+using JALTENIX.App.ViewModel;
+using JALTENIX.Fitting;
+using JALTENIX.Instrument.Circuit;
+using JALTENIX.Patient.AudiologicalInfo;
+using ezFIT.Fitting;
+using ezFIT.Products;
+using ezFIT.Tools.Controls;
+
+namespace ezFIT
+{
+    /// <summary>
+    /// The shell that winMain shows. It creates the view model, hands it to the top-level screens
+    /// (patients, products, fitting with its navigation, reports, options) and answers the events
+    /// those screens raise for their host.
+    /// </summary>
+    public partial class ucMain : UserControl
+    {
+        /// <summary>
+        /// The brand comes from the AppCustomCompany setting. The patient screen starts on its
+        /// search panel (or a new patient when there are none) before it is first shown.
+        /// </summary>
+        public ucMain()
+        {
+            TAppLog.LogMessage("ucMain.ctor", "Start.");
+            InitializeComponent();
+
+            TAppCustomization l_Customization = new TAppCustomization();
+            l_Customization.RetrieveCompany(ezFIT.Properties.Settings.Default.AppCustomCompany);
+            AppVM = new TAppViewModel(l_Customization.Company.Code);
+
+            ctrlPatientInfo.AppViewModel = AppVM;
+            ctrlProducts.DataContext = AppVM;
+            ctrlFitting.AppViewModel = AppVM;
+            ctrlReports.DataContext = AppVM;
+            ctrlAppOptions.DataContext = AppVM;
+
+            ctrlPatientInfo.OnReviewSessionLoaded += ctrlPatientInfo_OnReviewSessionLoaded;
+            ctrlProducts.InstrumentSelectionScreen.OnClickedSelected += InstrumentSelection_OnClickedSelected;
+            AddHandler(ucInstrumentSelection.SimulateInstrumentEvent, new RoutedEventHandler(InstrumentSelection_SimulateInstrument));
+            AddHandler(ucSaveFitting.ViewReportEvent, new RoutedEventHandler(SaveFitting_ViewReport));
+
+            ctrlPatientInfo.Startup();
+            TAppLog.LogMessage("ucMain.ctor", "End.");
+        }
+
+        public TAppViewModel AppVM { get; private set; }
+
+        /// <summary>
+        /// Shows the options screen; from the options screen (its OK button) it goes back to the
+        /// patient screen.
+        /// </summary>
+        public void DisplaySettingsPanel()
+        {
+            tabMain.SelectedItem = (tabMain.SelectedItem == tabAppOptions) ? tabPatientInfo : tabAppOptions;
+        }
+
+        /// <summary>
+        /// Program (ucSaveFitting): writes the fitting into connected instruments (not in
+        /// simulation), stores the patient with its audiometry and, when stored, the fitting
+        /// session.
+        /// </summary>
+        public void btnSaveAndProg_Click(object sender, RoutedEventArgs e)
+        {
+            TAppLog.LogMessage("ucMain.btnSaveAndProg_Click", "Start.");
+            TFittingModule l_Fitting = AppVM.FittingViewModel.Fitting;
+            if (!l_Fitting.IsSimulation)
+                foreach (THearingInstrument l_Instrument in l_Fitting.Instruments)
+                    if (l_Instrument != null)
+                        l_Instrument.Circuit.Save();
+            if (AppVM.IsAllowedToSave() && AppVM.SavePatient(false))
+                l_Fitting.SaveFittingSession(AppVM.Patient.RecID);
+            ctrlFitting.UpdateUIAfterInstrumentProgrammed();
+            TAppLog.LogMessage("ucMain.btnSaveAndProg_Click", "End.");
+        }
+
+        private void InstrumentSelection_SimulateInstrument(object sender, RoutedEventArgs e)
+        {
+            tabMain.SelectedItem = tabFitting;
+            ctrlFitting.SimulateInstrument();
+        }
+
+        /// <summary>
+        /// Connects to the instruments through the stored programming box. When none is found the
+        /// connection wizard helps; its Finish connects again through the box chosen there.
+        /// </summary>
+        private void InstrumentSelection_OnClickedSelected(object sender, EventArgs e)
+        {
+            tabMain.SelectedItem = tabFitting;
+            ConnectInstrument(true);
+            if ((int)AppVM.FittingViewModel.DetectedResults < 0)
+            {
+                winConnectionWizard l_Wizard = new winConnectionWizard() { DataContext = AppVM, Owner = Window.GetWindow(this) };
+                l_Wizard.OnFinished += ConnectionWizard_OnFinished;
+                l_Wizard.ShowDialog();
+            }
+        }
+
+        private void ConnectionWizard_OnFinished(object sender, OnWizConnectionFinishedEventArgs e)
+        {
+            TAppSettings.SetValue("ProgrammingBox", e.ProgIntf.ToString(), "ezFIT");
+            ConnectInstrument(true);
+        }
+
+        /// <summary>
+        /// Where a connected instrument holds an audiogram other than the patient's, the user
+        /// chooses which one the fitting uses (winAudiogramMismatch). The instrument's becomes the
+        /// patient's and the session's, and the instruments are read again to prescribe from it.
+        /// </summary>
+        private void ConnectInstrument(bool ResetSession)
+        {
+            ctrlFitting.ConnectInstrument(ResetSession);
+            bool l_Changed = false;
+            for (int l_Side = 0; l_Side < 2; l_Side++)
+            {
+                TAudiogram l_Read = AppVM.FittingViewModel.Fitting.InstrumentAudiograms[l_Side];
+                TAudiogram l_Patient = AppVM.Audiometry.AirConductionAudiogram[l_Side];
+                if (l_Read == null || l_Read.IsEmpty() || l_Read.StimulusUninterpolated.SequenceEqual(l_Patient.StimulusUninterpolated))
+                    continue;
+                winAudiogramMismatch l_Window = new winAudiogramMismatch() { Owner = Window.GetWindow(this) };
+                l_Window.ctrlAudiogramDB.SetAudiogramValues(l_Patient.StimulusUninterpolated, l_Side, TAudiogramContentType.AirConduction);
+                l_Window.ctrlAudiogramHI.SetAudiogramValues(l_Read.StimulusUninterpolated, l_Side, TAudiogramContentType.AirConduction);
+                l_Window.ShowDialog();
+                if (l_Window.AudiogramSource == TAudiogramSource.Instrument)
+                {
+                    l_Patient.StimulusUninterpolated = (int[])l_Read.StimulusUninterpolated.Clone();
+                    l_Changed = true;
+                }
+            }
+            if (l_Changed)
+            {
+                AppVM.SetCurrentSessionAudiogram();
+                ctrlFitting.ConnectInstrument(false);
+            }
+        }
+
+        /// <summary>
+        /// A session chosen for review has been loaded into simulated instruments: the fitting
+        /// screen shows it.
+        /// </summary>
+        private void ctrlPatientInfo_OnReviewSessionLoaded(object sender, EventArgs e)
+        {
+            tabMain.SelectedItem = tabFitting;
+            ctrlFitting.SimulateInstrument(true);
+        }
+
+        private void SaveFitting_ViewReport(object sender, RoutedEventArgs e)
+        {
+            tabMain.SelectedItem = tabReports;
+        }
+
+        private void ctrlFittingNavigation_ButtonSelected(object sender, RoutedEventArgs e)
+        {
+            tabMain.SelectedItem = tabFitting;
+            ctrlFittingNavigation.SetButtonFocus(ctrlFittingNavigation.SelectedButton);
+            ctrlFitting.ActivateFittingPanel(ctrlFittingNavigation.SelectedButton);
+        }
+    }
+}

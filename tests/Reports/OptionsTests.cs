@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using JALTENIX.App.Customization;
+using JALTENIX.App.Localization;
+using JALTENIX.App.Logging;
+using JALTENIX.App.Tools;
+using JALTENIX.App.Types;
+using Microsoft.Win32;
+using NUnit.Framework;
+
+namespace Tests.Reports
+{
+    /// <summary>
+    /// The options screen (ucAppOptions): its settings go through TAppSettings under the "ezFIT"
+    /// section in the form SaveAppSettings writes and LoadAppSettings reads back, and registration
+    /// codes go through TAppPermissionList.
+    /// </summary>
+    [TestFixture]
+    public class OptionsTests
+    {
+        [Test]
+        public void OptionsSettingsAreWrittenAndReadBack()
+        {
+            string configFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, TAppSettings.GetValueFromReadOnlyConfigFile("AppConfigFileName"));
+            string savedConfig = File.ReadAllText(configFile);
+            int savedLogging = RegistryUtils.ReadInt(Registry.CurrentUser, @"Software\JALTENIX", "IsLoggingEnabled");
+            try
+            {
+                // What SaveAppSettings stores for: French, Canada, EMiniTec, Network Client,
+                // server and path, Music in memory 2, the second autofit algorithm, logging on.
+                string language = TLocalizationTools.SupportedLanguagesAndCodes[1];
+                TCountryInfoList countries = TCountryInfoListAll.GetCountries();
+                TCountryInfo country = countries.Single(c => c.CountryISOCode3 == "CAN");
+                List<TProgInterfaceInfo> boxes = new List<TProgInterfaceInfo>(new TProgInterfaceInfoList());
+                string music = Resources.rsMusic;
+
+                Assert.That(TAppSettings.SetValue("UICulture", TLocalizationTools.GetCodeFromLanguageAndCode(language), "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("Country", country.CountryISOCode3, "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("ProgrammingBox", TProgInterfaceType.EMiniTec.ToString(), "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("ComputerType", ((TComputerType)1).ToString(), "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("DatabaseServer", "fitserver", "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("DatabaseDir", "/var/lib/ezfit", "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("AutofitTypePresetMem2", music.GetAutofitTypeFromString().ToString(), "ezFIT"), Is.True);
+                Assert.That(TAppSettings.SetValue("AutofitAlgorithm", ((TAutofitAlgorithm)1).ToString(), "ezFIT"), Is.True);
+                Assert.That(TAppLog.SetIsLoggingEnabled(true), Is.True);
+
+                // ...and what LoadAppSettings selects from them again.
+                Assert.That(TLocalizationTools.GetLanguageAndCodeFromCode(TAppSettings.GetValueFromReadWriteConfigFile("UICulture", "ezFIT")), Is.EqualTo(language));
+                Assert.That(TCountryInfoListAll.GetCountryIdx(TAppSettings.GetValueFromReadWriteConfigFile("Country", "ezFIT")), Is.EqualTo(countries.IndexOf(country)));
+                Assert.That(boxes.FindIndex(b => b.ProgInterfaceType.ToString() == TAppSettings.GetValueFromReadWriteConfigFile("ProgrammingBox", "ezFIT")),
+                    Is.EqualTo(boxes.FindIndex(b => b.ProgInterfaceType == TProgInterfaceType.EMiniTec)));
+                TComputerType computerType = (TComputerType)Enum.Parse(typeof(TComputerType), TAppSettings.GetValueFromReadWriteConfigFile("ComputerType", "ezFIT"));
+                Assert.That(computerType, Is.EqualTo(TComputerType.NetworkClient));
+                Assert.That(TAppSettings.GetValueFromReadWriteConfigFile("DatabaseServer", "ezFIT").ToUpper(), Is.EqualTo("FITSERVER"));
+                Assert.That(TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"), Is.EqualTo("/var/lib/ezfit"));
+                Assert.That(((TAutofitEnvironment)Enum.Parse(typeof(TAutofitEnvironment), TAppSettings.GetValueFromReadWriteConfigFile("AutofitTypePresetMem2", "ezFIT"))).GetAutofitStringFromType(), Is.EqualTo(music));
+                Assert.That((int)Enum.Parse(typeof(TAutofitAlgorithm), TAppSettings.GetValueFromReadWriteConfigFile("AutofitAlgorithm", "ezFIT")), Is.EqualTo(1));
+                Assert.That(RegistryUtils.ReadInt(Registry.CurrentUser, @"Software\JALTENIX", "IsLoggingEnabled"), Is.EqualTo(1));
+            }
+            finally
+            {
+                File.WriteAllText(configFile, savedConfig);
+                RegistryUtils.Write(Registry.CurrentUser, @"Software\JALTENIX", "IsLoggingEnabled", savedLogging);
+            }
+        }
+
+        [Test]
+        public void RegistrationCodeEnteredInTheOptionsIsRefused()
+        {
+            TAppPermissionList permissions = new TAppPermissionList();
+
+            // "Today's Code" fills the box, Add hands it to ActivatePermission, then the list is
+            // read again; Reset rereads the registry.
+            string todaysCode = permissions[TAppPermissionType.DailyPermissions].Code;
+            foreach (string code in new[] { todaysCode, "1234-5678-9ABC-DEF0" })
+            {
+                Assert.That(permissions.ActivatePermission(code), Is.False);
+            }
+            permissions.ResetPermissions(false);
+
+            foreach (TAppPermissionType type in new[] { TAppPermissionType.DailyPermissions, TAppPermissionType.DevelopmentPermissions, TAppPermissionType.ServicePermissions, TAppPermissionType.NoahlinkPermissions })
+            {
+                Assert.That(permissions.IsValid(type), Is.False, type.ToString());
+                Assert.That(permissions[type].Active, Is.False, type.ToString());
+            }
+            Assert.That(permissions.GetAvailablePermissionTypeList(), Is.Empty);
+        }
+    }
+}
