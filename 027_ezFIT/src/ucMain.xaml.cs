@@ -46,6 +46,8 @@ namespace ezFIT
             ctrlProducts.InstrumentSelectionScreen.OnClickedSelected += InstrumentSelection_OnClickedSelected;
             AddHandler(ucInstrumentSelection.SimulateInstrumentEvent, new RoutedEventHandler(InstrumentSelection_SimulateInstrument));
             AddHandler(ucSaveFitting.ViewReportEvent, new RoutedEventHandler(SaveFitting_ViewReport));
+            AddHandler(ucUserNotification.OnUserNotificationRoutedEvent, new ucUserNotification.UserNotificationRoutedEventHandler(UserNotification_OnUserNotification));
+            AddHandler(ucUserNotification.OnUserNotificationClearRoutedEvent, new RoutedEventHandler(UserNotification_OnUserNotificationClear));
 
             ctrlPatientInfo.Startup();
             TAppLog.LogMessage("ucMain.ctor", "End.");
@@ -149,6 +151,21 @@ namespace ezFIT
         {
             tabMain.SelectedItem = tabFitting;
             ctrlFitting.SimulateInstrument(true);
+        }
+
+        /// <summary>
+        /// The screens' notifications bubble up to here and show in the notification area, at the
+        /// height the screen asked for.
+        /// </summary>
+        private void UserNotification_OnUserNotification(object sender, UserNotificationRoutedEventArgs e)
+        {
+            ctrlUserNotificationArea.VerticalAlignment = e.VerticalAlignmentRequested;
+            ctrlUserNotificationArea.SetTextMessage(e.Message, e.Title, e.MessageBoxImage, e.TimeSpanInSeconds);
+        }
+
+        private void UserNotification_OnUserNotificationClear(object sender, RoutedEventArgs e)
+        {
+            ctrlUserNotificationArea.HideNotification();
         }
 
         private void SaveFitting_ViewReport(object sender, RoutedEventArgs e)

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
 using JALTENIX.App.ViewModel;
+using JALTENIX.Instrument.Circuit;
 using NUnit.Framework;
 
 namespace Tests.ViewModels
@@ -53,6 +55,51 @@ namespace Tests.ViewModels
             // The loaded audiogram is the one the fitting session prescribes from.
             lVM.SetCurrentSessionAudiogram();
             CollectionAssert.AreEqual(lVM.Audiometry.Audiogram[(int)TSide.Left].StimulusUninterpolated, lVM.FittingVM.Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Left].StimulusUninterpolated);
+        }
+
+        /// <summary>
+        /// ucMain's chain: the product chosen and simulated on both ears (ucFitting.SimulateInstrument),
+        /// a memory autofitted and copied to the other ear, Program (btnSaveAndProg_Click) storing
+        /// patient and session; a fresh view model reviews the session as ucSessionList does and
+        /// ucMain's OnReviewSessionLoaded simulates it once more on the fitting screen.
+        /// </summary>
+        [Test]
+        public void SimulatedFitting_SavedByProgram_ComesBackForReview()
+        {
+            TAppViewModel lVM = NewSavedPatient("Fitted");
+            TFittingViewModel lFittingVM = lVM.FittingVM;
+            lFittingVM.Fitting.SelectedProductIDLeft = TProductID.prod_Intuition8OTE;
+            lFittingVM.Fitting.SelectedProductIDRight = TProductID.prod_Intuition8OTE;
+            lFittingVM.ResetFittingSession();
+            lVM.SetCurrentSessionAudiogram();
+            lFittingVM.cmdSimulateInstrument(false);
+            lFittingVM.SetAutofit(Resources.rsRestaurantParty, (ushort)TSide.Left, 2);
+            lFittingVM.cmdAutofitMemory(Resources.rsRestaurantParty, TSide.Left, 2, false);
+            THearingInstrument lLeft = lFittingVM.Fitting.InstrumentLeft;
+            Assert.IsTrue(lFittingVM.Fitting.InstrumentRight.CopyMemorySettings(lLeft.ParametersMemoryObj, 2, 2));
+            int lGain = lLeft.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value;
+
+            Assert.IsTrue(lVM.IsAllowedToSave() && lVM.SavePatient(false));
+            Assert.Greater(lFittingVM.Fitting.SaveFittingSession(lVM.Patient.RecID), 0);
+            // What the (simulated) chips hold afterwards is not the session's.
+            foreach (THearingInstrument lInstrument in lFittingVM.Fitting.Instruments)
+            {
+                lInstrument.Circuit.ChangeMemoryTo(2);
+                lInstrument.ParametersMemory[TParamName.MatrixGain].Value = (ushort)(lGain + 1);
+            }
+            lFittingVM.cmdClose();
+
+            TAppViewModel lReview = new TAppViewModel(TCustomCompany.JALTENIX);
+            lReview.Patient = lReview.PatientList.Single(p => p.RecID == lVM.Patient.RecID);
+            Assert.IsTrue(lReview.FittingVM.Fitting.LoadFittingSession(lReview.Patient.RecID));
+            lReview.FittingVM.cmdSimulateInstrument(true);
+            lReview.FittingVM.cmdSimulateInstrument(true);
+
+            Assert.AreEqual(TInstrumentDetectedResults.Both, lReview.FittingVM.DetectedResults);
+            Assert.AreEqual(TAutofitEnvironment.Restaurant, lReview.FittingVM.Fitting.AutofitEnvironments[(int)TSide.Left][2]);
+            Assert.That(lReview.FittingVM.Fitting.Instruments.Select(i => i.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value), Is.All.EqualTo(lGain));
+            Assert.AreEqual(2, lReview.FittingVM.Fitting.InstrumentRight.Circuit.GetParamMemory(2)[TParamName.NoiseReduction].Value);
+            lReview.FittingVM.cmdClose();
         }
 
         [Test]

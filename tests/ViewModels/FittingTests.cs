@@ -129,6 +129,103 @@ namespace Tests.ViewModels
             Assert.AreEqual(l_Gain.Max, l_Gain.Value);
         }
 
+        /// <summary>
+        /// The equalizer panel: a slider writes the path the panels bind (TBindingTools:
+        /// Fitting.Instruments[side].ParametersMemory[BEQnn_gain].Value), and a group's + button
+        /// steps each band once (ucEqualizersGain.AdjustEQGroup). ucFitting redraws the side's
+        /// response curves on each notice.
+        /// </summary>
+        [Test]
+        public void EqualizerGainsSetAndSteppedAsThePanelDoesMoveTheResponseCurve()
+        {
+            TFittingModule l_Fitting = m_FittingVM.Fitting;
+            string[] l_Group2 = { "BEQ03_gain", "BEQ04_gain", "BEQ05_gain" };
+            l_Fitting.OnResponseCurveChange += (sender, e) => { if (e.EarSideArgs == TProgInterfaceSide.Left) l_Fitting.ChartDataLeft.UpdateResponseCurves(); };
+            foreach (string l_Name in l_Group2)
+                l_Fitting.Instruments[(int)TSide.Left].ParametersMemory[l_Name].Value = 10;
+            double l_Before = ResponseAt1kHz(l_Fitting.ChartDataLeft);
+
+            // Only the last band of the group is written to the instrument's RAM at once.
+            THearingInstrument l_Left = l_Fitting.Instruments[(int)TSide.Left];
+            l_Left.WriteImmediately = TWriteImmediately.ToComputerMemory;
+            for (int i = 0; i < l_Group2.Length; i++)
+            {
+                if (i == l_Group2.Length - 1)
+                    l_Left.WriteImmediately = TWriteImmediately.ToInstrumentRAM;
+                l_Left.ParametersMemory[l_Group2[i]].IncrementBy(1);
+            }
+
+            Assert.That(l_Group2.Select(a_Name => l_Left.ParametersMemory[a_Name].Value), Is.All.EqualTo(11));
+            // One 2 dB equalizer step at the 1 kHz band.
+            Assert.AreEqual(l_Before + 2, ResponseAt1kHz(l_Fitting.ChartDataLeft), 0.01);
+        }
+
+        private static double ResponseAt1kHz(TFittingChartData aChartData)
+        {
+            return aChartData.InputResponseAvgFreq29.Single(a_Point => a_Point.X == TFittingChartData.FreqToChartValueX(TFreq29.Freq1000)).Y;
+        }
+
+        /// <summary>
+        /// The environment panel's "fit selected" with every memory chosen (ucEnvironmentSelection):
+        /// each memory is recorded and fitted for its own environment and keeps its settings while
+        /// the next is fitted. The panel asks about the telecoil at the Telephone memory and keeps
+        /// the answer for the memories after it.
+        /// </summary>
+        [Test]
+        public void FitsAllMemoriesWithTheirEnvironments()
+        {
+            TFittingModule l_Fitting = m_FittingVM.Fitting;
+            l_Fitting.PrescriptionRight.Type = TPrescriptionType.FIG6WelnedorV2;
+            l_Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Right].StimulusUninterpolated = new int[] { 30, 30, 35, 40, 45, 50, 55, 60, 65, 70 };
+            string[] l_Environments = { Resources.rsRestaurantParty, Resources.rsTheatreWorshipHall, Resources.rsTelephone, Resources.rsIntenseNoise };
+
+            for (ushort l_Memory = 0; l_Memory < l_Environments.Length; l_Memory++)
+            {
+                m_FittingVM.SetAutofit(l_Environments[l_Memory], (ushort)TSide.Right, l_Memory);
+                m_FittingVM.cmdAutofitMemory(l_Environments[l_Memory], TSide.Right, l_Memory, l_Memory >= 2);
+            }
+
+            Assert.AreEqual(new[] { TAutofitEnvironment.Restaurant, TAutofitEnvironment.TheatreWorshipHall, TAutofitEnvironment.Telephone, TAutofitEnvironment.Noise, TAutofitEnvironment.Undefined },
+                            l_Fitting.AutofitEnvironments[(int)TSide.Right]);
+            Assert.That(l_Fitting.AutofitEnvironments[(int)TSide.Left], Is.All.EqualTo(TAutofitEnvironment.Undefined));
+            // The noise reduction and input each environment gives (as in Tests.Fitting.AutofitTests).
+            Assert.AreEqual(new[] { 2, 1, 1, 3 }, Enumerable.Range(0, 4).Select(a_Memory => (int)MemoryParam(l_Fitting.InstrumentRight, (ushort)a_Memory, TParamName.NoiseReduction).Value));
+            Assert.AreEqual(Resources.rsTelecoil, MemoryParam(l_Fitting.InstrumentRight, 2, TParamName.Microphone).DisplayValue);
+            Assert.AreEqual(Resources.rsMicrophoneAbbrev, MemoryParam(l_Fitting.InstrumentRight, 3, TParamName.Microphone).DisplayValue);
+        }
+
+        /// <summary>
+        /// A step of the solutions guide for the simulated product, as ucSolutionsGuide applies
+        /// and undoes it on one ear: the guide counts the step for the ear's active memory and
+        /// moves each of its parameters on that ear's instrument by the step's size
+        /// (DecrementBy/IncrementBy); undo moves them back.
+        /// </summary>
+        [Test]
+        public void SolutionStepIsAppliedToTheInstrumentAndUndone()
+        {
+            TFittingSolution l_Solution = m_FittingVM.FittingSolution;
+            l_Solution.SelectedCategory = TFittingSolutionCategoryType.Feedback;
+            l_Solution.IssueList.SolutionCategory = TFittingSolutionCategoryType.Feedback;
+            l_Solution.SelectedIssueIndex = 0;
+            TFittingSolutionAdjustment l_Row = l_Solution.SelectedIssue.Adjustments.First(a_Row => a_Row.ParamToAdjust.Any(a_Param => a_Param.ParamName == "BEQ06_gain"));
+            THearingInstrument l_Right = m_FittingVM.Fitting.InstrumentRight;
+            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                l_Right.ParametersMemory[l_Param.ParamName].Value = 10;
+            double l_Before = l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true);
+
+            Assert.IsTrue(l_Row.Apply(TSide.Right, l_Right.ActiveMemory));
+            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                l_Right.ParametersMemory[l_Param.ParamName].DecrementBy(l_Param.ParamValue);
+            Assert.That(l_Row.ParamToAdjust.Select(a_Param => l_Right.ParametersMemory[a_Param.ParamName].Value), Is.All.EqualTo(8));
+            // Two 2 dB equalizer steps less at 3 kHz against the whistling.
+            Assert.AreEqual(l_Before - 4, l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true), 0.01);
+
+            Assert.IsTrue(l_Row.Undo(TSide.Right, l_Right.ActiveMemory));
+            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                l_Right.ParametersMemory[l_Param.ParamName].IncrementBy(l_Param.ParamValue);
+            Assert.AreEqual(l_Before, l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true), 0.01);
+        }
+
         [Test]
         public void SavesAndLoadsTheSessionWithThePatient()
         {
