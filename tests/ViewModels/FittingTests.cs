@@ -74,7 +74,9 @@ namespace Tests.ViewModels
             TFittingModule l_Fitting = m_FittingVM.Fitting;
             l_Fitting.PrescriptionLeft.Type = TPrescriptionType.FIG6WelnedorV2;
             l_Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Left].StimulusUninterpolated = new int[] { 30, 35, 40, 45, 50, 55, 60, 65, 70, 70 };
-            TParameter l_Before = MemoryParam(l_Fitting.InstrumentLeft, 1, TParamName.MatrixGain);
+            // The compression ratios follow the audiogram alone, whatever earlier tests left on the chip.
+            foreach (TParameter l_Item in MemoryParam(l_Fitting.InstrumentLeft, 1, TParamName.Ratio).ParameterItems)
+                l_Item.Value = 0;
             int l_Notices = 0;
             l_Fitting.OnResponseCurveChange += (sender, e) => l_Notices++;
 
@@ -84,7 +86,7 @@ namespace Tests.ViewModels
             Assert.AreEqual(TAutofitEnvironment.NormalWDRC, l_Fitting.AutofitEnvironments[(int)TSide.Left][1]);
             Assert.AreEqual(0, l_Fitting.InstrumentLeft.ActiveMemory);
             Assert.AreEqual(1, l_Notices);
-            Assert.AreNotEqual(l_Before.Value, MemoryParam(l_Fitting.InstrumentLeft, 1, TParamName.MatrixGain).Value);
+            Assert.That(MemoryParam(l_Fitting.InstrumentLeft, 1, TParamName.Ratio).ParameterItems.Select(a_Item => (int)a_Item.Value), Has.Some.GreaterThan(0));
         }
 
         [Test]
