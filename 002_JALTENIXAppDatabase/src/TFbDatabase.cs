@@ -19,14 +19,14 @@ namespace JALTENIX.App.Database
     {
         const string DEFAULTCONNECTIONSTRING = "Charset=NONE;ServerType=0;DataSource=localhost;Database=C:\\ProgramData\\Welnedor\\ezFIT5\\ezfit5db.gdb;User=SYSDBA;Password=masterkey;Dialect=3";
 
-        public string Database { get { return _Database; } set { _Database = value; } }
+        public string Database { get { return _Database; } set { _Database = value; _DatabaseSet = true; } }
         public string ServerName { get { return _ServerName; } set { _ServerName = value; } }
         public FbServerType ServerType { get { return _ServerType; } set { _ServerType = value; } }
         public string ConnectionStringName { get { return _ConnectionStringName; } set { _ConnectionStringName = value; } }
         /// <summary>
         /// Builds a string from the fields below. The methods in this class connect through
-        /// ConnectionStringCfgMgr instead, so changing these fields does not change where they
-        /// connect.
+        /// ConnectionStringCfgMgr instead; of these fields only a Database set by the caller
+        /// changes where they connect.
         /// </summary>
         public string ConnectionStringBuilder
         {
@@ -44,7 +44,7 @@ namespace JALTENIX.App.Database
 
         /// <summary>
         /// Reads the application config on every get, looking up the entry named by
-        /// _ConnectionStringName. If that entry or its string is missing, it returns an empty
+        /// _ConnectionStringName; a Database set by the caller replaces the entry's database. If that entry or its string is missing, it returns an empty
         /// string rather than null. Each successful read is logged with the password masked.
         /// </summary>
         public string ConnectionStringCfgMgr
@@ -57,6 +57,8 @@ namespace JALTENIX.App.Database
                     if (ConfigurationManager.ConnectionStrings[_ConnectionStringName].ConnectionString != null)
                     {
                         lDBConnectionString = ConfigurationManager.ConnectionStrings[_ConnectionStringName].ConnectionString;
+                        if (_DatabaseSet)
+                            lDBConnectionString = new FbConnectionStringBuilder(lDBConnectionString) { Database = _Database }.ToString();
 
                         TAppLog.LogMessage("TFbDatabase.ConnectionStringCfgMgr.Get", $"Selecting ConnectionStrings[{_ConnectionStringName}].ConnectionString:\n[{MaskPassword(lDBConnectionString)}]");
                     }
@@ -87,6 +89,7 @@ namespace JALTENIX.App.Database
         string _UserID = "SYSDBA";
         string _Password = "masterkey";
         string _Database = @"..\data\ezFIT5db.gdb";
+        bool _DatabaseSet = false;
         string _ServerName = "localhost";
         FbServerType _ServerType = FbServerType.Default;
         string _ConnectionStringName = "ezFIT5DB_localhost";

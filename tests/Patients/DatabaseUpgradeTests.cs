@@ -36,7 +36,17 @@ namespace Tests.Patients
             Seed(9101, "Broken", null, null, null);
             Seed(9102, "Upgraded", "Gail", new DateTime(1948, 7, 1), 40);
 
-            Assert.IsTrue(new TEzDatabaseUpgrade().PerformUpgrade());
+            // DBInstaller finds the ezFIT4 database as <DatabaseDir>\ezFIT4db.gdb.
+            string lDatabaseDir = JALTENIX.App.Tools.TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT");
+            JALTENIX.App.Tools.TAppSettings.SetValue("DatabaseDir", "/var/lib/firebird/3.0/data", "ezFIT");
+            try
+            {
+                Assert.IsTrue(new TEzDatabaseUpgrade().PerformUpgrade());
+            }
+            finally
+            {
+                JALTENIX.App.Tools.TAppSettings.SetValue("DatabaseDir", lDatabaseDir, "ezFIT");
+            }
 
             TPatient lPatient = new TPatient();
             lPatient.LoadFromDatabase_EzDB5(new TEzDatabase5().GetPatientRecID("Upgraded", "Gail"));
