@@ -1,7 +1,4 @@
-using System.Collections.ObjectModel;
-using JALTENIX.App.Customization;
 using JALTENIX.App.Types;
-using JALTENIX.Fitting;
 using JALTENIX.Instrument.Circuit;
 using NUnit.Framework;
 
@@ -24,11 +21,7 @@ namespace Tests.Drivers
         {
             if (m_Instrument != null)
                 m_Instrument.Circuit.CloseProgInterface();
-            TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[TCircuitID.Audion4];
-            m_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, aSide);
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.OpenProgInterface());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
+            m_Instrument = RegistryInstruments.Detected(TCircuitID.Audion4, aSide);
             return m_Instrument;
         }
 

@@ -1,7 +1,4 @@
-using System.Collections.ObjectModel;
-using JALTENIX.App.Customization;
 using JALTENIX.App.Types;
-using JALTENIX.Fitting;
 using JALTENIX.Instrument.Circuit;
 using NUnit.Framework;
 
@@ -18,12 +15,7 @@ namespace Tests.Drivers
 
         private THearingInstrument DetectedIntune(TProgInterfaceSide aSide)
         {
-            TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[TCircuitID.Intune];
-            m_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, aSide == TProgInterfaceSide.Left ? TSide.Left : TSide.Right);
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.OpenProgInterface());
-            m_Instrument.Circuit.SetProgInterfaceSide(aSide);
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
+            m_Instrument = RegistryInstruments.Detected(TCircuitID.Intune, aSide == TProgInterfaceSide.Left ? TSide.Left : TSide.Right);
             return m_Instrument;
         }
 

@@ -1,9 +1,6 @@
-using System.Collections.ObjectModel;
 using System.Linq;
-using JALTENIX.App.Customization;
 using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
-using JALTENIX.Fitting;
 using JALTENIX.Fitting.Autofit;
 using JALTENIX.Fitting.Prescriptions;
 using JALTENIX.Instrument.Circuit;
@@ -35,11 +32,7 @@ namespace Tests.Fitting
         [SetUp]
         public void DetectAudion8WithPrescription()
         {
-            TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[TCircuitID.Audion8];
-            m_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, TSide.Left);
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.OpenProgInterface());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
+            m_Instrument = Tests.Drivers.RegistryInstruments.Detected(TCircuitID.Audion8, TSide.Left);
 
             // What the fitting sets: the ear's audiogram and its prescription.
             m_Instrument.Circuit.Audiogram = new TAudiogram { StimulusUninterpolated = (int[])SlopingLoss.Clone() };

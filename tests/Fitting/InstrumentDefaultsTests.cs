@@ -1,8 +1,5 @@
-using System.Collections.ObjectModel;
 using System.Linq;
-using JALTENIX.App.Customization;
 using JALTENIX.App.Types;
-using JALTENIX.Fitting;
 using JALTENIX.Fitting.Defaults;
 using JALTENIX.Instrument.Circuit;
 using NUnit.Framework;
@@ -20,11 +17,7 @@ namespace Tests.Fitting
         [SetUp]
         public void DetectAudion8()
         {
-            TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[TCircuitID.Audion8];
-            m_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, TSide.Right);
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.OpenProgInterface());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
-            Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
+            m_Instrument = Tests.Drivers.RegistryInstruments.Detected(TCircuitID.Audion8, TSide.Right);
             m_Instrument.Circuit.MaxMemories = 4;
         }
 
