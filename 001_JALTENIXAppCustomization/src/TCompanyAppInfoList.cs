@@ -158,7 +158,7 @@ namespace JALTENIX.App.Customization
             base.Add(info);
 
             info = new TCompanyAppInfo();
-            info.CompanyInfo.Code = TCustomCompany.Vista;
+            info.CompanyInfo.Code = TCustomCompany.GarreNo;
             info.CompanyInfo.ManufacturerID = TManufacturerID.SBK;
             info.CompanyInfo.Name = "Northwind Sound Partners";
             info.CompanyInfo.Address = "USA";
@@ -171,7 +171,7 @@ namespace JALTENIX.App.Customization
             base.Add(info);
 
             info = new TCompanyAppInfo();
-            info.CompanyInfo.Code = TCustomCompany.Bralanor;
+            info.CompanyInfo.Code = TCustomCompany.BralaNor;
             info.CompanyInfo.ManufacturerID = TManufacturerID.SBK;
             info.CompanyInfo.Name = "Audi-nat";
             info.CompanyInfo.Address = "Mexico";

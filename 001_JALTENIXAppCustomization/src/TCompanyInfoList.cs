@@ -153,7 +153,7 @@ namespace JALTENIX.App.Customization
             base.Add(info);
 
             info = new TCompanyInfo();
-            info.Code = TCustomCompany.Vista;
+            info.Code = TCustomCompany.GarreNo;
             info.ManufacturerID = TManufacturerID.SBK;
             info.Name = "Northwind Sound Partners";
             info.Address = "USA";
@@ -165,7 +165,7 @@ namespace JALTENIX.App.Customization
             base.Add(info);
 
             info = new TCompanyInfo();
-            info.Code = TCustomCompany.Bralanor;
+            info.Code = TCustomCompany.BralaNor;
             info.ManufacturerID = TManufacturerID.SBK;
             info.Name = "Audi-nat";
             info.Address = "Mexico";

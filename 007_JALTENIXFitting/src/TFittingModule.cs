@@ -58,7 +58,7 @@ namespace JALTENIX.Fitting
         private TSupportedCircuitList m_Circuits;
         private TProductSpecificationList m_Products;
         private THearingInstrument[] m_Instruments = new THearingInstrument[2];
-        private TProductID[] m_SelectedProductIDs = { TProductID.Unknown, TProductID.Unknown };
+        private TProductID[] m_SelectedProductIDs = { TProductID.prod_Unknown, TProductID.prod_Unknown };
         private TPrescription[] m_Prescriptions = { new TPrescription(), new TPrescription() };
         private TFittingChartData[] m_ChartData;
         private TActiveInstrumentSide m_ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
@@ -432,7 +432,7 @@ namespace JALTENIX.Fitting
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
             if (l_Instrument == null)
-                return TProductID.Unknown;
+                return TProductID.prod_Unknown;
             return IsSimulation ? m_SelectedProductIDs[(int)aSide] : l_Instrument.DetectedProductID;
         }
 

@@ -36,7 +36,7 @@ namespace JALTENIX.Fitting
         /// exclusion in the feedback rules does not apply, so the canceller row then depends only
         /// on the specification.
         /// </summary>
-        private TInstrumentStyle _ProductStyle = TInstrumentStyle.Unknown;
+        private TInstrumentStyle _ProductStyle = TInstrumentStyle.Undefined;
         /// <summary>
         /// This is the style chosen for this fitting, unlike ProductSpecs.Styles, which lists every
         /// style the product comes in. Only the feedback canceller row reads it, and changing it

@@ -30,7 +30,7 @@ namespace JALTENIX.Fitting
         /// </summary>
         private string _ParamName = "";
         private ushort _ParamValue = 0;
-        private TParamType _ParamType = TParamType.None;
+        private TParamType _ParamType = TParamType.Undefined;
         /// <summary>
         /// None is the default operation, so a parameter that is never assigned an operation asks
         /// for neither set, increase nor decrease.

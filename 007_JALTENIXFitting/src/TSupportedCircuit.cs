@@ -61,7 +61,7 @@ namespace JALTENIX.Fitting
 
         private TCircuitID m_ID = TCircuitID.Unknown;
 
-        private TCircuitManufCode m_Manufacturer = TCircuitManufCode.Unknown;
+        private TCircuitManufCode m_Manufacturer = TCircuitManufCode.Unassigned;
 
         private string m_FilePath = "";
 
@@ -117,11 +117,11 @@ namespace JALTENIX.Fitting
                 // projects' folder.
                 rootDir += @"\..\..\..\..\JALTENIX.Circuit.Manufacturers\";
                 DirviersList.Add(TCircuitID.Wolverine, rootDir + @"OnSemi\Wolverine\bin\x86\Debug\JALTENIX.Instrument.Circuit.OnSemi.Wolverine.dll");
-                DirviersList.Add(TCircuitID.Stetting1, rootDir + @"OnSemi\Voyageur\bin\x86\Debug\JALTENIX.Instrument.Circuit.OnSemi.Voyageur.dll");
+                DirviersList.Add(TCircuitID.Voyageur, rootDir + @"OnSemi\Voyageur\bin\x86\Debug\JALTENIX.Instrument.Circuit.OnSemi.Voyageur.dll");
                 DirviersList.Add(TCircuitID.DSP2Ch, rootDir + @"OnSemi\DSP2Ch\bin\x86\Debug\JALTENIX.Instrument.Circuit.OnSemi.DSP2Ch.dll");
                 DirviersList.Add(TCircuitID.SpinNR, rootDir + @"Ellevel\SpinNR\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.SpinNR.dll");
                 DirviersList.Add(TCircuitID.Ethos, rootDir + @"Ellevel\Ethos\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.Ethos.dll");
-                DirviersList.Add(TCircuitID.Intune, rootDir + @"Ellevel\Intune\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.Intune.dll");
+                DirviersList.Add(TCircuitID.InTune, rootDir + @"Ellevel\Intune\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.Intune.dll");
                 DirviersList.Add(TCircuitID.Audion6, rootDir + @"Ellevel\Audion6\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.Audion6.dll");
                 DirviersList.Add(TCircuitID.ClariDNZ3, rootDir + @"Ellevel\ClariDNZ3\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3.dll");
                 DirviersList.Add(TCircuitID.Essential, rootDir + @"Ellevel\Essential\bin\x86\Debug\JALTENIX.Instrument.Circuit.Ellevel.Essential.dll");
@@ -135,11 +135,11 @@ namespace JALTENIX.Fitting
                 // Each name starts with a backslash, because here rootDir is used without a
                 // trailing separator.
                 DirviersList.Add(TCircuitID.Wolverine, rootDir + @"\JALTENIX.Instrument.Circuit.OnSemi.Wolverine.dll");
-                DirviersList.Add(TCircuitID.Stetting1, rootDir + @"\JALTENIX.Instrument.Circuit.OnSemi.Voyageur.dll");
+                DirviersList.Add(TCircuitID.Voyageur, rootDir + @"\JALTENIX.Instrument.Circuit.OnSemi.Voyageur.dll");
                 DirviersList.Add(TCircuitID.DSP2Ch, rootDir + @"\JALTENIX.Instrument.Circuit.OnSemi.DSP2Ch.dll");
                 DirviersList.Add(TCircuitID.SpinNR, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.SpinNR.dll");
                 DirviersList.Add(TCircuitID.Ethos, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.Ethos.dll");
-                DirviersList.Add(TCircuitID.Intune, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.Intune.dll");
+                DirviersList.Add(TCircuitID.InTune, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.Intune.dll");
                 DirviersList.Add(TCircuitID.Audion6, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.Audion6.dll");
                 DirviersList.Add(TCircuitID.ClariDNZ3, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3.dll");
                 DirviersList.Add(TCircuitID.Essential, rootDir + @"\JALTENIX.Instrument.Circuit.Ellevel.Essential.dll");
@@ -163,9 +163,9 @@ namespace JALTENIX.Fitting
 
             // The ID Stetting1 maps to the Voyageur driver library and class.
             this.Add(new TSupportedCircuit(
-                TCircuitID.Stetting1,
+                TCircuitID.Voyageur,
                 TCircuitManufCode.OnSemi,
-                DirviersList[TCircuitID.Stetting1],
+                DirviersList[TCircuitID.Voyageur],
                 "JALTENIX.Instrument.Circuit.OnSemi.Voyageur.TVoyageur"));
 
             // Ellevel
@@ -204,9 +204,9 @@ namespace JALTENIX.Fitting
                 "JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3.TClariDNZ3")); 
 
             this.Add(new TSupportedCircuit(
-                TCircuitID.Intune,
+                TCircuitID.InTune,
                 TCircuitManufCode.Ellevel,
-                DirviersList[TCircuitID.Intune],
+                DirviersList[TCircuitID.InTune],
                 "JALTENIX.Instrument.Circuit.Ellevel.Intune.TIntune"));
 
             this.Add(new TSupportedCircuit(

@@ -46,7 +46,7 @@ namespace JALTENIX.Fitting.Autofit
 			// The band layout is chosen by FTG_GENERAL item count: more than 12 means 16 EQs,
 			// fewer than 12 means 10, and exactly 12 falls to the last table. Any band not in the
 			// chosen table maps to 0 Hz.
-			if (_Instrument.Parameters[TParamName.FTG_GENERAL].ParameterItems.Count > 12)
+			if (_Instrument.Parameters[TParamName.EQ].ParameterItems.Count > 12)
 			{
 
 				//New 16 EQ FirstTime Gain Frequency chart:
@@ -58,22 +58,22 @@ namespace JALTENIX.Fitting.Autofit
 					switch (EqBand)
 					{
 								
-						case TParamName.BEQ01: return (ushort) 125;
-						case TParamName.BEQ02: return (ushort) 500;
-						case TParamName.BEQ03: return (ushort) 1000;
-						case TParamName.BEQ04: return (ushort) 1500;
-						case TParamName.BEQ05: return (ushort) 2000;
-						case TParamName.BEQ06: return (ushort) 2500;
-						case TParamName.BEQ07: return (ushort) 3000;
-						case TParamName.BEQ08: return (ushort) 3500;
-						case TParamName.BEQ09: return (ushort) 4000;
-						case TParamName.BEQ10: return (ushort) 4500;
-						case TParamName.BEQ11: return (ushort) 5000;
-						case TParamName.BEQ12: return (ushort) 5500;
-						case TParamName.BEQ13: return (ushort) 6000;
-						case TParamName.BEQ14: return (ushort) 6500;
-						case TParamName.BEQ15: return (ushort) 7000;
-						case TParamName.BEQ16: return (ushort) 7625;
+						case TParamName.BEQ01_gain: return (ushort) 125;
+						case TParamName.BEQ02_gain: return (ushort) 500;
+						case TParamName.BEQ03_gain: return (ushort) 1000;
+						case TParamName.BEQ04_gain: return (ushort) 1500;
+						case TParamName.BEQ05_gain: return (ushort) 2000;
+						case TParamName.BEQ06_gain: return (ushort) 2500;
+						case TParamName.BEQ07_gain: return (ushort) 3000;
+						case TParamName.BEQ08_gain: return (ushort) 3500;
+						case TParamName.BEQ09_gain: return (ushort) 4000;
+						case TParamName.BEQ10_gain: return (ushort) 4500;
+						case TParamName.BEQ11_gain: return (ushort) 5000;
+						case TParamName.BEQ12_gain: return (ushort) 5500;
+						case TParamName.BEQ13_gain: return (ushort) 6000;
+						case TParamName.BEQ14_gain: return (ushort) 6500;
+						case TParamName.BEQ15_gain: return (ushort) 7000;
+						case TParamName.BEQ16_gain: return (ushort) 7625;
 						default: return (ushort) 0;
 							
 					}
@@ -88,22 +88,22 @@ namespace JALTENIX.Fitting.Autofit
 					switch (EqBand)
 					{
 
-						case TParamName.BEQ01: return (ushort) 200;
-						case TParamName.BEQ02: return (ushort) 500;
-						case TParamName.BEQ03: return (ushort) 1000;
-						case TParamName.BEQ04: return (ushort) 1500;
-						case TParamName.BEQ05: return (ushort) 2000;
-						case TParamName.BEQ06: return (ushort) 2500;
-						case TParamName.BEQ07: return (ushort) 3000;
-						case TParamName.BEQ08: return (ushort) 3500;
-						case TParamName.BEQ09: return (ushort) 4000;
-						case TParamName.BEQ10: return (ushort) 4500;
-						case TParamName.BEQ11: return (ushort) 5000;
-						case TParamName.BEQ12: return (ushort) 5500;
-						case TParamName.BEQ13: return (ushort) 6000;
-						case TParamName.BEQ14: return (ushort) 6500;
-						case TParamName.BEQ15: return (ushort) 7000;
-						case TParamName.BEQ16: return (ushort) 7500;
+						case TParamName.BEQ01_gain: return (ushort) 200;
+						case TParamName.BEQ02_gain: return (ushort) 500;
+						case TParamName.BEQ03_gain: return (ushort) 1000;
+						case TParamName.BEQ04_gain: return (ushort) 1500;
+						case TParamName.BEQ05_gain: return (ushort) 2000;
+						case TParamName.BEQ06_gain: return (ushort) 2500;
+						case TParamName.BEQ07_gain: return (ushort) 3000;
+						case TParamName.BEQ08_gain: return (ushort) 3500;
+						case TParamName.BEQ09_gain: return (ushort) 4000;
+						case TParamName.BEQ10_gain: return (ushort) 4500;
+						case TParamName.BEQ11_gain: return (ushort) 5000;
+						case TParamName.BEQ12_gain: return (ushort) 5500;
+						case TParamName.BEQ13_gain: return (ushort) 6000;
+						case TParamName.BEQ14_gain: return (ushort) 6500;
+						case TParamName.BEQ15_gain: return (ushort) 7000;
+						case TParamName.BEQ16_gain: return (ushort) 7500;
 						default: return (ushort) 0;
 							
 					}
@@ -111,7 +111,7 @@ namespace JALTENIX.Fitting.Autofit
 				}
 
 			}
-			else if (_Instrument.Parameters[TParamName.FTG_GENERAL].ParameterItems.Count < 12)
+			else if (_Instrument.Parameters[TParamName.EQ].ParameterItems.Count < 12)
 			{
 				
 				TAppLog.LogMessage("TAutofit.EqCenterFreq", "10 EQs.");
@@ -119,16 +119,16 @@ namespace JALTENIX.Fitting.Autofit
 				switch (EqBand)
 				{
 						
-					case TParamName.BEQ01: return (ushort) 1000;
-					case TParamName.BEQ02: return (ushort) 1500;
-					case TParamName.BEQ03: return (ushort) 2000;
-					case TParamName.BEQ04: return (ushort) 2500;
-					case TParamName.BEQ05: return (ushort) 3000;
-					case TParamName.BEQ06: return (ushort) 3500;
-					case TParamName.BEQ07: return (ushort) 4000;
-					case TParamName.BEQ08: return (ushort) 4500;
-					case TParamName.BEQ09: return (ushort) 5000;
-					case TParamName.BEQ10: return (ushort) 6500;
+					case TParamName.BEQ01_gain: return (ushort) 1000;
+					case TParamName.BEQ02_gain: return (ushort) 1500;
+					case TParamName.BEQ03_gain: return (ushort) 2000;
+					case TParamName.BEQ04_gain: return (ushort) 2500;
+					case TParamName.BEQ05_gain: return (ushort) 3000;
+					case TParamName.BEQ06_gain: return (ushort) 3500;
+					case TParamName.BEQ07_gain: return (ushort) 4000;
+					case TParamName.BEQ08_gain: return (ushort) 4500;
+					case TParamName.BEQ09_gain: return (ushort) 5000;
+					case TParamName.BEQ10_gain: return (ushort) 6500;
 					default: return (ushort) 0;
 
 				}
@@ -142,18 +142,18 @@ namespace JALTENIX.Fitting.Autofit
 				switch (EqBand)
 				{
 						
-					case TParamName.BEQ01: return (ushort) 200;
-					case TParamName.BEQ02: return (ushort) 500;
-					case TParamName.BEQ03: return (ushort) 1000;
-					case TParamName.BEQ04: return (ushort) 1500;
-					case TParamName.BEQ05: return (ushort) 2000;
-					case TParamName.BEQ06: return (ushort) 2500;
-					case TParamName.BEQ07: return (ushort) 3000;
-					case TParamName.BEQ08: return (ushort) 3500;
-					case TParamName.BEQ09: return (ushort) 4001;
-					case TParamName.BEQ10: return (ushort) 5100;
-					case TParamName.BEQ11: return (ushort) 6100;
-					case TParamName.BEQ12: return (ushort) 7250;
+					case TParamName.BEQ01_gain: return (ushort) 200;
+					case TParamName.BEQ02_gain: return (ushort) 500;
+					case TParamName.BEQ03_gain: return (ushort) 1000;
+					case TParamName.BEQ04_gain: return (ushort) 1500;
+					case TParamName.BEQ05_gain: return (ushort) 2000;
+					case TParamName.BEQ06_gain: return (ushort) 2500;
+					case TParamName.BEQ07_gain: return (ushort) 3000;
+					case TParamName.BEQ08_gain: return (ushort) 3500;
+					case TParamName.BEQ09_gain: return (ushort) 4001;
+					case TParamName.BEQ10_gain: return (ushort) 5100;
+					case TParamName.BEQ11_gain: return (ushort) 6100;
+					case TParamName.BEQ12_gain: return (ushort) 7250;
 					default: return (ushort) 0;
 						
 				}
@@ -1030,42 +1030,42 @@ namespace JALTENIX.Fitting.Autofit
 			//Hack: Necessary to normalize eq level difference between EQs so the base gain normalizing logic will work as before.
 			//Normally, the base gain is forced to a multiple of 1/3 to reflect the fact that we want interpolation to work equally
 			//across the board from one EQ/region to the next in order to preserve a nice, smooth slope between EQ regions.
-			ushort EQDefault = (ushort)(Parameters[TParamName.BEQ01].Max / 2.0);	//OAE, typically 9 on the dial. (-4.5dB).
+			ushort EQDefault = (ushort)(Parameters[TParamName.BEQ01_gain].Max / 2.0);	//OAE, typically 9 on the dial. (-4.5dB).
 			
 			if ((_Instrument.Style == TInstrumentStyle.BTE) && (_Instrument.TubingType == TTubingType.LP))
 			{
 				
 				// BTE with LP tubing starts the two lowest bands at a fixed 5 instead of
 				// mid-scale.
-				Parameters[TParamName.BEQ01, false].Value = (ushort)(5);	// 6dB because of boom/machining artifact.
-				Parameters[TParamName.BEQ02, false].Value = (ushort)(5);	// Down the line...
+				Parameters[TParamName.BEQ01_gain, false].Value = (ushort)(5);	// 6dB because of boom/machining artifact.
+				Parameters[TParamName.BEQ02_gain, false].Value = (ushort)(5);	// Down the line...
 				
 			}
 			else
 			{
 				
-				Parameters[TParamName.BEQ01, false].Value = EQDefault;
-				Parameters[TParamName.BEQ02, false].Value = EQDefault;
+				Parameters[TParamName.BEQ01_gain, false].Value = EQDefault;
+				Parameters[TParamName.BEQ02_gain, false].Value = EQDefault;
 				
 			}
 
 			//Needs to be optimized because of resonance - leave alone for now.
-			Parameters[TParamName.BEQ03, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ04, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ05, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ06, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ07, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ08, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ09, false].Value = (ushort)(EQDefault);
-			Parameters[TParamName.BEQ10, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ03_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ04_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ05_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ06_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ07_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ08_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ09_gain, false].Value = (ushort)(EQDefault);
+			Parameters[TParamName.BEQ10_gain, false].Value = (ushort)(EQDefault);
 
 			//Only an issue for the 16 EQ products like Audion. Leave alone for now.
-			if (this.Parameters[TParamName.BEQ11] != null) Parameters[TParamName.BEQ11, false].Value = (ushort)(EQDefault);
-			if (this.Parameters[TParamName.BEQ12] != null) Parameters[TParamName.BEQ12, false].Value = (ushort)(EQDefault);
-			if (this.Parameters[TParamName.BEQ13] != null) Parameters[TParamName.BEQ13, false].Value = (ushort)(EQDefault);
-			if (this.Parameters[TParamName.BEQ14] != null) Parameters[TParamName.BEQ14, false].Value = (ushort)(EQDefault);
-			if (this.Parameters[TParamName.BEQ15] != null) Parameters[TParamName.BEQ15, false].Value = (ushort)(EQDefault);
-			if (this.Parameters[TParamName.BEQ16] != null) Parameters[TParamName.BEQ16, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ11_gain] != null) Parameters[TParamName.BEQ11_gain, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ12_gain] != null) Parameters[TParamName.BEQ12_gain, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ13_gain] != null) Parameters[TParamName.BEQ13_gain, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ14_gain] != null) Parameters[TParamName.BEQ14_gain, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ15_gain] != null) Parameters[TParamName.BEQ15_gain, false].Value = (ushort)(EQDefault);
+			if (this.Parameters[TParamName.BEQ16_gain] != null) Parameters[TParamName.BEQ16_gain, false].Value = (ushort)(EQDefault);
 			
 			TAppLog.LogMessage("TAutofit.EQDefaults", "End.");
 			
@@ -1101,7 +1101,7 @@ namespace JALTENIX.Fitting.Autofit
 			SetParameterGroup("MPO", new List<string>() { "-2", "-4", "-4", "-2" } );
 
 			//Starting mic.
-			this.Parameters[TParamName.Microphone, false].
+			this.Parameters[TParamName.Input_mux, false].
 				SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 
 			//Tinnitus starts on.
@@ -1118,13 +1118,13 @@ namespace JALTENIX.Fitting.Autofit
 			}
 			
 			//Noise reduction starts on.
-			if (this.Parameters[TParamName.NoiseReduction] != null)
+			if (this.Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 1;
+					Parameters[TParamName.Noise_Reduction, false].Value = 1;
 					
 				}
 				
@@ -1213,14 +1213,14 @@ namespace JALTENIX.Fitting.Autofit
 				
 				// Each soft-gain band is moved in 2 dB steps toward the INT target; 8000 is
 				// steered at 7500 Hz.
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_8000], 2, 7500);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_6000], 2, 6000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_4000], 2, 4000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_3000], 2, 3000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_2000], 2, 2000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_1500], 2, 1500);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_1000], 2, 1000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.Soft_500], 2, 500);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_8000], 2, 7500);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_6000], 2, 6000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_4000], 2, 4000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_3000], 2, 3000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_2000], 2, 2000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_1500], 2, 1500);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_1000], 2, 1000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.Soft_500], 2, 500);
 
 			}
 			
@@ -1234,9 +1234,9 @@ namespace JALTENIX.Fitting.Autofit
 			//Store the hard gain (an instrument without the switch has none to keep).
 			bool IsToggleOn = Parameters[TParamName.FGC_Enable] != null && Convert.ToBoolean(Parameters[TParamName.FGC_Enable].Value);
 			
-			ushort LimitMax = this.Parameters[TParamName.BEQ01].Max;			// Same value for BEQ02 in this case.
+			ushort LimitMax = this.Parameters[TParamName.BEQ01_gain].Max;			// Same value for BEQ02 in this case.
 
-			ushort DbSteps = this.Parameters[TParamName.FTG_GENERAL].DbSteps;	// Same value for all of the EQs in this case.
+			ushort DbSteps = this.Parameters[TParamName.EQ].DbSteps;	// Same value for all of the EQs in this case.
 			
 			// WriteImmediately is switched on for the whole fit and not restored here; the finally
 			// block only restores FGC_Enable, captured before the try so a failed fit still
@@ -1244,9 +1244,9 @@ namespace JALTENIX.Fitting.Autofit
 			try
 			{
 				
-				_Instrument.WriteImmediately = TWriteImmediately.On;
+				_Instrument.WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 				
-				if (a_AutofitType == TAutofitEnvironment.Normal)
+				if (a_AutofitType == TAutofitEnvironment.NormalWDRC)
 				{
 					
 					//Compression Ratios: one per channel, as SetCompressionRatio counts them.
@@ -1280,87 +1280,87 @@ namespace JALTENIX.Fitting.Autofit
 				// Overall gain is matched first so the per-band EQ passes below correct the
 				// residual shape rather than a broadband offset; moving this after the EQ passes
 				// would shift every band again.
-				MatchOverallGain(TCurves.INT, Parameters[TParamName.OverallGain]);
+				MatchOverallGain(TCurves.Average, Parameters[TParamName.Matrix_gain]);
 
 				MatchSoftGain();
 				
 				// With 16 EQs the top bands are matched and rolled off before BEQ11 and BEQ10, so
 				// the lower bands are fitted against the already reduced high end.
-				if (Parameters[TParamName.FTG_GENERAL].ParameterItems.Count == 16)
+				if (Parameters[TParamName.EQ].ParameterItems.Count == 16)
 				{
 					
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ12], DbSteps, EqCenterFreq(TParamName.BEQ12));
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ13], DbSteps, EqCenterFreq(TParamName.BEQ13));
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ14], DbSteps, EqCenterFreq(TParamName.BEQ14));
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ15], DbSteps, EqCenterFreq(TParamName.BEQ15));
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ16], DbSteps, EqCenterFreq(TParamName.BEQ16));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ12_gain], DbSteps, EqCenterFreq(TParamName.BEQ12_gain));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ13_gain], DbSteps, EqCenterFreq(TParamName.BEQ13_gain));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ14_gain], DbSteps, EqCenterFreq(TParamName.BEQ14_gain));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ15_gain], DbSteps, EqCenterFreq(TParamName.BEQ15_gain));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ16_gain], DbSteps, EqCenterFreq(TParamName.BEQ16_gain));
 					
-					RolloffUnreachableHighs(TParamName.BEQ12);
-					RolloffUnreachableHighs(TParamName.BEQ13);
-					RolloffUnreachableHighs(TParamName.BEQ14);
-					RolloffUnreachableHighs(TParamName.BEQ15);
-					RolloffUnreachableHighs(TParamName.BEQ16);
+					RolloffUnreachableHighs(TParamName.BEQ12_gain);
+					RolloffUnreachableHighs(TParamName.BEQ13_gain);
+					RolloffUnreachableHighs(TParamName.BEQ14_gain);
+					RolloffUnreachableHighs(TParamName.BEQ15_gain);
+					RolloffUnreachableHighs(TParamName.BEQ16_gain);
 					
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ11], DbSteps, EqCenterFreq(TParamName.BEQ11));
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ10], DbSteps, EqCenterFreq(TParamName.BEQ10));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ11_gain], DbSteps, EqCenterFreq(TParamName.BEQ11_gain));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ10_gain], DbSteps, EqCenterFreq(TParamName.BEQ10_gain));
 					
 				}
 				else
 				{
 					
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ10], DbSteps, EqCenterFreq(TParamName.BEQ10));
-					if (Parameters[TParamName.BEQ11] != null) CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ11], DbSteps, EqCenterFreq(TParamName.BEQ11));
-					if (Parameters[TParamName.BEQ12] != null) CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ12], DbSteps, EqCenterFreq(TParamName.BEQ12));
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ10_gain], DbSteps, EqCenterFreq(TParamName.BEQ10_gain));
+					if (Parameters[TParamName.BEQ11_gain] != null) CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ11_gain], DbSteps, EqCenterFreq(TParamName.BEQ11_gain));
+					if (Parameters[TParamName.BEQ12_gain] != null) CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ12_gain], DbSteps, EqCenterFreq(TParamName.BEQ12_gain));
 					
-					RolloffUnreachableHighs(TParamName.BEQ10);
-					if (Parameters[TParamName.BEQ11] != null) RolloffUnreachableHighs(TParamName.BEQ11);
-					if (Parameters[TParamName.BEQ12] != null) RolloffUnreachableHighs(TParamName.BEQ12);
+					RolloffUnreachableHighs(TParamName.BEQ10_gain);
+					if (Parameters[TParamName.BEQ11_gain] != null) RolloffUnreachableHighs(TParamName.BEQ11_gain);
+					if (Parameters[TParamName.BEQ12_gain] != null) RolloffUnreachableHighs(TParamName.BEQ12_gain);
 					
 				}
 
 				// EQs are matched from BEQ07 down to BEQ01, then the two lowest are stepped down
 				// one, and only then BEQ08 and BEQ09 are matched, so those two see the final
 				// low-band state.
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ07], DbSteps, EqCenterFreq(TParamName.BEQ07));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ06], DbSteps, EqCenterFreq(TParamName.BEQ06));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ05], DbSteps, EqCenterFreq(TParamName.BEQ05));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ04], DbSteps, EqCenterFreq(TParamName.BEQ04));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ03], DbSteps, EqCenterFreq(TParamName.BEQ03));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ02], DbSteps, EqCenterFreq(TParamName.BEQ02));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ01], DbSteps, EqCenterFreq(TParamName.BEQ01));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ07_gain], DbSteps, EqCenterFreq(TParamName.BEQ07_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ06_gain], DbSteps, EqCenterFreq(TParamName.BEQ06_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ05_gain], DbSteps, EqCenterFreq(TParamName.BEQ05_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ04_gain], DbSteps, EqCenterFreq(TParamName.BEQ04_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ03_gain], DbSteps, EqCenterFreq(TParamName.BEQ03_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ02_gain], DbSteps, EqCenterFreq(TParamName.BEQ02_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ01_gain], DbSteps, EqCenterFreq(TParamName.BEQ01_gain));
 				
-				Parameters[TParamName.BEQ01, false].DecrementBy(1);
-				Parameters[TParamName.BEQ02, false].DecrementBy(1);
+				Parameters[TParamName.BEQ01_gain, false].DecrementBy(1);
+				Parameters[TParamName.BEQ02_gain, false].DecrementBy(1);
 				
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ08], DbSteps, EqCenterFreq(TParamName.BEQ08));
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ09], DbSteps, EqCenterFreq(TParamName.BEQ09));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ08_gain], DbSteps, EqCenterFreq(TParamName.BEQ08_gain));
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ09_gain], DbSteps, EqCenterFreq(TParamName.BEQ09_gain));
 
 				if ((_Instrument.Style == TInstrumentStyle.BTE) && (_Instrument.TubingType == TTubingType.LP))
 				{
 					
-					Parameters[TParamName.BEQ03, false].DecrementBy(2);
-					Parameters[TParamName.BEQ09, false].DecrementBy(2);
-					Parameters[TParamName.BEQ10, false].DecrementBy(2);
+					Parameters[TParamName.BEQ03_gain, false].DecrementBy(2);
+					Parameters[TParamName.BEQ09_gain, false].DecrementBy(2);
+					Parameters[TParamName.BEQ10_gain, false].DecrementBy(2);
 					
 				}
 
 				//Noise Reduction.
-				if (Parameters[TParamName.NoiseReduction] != null)
+				if (Parameters[TParamName.Noise_Reduction] != null)
 				{
 					
-					if (Parameters[TParamName.NoiseReduction].IsEnabled)
+					if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 					{
 						
-						if (a_AutofitType == TAutofitEnvironment.Normal)
+						if (a_AutofitType == TAutofitEnvironment.NormalWDRC)
 						{
 							
-							Parameters[TParamName.NoiseReduction, false].Value = 1;
+							Parameters[TParamName.Noise_Reduction, false].Value = 1;
 							
 						}
 						else
 						{
 							
-							Parameters[TParamName.NoiseReduction, false].Value = 0;
+							Parameters[TParamName.Noise_Reduction, false].Value = 0;
 							
 						}
 						
@@ -1434,7 +1434,7 @@ namespace JALTENIX.Fitting.Autofit
 			// Example: Value 45, Min 0, Max 50 gives 0.9; nReset is min(45,10)=10; with smallest
 			// EQ headroom 4 and DbSteps 3, nEqValue is 12, the step is min(12,10)=10, rounded down
 			// to 9; overall gain drops to 36 and each EQ rises by 9/3=3 steps.
-			TParameter OverallGain = this.Parameters[TParamName.OverallGain];
+			TParameter OverallGain = this.Parameters[TParamName.Matrix_gain];
 			
 			// The ratio divides the raw value by the span without subtracting Min, so it is a true
 			// percentage only when Min is 0; a zero span divides by zero and gives infinity or
@@ -1447,13 +1447,13 @@ namespace JALTENIX.Fitting.Autofit
 			if (nOverallMaxed > 0.80)
 			{
 				
-				TParameter EqRange = Parameters[TParamName.BEQ01];
+				TParameter EqRange = Parameters[TParamName.BEQ01_gain];
 				// Starts at BEQ01.Max as the upper bound of headroom; the loop assumes every
 				// BEQnn_gain shares that scale.
 				ushort nSmallestDeficit = EqRange.Max;
 				
 				// Find the lowest deficit among the EQs.
-				for (int nGroup = 1; nGroup <= this.Parameters[TParamName.FTG_GENERAL].ParameterItems.Count; nGroup++)
+				for (int nGroup = 1; nGroup <= this.Parameters[TParamName.EQ].ParameterItems.Count; nGroup++)
 				{
 					
 					TParameter X = Parameters[String.Format("BEQ{0:00}_gain", nGroup)];
@@ -1484,7 +1484,7 @@ namespace JALTENIX.Fitting.Autofit
 				OverallGain.Value = (ushort)(OverallGain.Value - nReturnValue);
 				
 				// ...and compensate for base gain reduction by turning up EQs to maintain as-phoned-in target response.
-				for (int nGroup = 1; nGroup <= this.Parameters[TParamName.FTG_GENERAL].ParameterItems.Count; nGroup++)
+				for (int nGroup = 1; nGroup <= this.Parameters[TParamName.EQ].ParameterItems.Count; nGroup++)
 				{
 					
 					TParameter X = Parameters[String.Format("BEQ{0:00}_gain", nGroup)];
@@ -1504,7 +1504,7 @@ namespace JALTENIX.Fitting.Autofit
 		protected virtual void RestaurantParty()
 		{
 			
-			Normal(TAutofitEnvironment.Normal);
+			Normal(TAutofitEnvironment.NormalWDRC);
 
 			// This directional test appears three times (here, TheatreWorshipHall, IntenseNoise)
 			// and must stay the same in each so the environments agree on which devices take the
@@ -1522,17 +1522,17 @@ namespace JALTENIX.Fitting.Autofit
 					{
 						
 						//Directional mode.
-						if (Parameters[TParamName.Microphone].DisplayValues.Contains(Resources.rsCardioid))
+						if (Parameters[TParamName.Input_mux].DisplayValues.Contains(Resources.rsCardioid))
 						{
 							
-							this.Parameters[TParamName.Microphone, false].
+							this.Parameters[TParamName.Input_mux, false].
 								SetParamValueByDisplay(Resources.rsCardioid);
 							
 						}
 						else
 						{
 							
-							this.Parameters[TParamName.Microphone, false].
+							this.Parameters[TParamName.Input_mux, false].
 								SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 							
 						}
@@ -1542,7 +1542,7 @@ namespace JALTENIX.Fitting.Autofit
 					catch(System.ArgumentException)
 					{
 
-						this.Parameters[TParamName.Microphone, false].
+						this.Parameters[TParamName.Input_mux, false].
 							SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 
 					}
@@ -1550,13 +1550,13 @@ namespace JALTENIX.Fitting.Autofit
 				}
 				
 				//Noise Reduction.
-				if (Parameters[TParamName.NoiseReduction] != null)
+				if (Parameters[TParamName.Noise_Reduction] != null)
 				{
 					
-					if (Parameters[TParamName.NoiseReduction].IsEnabled)
+					if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 					{
 						
-						Parameters[TParamName.NoiseReduction, false].Value = 2;
+						Parameters[TParamName.Noise_Reduction, false].Value = 2;
 						
 					}
 
@@ -1565,12 +1565,12 @@ namespace JALTENIX.Fitting.Autofit
 				if ((this._Instrument.IsOTE) || (this._Instrument.IsRIC) || (this._Instrument.IsMRIC))
 				{
 					
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ06], 2, 2500);	// MRIC/RIC/OTE.
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ07], 2, 3000);
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ08], 2, 3500);
-					CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ09], 2, 4200);
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ06_gain], 2, 2500);	// MRIC/RIC/OTE.
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ07_gain], 2, 3000);
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ08_gain], 2, 3500);
+					CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ09_gain], 2, 4200);
 
-					Parameters[TParamName.OverallGain, false].DecrementBy(2);
+					Parameters[TParamName.Matrix_gain, false].DecrementBy(2);
 					
 				}
 				
@@ -1604,17 +1604,17 @@ namespace JALTENIX.Fitting.Autofit
 
 				}
 				
-				Parameters[TParamName.BEQ01, false].DecrementBy(2);
-				Parameters[TParamName.BEQ02, false].DecrementBy(2);
-				Parameters[TParamName.OverallGain, false].DecrementBy(2);
+				Parameters[TParamName.BEQ01_gain, false].DecrementBy(2);
+				Parameters[TParamName.BEQ02_gain, false].DecrementBy(2);
+				Parameters[TParamName.Matrix_gain, false].DecrementBy(2);
 				//Noise Reduction?
-				if (Parameters[TParamName.NoiseReduction] != null)
+				if (Parameters[TParamName.Noise_Reduction] != null)
 				{
 					
-					if (Parameters[TParamName.NoiseReduction].IsEnabled)
+					if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 					{
 						
-						Parameters[TParamName.NoiseReduction, false].Value = 2;
+						Parameters[TParamName.Noise_Reduction, false].Value = 2;
 						
 					}
 					
@@ -1634,17 +1634,17 @@ namespace JALTENIX.Fitting.Autofit
 			Normal(TAutofitEnvironment.LoopForce);
 			
 			// Runs after the LoopForce pass so these zeros override the EQs it just matched.
-			Parameters[TParamName.BEQ09, false].Value = 0;
-			Parameters[TParamName.BEQ10, false].Value = 0;
-			if ((this.Parameters[TParamName.BEQ11] != null)) Parameters[TParamName.BEQ11, false].Value = 0;
-			if ((this.Parameters[TParamName.BEQ12] != null)) Parameters[TParamName.BEQ12, false].Value = 0;
-			Parameters[TParamName.BEQ01, false].Value = 0;
-			Parameters[TParamName.BEQ02, false].Value = 0;
+			Parameters[TParamName.BEQ09_gain, false].Value = 0;
+			Parameters[TParamName.BEQ10_gain, false].Value = 0;
+			if ((this.Parameters[TParamName.BEQ11_gain] != null)) Parameters[TParamName.BEQ11_gain, false].Value = 0;
+			if ((this.Parameters[TParamName.BEQ12_gain] != null)) Parameters[TParamName.BEQ12_gain, false].Value = 0;
+			Parameters[TParamName.BEQ01_gain, false].Value = 0;
+			Parameters[TParamName.BEQ02_gain, false].Value = 0;
 			
 			if (hasTCoil)
 			{
 				
-				this.Parameters[TParamName.Microphone, false].
+				this.Parameters[TParamName.Input_mux, false].
 					SetParamValueByDisplay(Resources.rsTelecoil);
 
 				if (this._Instrument.DetectedProductID != TProductID.AHD)
@@ -1668,22 +1668,22 @@ namespace JALTENIX.Fitting.Autofit
 			else
 			{
 				
-				this.Parameters[TParamName.Microphone, false].
+				this.Parameters[TParamName.Input_mux, false].
 					SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 				
-				Parameters[TParamName.OverallGain, false].DecrementBy(3);
-				Parameters[TParamName.BEQ07, false].DecrementBy(2);
+				Parameters[TParamName.Matrix_gain, false].DecrementBy(3);
+				Parameters[TParamName.BEQ07_gain, false].DecrementBy(2);
 				
 			}
 			
 			//Noise Reduction.
-			if (Parameters[TParamName.NoiseReduction] != null)
+			if (Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 1;
+					Parameters[TParamName.Noise_Reduction, false].Value = 1;
 					
 				}
 				
@@ -1702,14 +1702,14 @@ namespace JALTENIX.Fitting.Autofit
 			if (hasTCoil)
 			{
 				
-				this.Parameters[TParamName.Microphone, false].
+				this.Parameters[TParamName.Input_mux, false].
 					SetParamValueByDisplay(Resources.rsTelecoil);
 				
 			}
 			else
 			{
 				
-				this.Parameters[TParamName.Microphone, false].
+				this.Parameters[TParamName.Input_mux, false].
 					SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 				
 			}
@@ -1722,23 +1722,23 @@ namespace JALTENIX.Fitting.Autofit
 		protected virtual void Music()
 		{
 			
-			Normal(TAutofitEnvironment.Normal);
+			Normal(TAutofitEnvironment.NormalWDRC);
 			
 			// Limiting.
 			SetParameterGroup("Ratio", new List<ushort>() { 7, 4, 7, 7 } );
 
 			// Lower base gain.
-			Parameters[TParamName.OverallGain, false].DecrementBy(4);
+			Parameters[TParamName.Matrix_gain, false].DecrementBy(4);
 
 
 			// Noise Reduction.			
-			if (this.Parameters[TParamName.NoiseReduction] != null)
+			if (this.Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 0;
+					Parameters[TParamName.Noise_Reduction, false].Value = 0;
 					
 				}
 
@@ -1761,9 +1761,9 @@ namespace JALTENIX.Fitting.Autofit
 				
 			}
 			
-			Parameters[TParamName.BEQ01, false].IncrementBy(1);
-			Parameters[TParamName.BEQ02, false].IncrementBy(1);
-			Parameters[TParamName.BEQ03, false].IncrementBy(1);
+			Parameters[TParamName.BEQ01_gain, false].IncrementBy(1);
+			Parameters[TParamName.BEQ02_gain, false].IncrementBy(1);
+			Parameters[TParamName.BEQ03_gain, false].IncrementBy(1);
 			
 		}
 		
@@ -1773,23 +1773,23 @@ namespace JALTENIX.Fitting.Autofit
 		protected virtual void Television()
 		{
 			
-			Normal(TAutofitEnvironment.Normal);
+			Normal(TAutofitEnvironment.NormalWDRC);
 
 			//Noise Reduction.
-			if (Parameters[TParamName.NoiseReduction] != null)
+			if (Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 0;
+					Parameters[TParamName.Noise_Reduction, false].Value = 0;
 					
 				}
 
 			}
 			
-			Parameters[TParamName.BEQ02, false].IncrementBy(1);
-			Parameters[TParamName.BEQ03, false].IncrementBy(1);
+			Parameters[TParamName.BEQ02_gain, false].IncrementBy(1);
+			Parameters[TParamName.BEQ03_gain, false].IncrementBy(1);
 
 			if ((this.Parameters[TParamName.VC] != null))
 			{
@@ -1829,7 +1829,7 @@ namespace JALTENIX.Fitting.Autofit
 			
 			// TheatreWorshipHall runs the Restaurant or TV adjustments first and then applies its
 			// own adjustments on top, so changes to either of those methods carry over here.
-			int nDisplayValue = Parameters[TParamName.Microphone].Value;
+			int nDisplayValue = Parameters[TParamName.Input_mux].Value;
 			
 			if ((this._Instrument.Specification.IsStockProduct
 			     && this._Instrument.Specification.SupportsFixedDirectionality)
@@ -1849,36 +1849,36 @@ namespace JALTENIX.Fitting.Autofit
 			}
 			
 			//Noise Reduction.
-			if (Parameters[TParamName.NoiseReduction] != null)
+			if (Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 1;
+					Parameters[TParamName.Noise_Reduction, false].Value = 1;
 					
 				}
 
 			}
 			
-			Parameters[TParamName.BEQ02, false].IncrementBy(2);
-			Parameters[TParamName.BEQ03, false].IncrementBy(2);
+			Parameters[TParamName.BEQ02_gain, false].IncrementBy(2);
+			Parameters[TParamName.BEQ03_gain, false].IncrementBy(2);
 			
 			if (_Instrument.Channels == 2)
 			{
-				Parameters[TParamName.Ratio_C2, false].DecrementBy(2);
+				Parameters[TParamName.C2_Ratio, false].DecrementBy(2);
 			}
 			else if (_Instrument.Channels == 4)
 			{
-				Parameters[TParamName.Ratio_C2, false].DecrementBy(2);
-				Parameters[TParamName.Ratio_C3, false].DecrementBy(2);
+				Parameters[TParamName.C2_Ratio, false].DecrementBy(2);
+				Parameters[TParamName.C3_Ratio, false].DecrementBy(2);
 			}
 			else if (_Instrument.Channels > 4)
 			{
-				Parameters[TParamName.Ratio_C3, false].DecrementBy(2);
-				Parameters[TParamName.Ratio_C4, false].DecrementBy(2);
-				Parameters[TParamName.Ratio_C5, false].DecrementBy(2);
-				Parameters[TParamName.Ratio_C6, false].DecrementBy(2);
+				Parameters[TParamName.C3_Ratio, false].DecrementBy(2);
+				Parameters[TParamName.C4_Ratio, false].DecrementBy(2);
+				Parameters[TParamName.C5_Ratio, false].DecrementBy(2);
+				Parameters[TParamName.C6_Ratio, false].DecrementBy(2);
 			}
 
 		}
@@ -1889,7 +1889,7 @@ namespace JALTENIX.Fitting.Autofit
 		protected virtual void IntenseNoise()
 		{
 			
-			Normal(TAutofitEnvironment.Normal);
+			Normal(TAutofitEnvironment.NormalWDRC);
 			
 			if ((this._Instrument.Specification.IsStockProduct
 			     && this._Instrument.Specification.SupportsFixedDirectionality)
@@ -1897,31 +1897,31 @@ namespace JALTENIX.Fitting.Autofit
 			{
 				
 				//Directional mode.
-				if (Parameters[TParamName.Microphone].DisplayValues.Contains(Resources.rsHyperCardioid))
+				if (Parameters[TParamName.Input_mux].DisplayValues.Contains(Resources.rsHyperCardioid))
 				{
 					
-					this.Parameters[TParamName.Microphone, false].
+					this.Parameters[TParamName.Input_mux, false].
 						SetParamValueByDisplay(Resources.rsHyperCardioid);
 					
 				}
 				else
 				{
 					
-					this.Parameters[TParamName.Microphone, false].
+					this.Parameters[TParamName.Input_mux, false].
 						SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
 					
 				}
 
-				Parameters[TParamName.OverallGain, false].DecrementBy(2);
+				Parameters[TParamName.Matrix_gain, false].DecrementBy(2);
 				
 				//Noise Reduction?
-				if (Parameters[TParamName.NoiseReduction] != null)
+				if (Parameters[TParamName.Noise_Reduction] != null)
 				{
 					
-					if (Parameters[TParamName.NoiseReduction].IsEnabled)
+					if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 					{
 						
-						Parameters[TParamName.NoiseReduction, false].Value = 3;
+						Parameters[TParamName.Noise_Reduction, false].Value = 3;
 						
 					}
 					
@@ -1931,9 +1931,9 @@ namespace JALTENIX.Fitting.Autofit
 			else
 			{
 				
-				Parameters[TParamName.OverallGain, false].DecrementBy(4);
-				Parameters[TParamName.BEQ01, false].DecrementBy(2);
-				Parameters[TParamName.BEQ02, false].DecrementBy(2);
+				Parameters[TParamName.Matrix_gain, false].DecrementBy(4);
+				Parameters[TParamName.BEQ01_gain, false].DecrementBy(2);
+				Parameters[TParamName.BEQ02_gain, false].DecrementBy(2);
 				
 				if ((this.Parameters[TParamName.VC] != null))
 				{
@@ -1978,13 +1978,13 @@ namespace JALTENIX.Fitting.Autofit
 			SetParameterGroup("MPO", new List<string>() { "-12", "-12", "-12", "-12" } );
 			
 			//Noise Reduction?
-			if (Parameters[TParamName.NoiseReduction] != null)
+			if (Parameters[TParamName.Noise_Reduction] != null)
 			{
 				
-				if (Parameters[TParamName.NoiseReduction].IsEnabled)
+				if (Parameters[TParamName.Noise_Reduction].IsEnabled)
 				{
 					
-					Parameters[TParamName.NoiseReduction, false].Value = 3;
+					Parameters[TParamName.Noise_Reduction, false].Value = 3;
 					
 				}
 				
@@ -1993,12 +1993,12 @@ namespace JALTENIX.Fitting.Autofit
 			if ((this._Instrument.IsOTE) || (this._Instrument.IsRIC) || (this._Instrument.IsMRIC))
 			{
 				
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ06], 2, 2500);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ07], 2, 3000);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ08], 2, 3500);
-				CalcBestMatchCurves(TCurves.INT, Parameters[TParamName.BEQ09], 2, 4200);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ06_gain], 2, 2500);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ07_gain], 2, 3000);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ08_gain], 2, 3500);
+				CalcBestMatchCurves(TCurves.Average, Parameters[TParamName.BEQ09_gain], 2, 4200);
 				
-				Parameters[TParamName.OverallGain, false].DecrementBy(4);
+				Parameters[TParamName.Matrix_gain, false].DecrementBy(4);
 				
 			}
 			
@@ -2012,21 +2012,21 @@ namespace JALTENIX.Fitting.Autofit
 			
 			// The microphone mode is set before Normal(); nothing in Normal() for the Normal
 			// environment writes the microphone, so the choice survives.
-			if ((this.Parameters[TParamName.Microphone_Mode] != null))
+			if ((this.Parameters[TParamName.AdaptiveDir] != null))
 			{
 				
-				this.Parameters[TParamName.Microphone_Mode, false].Value = 1;
+				this.Parameters[TParamName.AdaptiveDir, false].Value = 1;
 				
 			}
 			else
 			{
 				
-				this.Parameters[TParamName.Microphone, false].
+				this.Parameters[TParamName.Input_mux, false].
 					SetParamValueByDisplay(Resources.rsAdaptiveDirectional);
 				
 			}
 			
-			Normal(TAutofitEnvironment.Normal);
+			Normal(TAutofitEnvironment.NormalWDRC);
 
 		}
 
@@ -2057,7 +2057,7 @@ namespace JALTENIX.Fitting.Autofit
 				}
 
 				this.Parameters[TParamName.EnvironmentMode_PowerOnMode, false].Value = (ushort)(5);
-				this.Parameters[TParamName.Microphone, false].Value = 0;
+				this.Parameters[TParamName.Input_mux, false].Value = 0;
 				this.Parameters[TParamName.TS_On_TC_EN, false].Value = 1;				// Enable the Coil Switch (Channel 3)
 
 			}
@@ -2106,20 +2106,20 @@ namespace JALTENIX.Fitting.Autofit
 			switch (AutofitType)
 			{
 					
-				case TAutofitEnvironment.Normal:
+				case TAutofitEnvironment.NormalWDRC:
 				case TAutofitEnvironment.InterviewCommunication:
 				case TAutofitEnvironment.LoopForce:
 					
 					Normal(AutofitType);
 				break;
 				
-				case TAutofitEnvironment.Restaurant:
+				case TAutofitEnvironment.RestaurantParty:
 					
 					RestaurantParty();
 				break;
 				
-				case TAutofitEnvironment.Telephone:
-				case TAutofitEnvironment.TelephoneTeleSwitch:
+				case TAutofitEnvironment.TelephoneInductionLoop:
+				case TAutofitEnvironment.TelephoneViaRelay:
 					
 					//Process normal first.
 					Normal(AutofitType);
@@ -2127,7 +2127,7 @@ namespace JALTENIX.Fitting.Autofit
 					//Then mess some things up to make up an important listening environment for the instrument to be in.
 					Telephone(HasTelecoil);
 
-					if (AutofitType == TAutofitEnvironment.TelephoneTeleSwitch)
+					if (AutofitType == TAutofitEnvironment.TelephoneViaRelay)
 					{
 						
 						this.EnableEnvironmentViaRelay();
@@ -2142,17 +2142,17 @@ namespace JALTENIX.Fitting.Autofit
 
 				break;
 
-				case TAutofitEnvironment.LoopSystem:
+				case TAutofitEnvironment.Loop:
 					
 					LoopSystem(HasTelecoil);
 				break;
 
 				case TAutofitEnvironment.Music:
-				case TAutofitEnvironment.MusicTeleSwitch:
+				case TAutofitEnvironment.MusicViaRelay:
 					
 					Music();
 
-					if (AutofitType == TAutofitEnvironment.MusicTeleSwitch)
+					if (AutofitType == TAutofitEnvironment.MusicViaRelay)
 					{
 				
 						this.EnableEnvironmentViaRelay();
@@ -2167,12 +2167,12 @@ namespace JALTENIX.Fitting.Autofit
 					
 				break;
 
-				case TAutofitEnvironment.TV:
-				case TAutofitEnvironment.TVTeleSwitch:
+				case TAutofitEnvironment.HomeOfficeTV:
+				case TAutofitEnvironment.TelevisionViaRelay:
 					
 					Television();
 
-					if (AutofitType == TAutofitEnvironment.TVTeleSwitch)
+					if (AutofitType == TAutofitEnvironment.TelevisionViaRelay)
 					{
 				
 						this.EnableEnvironmentViaRelay();
@@ -2192,7 +2192,7 @@ namespace JALTENIX.Fitting.Autofit
 					TheatreWorshipHall();
 				break;
 
-				case TAutofitEnvironment.Noise:
+				case TAutofitEnvironment.IntenseNoise:
 					
 					IntenseNoise();
 				break;

@@ -26,7 +26,7 @@ namespace JALTENIX.Fitting.Defaults
 
       private void SetOverallGain()
       {
-         this.Parameters[TParamName.OverallGain].Value = GetOverallGain(_Instrument.Style);
+         this.Parameters[TParamName.Matrix_gain].Value = GetOverallGain(_Instrument.Style);
       }
 
       public ushort GetOverallGain(TInstrumentStyle aStyle)
@@ -39,19 +39,19 @@ namespace JALTENIX.Fitting.Defaults
                // Gain is the parameter maximum less a style-dependent amount; with Max = 60 a RITE
                // or ITE gets 40. If Max is below the offset, the ushort cast wraps to a large
                // value.
-               og = (ushort)(Parameters[TParamName.OverallGain].Max - 20);
+               og = (ushort)(Parameters[TParamName.Matrix_gain].Max - 20);
                break;
             case TInstrumentStyle.BTE100:
             case TInstrumentStyle.BTE90:
-               og = (ushort)(Parameters[TParamName.OverallGain].Max - 12);
+               og = (ushort)(Parameters[TParamName.Matrix_gain].Max - 12);
                break;
             case TInstrumentStyle.CIC:
-            case TInstrumentStyle.IIC:
-               og = (ushort)(Parameters[TParamName.OverallGain].Max - 7);
+            case TInstrumentStyle.MiniCIC:
+               og = (ushort)(Parameters[TParamName.Matrix_gain].Max - 7);
                break;
-            case TInstrumentStyle.Unknown:
+            case TInstrumentStyle.Undefined:
             case TInstrumentStyle.BodyWorn:
-               og = (ushort)(Parameters[TParamName.OverallGain].Max - 5);
+               og = (ushort)(Parameters[TParamName.Matrix_gain].Max - 5);
                break;
          }
          // A style not listed in the switch returns 0.
@@ -60,14 +60,14 @@ namespace JALTENIX.Fitting.Defaults
 
       private void SetCompressionToLinear()
       {
-         for (int i = 0; i < this.Parameters[TParamName.CompressionMode].ParameterItems.Count; i++)
-            this.Parameters[TParamName.CompressionMode].ParameterItems[i].SetParamValueByDisplay("1 : 1");
+         for (int i = 0; i < this.Parameters[TParamName.Ratio].ParameterItems.Count; i++)
+            this.Parameters[TParamName.Ratio].ParameterItems[i].SetParamValueByDisplay("1 : 1");
       }
 
       private void SetEqualizers(int NumberOfdBs)
       {
-         for (int i = 0; i < this.Parameters[TParamName.Equalizer].ParameterItems.Count; i++)
-            this.Parameters[TParamName.Equalizer].ParameterItems[i].Value = (ushort)(Parameters[TParamName.Equalizer].Max + NumberOfdBs);
+         for (int i = 0; i < this.Parameters[TParamName.EQ].ParameterItems.Count; i++)
+            this.Parameters[TParamName.EQ].ParameterItems[i].Value = (ushort)(Parameters[TParamName.EQ].Max + NumberOfdBs);
       }
 
       private void InitializeConfigParameters()
@@ -77,7 +77,7 @@ namespace JALTENIX.Fitting.Defaults
 
       private void SetTelecoilDefaults()
       {
-         this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsTelecoil);
+         this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsTelecoil);
          this.Parameters[TParamName.ImprovedS_N].Value = (ushort)0;
          this.Parameters[TParamName.T_S_Conflict].Value = (ushort)0;
          this.Parameters[TParamName.DirectionalMode].Value = (ushort)0;
@@ -91,7 +91,7 @@ namespace JALTENIX.Fitting.Defaults
          // this is checked before the omni/cardioid rule.
          bool isAtTelecoilMemory = (_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == _Instrument.AutoTelecoilMemory);
 
-         if (this.Parameters[TParamName.TelecoilExists]?.Value == 1 && isAtTelecoilMemory)
+         if (this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && isAtTelecoilMemory)
             SetTelecoilDefaults();
          else if (this.Parameters[TParamName.OmniCardioSwitchable]?.Value == 1)
          {
@@ -100,24 +100,24 @@ namespace JALTENIX.Fitting.Defaults
             if (_Instrument.ActiveMemory == 1)
             {
                this.Parameters[TParamName.AmplificationMode].Value = (ushort)1;
-               this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsCardioid);
+               this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsCardioid);
             }
-            else if ((this.Parameters[TParamName.TelecoilExists]?.Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
+            else if ((this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
                SetTelecoilDefaults();
             else
             {
                if (this.Parameters[TParamName.AmplificationMode] != null)
                   this.Parameters[TParamName.AmplificationMode].Value = (ushort)0;
-               this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
+               this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
             }
          }
-         else if (this.Parameters[TParamName.TelecoilExists]?.Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
+         else if (this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
             SetTelecoilDefaults();
          else
          {
             if (this.Parameters[TParamName.AmplificationMode] != null)
                this.Parameters[TParamName.AmplificationMode].Value = (ushort)0;
-            this.Parameters[TParamName.MicrophoneMode].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
+            this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
          }
       }
 
@@ -144,7 +144,7 @@ namespace JALTENIX.Fitting.Defaults
           TWriteImmediately WriteImmediatelySaveState = _Instrument.WriteImmediately;
           try
           {
-             _Instrument.WriteImmediately = TWriteImmediately.None;
+             _Instrument.WriteImmediately = TWriteImmediately.ToComputerMemory;
 
 
              _Instrument.TriggerParameterChanges = false;

@@ -86,18 +86,14 @@ namespace JALTENIX.Instrument.Circuit
             // the caller gets a reference into this list.
             List<TParameter> ParamList = new List<TParameter>((System.Collections.Generic.IEnumerable<TParameter>)this);
             TParameter foundParameter = null;
-            TParamName l_ParamName, l_DataName;
-            bool l_IsParamName = Enum.TryParse(a_Name, true, out l_ParamName);
 
             int ParamPlace = -1;
             ParamPlace = ParamList.FindIndex(delegate (TParameter a_ParameterData)
             {
                 // The match ignores case, so "Gain" and "GAIN" find the same parameter. When
                 // several names match, the first in list order wins. A parameter with a null Name
-                // throws here. Two names of one TParamName value (a name and its alias) match as
-                // well: ToString of such a value may give either name.
-                return a_ParameterData.Name.ToLower() == a_Name.ToLower()
-                    || (l_IsParamName && Enum.TryParse(a_ParameterData.Name, true, out l_DataName) && l_DataName == l_ParamName);
+                // throws here.
+                return a_ParameterData.Name.ToLower() == a_Name.ToLower();
             });
 
             if (ParamPlace > -1)
@@ -145,7 +141,7 @@ namespace JALTENIX.Instrument.Circuit
                         {
                             if (aDefaultType == TInstrumentDefaultsType.Shipping)
                                 this[i].Value = this[i].ShippingDefaultValue;
-                            else if (aDefaultType == TInstrumentDefaultsType.Testing)
+                            else if (aDefaultType == TInstrumentDefaultsType.Test)
                                 this[i].Value = this[i].TestDefaultValue;
                             // Records the last defaulted index, which is the parameter passed to
                             // OnAfterDefault. A Manufacturing parameter is counted even when the

@@ -38,13 +38,13 @@ namespace JALTENIX.Instrument.Circuit
         protected TWriteImmediately m_WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 
         protected TInstrumentStyle m_InstrumentStyle = TInstrumentStyle.Undefined;
-        protected TPowerMatrix m_PowerMatrix = TPowerMatrix.notSet;
+        protected TPowerMatrix m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
         protected TTubingType m_TubingType = TTubingType.notSet;
         protected TInstrumentStyleList m_InstrumentStyleAllList = new TInstrumentStyleList();
         protected List<string> m_InstrumentStyleTitles = new List<string>();
 
         protected TCircuitID m_CircuitID = TCircuitID.Unknown;
-        protected TProductID m_DetectedProductID = TProductID.cUnitialized;
+        protected TProductID m_DetectedProductID = TProductID.PRODUCTID_NONE;
         protected UInt16 m_Channels = 0;
         protected int m_FirmwareMajor = 0;
         protected int m_FirmwareMinor = 0;
@@ -210,9 +210,9 @@ namespace JALTENIX.Instrument.Circuit
         /// </summary>
         public abstract TCircuitErrors ChangeMemoryTo(UInt16 a_MemoryNo, bool SimulateMemoryChange = false);
 
-        protected abstract TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.NoneSaveAllTo3);
+        protected abstract TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.Undefined);
 
-        protected abstract TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.NoneSaveAllTo3, bool SaveCustomParamToScratch = true);
+        protected abstract TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.Undefined, bool SaveCustomParamToScratch = true);
 
         protected abstract TCircuitErrors SetMute(bool aMute);
 
@@ -505,7 +505,7 @@ namespace JALTENIX.Instrument.Circuit
         /// </summary>
         protected void UpdateOverAllGainParameter(bool aExternalVC)
         {
-            TParameter l_OverallGain = m_Parameters[TParamName.OverallGain];
+            TParameter l_OverallGain = m_Parameters[TParamName.Matrix_gain];
             if (l_OverallGain != null)
                 l_OverallGain.SetStatus(!aExternalVC, l_OverallGain.IsVisible);
         }
@@ -527,7 +527,7 @@ namespace JALTENIX.Instrument.Circuit
             if (m_InstrumentStyleAllList[a_Style, a_PowerMatrix] == null)
             {
                 string l_Title = TTypeTools.GetEnumDescription(a_Style);
-                if (a_PowerMatrix != TPowerMatrix.notSet)
+                if (a_PowerMatrix != TPowerMatrix.TPowerMatrixNone)
                     l_Title += " " + TTypeTools.GetEnumDescription(a_PowerMatrix);
                 m_InstrumentStyleAllList.Add(new TInstrumentStyleInfo(a_Style, a_PowerMatrix, l_Title));
             }

@@ -381,8 +381,8 @@ namespace JALTENIX.Instrument.Circuit
         protected internal int m_MemoryDataVersion = 0;
         protected internal int m_ConfigDataVersion = 0;
         protected internal int m_CustomDataVersion = 0;
-        protected internal TProductID m_DetectedProductID = TProductID.cUnitialized;
-        protected internal TCircuitID m_DetectedCircuitID = TCircuitID.cUnknown;
+        protected internal TProductID m_DetectedProductID = TProductID.PRODUCTID_NONE;
+        protected internal TCircuitID m_DetectedCircuitID = TCircuitID.Unknown;
         /// <summary>
         /// With no handler attached, the XML is read as an empty string. The fields filled by the
         /// import methods are not returned here.
@@ -396,13 +396,13 @@ namespace JALTENIX.Instrument.Circuit
         private string GetXMLConfigData()
         {
             if (OnGetXMLDataEvent != null)
-                return OnGetXMLDataEvent(this, TParamType.Configuration, new TParamEventArgs());
+                return OnGetXMLDataEvent(this, TParamType.Config, new TParamEventArgs());
             return "";
         }
         private string GetXMLCustomData()
         {
             if (OnGetXMLDataEvent != null)
-                return OnGetXMLDataEvent(this, TParamType.CustomSettings, new TParamEventArgs());
+                return OnGetXMLDataEvent(this, TParamType.Custom, new TParamEventArgs());
             return "";
         }
         #endregion
@@ -489,7 +489,7 @@ namespace JALTENIX.Instrument.Circuit
             m_ConfigDataVersion = VersionNo;
             if (xmlConfigData != null && xmlConfigData != string.Empty)
                 if (OnSetXMLDataEvent != null)
-                    return OnSetXMLDataEvent(this, TParamType.Configuration, new TParamEventArgs());
+                    return OnSetXMLDataEvent(this, TParamType.Config, new TParamEventArgs());
             return false;
         }
 
@@ -499,7 +499,7 @@ namespace JALTENIX.Instrument.Circuit
             m_CustomDataVersion = VersionNo;
             if (xmlCustomData != null && xmlCustomData != string.Empty)
                 if (OnSetXMLDataEvent != null)
-                    return OnSetXMLDataEvent(this, TParamType.CustomSettings, new TParamEventArgs());
+                    return OnSetXMLDataEvent(this, TParamType.Custom, new TParamEventArgs());
             return false;
         }
         #endregion

@@ -60,7 +60,7 @@ namespace JALTENIX.Instrument.Circuit
 		protected TParamPermissions	m_Permission = TParamPermissions.ReadOnly;
 		protected ushort					m_Index;
 		protected object					m_IndexName;
-		protected TParamDirection			m_Direction = TParamDirection.Direct;
+		protected TParamDirection			m_Direction = TParamDirection.IncrementalOrder;
 		protected TParamType				m_ParameterType = TParamType.NonLinear;
 
 		protected Boolean					m_IsEnabled = true;

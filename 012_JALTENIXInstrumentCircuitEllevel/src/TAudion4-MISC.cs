@@ -30,20 +30,20 @@ public partial class TAudion4 : TEllevelBase
             case TProductID.Audion4_RIC:
                 m_HasBuiltInDirectionalMic = false;
                 m_ParametersConfig[TParamName.m_CommKey]       .SetStatus(false, false);
-                m_ParametersCustom[TParamName.m_VentingSize]   .SetStatus(false, false);
+                m_ParametersCustom[TParamName.VentSize]   .SetStatus(false, false);
 
                 // When filtering is on, only these three inputs are kept, with stored values 1, 2
                 // and 5. Otherwise the full list stays and the audio-input labels are renamed in
                 // place to telecoil.
                 if (m_FilterInputValues)
-                    m_ParametersMemory[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
+                    m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
                                                                                                                            new List<ushort> { 1, 2, 5 }, 
                                                                                                                            true);
                 else
                 {
                     // These edits go straight into the parameter's own DisplayValues collection,
                     // so they rename entries without adding or removing any.
-                    ObservableCollection<string> l_DisplayValues = m_ParametersMemory[TParamName.m_AudioInput].DisplayValues;
+                    ObservableCollection<string> l_DisplayValues = m_ParametersMemory[TParamName.Input_mux].DisplayValues;
                     // Contains is checked before IndexOf, so a label that is absent is skipped
                     // instead of writing to index -1.
                     if (l_DisplayValues.Contains(Resources.rsDirectAudioInputDAIAbbrev))
@@ -56,19 +56,19 @@ public partial class TAudion4 : TEllevelBase
             case TProductID.Audion4_CIC:
                 m_HasBuiltInDirectionalMic = false;
                 m_ParametersConfig[TParamName.m_CommKey]       .SetStatus(false, false);
-                m_ParametersCustom[TParamName.m_VentingSize]   .SetStatus(false, false);
+                m_ParametersCustom[TParamName.VentSize]   .SetStatus(false, false);
                 // For this product the receiver-length choices come from the OTE/BTE tubing lists.
-                m_ParametersCustom[TParamName.m_ReceiverLength].UpdateDisplayValues(_OTE_BTE_TubingTypesList,
+                m_ParametersCustom[TParamName.TubingType].UpdateDisplayValues(_OTE_BTE_TubingTypesList,
                                                                                     _OTE_BTE_TubingValuesList,
                                                                                     false);
 
                 if (m_FilterInputValues)
-                    m_ParametersMemory[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
+                    m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
                                                                                                                            new List<ushort> { 1, 2, 5 }, 
                                                                                                                            true);
                 else
                 {
-                    ObservableCollection<string> l_DisplayValues = m_ParametersMemory[TParamName.m_AudioInput].DisplayValues;
+                    ObservableCollection<string> l_DisplayValues = m_ParametersMemory[TParamName.Input_mux].DisplayValues;
                     if (l_DisplayValues.Contains(Resources.rsDirectAudioInputDAIAbbrev))
                         l_DisplayValues[l_DisplayValues.IndexOf(Resources.rsDirectAudioInputDAIAbbrev)] = Resources.rsTelecoil;
 
@@ -79,12 +79,12 @@ public partial class TAudion4 : TEllevelBase
             case TProductID.Audion4_EARACCESS: 
             case TProductID.Audion4_CROS_TRANSMITTER:
             case TProductID.HarmonixAudion4:
-                m_ParametersCustom[TParamName.m_VentingSize].SetStatus(false, false);
+                m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                 m_HasBuiltInDigitalVC = true;
                 // These products keep the microphone and telecoil inputs only, with telecoil
                 // stored as 0 instead of 2.
                 if (m_FilterInputValues)
-                    m_ParametersMemory[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil },
+                    m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil },
                                                                                                                            new List<ushort> { 1, 0 }, 
                                                                                                                            true);
                 break;
@@ -92,7 +92,7 @@ public partial class TAudion4 : TEllevelBase
             case TProductID.Audion4_HEARINGHEALTH_IIC:
                 m_HasBuiltInDirectionalMic = false;
                 if (m_FilterInputValues)
-                    m_ParametersMemory[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
+                    m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsMic1Telecoil },
                                                                                                                            new List<ushort> { 1, 2, 5 }, 
                                                                                                                            true);
                 break;
@@ -100,7 +100,7 @@ public partial class TAudion4 : TEllevelBase
                 // This is the only filter call that passes false as the last argument. The other
                 // products pass true.
                 if (m_FilterInputValues)
-                    m_ParametersMemory[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil },
+                    m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil },
                                                                                                                             new List<ushort> { 1, 0 }, 
                                                                                                                             false);
                 break;
@@ -109,7 +109,7 @@ public partial class TAudion4 : TEllevelBase
                 // inputs with stored values 1, 0, 3, 4 and 6. The display order does not match the
                 // value order.
                 if (m_FilterInputValues)
-                    m_Parameters[TParamName.m_AudioInput].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil,
+                    m_Parameters[TParamName.Input_mux].FilterDisplayValues(new List<string> { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil,
                                                                                                 Resources.rsMic2, Resources.rsHyperCardioid,
                                                                                                 Resources.rsMic2Telecoil },
                                                                                          new List<ushort> { 1, 0, 3, 4, 6 }, 
@@ -127,7 +127,7 @@ public partial class TAudion4 : TEllevelBase
             // The OTE styles only hide venting. Styles that are not listed here are left
             // unchanged.
             case TCircuitProdStyle.Flx4_OTE: case TCircuitProdStyle.HarmonixFlx4_OTE:
-                m_ParametersCustom[TParamName.m_VentingSize].SetStatus(false, false);
+                m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                 break;
             case TCircuitProdStyle.Arro4_RIC:
                 {
@@ -135,7 +135,7 @@ public partial class TAudion4 : TEllevelBase
 
                     // Each block below checks for null before use, so a parameter that is missing
                     // from m_ParametersCustom is skipped and does not stop the others.
-                    TLib_ParameterData l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.m_ReceiverLength];
+                    TLib_ParameterData l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingType];
                     if (l_ParamData != null)
                     {
                         l_ParamData.rw_IsVisible = true;
@@ -166,7 +166,7 @@ public partial class TAudion4 : TEllevelBase
 
                     #region COMMUNICATION KEY
 
-                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.m_VentingSize];
+                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
                     if (l_ParamData != null)
                     {
                         l_ParamData.rw_IsVisible = true;
@@ -181,7 +181,7 @@ public partial class TAudion4 : TEllevelBase
 
                     #region ReceiverTip
 
-                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.m_ReceiverTip];
+                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.DomeSize];
                     if (l_ParamData != null)
                     {
                         l_ParamData.rw_IsVisible = true;
@@ -207,7 +207,7 @@ public partial class TAudion4 : TEllevelBase
 
                     #region VENTING
 
-                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.m_VentingSize];
+                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
                     if (l_ParamData != null)
                     {
                         l_ParamData.rw_IsVisible = true;

@@ -34,7 +34,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4 {
       l_ProductInfo.m_MicModel = TMicReceiverModels.AUDION_BTE;
       l_ProductInfo.m_ReceiverModel = TMicReceiverModels.AUDION_REC_POK;
       l_ProductInfo.m_PowerMatrix = TPowerMatrix.P10_H;
-      l_ProductInfo.m_Tubing = TTubingType.NONE;
+      l_ProductInfo.m_Tubing = TTubingType.notSet;
 
       // Cloning matters here: the same object is edited just below for the second entry, and
       // adding it without a copy would make both entries share the changed style ID and product
@@ -317,10 +317,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4 {
         // The default uses the NOT_CONNECTED product, an UNKNOWN style and style ID 0. It keeps
         // the same manufacturer ID (14) and brand ID (0) as every catalogue entry, and no power
         // matrix is set.
-        a_ProductStyleInfo.m_ProductID = TProductID.NOT_CONNECTED;
+        a_ProductStyleInfo.m_ProductID = TProductID.PRODUCTID_NONE;
         a_ProductStyleInfo.m_ManID = 14;
         a_ProductStyleInfo.m_BrandID = 0;
-        a_ProductStyleInfo.m_Style = TInstrumentStyle.UNKNOWN;
+        a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;
         a_ProductStyleInfo.m_MicModel = TMicReceiverModels.AUDION_TWIN_BTE;
         a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.AUDION_TWIN_REC_OPEN;
         a_ProductStyleInfo.m_StyleIDs = new List<ushort>() { 0 };

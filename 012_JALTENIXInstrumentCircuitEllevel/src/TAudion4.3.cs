@@ -56,7 +56,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_200.ToString(),
+                    rw_Name = TParamName.BEQ01_gain.ToString(),
                     rw_DisplayName = "200 Hz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -78,7 +78,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_500.ToString(),
+                    rw_Name = TParamName.BEQ02_gain.ToString(),
                     rw_DisplayName = "500 Hz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -96,7 +96,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_1K.ToString(),
+                    rw_Name = TParamName.BEQ03_gain.ToString(),
                     rw_DisplayName = "1.0 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -114,7 +114,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_1_5K.ToString(),
+                    rw_Name = TParamName.BEQ04_gain.ToString(),
                     rw_DisplayName = "1.5 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -132,7 +132,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_2K.ToString(),
+                    rw_Name = TParamName.BEQ05_gain.ToString(),
                     rw_DisplayName = "2.0 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -150,7 +150,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_2_5K.ToString(),
+                    rw_Name = TParamName.BEQ06_gain.ToString(),
                     rw_DisplayName = "2.5 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -168,7 +168,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_3K.ToString(),
+                    rw_Name = TParamName.BEQ07_gain.ToString(),
                     rw_DisplayName = "3.0 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -186,7 +186,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_3_5K.ToString(),
+                    rw_Name = TParamName.BEQ08_gain.ToString(),
                     rw_DisplayName = "3.5 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -204,7 +204,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_4_2K.ToString(),
+                    rw_Name = TParamName.BEQ09_gain.ToString(),
                     rw_DisplayName = "4.2 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -222,7 +222,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_5_2K.ToString(),
+                    rw_Name = TParamName.BEQ10_gain.ToString(),
                     rw_DisplayName = "5.2 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -240,7 +240,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_6_2K.ToString(),
+                    rw_Name = TParamName.BEQ11_gain.ToString(),
                     rw_DisplayName = "6.2 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -258,7 +258,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_7_2K.ToString(),
+                    rw_Name = TParamName.BEQ12_gain.ToString(),
                     rw_DisplayName = "7.2 kHz",
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 },
                     rw_Min = 0,
@@ -297,7 +297,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.CompRatio_C1.ToString(),
+                    rw_Name = TParamName.C1_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 },
                     rw_Min = 0,
@@ -317,7 +317,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.CompRatio_C2.ToString(),
+                    rw_Name = TParamName.C2_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 },
                     rw_Min = 0,
@@ -335,7 +335,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.CompRatio_C3.ToString(),
+                    rw_Name = TParamName.C3_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 3", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 },
                     rw_Min = 0,
@@ -353,7 +353,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.CompRatio_C4.ToString(),
+                    rw_Name = TParamName.C4_Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 4", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 3, 3, 3, 3, 3 },
                     rw_Min = 0,
@@ -373,7 +373,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // Non EQ/Ratio Parameters
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.Expansion.ToString(),
+                    rw_Name = TParamName.Expansion_Enable.ToString(),
                     rw_DisplayName = String.Format("{0}", Resources.rsExpansion),
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = TBoolLst.OFF,
@@ -392,12 +392,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // ExpansionThresh_E therefore gets Expansion's index 16, on/off range, display
                 // list and current Expansion_Enable value. Build a new TLib_ParameterData here if
                 // the threshold ever needs its own settings.
-                data.rw_Name = TParamName.ExpansionThresh_E.ToString();
+                data.rw_Name = TParamName.ExpTK.ToString();
                 AddParameterSettings(data, paramlist);
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FBCenabled.ToString(), // Adaptive Feedback Cancellation
+                    rw_Name = TParamName.FBC_Enable.ToString(), // Adaptive Feedback Cancellation
                     rw_DisplayName = Resources.rsFeedbackCancellation,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = TBoolLst.OFF,
@@ -414,7 +414,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.HighCut.ToString(),
+                    rw_Name = TParamName.High_Cut.ToString(),
                     rw_DisplayName = Resources.rsHighCut,
                     m_TestValues = new List<ushort> { 6, 6, 6, 6, 6 },
                     rw_Min = 0,
@@ -423,7 +423,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 18,
                     m_ShipValues = new List<ushort> { 6, 6, 6, 6, 6 },
                     rw_DisplayValues = m_HighCutLst,
-                    rw_Direction = TParamDirection.TPARAM_DIR_INOUT,
+                    rw_Direction = TParamDirection.InputOutput,
                     rw_LinkingType = TParamLinkType.TPARAM_LT_BINAURAL,
                     rw_Value = m_ParamMemory_Struct.High_Cut[m_ActiveMemory]
                 };
@@ -434,7 +434,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.Input_Selection.ToString(),
+                    rw_Name = TParamName.Input_mux.ToString(),
                     rw_DisplayName = Resources.rsMicrophoneInput,
                     m_TestValues = new List<ushort> { 1, 1, 1, 1, 1 },
                     rw_Min = 0,
@@ -454,7 +454,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.LowCut.ToString(),
+                    rw_Name = TParamName.Low_Cut.ToString(),
                     rw_DisplayName = Resources.rsLowCut,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -476,7 +476,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // GAIN_47_DB.
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MatrixGain.ToString(),
+                    rw_Name = TParamName.Matrix_gain.ToString(),
                     rw_DisplayName = Resources.rsGain,
                     m_TestValues = new List<ushort> { 7, 15, 17, 16, 12 },
                     rw_Min = TMatrixGainLst.GAIN_0_DB,
@@ -493,7 +493,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MaximumPowerOutput.ToString(),
+                    rw_Name = TParamName.MPO.ToString(),
                     rw_DisplayName = Resources.rsMaximumPowerOutputAbbrev,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -502,7 +502,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 22,
                     m_ShipValues = new List<ushort> { 1, 1, 1, 1, 1 },
                     rw_DisplayValues = m_MPOLst,
-                    rw_Direction = TParamDirection.TPARAM_DIR_INOUT,
+                    rw_Direction = TParamDirection.InputOutput,
                     rw_LinkingType = TParamLinkType.TPARAM_LT_BINAURAL,
                     rw_Value = m_ParamMemory_Struct.MPO_level[m_ActiveMemory]
                 };
@@ -512,7 +512,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.NoiseReduction.ToString(),
+                    rw_Name = TParamName.Noise_Reduction.ToString(),
                     rw_DisplayName = Resources.rsNoiseReduction,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -529,7 +529,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.PreampGain0.ToString(),
+                    rw_Name = TParamName.Preamp_gain0.ToString(),
                     rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain),
                     m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 },
                     rw_Min = 0,
@@ -546,7 +546,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.PreampGain1.ToString(),
+                    rw_Name = TParamName.Preamp_gain1.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain),
                     m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 },
                     rw_Min = 0,
@@ -561,7 +561,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.Threshold.ToString(),
+                    rw_Name = TParamName.TK.ToString(),
                     rw_DisplayName = Resources.rsThresholdKneepointAbbrev,
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,

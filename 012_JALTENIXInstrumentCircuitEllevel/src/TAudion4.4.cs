@@ -37,7 +37,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Auto_Telecoil_Enable.ToString(),
+                    rw_Name = TParamName.AutoTelecoil.ToString(),
                     rw_DisplayName = Resources.rsAutoTelecoil,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -54,7 +54,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Auto_Save.ToString(),
+                    rw_Name = TParamName.Auto_Save_VC.ToString(),
                     rw_DisplayName = Resources.rsAutoTelecoil,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -114,7 +114,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // Test and ship values are 1, so the warning is On by default.
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Low_Battery_Warning.ToString(),
+                    rw_Name = TParamName.Low_Batt_Warning.ToString(),
                     rw_DisplayName = Resources.rsLowBatteryWarning,
                     m_TestValues = new List<ushort> { 1 },
                     rw_Min = 0,
@@ -273,7 +273,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Power_On_Level.ToString(),
+                    rw_Name = TParamName.PowerOnLevel.ToString(),
                     rw_DisplayName = Resources.rsPowerOnLevel,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -292,7 +292,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Power_On_Delay.ToString(),
+                    rw_Name = TParamName.PowerOnDelay.ToString(),
                     rw_DisplayName = Resources.rsPowerOnDelay,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -331,7 +331,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Output_Mode.ToString(),
+                    rw_Name = TParamName.Out_Mode.ToString(),
                     rw_DisplayName = Resources.rsOutputMode,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -354,7 +354,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.Switch_Mode.ToString(),
+                    rw_Name = TParamName.program_switch_mode.ToString(),
                     rw_DisplayName = Resources.rsToggleSwitch,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -529,7 +529,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.VC_AnalogRange.ToString(),
+                    rw_Name = TParamName.VC_Range.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlRangeAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -620,7 +620,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // the Off/On choice. The post-condition handler runs after each change.
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.VC_Enable.ToString(),
+                    rw_Name = TParamName.ExternalVC.ToString(),
                     rw_DisplayName = Resources.rsExternalVolumeControlAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -668,7 +668,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // edited setting.
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.VC_StartUp.ToString(),
+                    rw_Name = TParamName.VCStartPos.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlStartPosition,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -712,7 +712,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // display choices, so the raw value is shown.
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.T1_POS.ToString(),
+                    rw_Name = TParamName.T1_Pos.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsTrimmer),
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
@@ -733,7 +733,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // fitting.
                 paramData = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.T2_POS.ToString(),
+                    rw_Name = TParamName.T2_Pos.ToString(),
                     rw_DisplayName = string.Format("{0} 2", Resources.rsTrimmer),
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,

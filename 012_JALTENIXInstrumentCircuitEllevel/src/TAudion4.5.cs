@@ -40,7 +40,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.ManufacturerId.ToString(),
+                    rw_Name = TParamName.MANF_ID.ToString(),
                     rw_DisplayName = Resources.rsManufacturerID,
                     m_TestValues = new List<ushort> { 14 },
                     rw_Min = 0,
@@ -72,7 +72,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 4,    // Circuit Platform ID (read only)
                     m_ShipValues = new List<ushort> { 21 },   // Audion4
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.R____,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamCustom_Struct.Platform_ID
                 };
                 AddParameterSettings(data, list);
@@ -88,7 +88,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { 0 },
                     m_ShipValues = new List<ushort> { 0 },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValues = m_InstrumentStyleTitles,
                 };
                 // Assigned after the initializer because GetCustomFieldStyleID takes the finished
@@ -98,14 +98,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.VCRange.ToString(),
+                    rw_Name = TParamName.VCRangeInDb.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev,
                     rw_Min = 0,
                     rw_Max = 4,
                     rw_Units = "",
                     rw_Index = 9,    // Volume Range Control
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.R____,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     m_TestValues = new List<ushort> { 0 },
                     m_ShipValues = new List<ushort> { 0 },
                     rw_Value = GetVCRangeinDb((short)GetVCRange(m_ParamConfig_Struct.VC_AnalogRange))
@@ -123,7 +123,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { m_Default_ProductStyleID },
                     m_ShipValues = new List<ushort> { m_Default_ProductStyleID },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = m_ProductStyleID,
                 };
                 // The product style has its own handler, SetProdAndStyleID. Its test and ship
@@ -139,7 +139,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Units = "",
                     rw_Index = 11,    // Tubing Type
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValuesIndex = new List<ushort>() { 0, 1, 3 },
 
                 };
@@ -168,7 +168,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 12,    // Brand ID 
                     m_ShipValues = new List<ushort> { m_Default_BrandID },   // Brand ID 
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = m_BrandID
                 };
                 // Brand ID is limited to 0 to 126. Test and ship use m_Default_BrandID, and the
@@ -184,7 +184,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Units = "",
                     rw_Index = 13,    // Has Directional Mic
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = (ushort)(m_HasBuiltInDirectionalMic ? 1 : 0),
                     m_TestValues = new List<ushort> { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) },
                     m_ShipValues = new List<ushort> { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) }
@@ -202,7 +202,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 14,    // Has External VC
                     m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = (ushort)(m_HasBuiltInExternalVC ? 1 : 0),
                 };
                 AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasExternalVC));
@@ -218,7 +218,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 15,    // Has Digital VC
                     m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = (ushort)(m_HasBuiltInDigitalVC ? 1 : 0),
                 };
                 AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasDigitalVC));
@@ -234,7 +234,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 16,    // Has TCoil
                     m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = (ushort)(m_HasBuiltInTelecoil ? 1 : 0),
                 };
                 AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasTCoil));
@@ -250,7 +250,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 17,    // Has auto TCoil
                     m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_Value = GetHasBuiltInAutoTelecoil(),
                 };
                 AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasAutoTCoil));
@@ -266,7 +266,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { (ushort)m_Default_MemoryAccessType },
                     m_ShipValues = new List<ushort> { (ushort)m_Default_MemoryAccessType },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValues = new List<string>() { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch },
                     rw_Value = GetMemoryAccessType(),
                 };
@@ -274,7 +274,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TubingLength.ToString(),
+                    rw_Name = TParamName.TubingSize.ToString(),
                     rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength),
                     m_TestValues = new List<ushort> { m_Default_TubingLength },
                     rw_Min = 0,
@@ -283,7 +283,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 19,    // Tubing Size (length)
                     m_ShipValues = new List<ushort> { m_Default_TubingLength },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValues = _TubingSizeLst,
                     rw_Value = m_TubingLength,
                 };
@@ -300,7 +300,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 20,    // Dome Size
                     m_ShipValues = new List<ushort> { m_Default_DomeSize },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValues = new List<string> { 
                         "04mm " + Resources.rsSleeve + " (" + Resources.rsXSmall + ")",
                         "05mm (" + Resources.rsSmall + ")",
@@ -323,7 +323,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 21,    // Vent Size
                     m_ShipValues = new List<ushort> { m_Default_VentSize },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                     rw_DisplayValues = new List<string>() { 
                         Resources.rsNoVent,
                         Resources.rsOval + " (0.070 " + Resources.rsSculptedAtTip + ")", 
@@ -348,7 +348,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // index, memory number and ship default: 0, 3, 4 and 5 for memories 1 to 4.
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldAutoFitEnvironmentMem1.ToString(),
+                    rw_Name = TParamName.EnvironmentMemory1.ToString(),
                     rw_DisplayName = Resources.rsEnvironmentMemory + " 1",
                     rw_Min = 0,
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
@@ -357,7 +357,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { 0 },
                     m_ShipValues = new List<ushort> { 0 },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                 };
                 // The environment for each memory is read from MANF_reserve[0] and
                 // MANF_reserve[2], the same words shown below as Manufacturer Reserve 1 and 3. The
@@ -368,7 +368,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldAutoFitEnvironmentMem2.ToString(),
+                    rw_Name = TParamName.EnvironmentMemory2.ToString(),
                     rw_DisplayName = Resources.rsEnvironmentMemory + " 2",
                     rw_Min = 0,
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
@@ -377,7 +377,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { 3 },
                     m_ShipValues = new List<ushort> { 3 },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                 };
                 // Same decode as memory 1, with memory number 2 and ship default 3.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 2, data.m_ShipValues[0]);
@@ -385,7 +385,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldAutoFitEnvironmentMem3.ToString(),
+                    rw_Name = TParamName.EnvironmentMemory3.ToString(),
                     rw_DisplayName = Resources.rsEnvironmentMemory + " 3",
                     rw_Min = 0,
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
@@ -394,7 +394,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { 4 },
                     m_ShipValues = new List<ushort> { 4 },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                 };
                 // Same decode as memory 1, with memory number 3 and ship default 4.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 3, data.m_ShipValues[0]);
@@ -402,7 +402,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldAutoFitEnvironmentMem4.ToString(),
+                    rw_Name = TParamName.EnvironmentMemory4.ToString(),
                     rw_DisplayName = Resources.rsEnvironmentMemory + " 4",
                     rw_Min = 0,
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
@@ -411,7 +411,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     m_TestValues = new List<ushort> { 5 },
                     m_ShipValues = new List<ushort> { 5 },
                     rw_ParameterType = TParamType.System,
-                    rw_Permission = TParamPermissions.RW___,
+                    rw_Permission = TParamPermissions.ReadWrite,
                 };
                 // Same decode as memory 1, with memory number 4 and ship default 5.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 4, data.m_ShipValues[0]);
@@ -419,7 +419,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.HasMemoryButton.ToString(),
+                    rw_Name = TParamName.MemoryButtonEnabled.ToString(),
                     rw_DisplayName = Resources.rsMemoryButton,
                     rw_Min = 0,
                     rw_Max = 1,
@@ -437,7 +437,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // to the client.
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MaximumMemories.ToString(),
+                    rw_Name = TParamName.MaxMemories.ToString(),
                     rw_DisplayName = Resources.rsMaximumMemories,
                     rw_Min = 1,
                     rw_Max = 5,
@@ -485,7 +485,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // its current type through GetTrimmerType with its own trimmer number.
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldTrimmerCyber1.ToString(),
+                    rw_Name = TParamName.Trimmer1.ToString(),
                     rw_DisplayName = Resources.rsTrimmer + " 1",
                     rw_Min = 0,
                     rw_Max = 2,
@@ -502,7 +502,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.FieldTrimmerCyber2.ToString(),
+                    rw_Name = TParamName.Trimmer2.ToString(),
                     rw_DisplayName = Resources.rsTrimmer + " 2",
                     rw_Min = 0,
                     rw_Max = 2,
@@ -521,7 +521,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // environment memories above are decoded from.
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve1.ToString(),
+                    rw_Name = TParamName.MANF_reserve_1.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 1",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -536,7 +536,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve2.ToString(),
+                    rw_Name = TParamName.MANF_reserve_2.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 2",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -551,7 +551,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve3.ToString(),
+                    rw_Name = TParamName.MANF_reserve_3.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 3",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -566,7 +566,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve4.ToString(),
+                    rw_Name = TParamName.MANF_reserve_4.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 4",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -581,7 +581,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve5.ToString(),
+                    rw_Name = TParamName.MANF_reserve_5.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 5",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -596,7 +596,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve6.ToString(),
+                    rw_Name = TParamName.MANF_reserve_6.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 6",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -611,7 +611,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve7.ToString(),
+                    rw_Name = TParamName.MANF_reserve_7.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 7",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -626,7 +626,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve8.ToString(),
+                    rw_Name = TParamName.MANF_reserve_8.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 8",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -641,7 +641,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve9.ToString(),
+                    rw_Name = TParamName.MANF_reserve_9.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 9",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,
@@ -656,7 +656,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MANF_reserve10.ToString(),
+                    rw_Name = TParamName.MANF_reserve_10.ToString(),
                     rw_DisplayName = Resources.rsManufacturerReserve + " 10",
                     rw_Min = 0,
                     rw_Max = 0xFFFF,

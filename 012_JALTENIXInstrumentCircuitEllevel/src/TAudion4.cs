@@ -219,7 +219,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         protected override TCircuitErrors Lib_GetDatalog()
         {
             // This operation is currently not available for this platform. It always returns noerrors.
-            return TCircuitErrors.NoErrors;
+            return TCircuitErrors.None;
         }
 
         protected override TCircuitErrors Lib_ResetDatalog()
@@ -284,7 +284,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     // so that the correct translationsare done.
                     // Device identification is only needed in the case of device uploads and not for
                     // recipe uploads since there is no tranlation (only recipe ingredients need translating)
-                    m_DetectedProductID = TProductID.UnSelected;
+                    m_DetectedProductID = TProductID.PRODUCTID_NONE;
                 }
                 m_Library_CircuitID = TCircuitID.Audion4;                
                 m_Channels = 4;
@@ -354,7 +354,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         /// </summary>
         private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = TParamType.Memory)
         {
-            TCircuitErrors retVal = TCircuitErrors.InvalidValues;
+            TCircuitErrors retVal = TCircuitErrors.InvalidParamValue;
             //0001: Onlchange logging of saved parameter happens in the TEllevelBase
             TErrorCode CircuitAnsTelegram = TErrorCode.DeserializationError;
 
@@ -385,7 +385,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
             if (CircuitAnsTelegram == JALTENIX.Instrument.Circuit.Ellevel.Base.TErrorCode.Successful)
             {
-                retVal = TCircuitErrors.NoErrors;
+                retVal = TCircuitErrors.None;
             }
 
             // The status returned is the one from SaveToRAM.
@@ -393,7 +393,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
             // The cached parameter data is updated only after a successful save and only when it
             // was supplied.
-            if (retVal == TCircuitErrors.NoErrors && (object)a_ParamData != null)
+            if (retVal == TCircuitErrors.None && (object)a_ParamData != null)
             {
                 a_ParamData.Update();
             }

@@ -491,7 +491,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                                  m_ParametersCustom["DomeSize"].UpdateDisplayValues(_ReceiverTipLst, null, false, 0, false);
                                  break;
 
-                             case TTubingType.HighPower:
+                             case TTubingType.ClosedHighPower:
                                  a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.REC_HighPower_Arrow_4;
                                  m_ParametersCustom["DomeSize"].UpdateDisplayValues(_HightPower_ReceiverTipLst, null, false, 0, false);
                                  break;
@@ -585,7 +585,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
             SetFieldMemoryAccessType(m_MemoryAccessType, ref m_ParamCustom_Struct.MANF_reserve[8]);
             // The memory button stays enabled for every access type except SingleMemory. The base
             // class is also told so its own state matches.
-            m_MemoryButtonEnabled = (m_MemoryAccessType != TMemAccessType.SingleMemory);
+            m_MemoryButtonEnabled = (m_MemoryAccessType != TMemAccessType.None);
             base.SetMemoryAccessType(m_MemoryAccessType);
             
             return (true);

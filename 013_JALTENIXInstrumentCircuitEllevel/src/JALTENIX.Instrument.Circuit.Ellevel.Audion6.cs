@@ -44,14 +44,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             // position i (Telecoil maps to 0, Mic1/DAI to 14), and they must stay the same length
             // and order. This full eight-mode list is applied first, so any product not matched
             // below keeps it.
-            m_Parameters[TParamName.InputMode].FilterDisplayValues(displayValuesAll, indexValuesAll);
+            m_Parameters[TParamName.Input_mux].FilterDisplayValues(displayValuesAll, indexValuesAll);
          }
 
          // Each case below may narrow or relabel the input modes set above, and turns
          // product-specific settings on or off. Products with no case keep the defaults.
          switch (a_ProductStyleInfo.m_ProductID)
          {
-            case TProductID.Audion_94:   // Audion_ISO
+            case TProductID.prod_Intuition6:   // Audion_ISO
                // Initial program input values
                if (m_FilterInputValues)
                {
@@ -75,7 +75,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   };
                // This narrows the list already filtered above to six modes, leaving out both DAI
                // entries.
-               m_Parameters[TParamName.InputMode].FilterDisplayValues(displayValues94, indexValues94);
+               m_Parameters[TParamName.Input_mux].FilterDisplayValues(displayValues94, indexValues94);
                }
                break;
             case TProductID.ELLEVEL_3DIC2010:   // ISO_3DIC
@@ -102,18 +102,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   };
                // Here value 2 is shown as Mic1/Telecoil-style telecoil input rather than DAI, and
                // 14 as Mic1/Telecoil. This is written to m_ParametersMemory, not m_Parameters.
-               m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValues93, indexValues93);
+               m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValues93, indexValues93);
                }
                break;
-            case TProductID.Audion_87:   // Audion_Standard  
-            case TProductID.BTE_107:   // HA_Standard
+            case TProductID.prod_BTED6P:   // Audion_Standard  
+            case TProductID.prod_BTED6HP:   // HA_Standard
                // The cast result is kept so Update can be called after the status change. Later
                // cases may assign this variable without declaring it again, because a switch
                // shares one scope across its cases.
-               TLib_ParameterData customConfig = (TLib_ParameterData)m_ParametersCustom[TParamName.ConfigCustom];
+               TLib_ParameterData customConfig = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
 
                // No telecoil
-               m_ParametersCustom[TParamName.ConfigCustom].SetStatus(false, false);
+               m_ParametersCustom[TParamName.HasBuiltInTelecoil].SetStatus(false, false);
                // Update runs after SetStatus so the hidden, disabled state is pushed out to the
                // parameter.
                customConfig.Update();
@@ -131,19 +131,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                       ,0
                   };
                   // Only plain microphone and telecoil are offered, with no directional modes.
-                  m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValues91, indexValues91);
+                  m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValues91, indexValues91);
                }
                break;
-            case TProductID.Audion_88:   // Audion_Standard_DIR
+            case TProductID.prod_BTE6AD:   // Audion_Standard_DIR
                // Has directional mic/dimple/vent
                m_HasBuiltInDirectionalMic = true;
                m_HasBuiltInTelecoil = true;
 
                // This reuses the variable declared in the Audion_87 case. It must be assigned
                // again here, because that earlier assignment does not run on this path.
-               customConfig = (TLib_ParameterData)m_ParametersCustom[TParamName.ConfigCustom];
+               customConfig = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
 
-               m_ParametersCustom[TParamName.ConfigCustom].SetStatus(true, true);
+               m_ParametersCustom[TParamName.HasBuiltInTelecoil].SetStatus(true, true);
                // Unlike the Audion_87/BTE_107 case, the custom config is made visible and enabled.
                customConfig.Update();
 
@@ -168,10 +168,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                           ,3
                       };
                    // Rear Mic Only
-                   m_Parameters[TParamName.InputMode].FilterDisplayValues(displayValues88, indexValues88);
+                   m_Parameters[TParamName.Input_mux].FilterDisplayValues(displayValues88, indexValues88);
                }
                break;
-            case TProductID.Audion_98:   // Audion_Modular_DIR
+            case TProductID.prod_Flx6:   // Audion_Modular_DIR
                // Has directional mic/dimple/vent
                m_HasBuiltInDirectionalMic = true;
                m_HasBuiltInDigitalVC = true;
@@ -195,19 +195,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                       ,5
                       ,6
                   };
-               m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValues98, indexValues98);
+               m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValues98, indexValues98);
                }
                break;
-            case TProductID.Endura_119:   // Endura_Standard  
-            case TProductID.Endura_123:   // Endura_Standard_DIR
+            case TProductID.prod_Arro6RIC:   // Endura_Standard  
+            case TProductID.prod_Arro6ADRIC:   // Endura_Standard_DIR
                // Modular = direc/rear mic dimple/vent, standard = omni/side mic dimple/vent
-               m_HasBuiltInDirectionalMic = (a_ProductStyleInfo.m_ProductID == TProductID.Endura_123);
+               m_HasBuiltInDirectionalMic = (a_ProductStyleInfo.m_ProductID == TProductID.prod_Arro6ADRIC);
 
                // No Autophone
-               m_ParametersConfig[TParamName.BtAutophone].SetStatus(false, false);
+               m_ParametersConfig[TParamName.AutoTelecoil].SetStatus(false, false);
 
                // No Custom Config Parameters 
-               m_ParametersCustom[TParamName.Config_FitType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
 
                if (m_FilterInputValues)
                {
@@ -232,13 +232,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
                   // Values 2 and 14 are labelled as telecoil choices here, matching the
                   // relabelling done in the else branch.
-                  m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValues119, indexValues119);
+                  m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValues119, indexValues119);
                }
                else
                {
                   // At this point, the Standard non-DAI display list for Input Mode will be "Microphone, Cardioid, Super-Cardioid, Hyper-Cardioid, "DAI", "Mic1/DAI"
                   // We need it to instead be "Microphone, Cardioid, Super-Cardioid, Hyper-Cardioid, "Telecoil, "Mic1/Telecoil"
-                  ObservableCollection<string> inputModeList = m_ParametersMemory[TParamName.InputMode].DisplayValues;
+                  ObservableCollection<string> inputModeList = m_ParametersMemory[TParamName.Input_mux].DisplayValues;
                   if (inputModeList.Contains(Resources.rsDirectAudioInputDAIAbbrev))
                   {
                      // The position is kept, so the replaced label stays paired with the same mode
@@ -252,18 +252,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                }
                break;
 
-            case TProductID.InSight_115:   // Insight_Standard  
-            case TProductID.InSight_122:   // InSight_Standard_DIR
+            case TProductID.prod_Arro6OTE:   // Insight_Standard  
+            case TProductID.prod_Arro6ADOTE:   // InSight_Standard_DIR
 
                // Modular = direc/rear mic dimple/vent, standard = omni/side mic dimple/vent
-               m_HasBuiltInDirectionalMic = (a_ProductStyleInfo.m_ProductID == TProductID.InSight_122);
+               m_HasBuiltInDirectionalMic = (a_ProductStyleInfo.m_ProductID == TProductID.prod_Arro6ADOTE);
 
                // No Autophone
-               m_ParametersConfig[TParamName.BtAutophone].SetStatus(false, false);
+               m_ParametersConfig[TParamName.AutoTelecoil].SetStatus(false, false);
                // No Custom Config Parameters 
-               m_ParametersCustom[TParamName.Config_FitType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                // Set OTE/BTE receiver length tubing type
-               m_ParametersCustom[TParamName.ReceiverTubingType_OTE_BTE].UpdateDisplayValues(_OTE_BTE_TubingTypesList, _OTE_BTE_TubingValuesList, false, 0, false);
+               m_ParametersCustom[TParamName.TubingType].UpdateDisplayValues(_OTE_BTE_TubingTypesList, _OTE_BTE_TubingValuesList, false, 0, false);
 
                if (m_FilterInputValues)
                {
@@ -287,13 +287,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   };
 
                   // This uses the same six labels and values as the Endura standard products.
-                  m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValuesText, indexValuesText);
+                  m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValuesText, indexValuesText);
                }
                else
                {
                   // At this point, the Standard non-DAI display list for Input Mode will be "Microphone, Cardioid, Super-Cardioid, Hyper-Cardioid, "DAI", "Mic1/DAI"
                   // We need it to instead be "Microphone, Cardioid, Super-Cardioid, Hyper-Cardioid, "Telecoil, "Mic1/Telecoil"
-                  ObservableCollection<string> inputModeList = m_ParametersMemory[TParamName.InputMode].DisplayValues;
+                  ObservableCollection<string> inputModeList = m_ParametersMemory[TParamName.Input_mux].DisplayValues;
                   if (inputModeList.Contains(Resources.rsDirectAudioInputDAIAbbrev))
                   {
                      inputModeList[inputModeList.IndexOf(Resources.rsDirectAudioInputDAIAbbrev)] = Resources.rsTelecoil;
@@ -305,12 +305,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                }
                break;
 
-            case TProductID.Endura_95:  // Endura_Standard_DIR_NT
+            case TProductID.prod_IntuitionRIC6:  // Endura_Standard_DIR_NT
                // Has directional mic/dimple/vent
                m_HasBuiltInDirectionalMic = true;
 
                // No Autophone
-               m_ParametersConfig[TParamName.BtAutophone].SetStatus(false, false);
+               m_ParametersConfig[TParamName.AutoTelecoil].SetStatus(false, false);
 
                // Input modes
                if (m_FilterInputValues)
@@ -334,14 +334,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                       ,3
                   };
                // This matches the Audion_88 set, including Rear Mic Only with value 3.
-               m_Parameters[TParamName.InputMode].FilterDisplayValues(displayValues95, indexValues95);
+               m_Parameters[TParamName.Input_mux].FilterDisplayValues(displayValues95, indexValues95);
                }
                break;
 
-            case TProductID.Unity2_134:   // Unity2_Standard
+            case TProductID.prod_Intuition6OTE:   // Unity2_Standard
 
                // No Custom Config Parameters 
-               m_ParametersCustom[TParamName.Config_FitType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
 
                // Has directional mic/dimple/vent
                m_HasBuiltInDirectionalMic = true;
@@ -377,7 +377,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                       ,3
                   };
                // This is the only product here offering the adaptive directional modes.
-               m_Parameters[TParamName.InputMode].FilterDisplayValues(displayValues134, indexValues134);
+               m_Parameters[TParamName.Input_mux].FilterDisplayValues(displayValues134, indexValues134);
                }
                break;
          }
@@ -393,15 +393,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
          {
             #region Flex
             case TCircuitProdStyle.Cue6_MiniCIC:
-               m_ParametersCustom[TParamName.ReceiverTubingType].SetStatus(false, false);
-               m_ParametersCustom[TParamName.ReceiverLen].SetStatus(false, false);
-               m_ParametersCustom[TParamName.Config_Tip].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingSize].SetStatus(false, false);
+               m_ParametersCustom[TParamName.DomeSize].SetStatus(false, false);
                break;
             #endregion
 
             #region FlexOTE
             case TCircuitProdStyle.Flx6_OTE:
-               m_ParametersCustom[TParamName.Config_FitType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.VentSize].SetStatus(false, false);
                break;
             #endregion
 
@@ -424,14 +424,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                       ,0
                   };
 
-                  m_ParametersMemory[TParamName.InputMode].FilterDisplayValues(displayValuesCIC, indexValuesCIC);
+                  m_ParametersMemory[TParamName.Input_mux].FilterDisplayValues(displayValuesCIC, indexValuesCIC);
                }
 
                // Don't allow to edit tubing or type
-               m_ParametersCustom[TParamName.ConfigCustom].SetStatus(false, false);
-               m_ParametersCustom[TParamName.ReceiverTubingType].SetStatus(false, false);
-               m_ParametersCustom[TParamName.ReceiverLen].SetStatus(false, false);
-               m_ParametersCustom[TParamName.Config_Tip].SetStatus(false, false);
+               m_ParametersCustom[TParamName.HasBuiltInTelecoil].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingSize].SetStatus(false, false);
+               m_ParametersCustom[TParamName.DomeSize].SetStatus(false, false);
                break;
             case TCircuitProdStyle.I6_MiniCanal:
             case TCircuitProdStyle.I6_MiniCanal_Power:
@@ -446,9 +446,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             case TCircuitProdStyle.I6_MiniCIC:
             case TCircuitProdStyle.I6_Super70:
                // Don't allow to edit tubing or type
-               m_ParametersCustom[TParamName.ReceiverTubingType].SetStatus(false, false);
-               m_ParametersCustom[TParamName.ReceiverLen].SetStatus(false, false);
-               m_ParametersCustom[TParamName.Config_Tip].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingType].SetStatus(false, false);
+               m_ParametersCustom[TParamName.TubingSize].SetStatus(false, false);
+               m_ParametersCustom[TParamName.DomeSize].SetStatus(false, false);
                break;
             #endregion
 
@@ -458,7 +458,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             case TCircuitProdStyle.Arro6_RIC:
                // Each parameter is null-checked, so a missing entry is skipped and the remaining
                // ones are still set.
-               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.ReceiverTubingType];
+               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingType];
                if (paramData != null)
                {
                   paramData.rw_IsVisible = true;
@@ -484,7 +484,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   paramData.Update();
                }
 
-               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.ReceiverLen];
+               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingSize];
                if (paramData != null)
                {
                   paramData.rw_IsVisible = true;
@@ -493,7 +493,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   paramData.Update();
                }
 
-               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.Config_Tip];
+               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.DomeSize];
                if (paramData != null)
                {
                   paramData.rw_IsVisible = true;
@@ -510,7 +510,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                   paramData.Update();
                }
 
-               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.Config_Vent];
+               paramData = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
                if (paramData != null)
                {
                   paramData.rw_IsVisible = true;

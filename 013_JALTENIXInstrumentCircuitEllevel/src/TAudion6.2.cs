@@ -198,7 +198,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             return (TErrorCode)TCircuit_DLL_Wrapper.SetToTest(m_Detect_Data_Struct.Platform_ID, (Int16)m_ManufacturerID);
         }
 
-        protected override TErrorCode Lib_SaveToRAM(Int16 SaveType = -1, TParamType a_ParamType = TParamType.Unknown)
+        protected override TErrorCode Lib_SaveToRAM(Int16 SaveType = -1, TParamType a_ParamType = TParamType.Undefined)
         {
             // -1 is passed on to Load as it is, and the parameter type is ignored in that case.
             if (SaveType == -1)
@@ -211,7 +211,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             {
                 return TErrorCode.Success;
             }
-            if ((a_ParamType == TParamType.Memory) || (a_ParamType == TParamType.Unknown))
+            if ((a_ParamType == TParamType.Memory) || (a_ParamType == TParamType.Undefined))
             {
                 return (TErrorCode)TCircuit_DLL_Wrapper.Load(SaveType);
             }
@@ -330,14 +330,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         protected override TCircuitErrors Lib_PlayTone(Int16 Freq, Int16 Level, Int16 Duration)
         {
             if (HasToneFirmwareBug())
-                return TCircuitErrors.NotSupported;
+                return TCircuitErrors.FeatureNOTSupported;
             return (TCircuitErrors)TCircuit_DLL_Wrapper.PlayTone(Freq, Level, Duration);
         }
 
         protected override TCircuitErrors Lib_TestTone(Int16 numofbeeps)
         {
             if (HasToneFirmwareBug())
-                return TCircuitErrors.NotSupported;
+                return TCircuitErrors.FeatureNOTSupported;
             return (TCircuitErrors)TCircuit_DLL_Wrapper.TestTone(numofbeeps);
         }
 
@@ -351,7 +351,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
         protected override TCircuitErrors Lib_ResetDatalog()
         {
-            return TCircuitErrors.NotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override void Lib_ScratchMemoryFromConfigData()
@@ -402,7 +402,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 }
                 else
                 {
-                    m_DetectedProductID = TProductID.Unknown;
+                    m_DetectedProductID = TProductID.prod_Unknown;
                 }
                 m_Library_CircuitID = TCircuitID.Audion6;
                 m_Channels = 6;
@@ -471,7 +471,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         //Aux functions:
         private TCircuitErrors SaveParameter(ref Int16 a_Param, Int16 a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
-            TCircuitErrors Result = TCircuitErrors.Unknown;
+            TCircuitErrors Result = TCircuitErrors.UnknownError;
             TErrorCode ErrorCode = TErrorCode.DeviceNACK;
             /*********************************
              * SAVE PARAMETER DATA TO DEVICE *

@@ -79,7 +79,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // Aero7-RIC
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 13 }, m_ProductID = TProductID.AERO7, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC_Aero, m_MicModel = TMicReceiverModels.TMicReceiverModelO, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelV, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone, m_Tubing = TTubingType.TTubingType3_0 };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 13 }, m_ProductID = TProductID.AERO7, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC_Aero, m_MicModel = TMicReceiverModels.TMicReceiverModelO, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelV, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone, m_Tubing = TTubingType.ClosedBTEEarHook };
             // m_Tubing is set only on the RIC, BTE and ITE CM entries. All other entries keep
             // whatever default TProductStyleInfo gives it.
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
@@ -89,7 +89,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // BTE Canada
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 27 }, m_ProductID = TProductID.AUDION_BTEFR, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.TTubingType13_0, m_MicModel = TMicReceiverModels.TMicReceiverModelJ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 27 }, m_ProductID = TProductID.AUDION_BTEFR, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.ThinTube, m_MicModel = TMicReceiverModels.TMicReceiverModelJ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             // Style IDs 27, 33 and 34 share housing style, tubing and receiver. They differ in
             // product ID and microphone only for 27, so the product ID is what separates 33 from
             // 34.
@@ -106,19 +106,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // Aero7-RIC can model
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 32 }, m_ProductID = TProductID.AERO7_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC_Aero, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_Tubing = TTubingType.TTubingType3_0, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelW, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 32 }, m_ProductID = TProductID.AERO7_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC_Aero, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_Tubing = TTubingType.ClosedBTEEarHook, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelW, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // BTE Canada
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 33 }, m_ProductID = TProductID.AUDION_BTEF_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.TTubingType13_0, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 33 }, m_ProductID = TProductID.AUDION_BTEF_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.ThinTube, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // BTE Canada
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 34 }, m_ProductID = TProductID.AUDION_BTE_ASTM_BLKBOX_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.TTubingType13_0, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 34 }, m_ProductID = TProductID.AUDION_BTE_ASTM_BLKBOX_CAN, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.BTE_AUDION_CAN, m_Tubing = TTubingType.ThinTube, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelS, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // ITE Audion CM
-            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 35 }, m_ProductID = TProductID.AUDIONU1_ITE_HALF_SHELL_CM, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.ITE_AudionU1, m_Tubing = TTubingType.TTubingType3_0, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelW, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 35 }, m_ProductID = TProductID.AUDIONU1_ITE_HALF_SHELL_CM, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.ITE_AudionU1, m_Tubing = TTubingType.ClosedBTEEarHook, m_MicModel = TMicReceiverModels.TMicReceiverModelQ, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelW, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
 
             // Aero9-RIC CZ 2.1
@@ -175,7 +175,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             {
                 a_ProductStyleInfo = new TProductStyleInfo
                 {
-                    m_ProductID = TProductID.NOTSETDEFAULT,
+                    m_ProductID = TProductID.PRODUCTID_NONE,
                     m_ManID = 14,
                     m_BrandID = 0,
                     m_Style = TInstrumentStyle.ITEMellon,

@@ -44,7 +44,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.EQ_Gain_1.ToString(),
+                    rw_Name = TParamName.EQ.ToString(),
                     rw_DisplayName = "200 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -63,7 +63,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Clone EQ gain 1 to be used for EQ Banks
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ1_Gain.ToString(),
+                    rw_Name = TParamName.BEQ01_gain.ToString(),
                     rw_DisplayName = "200 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -84,7 +84,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_2
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ2_Gain.ToString(),
+                    rw_Name = TParamName.BEQ02_gain.ToString(),
                     rw_DisplayName = "500 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -104,7 +104,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_3
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ3_Gain.ToString(),
+                    rw_Name = TParamName.BEQ03_gain.ToString(),
                     rw_DisplayName = "1.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -122,7 +122,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_4
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ4_Gain.ToString(),
+                    rw_Name = TParamName.BEQ04_gain.ToString(),
                     rw_DisplayName = "1.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -140,7 +140,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_5
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ5_Gain.ToString(),
+                    rw_Name = TParamName.BEQ05_gain.ToString(),
                     rw_DisplayName = "2.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -158,7 +158,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_6
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ6_Gain.ToString(),
+                    rw_Name = TParamName.BEQ06_gain.ToString(),
                     rw_DisplayName = "2.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -176,7 +176,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_7
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ7_Gain.ToString(),
+                    rw_Name = TParamName.BEQ07_gain.ToString(),
                     rw_DisplayName = "3.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -194,7 +194,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_8
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ8_Gain.ToString(),
+                    rw_Name = TParamName.BEQ08_gain.ToString(),
                     rw_DisplayName = "3.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -212,7 +212,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_9
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ9_Gain.ToString(),
+                    rw_Name = TParamName.BEQ09_gain.ToString(),
                     rw_DisplayName = "4.2 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -230,7 +230,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_10
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ10_Gain.ToString(),
+                    rw_Name = TParamName.BEQ10_gain.ToString(),
                     rw_DisplayName = "5.2 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -248,7 +248,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_11
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ11_Gain.ToString(),
+                    rw_Name = TParamName.BEQ11_gain.ToString(),
                     rw_DisplayName = "6.2 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -266,7 +266,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EQ_Gain_12
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.BEQ12_Gain.ToString(),
+                    rw_Name = TParamName.BEQ12_gain.ToString(),
                     rw_DisplayName = "7.2 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 }, //0 dB
                     rw_Min = 0,
@@ -285,7 +285,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //ET_Knee1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.C1_TKEx.ToString(),
+                    rw_Name = TParamName.ExpTK.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsExpansionThreshold),
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -414,7 +414,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //PS_Limit1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.C1_MPOEx.ToString(),
+                    rw_Name = TParamName.MPO.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev),
                     m_TestValues = new List<ushort> { 11, 11, 11, 11, 11 }, //85 dB
                     rw_Min = 0,
@@ -551,7 +551,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MPO_COMP_OUTLIM_RATIO_1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.C1_RatioEx.ToString(),
+                    rw_Name = TParamName.Ratio.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsCompressionRatioAbbrev),
                     m_TestValues = new List<ushort> { 8, 8, 8, 8, 0 }, //1:4.5, 1:4.5, 1:4.5, 1:4.5, 1:1 
                     rw_Min = 0,
@@ -679,7 +679,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MPO_COMP_OUTLIM_KNEE_1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.CR_TK1.ToString(),
+                    rw_Name = TParamName.TK.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev),
                     m_TestValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_Min = 0,
@@ -809,7 +809,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MPO_COMP_OUTLIM_ATTACK
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.C_Att.ToString(),
+                    rw_Name = TParamName.Exp_Attack.ToString(),
                     rw_DisplayName = string.Format("{0} ({1})", Resources.rsAttack, Resources.rsExpansion),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 }, //12 mSec, 12 mSec, 12 mSec, 12 mSec, 3 msec 
                     rw_Min = 0,
@@ -829,7 +829,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EAGC_Ratio_1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.Exp_RatioEx.ToString(),
+                    rw_Name = TParamName.ExpRatio.ToString(),
                     rw_DisplayName = string.Format("{0} ({1})", Resources.rsExpansion, Resources.rsRatio),
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 }, //1 : 1.25 
                     rw_Min = 0,
@@ -848,7 +848,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //EAGC_Ratio_1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.Exp_Ratio.ToString(),
+                    rw_Name = TParamName.C1_ExpRatio.ToString(),
                     rw_DisplayName = string.Format("{0} ({1})", Resources.rsExpansion, Resources.rsRatio),
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 }, //1 : 1.25 
                     rw_Min = 0,
@@ -867,7 +867,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MAX_PWR_OUTPUT_RELEASE_TIME_MS
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.C_Rel.ToString(),
+                    rw_Name = TParamName.Exp_Release.ToString(),
                     rw_DisplayName = string.Format("{0} ({1})", Resources.rsRelease, Resources.rsExpansion),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 0 }, //120 mSec, 120 mSec, 120 mSec, 120 mSec, 30 msec 
                     rw_Min = 0,
@@ -905,7 +905,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MicrophoneMode
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.MicInput.ToString(),
+                    rw_Name = TParamName.Input_mux.ToString(),
                     rw_DisplayName = Resources.rsMicrophoneInput, // "Microphone Input",
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,
@@ -950,7 +950,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //MatrixMixerControl
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.matrix_gain.ToString(),
+                    rw_Name = TParamName.Matrix_gain.ToString(),
                     rw_DisplayName = Resources.rsGain,
                     m_TestValues = new List<ushort> { 7, 0xF, 0x11, 0x10, 0xC },
                     rw_Min = 0,
@@ -1027,7 +1027,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //PreampGain0
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.preamp_gain0.ToString(),
+                    rw_Name = TParamName.Preamp_gain0.ToString(),
                     rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain),
                     m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 },
                     rw_Min = 0,
@@ -1043,7 +1043,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //PreampGain1
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.preamp_gain1.ToString(),
+                    rw_Name = TParamName.Preamp_gain1.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain),
                     m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 },
                     rw_Min = 0,
@@ -1079,7 +1079,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Time constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants1_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants1.ToString(),
                     rw_DisplayName = string.Format("{0} 1", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1102,7 +1102,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Time Constants 2_bilevel
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants2_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants2.ToString(),
                     rw_DisplayName = string.Format("{0} 2", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1120,7 +1120,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Time constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants3_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants3.ToString(),
                     rw_DisplayName = string.Format("{0} 3", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1140,7 +1140,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //Time constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants4_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants4.ToString(),
                     rw_DisplayName = string.Format("{0} 4", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1159,7 +1159,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //Time constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants5_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants5.ToString(),
                     rw_DisplayName = string.Format("{0} 5", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1177,7 +1177,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 // Time constants
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.TimeConstants6_BiLevel.ToString(),
+                    rw_Name = TParamName.TimeConstants6.ToString(),
                     rw_DisplayName = string.Format("{0} 6", Resources.rsTimeConstants),
                     m_TestValues = new List<ushort> { 2, 2, 2, 2, 2 },
                     rw_Min = 0,
@@ -1195,7 +1195,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 //Volume_Control 
                 l_Data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.VcPosition.ToString(),
+                    rw_Name = TParamName.VC_Pos.ToString(),
                     rw_DisplayName = Resources.rsVolumeControlPositionAbbrev,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,

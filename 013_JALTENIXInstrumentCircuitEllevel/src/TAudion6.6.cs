@@ -36,7 +36,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//ManufacturerID
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerID.ToString();
+				paramData.rw_Name = TParamName.MANF_ID.ToString();
 				// The manufacturer ID is limited to one byte, from 0 to 255. Test and ship values
 				// are both 14.
 				paramData.rw_DisplayName = Resources.rsManufacturerID;
@@ -70,13 +70,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 6;
 				paramData.m_ShipValues = new List<ushort> { 20 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Read;
+				paramData.rw_Permission = TParamPermissions.ReadOnly;
 				paramData.rw_Value = (ushort)m_ParamCustom_Struct.Platform_ID;
 				AddParameterSettings(paramData, paramList, null, null, null, null);
 
 				//Hearing Device Style
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ProductStyle.ToString();
+				paramData.rw_Name = TParamName.InstrumentStyleID.ToString();
 				paramData.rw_DisplayName = Resources.rsStyle;
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -87,7 +87,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 8;
 				paramData.m_ShipValues = new List<ushort> { 0 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_DisplayValues = m_InstrumentStyleTitles;
 
 				// The current style is taken from the product style info passed in, not from the
@@ -97,7 +97,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//adaptive directionality
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.FieldAutoAdaptiveDirectionalityOn.ToString();
+				paramData.rw_Name = TParamName.AdaptiveDir.ToString();
 				paramData.rw_DisplayName = Resources.rsAdaptiveDirectionality;
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -106,7 +106,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 9;
 				paramData.m_ShipValues = new List<ushort> { 0 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_DisplayValues = m_AdaptiveDirLst;
 				// The current value is read with the same getter that is registered below, so the
 				// first display and later reads agree.
@@ -117,7 +117,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//vcrange
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.VCRange.ToString();
+				paramData.rw_Name = TParamName.VCRangeInDb.ToString();
 				paramData.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -126,7 +126,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 10;
 				paramData.m_ShipValues = new List<ushort> { 0 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Read;
+				paramData.rw_Permission = TParamPermissions.ReadOnly;
 				// The stored analog VC range is converted to a range step and then to a dB value
 				// before it is cast to ushort. The parameter is read-only, so it is only reported
 				// here.
@@ -146,7 +146,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 paramData.rw_Index = 11;
                 paramData.m_ShipValues = new List<ushort> { m_Default_ProductStyleID };
                 paramData.rw_ParameterType = TParamType.ListParameter;
-                paramData.rw_Permission = TParamPermissions.Write;
+                paramData.rw_Permission = TParamPermissions.ReadWrite;
                 // SetProdAndStyleID handles changes, so the product and style IDs are set
                 // together.
                 paramData.rw_Value = (ushort)m_ProductStyleID;
@@ -174,7 +174,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 paramData.rw_Index = 12;
                 paramData.m_ShipValues = new List<ushort> { _TubinTypeValue };
                 paramData.rw_ParameterType = TParamType.ListParameter;
-                paramData.rw_Permission = TParamPermissions.Write;
+                paramData.rw_Permission = TParamPermissions.ReadWrite;
                 paramData.rw_DisplayValues = _TubingTypesLst;
                 // When the tubing type changes, the prescription curves are flagged for
                 // recalculation.
@@ -196,7 +196,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 13;
 				paramData.m_ShipValues = new List<ushort> { m_Default_BrandID };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = m_BrandID;
 				AddParameterSettings(paramData, paramList, SetBrandID, null, null, null);
 
@@ -209,7 +209,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Units = "";
 				paramData.rw_Index = 14;
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				// Each boolean feature flag is stored as 0 or 1, which matches the 0 to 1 limits.
 				// Test and ship values come from the model defaults in the same way.
 				paramData.rw_Value = (ushort)(m_HasBuiltInDirectionalMic ? 1 : 0);
@@ -228,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 15;
 				paramData.m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = (ushort)(m_HasBuiltInExternalVC ? 1 : 0);
 				AddParameterSettings(paramData, paramList, SetHasExternalVC, null, null, null);
 
@@ -243,7 +243,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 16;
 				paramData.m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = (ushort)(m_HasBuiltInDigitalVC ? 1 : 0);
 				AddParameterSettings(paramData, paramList, SetHasDigitalVC, null, null, null);
 
@@ -258,7 +258,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 17;
 				paramData.m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = (ushort)(m_HasBuiltInTelecoil ? 1 : 0);
 				AddParameterSettings(paramData, paramList, SetHasTCoil, null, null, null);
 
@@ -273,7 +273,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 18;
 				paramData.m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				// The auto-telecoil value comes from a getter instead of a stored boolean, unlike
 				// the other feature flags.
 				paramData.rw_Value = GetHasBuiltInAutoTelecoil();
@@ -291,7 +291,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 19;
 				paramData.m_ShipValues = new List<ushort> { (ushort)m_Default_MemoryAccessType };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				// The three labels match the range 0 to 2: none, push button and toggle switch.
 				paramData.rw_DisplayValues = new List<string> { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch };
 				// The current access type is read through its getter.
@@ -300,7 +300,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
                 //TUBINGSIZE
                 paramData = new TLib_ParameterData();
-                paramData.rw_Name = TParamName.TubingLength.ToString();
+                paramData.rw_Name = TParamName.TubingSize.ToString();
                 paramData.rw_DisplayName = string.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 paramData.m_TestValues = new List<ushort> { m_Default_TubingLength };
                 paramData.rw_Min = 0;
@@ -310,7 +310,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
                 paramData.rw_Index = 20;
                 paramData.m_ShipValues = new List<ushort> { m_Default_TubingLength };
                 paramData.rw_ParameterType = TParamType.ListParameter;
-                paramData.rw_Permission = TParamPermissions.Write;
+                paramData.rw_Permission = TParamPermissions.ReadWrite;
                 paramData.rw_DisplayValues = _TubingSizeLst;
                 paramData.rw_Value = m_TubingLength;
                 AddParameterSettings(paramData, paramList, SetTubingLength, null, null, null);
@@ -326,7 +326,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 21;
 				paramData.m_ShipValues = new List<ushort> { m_Default_DomeSize };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
                 // Five labels match the range 0 to 4. Index 4 is the closed tulip, and the others
                 // are sizes in millimetres.
                 paramData.rw_DisplayValues = new List<string> { string.Format("04mm {0} ({1})", Resources.rsSleeve, Resources.rsXSmall), "05mm (" + Resources.rsSmall + ")", "07mm (" + Resources.rsMedium + ")", "10mm (" + Resources.rsLarge + ")", string.Format("{0} ({1})", Resources.rsTulip, Resources.rsClosed) };
@@ -344,7 +344,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 22;
 				paramData.m_ShipValues = new List<ushort> { m_Default_VentSize };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
                 // Thirteen labels match the range 0 to 12. The order of the labels is the stored
                 // value, so entries can only be added at the end.
                 paramData.rw_DisplayValues = new List<string>
@@ -368,7 +368,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.FieldAutofitSettings_1.ToString();
+				paramData.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 1", Resources.rsEnvironmentMemory);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -379,7 +379,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 23;
 				paramData.m_ShipValues = new List<ushort> { 0 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				// Each environment memory slot gets its value from reserve words 0 and 2, using
 				// the slot number (1 to 4) to choose its part. The slot's ship value is passed
 				// along, so the ship value has to be set on paramData before this call.
@@ -391,7 +391,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				AddParameterSettings(paramData, paramList, SetCustomFieldEnvironmentMem1, null, null, null);
 
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.FieldAutofitSettings_2.ToString();
+				paramData.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 2", Resources.rsEnvironmentMemory);
 				// Slots 2 to 4 ship with environments 3, 4 and 5. Slot 1 ships with 0.
 				paramData.m_TestValues = new List<ushort> { 3 };
@@ -401,7 +401,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 24;
 				paramData.m_ShipValues = new List<ushort> { 3 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = GetFieldAutofitSettings(
 						m_ParamCustom_Struct.MANF_reserve[0],
 						m_ParamCustom_Struct.MANF_reserve[2],
@@ -410,7 +410,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				AddParameterSettings(paramData, paramList, SetCustomFieldEnvironmentMem2, null, null, null);
 
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.FieldAutofitSettings_3.ToString();
+				paramData.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 3", Resources.rsEnvironmentMemory);
 				paramData.m_TestValues = new List<ushort> { 4 };
 				paramData.rw_Min = 0;
@@ -419,7 +419,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 25;
 				paramData.m_ShipValues = new List<ushort> { 4 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = GetFieldAutofitSettings(
 						m_ParamCustom_Struct.MANF_reserve[0],
 						m_ParamCustom_Struct.MANF_reserve[2],
@@ -428,7 +428,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				AddParameterSettings(paramData, paramList, SetCustomFieldEnvironmentMem3, null, null, null);
 
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.FieldAutofitSettings_4.ToString();
+				paramData.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 4", Resources.rsEnvironmentMemory);
 				paramData.m_TestValues = new List<ushort> { 5 };
 				paramData.rw_Min = 0;
@@ -437,7 +437,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				paramData.rw_Index = 26;
 				paramData.m_ShipValues = new List<ushort> { 5 };
 				paramData.rw_ParameterType = TParamType.ListParameter;
-				paramData.rw_Permission = TParamPermissions.Write;
+				paramData.rw_Permission = TParamPermissions.ReadWrite;
 				paramData.rw_Value = GetFieldAutofitSettings(
 						m_ParamCustom_Struct.MANF_reserve[0],
 						m_ParamCustom_Struct.MANF_reserve[2],
@@ -447,7 +447,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//memory button
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.MemoryButton.ToString();
+				paramData.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 paramData.rw_DisplayName = Resources.rsMemoryButton;
 				paramData.m_TestValues = new List<ushort> { 1 };
 				paramData.rw_Min = 0;
@@ -464,7 +464,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//max memory button
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.MaximumMemories.ToString();
+				paramData.rw_Name = TParamName.MaxMemories.ToString();
                 paramData.rw_DisplayName = Resources.rsMaximumMemories;
 				paramData.m_TestValues = new List<ushort> { 4 };
 				// At least one memory is always required, so the minimum is 1 rather than 0.
@@ -482,7 +482,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//prescription
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.PrescriptionFormula.ToString();
+				paramData.rw_Name = TParamName.PrescriptionType.ToString();
                 paramData.rw_DisplayName = Resources.rsPrescription;
 				paramData.m_TestValues = new List<ushort> { 2 };
 				paramData.rw_Min = 0;
@@ -515,11 +515,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 				}
 
 				// Channel Impedance
-				paramList.Add(m_ParametersConfig[TParamName.Channel_Impedance]);
+				paramList.Add(m_ParametersConfig[TParamName.Out_Mode]);
 
 				//custom 1
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_1.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_1.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 1", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -536,7 +536,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 2
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_2.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_2.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 2", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -551,7 +551,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 3
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_3.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_3.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 3", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -565,7 +565,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 4
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_4.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_4.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 4", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -579,7 +579,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 5
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_5.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_5.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 5", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -593,7 +593,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 6
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_6.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_6.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 6", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -607,7 +607,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 7
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_7.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_7.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 7", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -621,7 +621,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 8
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_8.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_8.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 8", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -635,7 +635,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 9
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_9.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_9.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 9", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;
@@ -649,7 +649,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//custom 10
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ManufacturerLUT_10.ToString();
+				paramData.rw_Name = TParamName.MANF_reserve_10.ToString();
                 paramData.rw_DisplayName = string.Format("{0} 10", Resources.rsManufacturerReserve);
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;

@@ -39,7 +39,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramAutoSave.ToString(),
+                    rw_Name =               TParamName.Auto_Save_VC.ToString(),
                     rw_DisplayName =        Resources.rsRememberVCandMemory,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -55,7 +55,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramATC.ToString(),
+                    rw_Name =               TParamName.AutoTelecoil.ToString(),
                     rw_DisplayName =        Resources.rsAutoTelecoil,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -72,7 +72,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramHP_Mode.ToString(),
+                    rw_Name =               TParamName.EnableHPmode.ToString(),
                     rw_DisplayName =        Resources.rsHighPowerMode,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -87,7 +87,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramNoise_Level.ToString(),
+                    rw_Name =               TParamName.Noise_Level.ToString(),
                     rw_DisplayName =        Resources.rsNoiseLevel,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -105,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramPOL.ToString(),
+                    rw_Name =               TParamName.PowerOnLevel.ToString(),
                     rw_DisplayName =        Resources.rsPowerOnLevel,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -122,7 +122,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramPOD.ToString(),
+                    rw_Name =               TParamName.PowerOnDelay.ToString(),
                     rw_DisplayName =        Resources.rsPowerOnDelay,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -138,7 +138,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramAD_Sens.ToString(),
+                    rw_Name =               TParamName.AD_Sens.ToString(),
                     rw_DisplayName =        Resources.rsAdaptiveDirectionalitySensitivity,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -155,7 +155,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramCal_Input.ToString(),
+                    rw_Name =               TParamName.Cal_Input.ToString(),
                     rw_DisplayName =        Resources.rsCalibrationInput,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -174,7 +174,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramDir_Spacing.ToString(),
+                    rw_Name =               TParamName.Dir_Spacing.ToString(),
                     rw_DisplayName =        Resources.rsMicrophoneSpacingAbbrev,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -190,7 +190,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramMic_Cal.ToString(),
+                    rw_Name =               TParamName.Mic_Cal.ToString(),
                     rw_DisplayName =        Resources.rsMicrophoneCalibration,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -213,7 +213,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 // rw_Permission, still holds its earlier value. Whether the calibration entry
                 // already added is affected depends on whether AddParameterSettings keeps the
                 // reference or copies it.
-                parmData.rw_Name = TParamName.paramNumber_of_Programs.ToString();
+                parmData.rw_Name = TParamName.number_of_programs.ToString();
                 parmData.rw_DisplayName = Resources.rsNumberOfPrograms;
                 // The value is zero-based. With m_MaxMemoriesSupported = 4, the raw range is 0 to
                 // 3 and the labels run 1 to 4, so raw 3 shows as "4". If m_MaxMemoriesSupported
@@ -231,7 +231,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 // The value comes from GetMaxMemory applied to the stored field, not a straight
                 // cast like the other entries.
                 parmData.rw_Value = GetMaxMemory(m_ParamConfig_Struct.number_of_programs);
-                parmData.rw_LinkingType = TParamLinkType.commonLinking;
+                parmData.rw_LinkingType = TParamLinkType.Channel;
 
                 // For a rear programming interface, on the first load in a session, the value from
                 // GetMaxMemory is written back into the config struct. This runs before the
@@ -250,7 +250,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramPGM_Startup.ToString(),
+                    rw_Name =               TParamName.Program_StartUp.ToString(),
                     rw_DisplayName =        Resources.rsStartup,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -267,7 +267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramSwitch_Mode.ToString(),
+                    rw_Name =               TParamName.program_switch_mode.ToString(),
                     rw_DisplayName =        Resources.rsToggleSwitch,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -315,7 +315,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramTone_Frequency.ToString(),
+                    rw_Name =               TParamName.Tone_Frequency.ToString(),
                     rw_DisplayName =        Resources.rsToneFrequency,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -333,7 +333,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramTone_Level.ToString(),
+                    rw_Name =               TParamName.Tone_Level.ToString(),
                     rw_DisplayName =        Resources.rsToneLevel,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -349,7 +349,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramExtVC_Enable.ToString(),
+                    rw_Name =               TParamName.ExternalVC.ToString(),
                     rw_DisplayName =        Resources.rsExternalVolumeControlAbbrev,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -367,7 +367,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_Range.ToString(),
+                    rw_Name =               TParamName.VC_Range.ToString(),
                     rw_DisplayName =        Resources.rsVolumeControlRangeAbbrev, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -387,7 +387,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 // display labels.
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =                TParamName.paramVC_Numsteps.ToString(),
+                    rw_Name =                TParamName.VC_DigitalNumSteps.ToString(),
                     rw_DisplayName =         Resources.rsVCDigitalNumSteps, 
                     m_TestValues =           new List<UInt16>() { 0 },
                     rw_Min =                 0,
@@ -403,7 +403,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_Startup.ToString(),
+                    rw_Name =               TParamName.VCStartPos.ToString(),
                     rw_DisplayName =        Resources.rsVolumeControlStartPosition,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -425,7 +425,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 // The raw index 0 to 5 maps to a step size of 1 to 6 dB.
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_Stepsize.ToString(),
+                    rw_Name =               TParamName.VC_DigitalStepSize.ToString(),
                     rw_DisplayName =        Resources.rsVCDigitalStepSize, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -441,7 +441,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_Mode.ToString(),
+                    rw_Name =               TParamName.VC_Mode.ToString(),
                     rw_DisplayName =        Resources.rsVolumeControlType,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -457,7 +457,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_pos.ToString(),
+                    rw_Name =               TParamName.VC_Pos.ToString(),
                     rw_DisplayName =        Resources.rsVolumeControlPositionAbbrev, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -472,7 +472,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramVC_Prompt_Mode.ToString(),
+                    rw_Name =               TParamName.VC_prompt_mode.ToString(),
                     rw_DisplayName =        Resources.rsVCPromptMode,
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -488,7 +488,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramAlgorithm_Version_Major.ToString(),
+                    rw_Name =               TParamName.AlgVer_Major.ToString(),
                     rw_DisplayName =        Resources.rsFirmwareMajorVersion, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -497,14 +497,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     rw_Index =              25,
                     m_ShipValues =          new List<UInt16>() { 0 },
                     rw_ParameterType =      TParamType.dtypeDiscreet,
-                    rw_Permission =         TParamPermissions.readOnly,
+                    rw_Permission =         TParamPermissions.ReadOnly,
                     rw_Value =               (UInt16)m_ParamConfig_Struct.AlgVer_Major
                 };
                 base.AddParameterSettings(parmData, parmList); 
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramAlgorithm_Version_Minor.ToString(),
+                    rw_Name =               TParamName.AlgVer_Minor.ToString(),
                     rw_DisplayName =        Resources.rsFirmwareMinorVersion, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -513,14 +513,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     rw_Index =              26,
                     m_ShipValues =          new List<UInt16>() { 0 },
                     rw_ParameterType =      TParamType.dtypeDiscreet,
-                    rw_Permission =         TParamPermissions.readOnly,
+                    rw_Permission =         TParamPermissions.ReadOnly,
                     rw_Value =              (UInt16)m_ParamConfig_Struct.AlgVer_Minor
                 };
                 base.AddParameterSettings(parmData, parmList); 
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManf_ID.ToString(),
+                    rw_Name =               TParamName.MANF_ID.ToString(),
                     rw_DisplayName =        Resources.rsManufacturerID, 
                     m_TestValues =          new List<UInt16>() { 14 },
                     rw_Min =                0,
@@ -536,7 +536,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                  
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramPlatformID.ToString(),
+                    rw_Name =               TParamName.PlatformID.ToString(),
                     rw_DisplayName =        Resources.rsCircuitID, 
                     m_TestValues =          new List<UInt16>() { 23 },
                     rw_Min =                0,
@@ -545,14 +545,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     rw_Index =              28,
                     m_ShipValues =          new List<UInt16>() { 23 },
                     rw_ParameterType =      TParamType.dtypeDiscreet,
-                    rw_Permission =         TParamPermissions.readOnly,
+                    rw_Permission =         TParamPermissions.ReadOnly,
                     rw_Value =              (UInt16)m_ParamConfig_Struct.PlatformID
                 };
                 base.AddParameterSettings(parmData, parmList);
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramReserved1.ToString(),
+                    rw_Name =               TParamName.reserved1.ToString(),
                     rw_DisplayName =        Resources.rsReserved, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -561,14 +561,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     rw_Index =              29,
                     m_ShipValues =          new List<UInt16>() { 0 },
                     rw_ParameterType =      TParamType.dtypeDiscreet,
-                    rw_Permission =         TParamPermissions.readOnly,
+                    rw_Permission =         TParamPermissions.ReadOnly,
                     rw_Value =              (UInt16)m_ParamConfig_Struct.reserved1
                 };
                 base.AddParameterSettings(parmData, parmList);
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramReserved2.ToString(),
+                    rw_Name =               TParamName.reserved2.ToString(),
                     rw_DisplayName =        Resources.rsChecksum, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -577,14 +577,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     rw_Index =              30,
                     m_ShipValues =          new List<UInt16>() { 0 },
                     rw_ParameterType =      TParamType.dtypeDiscreet,
-                    rw_Permission =         TParamPermissions.readOnly,
+                    rw_Permission =         TParamPermissions.ReadOnly,
                     rw_Value =              (UInt16)m_ParamConfig_Struct.reserved2
                 };
                 base.AddParameterSettings(parmData, parmList);
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramDebug.ToString(),
+                    rw_Name =               TParamName.test.ToString(),
                     rw_DisplayName =        Resources.rsAccessFlag, 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -601,7 +601,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 // and are labelled "<text> 1" to "<text> 10" at indexes 32 to 41.
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_1.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_1.ToString(),
                     rw_DisplayName =        string.Format("{0} 1", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -616,7 +616,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_2.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_2.ToString(),
                     rw_DisplayName =        string.Format("{0} 2", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -631,7 +631,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_3.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_3.ToString(),
                     rw_DisplayName =        string.Format("{0} 3", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -646,7 +646,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_4.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_4.ToString(),
                     rw_DisplayName =        string.Format("{0} 4", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -661,7 +661,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_5.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_5.ToString(),
                     rw_DisplayName =        string.Format("{0} 5", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -676,7 +676,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_6.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_6.ToString(),
                     rw_DisplayName =        string.Format("{0} 6", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -691,7 +691,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_7.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_7.ToString(),
                     rw_DisplayName =        string.Format("{0} 7", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -706,7 +706,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_8.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_8.ToString(),
                     rw_DisplayName =        string.Format("{0} 8", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -721,7 +721,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_9.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_9.ToString(),
                     rw_DisplayName =        string.Format("{0} 9", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,
@@ -736,7 +736,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 
                 parmData = new TLib_ParameterData
                 {
-                    rw_Name =               TParamName.paramManfReserve_10.ToString(),
+                    rw_Name =               TParamName.MANF_reserve_10.ToString(),
                     rw_DisplayName =        string.Format("{0} 10", Resources.rsManufacturerReserve), 
                     m_TestValues =          new List<UInt16>() { 0 },
                     rw_Min =                0,

@@ -272,7 +272,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         }
 
 
-        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = (TParamType.ActiveMemory))
+        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = (TParamType.Memory))
         {
             TCircuitErrors Result = TCircuitErrors.Setting;
             TErrorCode CResult = TErrorCode.HI_LIB_ERROR;
@@ -284,10 +284,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
             a_Param = a_Value;
             // Any parameter type other than ActiveMemory or ConfigMemory sends nothing, and
             // CResult stays HI_LIB_ERROR.
-            if (a_ParamType == TParamType.ActiveMemory)
+            if (a_ParamType == TParamType.Memory)
                 CResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_params(1, ref m_ParamMemory_Struct); //setting active memory
             else
-                if (a_ParamType == TParamType.ConfigMemory)
+                if (a_ParamType == TParamType.Config)
                     CResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_config(1, ref m_ParamConfig_Struct);
 
 

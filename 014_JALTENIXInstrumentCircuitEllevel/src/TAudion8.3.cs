@@ -44,7 +44,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region MicInput Param
 
-                parameterDataStruct.rw_Name = TParamName.MicInput.ToString();
+                parameterDataStruct.rw_Name = TParamName.Input_mux.ToString();
                 parameterDataStruct.rw_DisplayName = Resources.rsMicrophoneInput;
                 // Every test and ship list in this method has exactly five entries. A new
                 // parameter should use the same length.
@@ -77,7 +77,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 parameterDataStruct = new TLib_ParameterData();
                 // The two preamp gains are separate top-level entries, with no group and no
                 // linking type. They share m_PreampGainLst and the range 0 to 7.
-                parameterDataStruct.rw_Name = TParamName.PreAmpGain0.ToString();
+                parameterDataStruct.rw_Name = TParamName.Preamp_gain0.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0} {1}", Resources.rsPreampGain, 0);
                 parameterDataStruct.m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 };
                 parameterDataStruct.rw_Min = 0;
@@ -98,7 +98,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region PreampGain Param Constructor (Global)
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.PreAmpGain1.ToString();
+                parameterDataStruct.rw_Name = TParamName.Preamp_gain1.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0} {1}", Resources.rsPreampGain, 1);
                 parameterDataStruct.m_TestValues = new List<ushort> { 4, 4, 4, 4, 4 };
                 parameterDataStruct.rw_Min = 0;
@@ -708,7 +708,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional)
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ1_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ01_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "200 Hz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -730,7 +730,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 2
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ2_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ02_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "500 Hz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -749,7 +749,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 3
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ3_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ03_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "1.0 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -768,7 +768,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 4
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ4_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ04_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "1.5 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -787,7 +787,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 5
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ5_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ05_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "2.0 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -806,7 +806,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 6
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ6_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ06_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "2.5 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -825,7 +825,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 7
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ7_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ07_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "3.0 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -844,7 +844,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 8
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ8_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ08_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "3.5 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -863,7 +863,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Equalizer Param Constructor (Linking/Directional) - 9
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.BEQ9_gain.ToString();
+                parameterDataStruct.rw_Name = TParamName.BEQ09_gain.ToString();
                 parameterDataStruct.rw_DisplayName = string.Format("{0}", "4.2 kHz");
                 parameterDataStruct.m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 };
                 parameterDataStruct.rw_Min = 0;
@@ -941,7 +941,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Matrix
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.MatrixGain.ToString();
+                parameterDataStruct.rw_Name = TParamName.Matrix_gain.ToString();
                 parameterDataStruct.rw_DisplayName = Resources.rsGain;
                 // Unlike every other parameter in this method, the test values differ from slot to
                 // slot, while all five ship values are 27.
@@ -967,7 +967,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Noise Reduction
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.NoiseReductionEx.ToString();
+                parameterDataStruct.rw_Name = TParamName.Noise_Reduction.ToString();
                 parameterDataStruct.rw_DisplayName = Resources.rsNoiseReduction;
                 parameterDataStruct.m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 };
                 parameterDataStruct.rw_Min = 0;
@@ -984,7 +984,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 #region Feedback Cancellation Poly
 
                 parameterDataStruct = new TLib_ParameterData();
-                parameterDataStruct.rw_Name = TParamName.FBCEnable.ToString();
+                parameterDataStruct.rw_Name = TParamName.FBC_Enable.ToString();
                 parameterDataStruct.rw_DisplayName = Resources.rsFeedbackCancellation;
                 parameterDataStruct.m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 };
                 parameterDataStruct.rw_Min = 0;

@@ -62,7 +62,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region Adaptive Directionality
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.AdaptiveDirectionality.ToString();
+                lTempPCD.rw_Name = TParamName.AdaptiveDir.ToString();
                 lTempPCD.rw_DisplayName = Resources.rsAdaptiveDirectionality;
                 lTempPCD.m_TestValues = new List<ushort> { 0 };
                 lTempPCD.rw_Min = 0;
@@ -84,7 +84,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region Volume Control Range
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.VolCtrlRange.ToString();
+                lTempPCD.rw_Name = TParamName.VCRangeInDb.ToString();
                 lTempPCD.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
                 lTempPCD.m_TestValues = new List<ushort> { 0 };
                 lTempPCD.rw_Min = 0;
@@ -267,7 +267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region Tubing Length
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.TubingLength.ToString();
+                lTempPCD.rw_Name = TParamName.TubingSize.ToString();
                 lTempPCD.rw_DisplayName = string.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 lTempPCD.m_TestValues = new List<ushort> { m_Default_TubingLength };
                 lTempPCD.rw_Min = 0;
@@ -343,7 +343,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region EnvCategory1
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.EnvCategory1.ToString();
+                lTempPCD.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 lTempPCD.rw_DisplayName = string.Format("{0} {1}", Resources.rsEnvironmentMemory, 1);
                 // The ship defaults for environment memories 1 to 4 are 0, 3, 4 and 5. Each one is
                 // also handed to GetFieldAutofitSettings as its last argument.
@@ -366,7 +366,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region EnvCategory2
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.EnvCategory2.ToString();
+                lTempPCD.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 lTempPCD.rw_DisplayName = string.Format("{0} {1}", Resources.rsEnvironmentMemory, 2);
                 lTempPCD.m_TestValues = new List<ushort> { 3 };
                 lTempPCD.rw_Min = 0;
@@ -382,7 +382,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region EnvCategory3
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.EnvCategory3.ToString();
+                lTempPCD.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 lTempPCD.rw_DisplayName = string.Format("{0} {1}", Resources.rsEnvironmentMemory, 3);
                 lTempPCD.m_TestValues = new List<ushort> { 4 };
                 lTempPCD.rw_Min = 0;
@@ -398,7 +398,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region EnvCategory4
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.EnvCategory4.ToString();
+                lTempPCD.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 lTempPCD.rw_DisplayName = string.Format("{0} {1}", Resources.rsEnvironmentMemory, 4);
                 lTempPCD.m_TestValues = new List<ushort> { 5 };
                 lTempPCD.rw_Min = 0;
@@ -414,7 +414,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 
                 #region MemoryButton
                 lTempPCD = new TLib_ParameterData();
-                lTempPCD.rw_Name = TParamName.MemButton.ToString();
+                lTempPCD.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 lTempPCD.rw_DisplayName = Resources.rsMemoryButton;
                 // rw_Permission is not set for this parameter, for MaxMemories, or for
                 // PrescriptionType, so these keep whatever the TLib_ParameterData constructor

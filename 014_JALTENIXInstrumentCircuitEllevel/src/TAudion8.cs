@@ -118,7 +118,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 		private bool BeforeSettingMicInput(TParameter Param_Data, ref ushort a_Value, TParamEventArgs e)
 			{
 			bool SetValue = true;
-			TCircuitErrors ErrCode = TCircuitErrors.NoError;
+			TCircuitErrors ErrCode = TCircuitErrors.None;
 			TParameter AdaptiveDirParam = m_ParametersCustom["AdaptiveDir"];
 			if (AdaptiveDirParam != null && AdaptiveDirParam.IsEnabled)
 				{
@@ -151,7 +151,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 						}
 					// A failed save is routed through the catch, which shows the message and
 					// returns false. The input then counts as not set.
-					if (ErrCode != TCircuitErrors.NoError)
+					if (ErrCode != TCircuitErrors.None)
 						{
 						throw new Exception("BeforeSettingMicInput(): An error occurred saving the input value to the instrument");
 						}
@@ -232,7 +232,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 						ErrCode = SaveParameter(ref m_ParamMemory_Struct.input_mux[(int)m_ActiveMemory], 0, InputMuxParam, TParamType.Memory);
 						break;
 					}
-				return ErrCode == TCircuitErrors.NoError;
+				return ErrCode == TCircuitErrors.None;
 				}
 			catch
 				{

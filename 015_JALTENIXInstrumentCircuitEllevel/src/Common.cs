@@ -381,7 +381,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         /// <summary>
         /// Entries left at notSet are matched only by lookups that also ask for notSet.
         /// </summary>
-        public TPowerMatrix m_PowerMatrix = TPowerMatrix.notSet;
+        public TPowerMatrix m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
         public TTubingType m_Tubing = TTubingType.notSet;
         /// <summary>
         /// The copy is shallow: the clone and the original share one m_StyleIDs list.
@@ -425,7 +425,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         /// Style ID 0 means no style ID: the search then goes by style, product and power level, or
         /// by product alone when the style is notSet.
         /// </summary>
-        private TProductStyleInfo GetProductInfo (UInt16 a_StyleID, TInstrumentStyle a_Style = TInstrumentStyle.notSet, TProductID a_ProdID = TProductID.notSet, TPowerMatrix a_PowerMatrix = TPowerMatrix.notSet)
+        private TProductStyleInfo GetProductInfo (UInt16 a_StyleID, TInstrumentStyle a_Style = TInstrumentStyle.Undefined, TProductID a_ProdID = TProductID.PRODUCTID_NONE, TPowerMatrix a_PowerMatrix = TPowerMatrix.TPowerMatrixNone)
         {
             List<TProductStyleInfo> l_List;
             Int32 l_Index = -1;
@@ -440,7 +440,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                     Int32 l_StyleIndex = a_ProductStyleInfo.m_StyleIDs.FindIndex (_StyleID => _StyleID == a_StyleID);
                     return (l_StyleIndex > -1);
                 }
-                else if (a_Style == TInstrumentStyle.notSet)
+                else if (a_Style == TInstrumentStyle.Undefined)
                 {
                     return (a_ProductStyleInfo.m_ProductID == a_ProdID);
                 }

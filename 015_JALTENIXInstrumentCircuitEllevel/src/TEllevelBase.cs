@@ -350,7 +350,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             }
         }
 
-        protected override TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.NoneSaveAllTo3)
+        protected override TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.Undefined)
         {
             if (IsSimulation)
                 return TCircuitErrors.None;
@@ -374,7 +374,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         /// Packs the product fields into the configuration (when SaveCustomParamToScratch is set),
         /// writes everything to the instrument's RAM and then to its EEPROM.
         /// </summary>
-        protected override TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.NoneSaveAllTo3, bool SaveCustomParamToScratch = true)
+        protected override TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.Undefined, bool SaveCustomParamToScratch = true)
         {
             if (IsSimulation)
                 return TCircuitErrors.None;
@@ -751,7 +751,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         /// </summary>
         protected bool AfterSettingVCRange(TParameter Param_Data, TParamEventArgs e)
         {
-            TLib_ParameterData l_VCRange = m_ParametersCustom[TParamName.VolCtrlRange] as TLib_ParameterData;
+            TLib_ParameterData l_VCRange = m_ParametersCustom[TParamName.VCRangeInDb] as TLib_ParameterData;
             if (l_VCRange != null)
                 l_VCRange.rw_Value = GetVCRangeinDb(GetVCRange((short)Param_Data.Value));
             return true;

@@ -424,22 +424,22 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
 
         protected override TCircuitErrors Lib_PlayTone(Int16 Freq, Int16 Level, Int16 Duration)
         {
-            return TCircuitErrors.TestToneNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_TestTone(Int16 numofbeeps)
         {
-            return TCircuitErrors.TestToneNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_GetDatalog()
         {
-            return TCircuitErrors.TestToneNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         protected override TCircuitErrors Lib_ResetDatalog()
         {
-            return TCircuitErrors.TestToneNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
         #endregion
 
@@ -499,7 +499,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                     m_Detect_Data_Struct.Platform_ID = (Int16)LIBRARY_CIRCUITID;
                 }
                 else
-                    m_DetectedProductID = TProductID.Undefined;
+                    m_DetectedProductID = TProductID.PRODUCTID_NONE;
                 
                 m_Library_CircuitID = LIBRARY_CIRCUITID;
                 m_Channels = LIBRARY_CHANNELS;
@@ -574,7 +574,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         {
             /* Saving parameters is done by sending the structure that contains that parameter back to the library and saving the full structure to RAM.
              */
-            TCircuitErrors ret = TCircuitErrors.ValueFailedToSave;
+            TCircuitErrors ret = TCircuitErrors.SaveToRAMError;
             TErrorCode tmp_err = TErrorCode.IDLE_MODE_NASA;
             SetProgInterfaceSide(m_ProgIntfaceSide);                                    // Set the noah channel (Left or Right)
             // The value must go into the structure before the Set call below. The reverse order
@@ -585,19 +585,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             {
                 tmp_err = (TErrorCode)TCircuit_DLL_Wrapper.Set_params((UInt16)1, ref m_ParamMemory_Struct);            
             }
-            else if (a_ParamType == TParamType.Configuration)
+            else if (a_ParamType == TParamType.Config)
             {
                 tmp_err = (TErrorCode)TCircuit_DLL_Wrapper.Set_config((UInt16)1, ref m_ParamConfig_Struct);
             }
 
             if (tmp_err == TErrorCode.No_Error)
             {
-                ret = TCircuitErrors.No_Circuit_Error;
+                ret = TCircuitErrors.None;
             }
 
             ret = SaveToRAM(a_ParamType);
             // The bound parameter is only refreshed when the RAM save reports No_Circuit_Error.
-            if (ret == TCircuitErrors.No_Circuit_Error)
+            if (ret == TCircuitErrors.None)
             {
                 if (a_ParamData != null)
                     a_ParamData.Update();
@@ -624,14 +624,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             tmpProdStyleInfo = new TProductStyleInfo() { m_StyleIDs = new List<UInt16>() { (UInt16)TCircuitProdStyle.OTE_Sparo }, m_ProductID = TProductID.OTC1 };
             tmpProdStyleInfo.m_ManID = 14;
             tmpProdStyleInfo.m_BrandID = 0;
-            tmpProdStyleInfo.m_Style = TInstrumentStyle.Receiver_in_Canal;
+            tmpProdStyleInfo.m_Style = TInstrumentStyle.RIC;
             tmpProdStyleInfo.m_MicModel = TMicReceiverModels.ClariDNZ_OTE_Sparo_711_mic;
             tmpProdStyleInfo.m_ReceiverModel = TMicReceiverModels.ClariCICPCIC_ITCITE_311_HA;
             tmpProdStyleInfo.m_PowerMatrix = TPowerMatrix.PowerMatrixA;
             a_ProductStyleList.Add((TProductStyleInfo)tmpProdStyleInfo.Clone());
 
             //Unknown
-            tmpProdStyleInfo = new TProductStyleInfo() {m_StyleIDs = new List<UInt16>(){(UInt16)TCircuitProdStyle.ITC_I4}, m_ProductID = TProductID.Unknown};
+            tmpProdStyleInfo = new TProductStyleInfo() {m_StyleIDs = new List<UInt16>(){(UInt16)TCircuitProdStyle.ITC_I4}, m_ProductID = TProductID.prod_Unknown};
             tmpProdStyleInfo.m_ManID = 14;
             tmpProdStyleInfo.m_BrandID = 0;
             tmpProdStyleInfo.m_Style = TInstrumentStyle.ITC;
@@ -664,7 +664,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             tmpProdStyleInfo = new TProductStyleInfo() { m_StyleIDs = new List<UInt16>() { (UInt16)TCircuitProdStyle.MiniCanal_I4 }, m_ProductID = TProductID.PCC3 };
             tmpProdStyleInfo.m_ManID = 14;
             tmpProdStyleInfo.m_BrandID = 0;
-            tmpProdStyleInfo.m_Style = TInstrumentStyle.IIC;
+            tmpProdStyleInfo.m_Style = TInstrumentStyle.MiniCIC;
             tmpProdStyleInfo.m_MicModel = TMicReceiverModels.ClariDNZ_OTE_Sparo_711_mic;
             tmpProdStyleInfo.m_ReceiverModel = TMicReceiverModels.ClariCICPCIC_ITCITE_311_HA;
             tmpProdStyleInfo.m_PowerMatrix = TPowerMatrix.PowerMatrixA;
@@ -674,7 +674,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             tmpProdStyleInfo = new TProductStyleInfo() { m_StyleIDs = new List<UInt16>() { (UInt16)TCircuitProdStyle.HS_I4 }, m_ProductID = TProductID.HS2 };
             tmpProdStyleInfo.m_ManID = 14;
             tmpProdStyleInfo.m_BrandID = 0;
-            tmpProdStyleInfo.m_Style = TInstrumentStyle.HS;
+            tmpProdStyleInfo.m_Style = TInstrumentStyle.HalfShell;
             tmpProdStyleInfo.m_MicModel = TMicReceiverModels.ClariDNZ_OTE_Sparo_711_mic;
             tmpProdStyleInfo.m_ReceiverModel = TMicReceiverModels.ClariCICPCIC_ITCITE_311_HA;
             tmpProdStyleInfo.m_PowerMatrix = TPowerMatrix.PowerMatrixA;
@@ -684,7 +684,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             tmpProdStyleInfo = new TProductStyleInfo() { m_StyleIDs = new List<UInt16>() { (UInt16)TCircuitProdStyle.FSS_I4 }, m_ProductID = TProductID.S3F };
             tmpProdStyleInfo.m_ManID = 14;
             tmpProdStyleInfo.m_BrandID = 0;
-            tmpProdStyleInfo.m_Style = TInstrumentStyle.FSS;
+            tmpProdStyleInfo.m_Style = TInstrumentStyle.FullShell;
             tmpProdStyleInfo.m_MicModel = TMicReceiverModels.ClariDNZ_OTE_Sparo_711_mic;
             tmpProdStyleInfo.m_ReceiverModel = TMicReceiverModels.ClariCICPCIC_ITCITE_311_HA;
             tmpProdStyleInfo.m_PowerMatrix = TPowerMatrix.PowerMatrixA;
@@ -778,7 +778,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 // A missing product falls back to the Undefined style. This keeps m_StyleIDs[0]
                 // valid for the style code below, and Undefined gets no style-specific changes.
                 a_ProductStyleInfo = new TProductStyleInfo();
-                a_ProductStyleInfo.m_ProductID = TProductID.Unknown;
+                a_ProductStyleInfo.m_ProductID = TProductID.prod_Unknown;
                 a_ProductStyleInfo.m_ManID = 14;
                 a_ProductStyleInfo.m_BrandID = 0;
                 a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;                
@@ -1278,7 +1278,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param = new TLib_ParameterData();
                 // This reads the same BEQ1_gain field as the entry above. This variant is the one
                 // added to the combined "EQ" parameter.
-                tmp_Param.rw_Name = TParamName.BEQ1_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ01_gain.ToString();
                 tmp_Param.rw_DisplayName = "200 Hz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 7, 7, 7, 7, 7 };
                 tmp_Param.rw_Min = 0;
@@ -1294,7 +1294,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ2_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ02_gain.ToString();
                 tmp_Param.rw_DisplayName = "500 Hz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4,4,4,4,4 };
                 tmp_Param.rw_Min = 0;
@@ -1310,7 +1310,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ3_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ03_gain.ToString();
                 tmp_Param.rw_DisplayName = "1.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1326,7 +1326,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ4_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ04_gain.ToString();
                 tmp_Param.rw_DisplayName = "1.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1342,7 +1342,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ5_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ05_gain.ToString();
                 tmp_Param.rw_DisplayName = "2.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1358,7 +1358,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ6_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ06_gain.ToString();
                 tmp_Param.rw_DisplayName = "2.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1374,7 +1374,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ7_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ07_gain.ToString();
                 tmp_Param.rw_DisplayName = "3.0 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1390,7 +1390,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ8_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ08_gain.ToString();
                 tmp_Param.rw_DisplayName = "3.5 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1406,7 +1406,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.BEQ9_gain.ToString();
+                tmp_Param.rw_Name = TParamName.BEQ09_gain.ToString();
                 tmp_Param.rw_DisplayName = "4.2 kHz";
                 tmp_Param.m_TestValues = new List<UInt16>()               { 4, 4, 4, 4, 4 };
                 tmp_Param.rw_Min = 0;
@@ -1470,7 +1470,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ((TMMIParameter)tmp_ParameterList["EQ"].ParameterItems).Add(tmp_ParameterList[tmp_Param.rw_Name]);
 
                 tmp_Param = new TLib_ParameterData();
-                tmp_Param.rw_Name = TParamName.MatrixGain.ToString();
+                tmp_Param.rw_Name = TParamName.Matrix_gain.ToString();
                 tmp_Param.rw_DisplayName = Resources.rsGain;
                 tmp_Param.m_TestValues = new List<UInt16>()               { 7, 15, 17, 16, 12 };
                 tmp_Param.rw_Min = 0;
@@ -1562,7 +1562,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_LinkingType = TParamLinkType.Memories;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { m_MaxMemoriesSupported};
                 tmp_Param.rw_DisplayValues = CreateItemsList(1, m_MaxMemoriesSupported, 1, tmp_Param.rw_Max, false);            
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 // The stored number_of_programs goes through GetMaxMemory before it is shown.
                 tmp_Param.rw_Value = GetMaxMemory(m_ParamConfig_Struct.number_of_programs);
 
@@ -1589,7 +1589,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 1;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Switch_Mode;
                 tmp_Param.rw_DisplayValues = m_SwitchModeLst;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1603,7 +1603,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 2;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = new List<String>() { Resources.rsOff, Resources.rsOn };
                 // GetExternalVC reduces the stored VC_MAP value to the two states shown, off and
                 // on.
@@ -1619,7 +1619,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 3;            
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.VC_pos;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1632,7 +1632,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 4;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 // Eight spacings, positions 0 to 7. Position 6 shows "12".
                 tmp_Param.rw_DisplayValues = m_Dir_SpacingLst;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Dir_Spacing;
@@ -1647,7 +1647,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "dB";
                 tmp_Param.rw_Index = 5;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 // 32 positions for rw_Max 31, running from 0 to -3.1 dB in steps of 0.1. Position
                 // 5 shows -0.5.
                 tmp_Param.rw_DisplayValues = CreateItemsList(0, -3.1, -0.1, tmp_Param.rw_Max, false);
@@ -1663,7 +1663,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 6;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 // Two calibration inputs, preamp gain 0 and 1.
                 tmp_Param.rw_DisplayValues = m_Cal_InputLst;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Cal_Input;
@@ -1678,7 +1678,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 7;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 2 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = new List<String>() { "0", "1", "2", "3"};
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.FB_Filter_Config;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1697,7 +1697,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 8;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 14 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_ID;
                 AddParameterSettings(tmp_Param, tmp_ParameterList, null, null, null, new TParameter.OnPostConditionHandler(AfterSettingManf_ID));
 
@@ -1710,7 +1710,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 9;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 1 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = new List<String>() { Resources.rsOff, Resources.rsOn };
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.OutMode;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1724,7 +1724,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 10;
                 tmp_Param.m_ShipValues = new List<UInt16>()               { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = new List<String>() { Resources.rsOff, Resources.rsOn };
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Switch_Tone;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1738,7 +1738,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 11;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Low_Batt_Warning;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1751,7 +1751,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "Hz";
                 tmp_Param.rw_Index = 12;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = m_Tone_FrequencyLst;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Tone_Frequency;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1765,7 +1765,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "dB/dBSPL";
                 tmp_Param.rw_Index = 13;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_DisplayValues = m_Tone_LevelLst;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.Tone_Level;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
@@ -1781,9 +1781,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 14;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 // Firmware versions are read-only and only show what the device reports.
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.AlgVer_Major;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
@@ -1796,8 +1796,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 15;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_ParameterType = TParamType.Config;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.AlgVer_Minor;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 #endregion
@@ -1812,8 +1812,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 16;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_ParameterType = TParamType.Config;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.reserved1;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1826,8 +1826,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 17;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_ParameterType = TParamType.Config;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.reserved2;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1840,8 +1840,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 18;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_ParameterType = TParamType.Config;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.reserved3;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1854,7 +1854,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 19;            
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.test;            
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1869,7 +1869,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 20;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_1;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1882,7 +1882,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 21;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_2;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                
@@ -1895,7 +1895,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 22;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_3;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
@@ -1908,7 +1908,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 23;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_4;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
@@ -1921,7 +1921,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 24;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_5;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 
@@ -1934,7 +1934,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 25;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_6;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                
@@ -1947,7 +1947,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 26;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_7;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1960,7 +1960,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 27;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_8;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1973,7 +1973,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 28;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;
+                tmp_Param.rw_ParameterType = TParamType.Config;
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_9;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
 
@@ -1986,7 +1986,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 29;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
-                tmp_Param.rw_ParameterType = TParamType.Configuration;            
+                tmp_Param.rw_ParameterType = TParamType.Config;            
                 tmp_Param.rw_Value = (UInt16)m_ParamConfig_Struct.MANF_reserve_10;
                 AddParameterSettings(tmp_Param, tmp_ParameterList);
                 #endregion
@@ -2029,7 +2029,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 0;
                 tmp_Param.m_ShipValues = new List<UInt16>(){0};
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = m_InstrumentStyleTitles;
                 tmp_Param.rw_Value = GetCustomFieldStyleID(tmp_Param, a_ProductStyleInfo);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldStyleID));
@@ -2044,7 +2044,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 1;
                 tmp_Param.m_ShipValues = new List<UInt16>() { m_Default_ProductStyleID };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = m_ProductStyleID;
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetProdAndStyleID));
 
@@ -2064,7 +2064,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 2;
                 tmp_Param.m_ShipValues = new List<UInt16>() { maxTubingIndex }; 
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = _TubingTypesLst;
                 tmp_Param.rw_UpdatePrescriptionCurves = true;
                 tmp_Param.rw_Value = GetParameterValue((UInt16)m_TubingType, tmp_Param.rw_DisplayValuesIndex);
@@ -2080,7 +2080,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 3;
                 tmp_Param.m_ShipValues = new List<UInt16>()               {m_Default_BrandID}; 
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = m_BrandID;
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetBrandID));
 
@@ -2094,7 +2094,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 4;
                 tmp_Param.m_ShipValues = new List<UInt16>() { (UInt16)(m_Default_BuiltinDirectionalMic ? 1 : 0) };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)(m_HasBuiltInDirectionalMic ? 1 : 0);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetDirectionalMic));
 
@@ -2108,7 +2108,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 5;
                 tmp_Param.m_ShipValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)(m_HasBuiltInExternalVC ? 1 : 0);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasExternalVC));
 
@@ -2122,7 +2122,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 6;
                 tmp_Param.m_ShipValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)(m_HasBuiltInDigitalVC ? 1 : 0);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasDigitalVC));
 
@@ -2136,7 +2136,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 7;
                 tmp_Param.m_ShipValues = new List<UInt16>() { (UInt16)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = (UInt16)(m_HasBuiltInTelecoil ? 1 : 0);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetHasTCoil));
 
@@ -2148,7 +2148,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Units = "";
                 tmp_Param.rw_Index = 8;
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 // Always shown as off, because SetHasAutoTCoil only ever stores false.
                 tmp_Param.rw_Value = 0;
                 tmp_Param.m_TestValues = new List<ushort>() { (UInt16)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) };
@@ -2165,7 +2165,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 9;
                 tmp_Param.m_ShipValues = new List<UInt16>() { (UInt16)m_Default_MemoryAccessType };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = new List<String>() { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch };
                 tmp_Param.rw_Value = GetMemoryAccessType();
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetMemoryAccessType));
@@ -2180,7 +2180,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 10;
                 tmp_Param.m_ShipValues = new List<UInt16>() { m_Default_TubingLength }; 
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = _TubingSizeLst;
                 tmp_Param.rw_Value = m_TubingLength;
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetTubingLength));
@@ -2195,7 +2195,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 11;
                 tmp_Param.m_ShipValues = new List<UInt16>() { m_Default_DomeSize };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = _DomeSizeLst;
                 tmp_Param.rw_Value = m_DomeSize;
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetDomeSize));
@@ -2210,7 +2210,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 12;
                 tmp_Param.m_ShipValues = new List<UInt16>() { m_Default_VentSize };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_DisplayValues = new List<String>() { Resources.rsNoVent,
                                                                   String.Format("{0} (0.070 {1})", Resources.rsOval, Resources.rsSculptedAtTip),
                                                                   String.Format("0.050 ({0})", Resources.rsPressure),
@@ -2238,7 +2238,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 13;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 0 };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 // Memory number 1 picks the first environment slot. The ship value is passed in as
                 // the default: 0, 3, 4 and 5 for memories 1 to 4.
                 tmp_Param.rw_Value = GetFieldAutofitSettings((UInt16)m_ParamConfig_Struct.MANF_reserve_1, (UInt16)m_ParamConfig_Struct.MANF_reserve_3, 1, tmp_Param.m_ShipValues[0]);
@@ -2254,7 +2254,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 14;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 3 };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = GetFieldAutofitSettings((UInt16)m_ParamConfig_Struct.MANF_reserve_1, (UInt16)m_ParamConfig_Struct.MANF_reserve_3, 2, tmp_Param.m_ShipValues[0]);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem2));
 
@@ -2268,7 +2268,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 15;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 4 };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = GetFieldAutofitSettings((UInt16)m_ParamConfig_Struct.MANF_reserve_1, (UInt16)m_ParamConfig_Struct.MANF_reserve_3, 3, tmp_Param.m_ShipValues[0]);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem3));
 
@@ -2282,7 +2282,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_Param.rw_Index = 16;
                 tmp_Param.m_ShipValues = new List<UInt16>() { 5 };
                 tmp_Param.rw_ParameterType = TParamType.Custom;
-                tmp_Param.rw_Permission = TParamPermissions.Read;
+                tmp_Param.rw_Permission = TParamPermissions.ReadOnly;
                 tmp_Param.rw_Value = GetFieldAutofitSettings((UInt16)m_ParamConfig_Struct.MANF_reserve_1, (UInt16)m_ParamConfig_Struct.MANF_reserve_3, 4, tmp_Param.m_ShipValues[0]);
                 AddParameterSettings(tmp_Param, tmp_ParameterList, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem4));
 

@@ -101,7 +101,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 			l_ProductStyleInfo.m_ProductID = TProductID.TRUE_SERIES;
 			l_ProductStyleInfo.m_ManID = 14; // Hardcoded in VB Lib
 			l_ProductStyleInfo.m_BrandID = 0;  // Hardcoded in VB Lib
-			l_ProductStyleInfo.m_Style = TInstrumentStyle.Mini_RIC;
+			l_ProductStyleInfo.m_Style = TInstrumentStyle.MiniRIC;
 			// Tubing is set only on some entries (this one, the FT_CIC and the IIC_Invisible). The
 			// rest keep the TProductStyleInfo default.
 			l_ProductStyleInfo.m_Tubing = TTubingType.Large;
@@ -215,7 +215,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 			l_ProductStyleInfo.m_ProductID = TProductID.ETHOS;
 			l_ProductStyleInfo.m_ManID = 14;  // Hardcoded in VB Lib
 			l_ProductStyleInfo.m_BrandID = 0;  // Hardcoded in VB Lib
-			l_ProductStyleInfo.m_Style = TInstrumentStyle.IIC;
+			l_ProductStyleInfo.m_Style = TInstrumentStyle.MiniCIC;
 			l_ProductStyleInfo.m_MicModel = TMicReceiverModels.Ethos_Mic_Memory_Symmetric;
 			l_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.TrueSeries_R10;
 			l_ProductStyleInfo.m_PowerMatrix = TPowerMatrix.Low;
@@ -274,7 +274,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 			l_ProductStyleInfo.m_ProductID = TProductID.IDO_INVISIBLE;
 			l_ProductStyleInfo.m_ManID = 14; // Hardcoded in VB Lib
 			l_ProductStyleInfo.m_BrandID = 0;  // Hardcoded in VB Lib
-			l_ProductStyleInfo.m_Style = TInstrumentStyle.IIC_Invisible;
+			l_ProductStyleInfo.m_Style = TInstrumentStyle.MiniCIC;
 			l_ProductStyleInfo.m_Tubing = TTubingType.Small;
 			l_ProductStyleInfo.m_MicModel = TMicReceiverModels.DirSym_Mem_10;
 			l_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.IDO_Invisible;
@@ -379,10 +379,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 			if ( a_ProductStyleInfo == null )
 			{
 				a_ProductStyleInfo = new TProductStyleInfo();				
-				a_ProductStyleInfo.m_ProductID = TProductID.INVALID_EMPTY;
+				a_ProductStyleInfo.m_ProductID = TProductID.PRODUCTID_NONE;
 				a_ProductStyleInfo.m_ManID = 14;  // Hardcoded in VB Lib  	-- HARDWARE INSTRUMENT SIG_CHAN
 				a_ProductStyleInfo.m_BrandID = 0;  // Hardcoded in VB Lib	-- HARDWARE INSTRUMENT SIG_CHAN
-				a_ProductStyleInfo.m_Style = TInstrumentStyle.INVALID_EMPTY;
+				a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;
 				a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Ethos_Mic_Memory_Symmetric;			
 				a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.TrueSeries_R50;				
 				a_ProductStyleInfo.m_StyleIDs = new List<UInt16> { 0 };

@@ -62,7 +62,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             {
                 switch (a_ProductStyleInfo.m_ProductID)
                 {
-                    case TProductID.Clik:
+                    case TProductID.prod_Clik:
                         m_ParametersCustom[TParamName.Tone].SetStatus(false);
                         m_ParametersConfig[TParamName.BrtnMux].SetStatus(false);
                         m_ParametersCustom[TParamName.RdyTestFail].SetStatus(false);
@@ -83,7 +83,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                                                                                    new List<UInt16>() { 0, 10, 13 }, false);
                         }
                         break;
-                    case TProductID.Loon:
+                    case TProductID.prod_Loon:
                         m_ParametersCustom[TParamName.Tone].SetStatus(false);
                         m_ParametersMemory[TParamName.FlagsWord3].SetStatus(true);
                         if (m_FilterInputValues && _Country == "USA")
@@ -245,8 +245,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                             // Only an EzFit interface with no session config loaded resets tubing
                             // to RIC_Medium; a loaded session keeps its stored m_TubingType and
                             // default.
-                            m_TubingType = TTubingType.RIC_Medium;
-                            m_Default_TubingType = TTubingType.RIC_Medium;
+                            m_TubingType = TTubingType.Closed;
+                            m_Default_TubingType = TTubingType.Closed;
                         }
                         _NewParam.rw_DisplayValuesIndex = new List<UInt16>() { 1, 0 };
                         // Ship and test defaults come from the default tubing type translated

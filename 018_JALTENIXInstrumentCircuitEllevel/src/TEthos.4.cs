@@ -606,7 +606,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 // BEQ1_gain repeats the "EQ" group entry at rw_Index 27 with the same field and
                 // defaults. BEQ1 through BEQ12 join the "EQ" group, so the group holds 12 bands.
-                _DisplayData.rw_Name = TParamName.BEQ1_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ01_gain.ToString();
                 _DisplayData.rw_DisplayName = "200 Hz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -622,7 +622,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ2_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ02_gain.ToString();
                 _DisplayData.rw_DisplayName = "500 Hz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -638,7 +638,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ3_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ03_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -654,7 +654,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ4_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ04_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -670,7 +670,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ5_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ05_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -686,7 +686,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ6_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ06_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -702,7 +702,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ7_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ07_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.0 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -718,7 +718,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ8_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ08_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.5 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;
@@ -734,7 +734,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                 // Equalizer band gain
                 _DisplayData = new TLib_ParameterData();
-                _DisplayData.rw_Name = TParamName.BEQ9_gain.ToString();
+                _DisplayData.rw_Name = TParamName.BEQ09_gain.ToString();
                 _DisplayData.rw_DisplayName = "4.2 kHz";
                 _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
                 _DisplayData.rw_Min = (ushort)0;

@@ -197,10 +197,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                     m_ShipValues = new List<ushort> { 0 },
                     rw_ParameterType = TParamType.COMBOBOX,
                     rw_DisplayValues = m_AD_SensLst,
-                    rw_Direction = TParamDirection.Bidirectional,
+                    rw_Direction = TParamDirection.Both,
                     rw_Value = (ushort)m_ParamConfig_Struct.AD_Sens,
                 };
-                // This is the only entry marked TParamDirection.Bidirectional. The other entries
+                // This is the only entry marked TParamDirection.Both. The other entries
                 // keep the default direction.
                 AddParameterSettings(pData, retList);
                 #endregion
@@ -510,7 +510,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 //The Firmware versioning is a conglomeration of major.minor which creates 3.2.
                 //The fitting file does not care if Ethos's firmware is actually what is written in the EEPROM.
                 //Denoted by there is not going to be a silicon change in LM3.2.
-                if ((m_ProgIntfaceType == TProgInterfaceType.LM1) && (a_ProductStyleInfo.m_ProductID == TProductID.Ethos))
+                if ((m_ProgIntfaceType == TProgInterfaceType.LM1) && (a_ProductStyleInfo.m_ProductID == TProductID.ETHOS))
                     m_ParamConfig_Struct.AlgVer_Major = (byte)4;
 
                 // The value is assigned after the LM1 Ethos override above rather than in the

@@ -42,8 +42,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // index.
                 data.rw_Index = 0;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = m_InstrumentStyleTitles;
                 // The current style is worked out from the product style info passed in, not from
                 // a stored field, so it reflects the product this list is being built for.
@@ -63,8 +63,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 1;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _VCStartPosLst;
                 data.rw_Value = GetVCStart();
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(OnSetVC_Start));
@@ -78,8 +78,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 2;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = m_AdaptiveDirLst;
                 data.rw_Value = GetAdaptiveDirectionality(data, null);
                 // Marked as a reference parameter, and given a get handler, so its value is read
@@ -97,7 +97,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 3;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 data.rw_Permission = TParamPermissions.HIDDEN;
                 // Hidden from the clinician. The value is the configured VC range converted to dB,
                 // kept within 0 to 50.
@@ -113,8 +113,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 4;
                 data.m_ShipValues = new List<ushort>() { m_Default_ProductStyleID };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = m_ProductStyleID;
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetProdAndStyleID));
 
@@ -148,8 +148,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 5;
                 data.m_ShipValues = new List<ushort>() { w_TubingTypeIndex };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _TubingTypesLst;
                 // A tubing change has to redraw the prescription curves. AfterSettingTubingType
                 // runs as the post-condition handler once SetTubingType has applied the value.
@@ -167,8 +167,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 6;
                 data.m_ShipValues = new List<ushort>() { m_Default_BrandID };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = m_BrandID;
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetBrandID));
 
@@ -179,8 +179,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Max = 1;
                 data.rw_Units = "";
                 data.rw_Index = 7;
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // Boolean capabilities are stored as 0 or 1 against a range of 0..1. The default
                 // flags supply the test and ship values, and the live flags supply the current
                 // value.
@@ -199,8 +199,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 8;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInExternalVC ? 1 : 0);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetHasExternalVC));
 
@@ -214,8 +214,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 9;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInDigitalVC ? 1 : 0);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetHasDigitalVC));
 
@@ -229,8 +229,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 10;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInTelecoil ? 1 : 0);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetHasTCoil));
 
@@ -245,8 +245,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 11;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // Unlike the other capability flags, this value comes from a getter rather than a
                 // field.
                 data.rw_Value = GetHasBuiltInAutoTelecoil();
@@ -263,8 +263,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 12;
                 data.m_ShipValues = new List<ushort>() { (ushort)m_Default_MemoryAccessType };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // The position of each text is the stored value: 0 is none, 1 is push button and 2
                 // is toggle switch. This matches rw_Max = 2.
                 data.rw_DisplayValues = new List<string>() {
@@ -286,8 +286,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 13;
                 data.m_ShipValues = new List<ushort>() { m_Default_TubingLength };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _TubingSizeLst;
                 data.rw_Value = m_TubingLength;
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetTubingLength));
@@ -302,8 +302,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 14;
                 data.m_ShipValues = new List<ushort>() { m_Default_DomeSize };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // Display order is the stored dome size value, 0 through 4, and matches rw_Max =
                 // 4. Reordering these texts changes what a stored value means.
                 data.rw_DisplayValues = new List<string>() {
@@ -325,8 +325,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 15;
                 data.m_ShipValues = new List<ushort>() { m_Default_VentSize };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // The thirteen entries map to values 0 through 12 and match rw_Max = 12. New
                 // entries were added at the end, so existing stored values keep their meaning.
                 // Insert nothing mid-list.
@@ -359,8 +359,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 16;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // All four memories decode from the same two reserve words, and the third argument
                 // picks the memory slot, 1 through 4. The ship value is passed as the fallback, so
                 // data.m_ShipValues must be set before this call.
@@ -379,8 +379,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 17;
                 data.m_ShipValues = new List<ushort>() { 3 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 2, data.m_ShipValues[0]);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem2));
 
@@ -394,8 +394,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 18;
                 data.m_ShipValues = new List<ushort>() { 4 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 3, data.m_ShipValues[0]);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem3));
 
@@ -409,8 +409,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 19;
                 data.m_ShipValues = new List<ushort>() { 5 };
-                data.rw_ParameterType = TParamType.NONE;
-                data.rw_Permission = TParamPermissions.READ_ONLY;
+                data.rw_ParameterType = TParamType.Undefined;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 4, data.m_ShipValues[0]);
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem4));
 
@@ -424,7 +424,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 20;
                 data.m_ShipValues = new List<ushort>() { 1 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 // The memory button shows as on only when more than one memory exists. With
                 // m_MaxMemories equal to 1, for example, the value is 0.
                 data.rw_Value = (ushort)(m_MaxMemories > 1 ? 1 : 0);     // Enabled only if more than 1 memory
@@ -444,7 +444,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // GetMaxMemoryCustomParam. The range is 1 to 5, so zero memories is not allowed.
                 data.rw_LinkingType = TParamLinkType.CHILD;
                 data.m_ShipValues = new List<ushort>() { 4 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 data.rw_Value = m_MaxMemories;
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(base.SetMaxMemoryCustomParam), new TParameter.OnGetHandler(base.GetMaxMemoryCustomParam));
 
@@ -459,7 +459,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 22;
                 data.m_ShipValues = new List<ushort>() { 2 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 data.rw_Value = (ushort)m_PrescriptionType;
                 data.rw_DisplayValues = _PrescriptionTypesLst;
                 AddParameterSettings(data, BustersList, new TParameter.OnNotifyHandler(SetPrescriptionType));
@@ -473,7 +473,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 23;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 data.rw_Permission = TParamPermissions.HIDDEN;
                 // Hidden. This is derived only from the algorithm major version: below 4 gives 0,
                 // and 4 or above gives 1.
@@ -489,7 +489,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 data.rw_Units = "";
                 data.rw_Index = 24;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.NONE;
+                data.rw_ParameterType = TParamType.Undefined;
                 data.rw_DisplayValues = m_VCModeLst;
                 // The device stores VC_MAP starting at 1, while this setting starts at 0, so 1 is
                 // subtracted. For example, a device value of 3 shows as 2. A device value of 0 is

@@ -98,7 +98,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                             value = (UInt16)TIOInput.MIC_MUTE;
                             // Writing mute back keeps the stored memory consistent with what is
                             // reported, so the next read does not hit this branch again.
-                            SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)value, null, TParamType.Default);
+                            SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)value, null, TParamType.Memory);
 
                             break;
                     }
@@ -125,7 +125,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // The wanted mic is not offered in this list, so the first display value is used
                 // instead and stored.
                 value = Param_Data.DisplayValuesIndex[0];
-                SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)value, null, TParamType.Default); //set to first display value
+                SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)value, null, TParamType.Memory); //set to first display value
             }
 
             return value;
@@ -134,7 +134,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         private bool BeforeSettingMicInput(TParameter Param_Data, ref UInt16 a_Value, TParamEventArgs e)
         {
             bool processParam = true;
-            TCircuitErrors ret = TCircuitErrors.NoError;
+            TCircuitErrors ret = TCircuitErrors.None;
             TParameter adaptiveDirParam = m_ParametersCustom["AdaptiveDir"];
 
             if (adaptiveDirParam != null && adaptiveDirParam.IsEnabled)
@@ -154,7 +154,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                                 // redirects the input to the adaptive-direction code.
                                 if (currAdaptDir > 0)   //AD_OFF
                                 {
-                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_0DEG, adaptiveDirParam, TParamType.Default);
+                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_0DEG, adaptiveDirParam, TParamType.Memory);
                                     processParam = false;
                                 }
                                 break;
@@ -164,7 +164,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                                 if (currAdaptDir > 0)   //AD_OFF
                                 {
-                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_180DEG, adaptiveDirParam, TParamType.Default);
+                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_180DEG, adaptiveDirParam, TParamType.Memory);
                                     processParam = false;
                                 }
                                 break;
@@ -173,7 +173,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                             {
                                 if (currAdaptDir > 0)   //AD_OFF
                                 {
-                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_ADAPTIVE, adaptiveDirParam, TParamType.Default);
+                                    ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_ADAPTIVE, adaptiveDirParam, TParamType.Memory);
                                     processParam = false;
                                 }
                                 break;
@@ -195,7 +195,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                     // A failed save is turned into an exception so the catch below shows one
                     // message and cancels the write.
-                    if (ret != TCircuitErrors.NoError)
+                    if (ret != TCircuitErrors.None)
                     {
                         throw new Exception("BeforeSettingMicInput(): An error occurred saving the input value to the instrument");
                     }
@@ -271,22 +271,22 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 {
                     case (int)TAdaptiveDirectionality.Dir_0deg:
                         {
-                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_0DEG, parmInputMux, TParamType.Default);
+                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_0DEG, parmInputMux, TParamType.Memory);
                             break;
                         }
                     case (int)TAdaptiveDirectionality.Dir_180deg:
                         {
-                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_180DEG, parmInputMux, TParamType.Default);
+                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_180DEG, parmInputMux, TParamType.Memory);
                             break;
                         }
                     case (int)TAdaptiveDirectionality.Dir_Adaptive:
                         {
-                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_ADAPTIVE, parmInputMux, TParamType.Default);
+                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.JALTENIX_ADAPDIR_ADAPTIVE, parmInputMux, TParamType.Memory);
                             break;
                         }
                     default:
                         {
-                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.MIC_MUTE, parmInputMux, TParamType.Default);
+                            ret = SaveParameter(ref m_ParamMemory_Struct.input_mux[this.m_ActiveMemory], (short)TIOInput.MIC_MUTE, parmInputMux, TParamType.Memory);
                             break;
                         }
                 }
@@ -321,8 +321,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                     // unchanged.
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_1:
-                        case TTubingType.M_4:
+                        case TTubingType.Closed:
+                        case TTubingType.OpenRealEarSimulated:
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_RecM_Unknown;
                             break;
                         default:
@@ -335,24 +335,24 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_1: //goldeneye
+                        case TTubingType.Closed: //goldeneye
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxGldny;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexG1;
                             break;
-                        case TTubingType.M_4: //facet
+                        case TTubingType.OpenRealEarSimulated: //facet
                             // This tubing type changes only the receiver; the previous mic model
                             // is kept.
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexF1;
                             break;
-                        case TTubingType.M_3: //facetMono
+                        case TTubingType.ClosedBTEEarHook: //facetMono
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxFctMono;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexF2;
                             break;
-                        case TTubingType.M_0:       //goldeneye
+                        case TTubingType.Open:       //goldeneye
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxFctMono;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik1;
                             break;
-                        case TTubingType.M_2:       //goldeneye
+                        case TTubingType.ClosedRealEarSimulated:       //goldeneye
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxFctMono;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexF3;
                             break;
@@ -363,23 +363,23 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_1: //GoldenEye
+                        case TTubingType.Closed: //GoldenEye
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxStClass;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexSC_G1;
                             break;
-                        case TTubingType.M_4: //Facet
+                        case TTubingType.OpenRealEarSimulated: //Facet
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxStClass;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexSC_F1;
                             break;
-                        case TTubingType.M_3: //Facet Mono
+                        case TTubingType.ClosedBTEEarHook: //Facet Mono
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxStClass;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexSC_F2;
                             break;
-                        case TTubingType.M_0: //GoldenEye Mono
+                        case TTubingType.Open: //GoldenEye Mono
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxStClass;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik1;
                             break;
-                        case TTubingType.M_2: //GoldenEye Mono
+                        case TTubingType.ClosedRealEarSimulated: //GoldenEye Mono
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_FlxStClass;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_FlexSC_F3;
                             break;
@@ -390,11 +390,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_1: //GoldenEye
+                        case TTubingType.Closed: //GoldenEye
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_Sparo12Ear;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Sparo12Gldneye;
                             break;
-                        case TTubingType.M_4: //facet
+                        case TTubingType.OpenRealEarSimulated: //facet
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.OTE_Mic_Sparo12Eagle;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Sparo12Selflex;
                             break;
@@ -410,16 +410,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                     {
                         // These RIC tubing types also replace the dome-size choices, so the dome
                         // list must exist in m_ParametersCustom before this runs.
-                        case TTubingType.M_5:   //BabyBal to symBalanced
+                        case TTubingType.Standard:   //BabyBal to symBalanced
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_Rec_Sym;
                             m_ParametersCustom["DomeSize"].UpdateDisplayValues(_ReceiverTipLst);
                             break;
-                        case TTubingType.M_6:  //LpBal to SymBalanced-TwinPort
+                        case TTubingType.ClosedPower:  //LpBal to SymBalanced-TwinPort
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_Rec_SymTP;
                             m_ParametersCustom["DomeSize"].UpdateDisplayValues(_ReceiverTipLst);
                             break;
 
-                        case TTubingType.M_7: //HiPwr to SymBalanced
+                        case TTubingType.ClosedHighPower: //HiPwr to SymBalanced
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_Rec_HpSymB;
                             // High-power receivers take a separate tip list from the other RIC
                             // receivers.
@@ -431,11 +431,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 case TCircuitProdStyle.Clik_OTE:
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_3: //OTE_Rec_Clik1
+                        case TTubingType.ClosedBTEEarHook: //OTE_Rec_Clik1
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Mic_CliCliqB;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik1;
                             break;
-                        case TTubingType.M_4: //OTE_Rec_Clik2
+                        case TTubingType.OpenRealEarSimulated: //OTE_Rec_Clik2
                             // Only the receiver changes here; the mic model stays from earlier.
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik2;
                             break;
@@ -444,11 +444,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 case TCircuitProdStyle.Loon_OTE:
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_3:
+                        case TTubingType.ClosedBTEEarHook:
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Mic_CliCliqB;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik1;
                             break;
-                        case TTubingType.M_4:
+                        case TTubingType.OpenRealEarSimulated:
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik2;
                             break;
                     }
@@ -456,7 +456,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 case TCircuitProdStyle.Pluros_OTE:
                     switch (a_TubingType)
                     {
-                        case TTubingType.M_3:
+                        case TTubingType.ClosedBTEEarHook:
                             a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Mic_CliCliqB;
                             a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.OTE_Rec_Clik3;
                             break;
@@ -549,7 +549,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             SetFieldMemoryAccessType(m_MemoryAccessType, ref m_ParamConfig_Struct.MANF_reserve_9);
 
             // Tap access disables the memory button; every other access type enables it.
-            m_MemoryButtonEnabled = m_MemoryAccessType == TMemAccessType.TMemTap ? false : true;
+            m_MemoryButtonEnabled = m_MemoryAccessType == TMemAccessType.Acoustap ? false : true;
 
             base.SetMemoryAccessType(m_MemoryAccessType);
 

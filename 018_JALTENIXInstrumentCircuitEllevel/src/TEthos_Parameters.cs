@@ -441,7 +441,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
         protected override TCircuitErrors Lib_GetDatalog()
         {
-            return TCircuitErrors.NoError;
+            return TCircuitErrors.None;
         }
 
         protected override TCircuitErrors Lib_ResetDatalog()
@@ -493,14 +493,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             {
                 //DetectedDataStruct doesn't have detect data with this interface type
                 if (m_ProgIntfaceType == TProgInterfaceType.Acoustic)                    
-                    m_Detect_Data_Struct.Platform_ID = (short)TCircuitID.Ethos_ED1;
+                    m_Detect_Data_Struct.Platform_ID = (short)TCircuitID.Ethos;
                 else
                 {
-                    m_DetectedProductID = TProductID.Undefined;
+                    m_DetectedProductID = TProductID.PRODUCTID_NONE;
                     m_FirmwareMajor = (ushort)m_Detect_Data_Struct.AlgVer_Major;
                 }
 
-                m_Library_CircuitID = TCircuitID.Ethos_ED1;
+                m_Library_CircuitID = TCircuitID.Ethos;
 
                 m_Channels = 8;
 
@@ -556,7 +556,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
         protected override bool Lib_ValidCircuit()
         {
-            return m_CircuitID == TCircuitID.Ethos_ED1;
+            return m_CircuitID == TCircuitID.Ethos;
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         /// </summary>
         private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
-            TCircuitErrors _Err = TCircuitErrors.InvalidSettingValue;
+            TCircuitErrors _Err = TCircuitErrors.InvalidParamValue;
             TErrorCode _errRealTime;
 
             // The side is selected before any write so the change goes to the chosen ear.
@@ -590,12 +590,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
             if (_errRealTime == TErrorCode.NoError)
             {
-                _Err = TCircuitErrors.NoError;
+                _Err = TCircuitErrors.None;
             }
 
             _Err = SaveToRAM(a_ParamType);
 
-            if ((_Err == TCircuitErrors.NoError) && (a_ParamData != null))
+            if ((_Err == TCircuitErrors.None) && (a_ParamData != null))
             {
                 {
                     a_ParamData.Update();

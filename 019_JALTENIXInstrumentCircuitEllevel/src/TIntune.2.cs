@@ -246,14 +246,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     // In simulation the platform ID is forced, so m_CircuitID below
                     // becomes ciUH_Intune and Lib_ValidCircuit passes. Otherwise m_CircuitID comes
                     // from whatever the detect struct holds.
-                    m_Detect_Data_Struct.Platform_ID = (Int16)TCircuitID.ciUH_Intune;
+                    m_Detect_Data_Struct.Platform_ID = (Int16)TCircuitID.InTune;
                 }
                 else
                 {
-                    m_DetectedProductID = TProductID.Unknown;
+                    m_DetectedProductID = TProductID.prod_Unknown;
                 }
 
-                m_Library_CircuitID = TCircuitID.ciUH_Intune;
+                m_Library_CircuitID = TCircuitID.InTune;
                 m_Channels = 4; // 2:SlopeIn and Slopeout, 4: DSP Flat, 5:DSP 12 Auto
 
                 #region Capabilites
@@ -323,7 +323,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
         protected override bool Lib_ValidCircuit()
         {
-            return m_CircuitID == TCircuitID.ciUH_Intune;
+            return m_CircuitID == TCircuitID.InTune;
         }
 
         //=====================================
@@ -353,13 +353,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
             if (ErrorCode == TErrorCode.errNoError)
             {
-                Result = TCircuitErrors.NoError;
+                Result = TCircuitErrors.None;
             }
 
             Result = (TCircuitErrors)SaveToRAM(a_ParamType);
 
             // The parameter object is updated only when the save reports no error.
-            if ((Result == TCircuitErrors.NoError) && (a_ParamData != null))
+            if ((Result == TCircuitErrors.None) && (a_ParamData != null))
             {
                 a_ParamData.Update();
             }

@@ -105,7 +105,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)2,
                     m_ShipValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_DisplayValues = m_CompressionRatioLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[(int)m_ActiveMemory]
                 };
                 // The "Ratio" group and C1_Ratio both read C1_Ratio and share rw_Index 2; the
@@ -125,7 +125,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)2,
                     m_ShipValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_DisplayValues = m_CompressionRatioLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[(int)m_ActiveMemory] 
                 };
                 AddParameterSettings(ratio, paramList);
@@ -146,7 +146,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)3,
                     m_ShipValues = new List<ushort> { 8, 8, 8, 8, 0 },
                     rw_DisplayValues = m_CompressionRatioLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C2_Ratio[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(ratio, paramList);
@@ -165,7 +165,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)4,
                     m_ShipValues = new List<ushort> { 7, 7, 7, 7, 0 },
                     rw_DisplayValues = m_CompressionRatioLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C3_Ratio[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(ratio, paramList);
@@ -182,7 +182,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)5,
                     m_ShipValues = new List<ushort> { 7, 7, 7, 7, 0 },
                     rw_DisplayValues = m_CompressionRatioLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C4_Ratio[(int)m_ActiveMemory]   
                 };
                 AddParameterSettings(ratio, paramList);
@@ -200,7 +200,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)6,
                     m_ShipValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_DisplayValues = m_CompressionTKLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[(int)m_ActiveMemory]
                 };
                 // Kneepoints range from 0 to 6, which needs seven labels in m_CompressionTKLst.
@@ -218,7 +218,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)6,
                     m_ShipValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_DisplayValues = m_CompressionTKLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(compKnee, paramList);
@@ -237,7 +237,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)7,
                     m_ShipValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_DisplayValues = m_CompressionTKLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C2_TK[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(compKnee, paramList);
@@ -254,7 +254,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)8,
                     m_ShipValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_DisplayValues = m_CompressionTKLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C3_TK[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(compKnee, paramList);
@@ -271,7 +271,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)9,
                     m_ShipValues = new List<ushort> { 2, 2, 2, 2, 0 },
                     rw_DisplayValues = m_CompressionTKLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.C4_TK[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(compKnee, paramList);
@@ -322,14 +322,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)12,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ1_gain.ToString(),
+                    rw_Name = TParamName.BEQ01_gain.ToString(),
                     rw_DisplayName = "200 Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -338,7 +338,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)12,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -350,7 +350,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // 13 to 23.
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ2_gain.ToString(),
+                    rw_Name = TParamName.BEQ02_gain.ToString(),
                     rw_DisplayName = "500Hz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -359,7 +359,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)13,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ2_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -367,7 +367,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ3_gain.ToString(),
+                    rw_Name = TParamName.BEQ03_gain.ToString(),
                     rw_DisplayName = "1.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -376,7 +376,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)14,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ3_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -384,7 +384,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ4_gain.ToString(),
+                    rw_Name = TParamName.BEQ04_gain.ToString(),
                     rw_DisplayName = "1.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -393,7 +393,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)15,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ4_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -401,7 +401,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ5_gain.ToString(),
+                    rw_Name = TParamName.BEQ05_gain.ToString(),
                     rw_DisplayName = "2.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -410,7 +410,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)16,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ5_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -418,7 +418,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ6_gain.ToString(),
+                    rw_Name = TParamName.BEQ06_gain.ToString(),
                     rw_DisplayName = "2.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -427,7 +427,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)17,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ6_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -435,7 +435,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ7_gain.ToString(),
+                    rw_Name = TParamName.BEQ07_gain.ToString(),
                     rw_DisplayName = "3.0 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -444,7 +444,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)18,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ7_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -452,7 +452,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ8_gain.ToString(),
+                    rw_Name = TParamName.BEQ08_gain.ToString(),
                     rw_DisplayName = "3.5 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -461,7 +461,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)19,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ8_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -471,7 +471,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // join the "EQ" group like the others.
                 tempdata = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.BEQ9_gain.ToString(),
+                    rw_Name = TParamName.BEQ09_gain.ToString(),
                     rw_DisplayName = "4.2 kHz",
                     m_TestValues = new List<ushort> { 17, 17, 17, 17, 17 },
                     rw_Min = 0,
@@ -480,7 +480,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)20,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ9_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -497,7 +497,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)21,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ10_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -514,7 +514,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = (ushort)22,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ11_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -531,7 +531,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = 23,
                     m_ShipValues = new List<ushort> { 18, 18, 18, 18, 17 },
                     rw_DisplayValues = m_EqualizerLst,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.BEQ12_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(tempdata, paramList);
@@ -549,8 +549,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = 24,
                     m_ShipValues = new List<ushort> { 27, 27, 27, 27, 27 },
                     rw_DisplayValues = CreateItemsList(0, 47, 1, 47, true),
-                    rw_Direction = TParamDirection.InOut,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_Direction = TParamDirection.InputOutput,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.matrix_gain[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(gain_data, paramList);
@@ -567,8 +567,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                     rw_Index = 25,
                     m_ShipValues = new List<ushort> { 10, 10, 10, 10, 10 },
                     rw_DisplayValues = m_MPOLst,
-                    rw_Direction = TParamDirection.Out,
-                    rw_LinkingType = TParamLinkType.LinkOneAll,
+                    rw_Direction = TParamDirection.Transmit,
+                    rw_LinkingType = TParamLinkType.Channel,
                     rw_Value = (ushort)m_ParamMemory_Struct.MPO[(int)m_ActiveMemory]
                 };
                 AddParameterSettings(MPO_data, paramList);
@@ -576,7 +576,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 //FBCEnable
                 TLib_ParameterData FBCEnable = new TLib_ParameterData
                 {
-                    rw_Name = TParamName.FBCEnable.ToString(),
+                    rw_Name = TParamName.FBC_Enable.ToString(),
                     rw_DisplayName = Resources.rsFeedbackCancellation,
                     m_TestValues = new List<ushort> { 0, 0, 0, 0, 0 },
                     rw_Min = 0,

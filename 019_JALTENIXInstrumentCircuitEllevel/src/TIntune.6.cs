@@ -41,12 +41,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Max = (ushort)(m_MaxMemoriesSupported - 1);
                 Data.rw_Units = "";
                 Data.rw_Index = 0;
-                Data.rw_LinkingType = TParamLinkType.NONE;
+                Data.rw_LinkingType = TParamLinkType.NotLinked;
                 Data.m_ShipValues = new List<ushort>() { (ushort)(m_MaxMemoriesSupported - 1) };
                 // Labels start at 1 and step by 1 across raw 0..rw_Max, so the user sees a count
                 // rather than an index. With four supported memories, raw 0..3 show as 1..4.
                 Data.rw_DisplayValues = CreateItemsList(1, m_MaxMemoriesSupported, 1, Data.rw_Max);
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 // This parameter is used to determine the number of memories read in Lib_GetAllMemoryConfigs
                 // It must read in any values ahead of time to avoid problems whereby the memory count
                 // is read as zero during TParameter.ProcessDevConfig (when TEllevelBase.AddParameterSettings
@@ -77,7 +77,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // after it, including the base of 23 used for the manufacturer reserved words.
                 Data.rw_Index = 1;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Switch_Mode;
                 // For enumerated parameters with labels, the list is indexed by raw value. It
                 // therefore needs one entry per value in 0..rw_Max: two entries here.
@@ -94,7 +94,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 2;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn };
                 // This value is not a plain field. It is derived from VC_MAP through
                 // GetExternalVC, with 0 shown as Off and 1 as On.
@@ -112,7 +112,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "dB";
                 Data.rw_Index = 3;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = m_VC_RangeLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.VC_Range;
                 AddParameterSettings(Data, Params);
@@ -129,7 +129,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 4;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.VC_pos;
                 AddParameterSettings(Data, Params);
 
@@ -143,7 +143,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 5;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = m_Dir_SpacingLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Dir_Spacing;
                 AddParameterSettings(Data, Params, null, GetDirSpacing);
@@ -158,7 +158,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "dB";
                 Data.rw_Index = 6;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 // Labels run from 0 down to -3.1 in steps of -0.1. That gives 32 labels for raw
                 // 0..31: raw 0 is 0.0 dB, raw 10 is -1.0 dB and raw 31 is -3.1 dB.
                 Data.rw_DisplayValues = CreateItemsList(0, -3.1, -0.1, Data.rw_Max);
@@ -175,7 +175,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 7;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = m_Cal_InputLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Cal_Input;
                 AddParameterSettings(Data, Params, null, GetCalInput);
@@ -192,7 +192,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "sec";
                 Data.rw_Index = 8;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = m_PODLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.POD;
                 AddParameterSettings(Data, Params);
@@ -209,7 +209,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "dB";
                 Data.rw_Index = 9;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = m_POLLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.POL;
                 AddParameterSettings(Data, Params);
@@ -228,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 10;
                 Data.m_ShipValues = new List<ushort>() { 14 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_ID;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingManf_ID);
 
@@ -244,7 +244,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 11;
                 Data.m_ShipValues = new List<ushort>() { 1 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn };
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.OutMode;
                 AddParameterSettings(Data, Params);
@@ -259,7 +259,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 12;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn };
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Switch_Tone;
                 AddParameterSettings(Data, Params);
@@ -274,7 +274,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 13;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Low_Batt_Warning;
                 AddParameterSettings(Data, Params);
 
@@ -288,7 +288,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "Hz";
                 Data.rw_Index = 14;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 // The range 0..3 means m_Tone_FrequencyLst is indexed by values 0 through 3.
                 Data.rw_DisplayValues = m_Tone_FrequencyLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Tone_Frequency;
@@ -304,7 +304,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "dB/dBSPL";
                 Data.rw_Index = 15;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 // The range 0..3 means m_Tone_LevelLst is indexed by values 0 through 3.
                 Data.rw_DisplayValues = m_Tone_LevelLst;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.Tone_Level;
@@ -320,7 +320,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 16;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.ATC;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingAutoTcoil);
 
@@ -336,8 +336,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 17;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.AlgVer_Major;
                 AddParameterSettings(Data, Params);
 
@@ -351,8 +351,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 18;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.AlgVer_Minor;
                 AddParameterSettings(Data, Params);
 
@@ -369,8 +369,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 19;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.reserved1;
                 AddParameterSettings(Data, Params);
 
@@ -386,8 +386,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 20;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.reserved2;
                 AddParameterSettings(Data, Params);
 
@@ -401,8 +401,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 21;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.reserved3;
                 AddParameterSettings(Data, Params);
 
@@ -418,8 +418,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 22;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
-                Data.rw_Permission = TParamPermissions.READ_ONLY;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
+                Data.rw_Permission = TParamPermissions.ReadOnly;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.reserved4;
                 AddParameterSettings(Data, Params);
 
@@ -435,7 +435,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = 23;
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.test;
                 AddParameterSettings(Data, Params);
 
@@ -459,7 +459,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 // duplicate indices.
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_1;
                 // All ten manufacturer reserved words share the same after-setting handler. Only
                 // the handler slot is used; no display or conversion callbacks are passed.
@@ -475,7 +475,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_2;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -489,7 +489,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_3;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -503,7 +503,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_4;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -517,7 +517,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_5;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -531,7 +531,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_6;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -545,7 +545,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_7;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -559,7 +559,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_8;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -573,7 +573,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_9;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 
@@ -587,7 +587,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Data.rw_Units = "";
                 Data.rw_Index = (ushort)(index++ + 23);
                 Data.m_ShipValues = new List<ushort>() { 0 };
-                Data.rw_ParameterType = TParamType.ENUMERATED;
+                Data.rw_ParameterType = TParamType.dtypeDiscreet;
                 Data.rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_10;
                 AddParameterSettings(Data, Params, null, null, null, AfterSettingScratch);
 

@@ -43,14 +43,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 0;
                 lData.m_ShipValues = new List<ushort> { 0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = m_InstrumentStyleTitles;
                 lData.rw_Value = GetCustomFieldStyleID(lData, a_ProductStyleInfo);
                 AddParameterSettings(lData, l_List, SetCustomFieldStyleID, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.AdaptiveDirectionality.ToString();
+                lData.rw_Name = TParamName.AdaptiveDir.ToString();
                 lData.rw_DisplayName = Resources.rsAdaptiveDirectionality;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -59,8 +59,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 1;
                 lData.m_ShipValues = new List<ushort> { 0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = m_AdaptiveDirLst;
                 // The same getter seeds the current value here (with no second argument) and is
                 // also registered as this setting's getter below.
@@ -69,7 +69,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetAdaptiveDirectionality, GetAdaptiveDirectionality);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.VolCtrlRange.ToString();
+                lData.rw_Name = TParamName.VCRangeInDb.ToString();
                 lData.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -80,8 +80,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 2;
                 lData.m_ShipValues = new List<ushort> { 0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = GetVCRangeinDb(m_ParamConfig_Struct.VC_Range); 
                 AddParameterSettings(lData, l_List, null, null);
 
@@ -94,8 +94,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 3;
                 lData.m_ShipValues = new List<ushort> { m_Default_ProductStyleID };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_ProductStyleID;
                 AddParameterSettings(lData, l_List, SetProdAndStyleID, null);
 
@@ -115,8 +115,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 4;
                 lData.m_ShipValues = new List<ushort> { TubingTypeIndex };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = _TubingTypesLst;
                 // Changing the tubing type also asks for the prescription curves to be updated,
                 // and AfterSettingTubingType runs as an extra handler.
@@ -133,8 +133,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 5;
                 lData.m_ShipValues = new List<ushort> { m_Default_BrandID };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_BrandID;
                 AddParameterSettings(lData, l_List, SetBrandID, null);
 
@@ -149,8 +149,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 6;
                 lData.m_ShipValues = new List<ushort> { m_Default_BuiltinDirectionalMic ? (ushort)1 : (ushort)0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_HasBuiltInDirectionalMic ? (ushort)1 : (ushort)0;
                 AddParameterSettings(lData, l_List, SetDirectionalMic, null);
 
@@ -163,8 +163,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 7;
                 lData.m_ShipValues = new List<ushort> { m_Default_HasBuiltInExternalVC ? (ushort)1 : (ushort)0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_HasBuiltInExternalVC ? (ushort)1 : (ushort)0;
                 AddParameterSettings(lData, l_List, SetHasExternalVC, null);
 
@@ -177,8 +177,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 8;
                 lData.m_ShipValues = new List<ushort> { m_Default_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0;
                 AddParameterSettings(lData, l_List, SetHasDigitalVC, null);
 
@@ -191,8 +191,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 9;
                 lData.m_ShipValues = new List<ushort> { m_Default_HasBuiltInTelecoil ? (ushort)1 : (ushort)0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_Value = m_HasBuiltInTelecoil ? (ushort)1 : (ushort)0;
                 AddParameterSettings(lData, l_List, SetHasTCoil, null);
 
@@ -203,8 +203,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Max = 1;
                 lData.rw_Units = "";
                 lData.rw_Index = 10;
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 // The current value comes from a getter here instead of a field. The test and ship
                 // values are set after it, which is harmless because the getter is not passed
                 // lData.
@@ -224,8 +224,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 11;
                 lData.m_ShipValues = new List<ushort> { (ushort)m_Default_MemoryAccessType };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = new List<string> {
                                                     Resources.rsNone,
                                                     Resources.rsPushButton,
@@ -235,7 +235,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetMemoryAccessType, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.TubingLength.ToString();
+                lData.rw_Name = TParamName.TubingSize.ToString();
                 lData.rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 lData.m_TestValues = new List<ushort> { m_Default_TubingLength };
                 lData.rw_Min = 0;
@@ -243,8 +243,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 12;
                 lData.m_ShipValues = new List<ushort> { m_Default_TubingLength };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = _TubingSizeLst;
                 lData.rw_Value = m_TubingLength;
                 AddParameterSettings(lData, l_List, SetTubingLength, null);
@@ -259,8 +259,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 13;
                 lData.m_ShipValues = new List<ushort> { m_Default_DomeSize };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = _DomeSizeLst;
                 lData.rw_Value = m_DomeSize;
                 AddParameterSettings(lData, l_List, SetDomeSize, null);
@@ -276,8 +276,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 14;
                 lData.m_ShipValues = new List<ushort> { m_Default_VentSize };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 lData.rw_DisplayValues = new List<string> {
                                                     Resources.rsNoVent,
                                                     String.Format("{0} (0.070 {1})", Resources.rsOval, Resources.rsSculptedAtTip),
@@ -298,7 +298,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 AddParameterSettings(lData, l_List, SetVentSize, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EnvCategory1.ToString();
+                lData.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 lData.rw_DisplayName = String.Format("{0} 1", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 0 };
                 lData.rw_Min = 0;
@@ -308,15 +308,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 15;
                 lData.m_ShipValues = new List<ushort> { 0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 // m_ShipValues must be assigned before this line because its first entry is passed
                 // in. Memories 1 to 4 ship with 0, 3, 4 and 5.
                 lData.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 1, lData.m_ShipValues[0]);
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem1, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EnvCategory2.ToString();
+                lData.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 lData.rw_DisplayName = String.Format("{0} 2", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 3 };
                 lData.rw_Min = 0;
@@ -324,14 +324,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 16;
                 lData.m_ShipValues = new List<ushort> { 3 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 // Same decoding as memory 1, with memory number 2 and ship value 3.
                 lData.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 2, lData.m_ShipValues[0]);
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem2, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EnvCategory3.ToString();
+                lData.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 lData.rw_DisplayName = String.Format("{0} 3", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 4 };
                 lData.rw_Min = 0;
@@ -339,14 +339,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 17;
                 lData.m_ShipValues = new List<ushort> { 4 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 // Same decoding as memory 1, with memory number 3 and ship value 4.
                 lData.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 3, lData.m_ShipValues[0]);
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem3, null);
 
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.EnvCategory4.ToString();
+                lData.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 lData.rw_DisplayName = String.Format("{0} 4", Resources.rsEnvironmentMemory);
                 lData.m_TestValues = new List<ushort> { 5 };
                 lData.rw_Min = 0;
@@ -354,15 +354,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 18;
                 lData.m_ShipValues = new List<ushort> { 5 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
-                lData.rw_Permission = TParamPermissions.HDW_READ_ONLY;
+                lData.rw_ParameterType = TParamType.ListParameter;
+                lData.rw_Permission = TParamPermissions.ReadOnly;
                 // Same decoding as memory 1, with memory number 4 and ship value 5.
                 lData.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 4, lData.m_ShipValues[0]);
                 AddParameterSettings(lData, l_List, SetCustomFieldEnvironmentMem4, null);
 
                 // This setting and the three after it leave rw_Permission unassigned.
                 lData = new TLib_ParameterData();
-                lData.rw_Name = TParamName.MemButton.ToString();
+                lData.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 lData.rw_DisplayName = Resources.rsMemoryButton;
                 lData.m_TestValues = new List<ushort> { 1 };
                 lData.rw_Min = 0;
@@ -370,7 +370,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 19;
                 lData.m_ShipValues = new List<ushort> { 1 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
+                lData.rw_ParameterType = TParamType.ListParameter;
                 // Derived from the memory count at build time. For example, m_MaxMemories = 4
                 // gives 1 and m_MaxMemories = 1 gives 0. The value is not recomputed here when the
                 // maximum-memories setting changes later.
@@ -388,9 +388,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Max = 5;
                 lData.rw_Units = "";
                 lData.rw_Index = 20;
-                lData.rw_LinkingType = TParamLinkType.LINKED_FITTING;
+                lData.rw_LinkingType = TParamLinkType.kLinked;
                 lData.m_ShipValues = new List<ushort> { 4 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
+                lData.rw_ParameterType = TParamType.ListParameter;
                 lData.rw_Value = m_MaxMemories;
                 AddParameterSettings(lData, l_List, SetMaxMemoryCustomParam, GetMaxMemoryCustomParam);
 
@@ -405,7 +405,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 21;
                 lData.m_ShipValues = new List<ushort> { 2 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
+                lData.rw_ParameterType = TParamType.ListParameter;
                 lData.rw_Value = (ushort)m_PrescriptionType;
                 lData.rw_DisplayValues = _PrescriptionTypesLst;
                 AddParameterSettings(lData, l_List, SetPrescriptionType, null);
@@ -421,7 +421,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 lData.rw_Units = "";
                 lData.rw_Index = 22;
                 lData.m_ShipValues = new List<ushort> { 0 };
-                lData.rw_ParameterType = TParamType.USL_PICK_LIST;
+                lData.rw_ParameterType = TParamType.ListParameter;
                 lData.rw_DisplayValues = new List<string>() { Resources.rsAnalogVolumeControlAbbrev };
                 lData.rw_Value = 0;
                 AddParameterSettings(lData, l_List, SetVCModeCustomParam, null);

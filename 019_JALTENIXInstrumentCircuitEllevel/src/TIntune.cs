@@ -14,7 +14,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
   public partial class TIntune : TEllevelBase
   {
     #region Constants 
-    const TCircuitID LIBRARY_CIRCUITID = TCircuitID.Intune;
+    const TCircuitID LIBRARY_CIRCUITID = TCircuitID.InTune;
     const UInt16 LIBRARY_CHANNELS = 4;
     const bool DATALOGSUPPORTED = true;   
     const UInt16 DEFAULT_AUTOTELECOILMEM = 5;
@@ -161,7 +161,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
       // Ok stays true unless an adaptive counterpart was saved. False tells the caller not to
       // store the selected fixed pattern, because input_mux already holds the adaptive value.
       bool Ok = true;
-      TCircuitErrors ErrorCode = TCircuitErrors.NoError;
+      TCircuitErrors ErrorCode = TCircuitErrors.None;
       TParameter ParamADir = m_ParametersCustom["AdaptiveDir"];
       if (ParamADir != null && ParamADir.IsEnabled)
       {
@@ -197,7 +197,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
               }
               break;
           }                             
-          if (ErrorCode != TCircuitErrors.NoError)
+          if (ErrorCode != TCircuitErrors.None)
           {
             // This is caught by the catch below, so a save failure shows a message and returns
             // false instead of propagating.
@@ -266,7 +266,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
             ErrorCode = SaveParameter(ref m_ParamMemory_Struct.input_mux[(int)m_ActiveMemory], (Int16)TMicInputType.Microphone, ParamInputMux);
             break;
         }
-        return ErrorCode == TCircuitErrors.NoError;
+        return ErrorCode == TCircuitErrors.None;
       }
       catch
       {
@@ -285,11 +285,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         case TCircuitProdStyle.SparoAD_OTE:
           switch (a_TubingType)
           {
-            case TTubingType.Std:
+            case TTubingType.Open:
               a_ProductStyleInfo.m_MicModel = TMicReceiverModels.MicModel_MF2;
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model1;
               break;
-            case TTubingType.Gold:
+            case TTubingType.Closed:
               a_ProductStyleInfo.m_MicModel = TMicReceiverModels.MicModel_MF1;
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model2;
               break;
@@ -302,8 +302,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         case TCircuitProdStyle.nVeAD_RIC:
           switch (a_TubingType)
           {
-            case TTubingType.Std:
-            case TTubingType.Gold:
+            case TTubingType.Open:
+            case TTubingType.Closed:
               a_ProductStyleInfo.m_MicModel = TMicReceiverModels.MicModel_MF2;
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model1;
               break;
@@ -319,15 +319,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
           {
             // Each receiver also switches the DomeSize choices. The high-power receiver uses its
             // own tip list, and other tubing types leave both the models and the list unchanged.
-            case TTubingType.std_sf://SHP
+            case TTubingType.Standard://SHP
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model26;
               m_ParametersCustom["DomeSize"].UpdateDisplayValues(_ReceiverTipLst);
               break;
-            case TTubingType.thick_sf://MP
+            case TTubingType.ClosedPower://MP
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model27;
               m_ParametersCustom["DomeSize"].UpdateDisplayValues(_ReceiverTipLst);
               break;
-            case TTubingType.unbendable_sf://HP
+            case TTubingType.ClosedHighPower://HP
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.Receiver_Model28;
               m_ParametersCustom["DomeSize"].UpdateDisplayValues(_HightPower_ReceiverTipLst);
               break;

@@ -15,7 +15,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
         #region Constants
 
-        private const TCircuitID LIBRARY_CIRCUITID = TCircuitID.Ellevel_NZ;
+        private const TCircuitID LIBRARY_CIRCUITID = TCircuitID.NearZero;
         /// <summary>
         /// Copied into m_Channels during Lib_Initialize.
         /// </summary>
@@ -1139,7 +1139,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 if (m_ProgIntfaceType == TProgInterfaceType.USB)
                     m_Detect_Data_Struct.Platform_ID = (short)TCircuit_DLL_Wrapper.TCircuitPlatform.INTUITION2CU;
                 else
-                    m_DetectedProductID = TProductID.Unknown;
+                    m_DetectedProductID = TProductID.prod_Unknown;
 
                 m_Library_CircuitID = LIBRARY_CIRCUITID;
                 m_Channels = LIBRARY_CHANNELS;
@@ -1147,7 +1147,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 m_AutoTelecoilMemory = 3;
 
                 // Lib_ValidCircuit passes only when the platform ID cast here equals
-                // TCircuitID.Ellevel_NZ.
+                // TCircuitID.NearZero.
                 m_CircuitID = (TCircuitID)m_Detect_Data_Struct.Platform_ID;
                 m_ManufacturerID = (ushort)m_Detect_Data_Struct.MANF_ID;
                 m_FirmwareMajor = m_Detect_Data_Struct.AlgVer_Major;
@@ -1191,7 +1191,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         protected override Boolean Lib_ValidCircuit()
         {
             // The circuit ID comes from the platform ID set in Lib_Initialize, forced over USB.
-            return m_CircuitID == TCircuitID.Ellevel_NZ;
+            return m_CircuitID == TCircuitID.NearZero;
         }
         #endregion
 
@@ -1267,7 +1267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.CIC;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R3_CIC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             // Each entry is added as a clone, so the list owns its entries apart from the local
             // object.
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
@@ -1282,7 +1282,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.HalfShell;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R3_CIC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 23 - MiniCanal
@@ -1294,7 +1294,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.MiniCanal;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R3_CIC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 22 - Canal
@@ -1306,7 +1306,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.Canal;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R3_CIC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // ITE Styles
@@ -1319,7 +1319,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.ITE;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R1_ITC_FNS;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 25 - ITE (Open) - SuperCanal / Slim Tip
@@ -1331,7 +1331,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.Slim;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;  
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R4_ITE_FNU;  
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 5 - BTE
@@ -1343,7 +1343,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.BTE;
             TempProdStyle.m_MicModel = TMicReceiverModels.I17_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R1_BTE_FNS;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 3 - Full Shell
@@ -1355,7 +1355,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.FullShell;
             TempProdStyle.m_MicModel = TMicReceiverModels.I19_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R2_ITC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
 
             // 53 - Simplex
@@ -1369,7 +1369,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TempProdStyle.m_Style = TInstrumentStyle.FullShell;
             TempProdStyle.m_MicModel = TMicReceiverModels.I19_FN;
             TempProdStyle.m_ReceiverModel = TMicReceiverModels.R2_ITC_FNU;
-            TempProdStyle.m_PowerMatrix = TPowerMatrix.None;
+            TempProdStyle.m_PowerMatrix = TPowerMatrix.TPowerMatrixNone;
             a_ProductStyleList.Add((TProductStyleInfo)TempProdStyle.Clone());
         }
 
@@ -1413,7 +1413,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             if (a_ProductStyleInfo == null)
             {
                 a_ProductStyleInfo = new TProductStyleInfo();
-                a_ProductStyleInfo.m_ProductID = TProductID.Unknown;
+                a_ProductStyleInfo.m_ProductID = TProductID.prod_Unknown;
                 a_ProductStyleInfo.m_ManID = 14;
                 a_ProductStyleInfo.m_BrandID = 0;
                 a_ProductStyleInfo.m_Style = TInstrumentStyle.Undefined;
@@ -1889,7 +1889,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem = new TLib_ParameterData();
                 // This second 1.0 kHz item reads the same BEQ1_gain value as the group entry. It
                 // and the following bands are added as items of the EQ group.
-                TempItem.rw_Name = TParamName.BEQ1_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ01_gain.ToString();
                 TempItem.rw_DisplayName = "1.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1907,7 +1907,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ2_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ2_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ02_gain.ToString();
                 TempItem.rw_DisplayName = "1.5 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1924,7 +1924,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ3_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ3_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ03_gain.ToString();
                 TempItem.rw_DisplayName = "2.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1941,7 +1941,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ4_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ4_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ04_gain.ToString();
                 TempItem.rw_DisplayName = "2.5 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1958,7 +1958,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ5_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ5_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ05_gain.ToString();
                 TempItem.rw_DisplayName = "3.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1975,7 +1975,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ6_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ6_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ06_gain.ToString();
                 TempItem.rw_DisplayName = "3.5 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -1992,7 +1992,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ7_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ7_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ07_gain.ToString();
                 TempItem.rw_DisplayName = "4.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -2009,7 +2009,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ8_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ8_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ08_gain.ToString();
                 TempItem.rw_DisplayName = "4.5 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -2026,7 +2026,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // BEQ9_gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.BEQ9_gain.ToString();
+                TempItem.rw_Name = TParamName.BEQ09_gain.ToString();
                 TempItem.rw_DisplayName = "5.0 kHz";
                 TempItem.m_TestValues = new List<ushort>() { 4, 4, 4, 4 };
                 TempItem.rw_Min = 0;
@@ -2060,7 +2060,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Input/Output Gain
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.matrix_gain.ToString();
+                TempItem.rw_Name = TParamName.Matrix_gain.ToString();
                 TempItem.rw_DisplayName = Resources.rsGain;
                 // Gain is the one memory parameter whose test values differ per memory (7, 15, 17,
                 // 12). The ship value 27 is the same for all four.
@@ -2168,7 +2168,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Switch Mode 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.Switch_Mode.ToString();
+                TempItem.rw_Name = TParamName.program_switch_mode.ToString();
                 TempItem.rw_DisplayName = Resources.rsToggleSwitch;
                 TempItem.m_TestValues = new List<ushort>() { 0 };
                 TempItem.rw_Min = 0;
@@ -2429,7 +2429,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 18;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.trim_pos_1;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2445,7 +2445,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 19;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.trim_pos_2;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2461,7 +2461,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 20;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.trim_pos_3;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2477,7 +2477,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 21;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.trim_pos_4;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2601,7 +2601,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 29;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.reserved1;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2617,7 +2617,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 30;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.reserved2;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2633,7 +2633,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 31;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.reserved3;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2664,7 +2664,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 33;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.AlgVer_Major;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2680,7 +2680,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 34;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = (TParamType)TCircuitParam.CONFIGURATION;
-                TempItem.rw_Permission = TParamPermissions.None;
+                TempItem.rw_Permission = TParamPermissions.ReadOnly;
                 TempItem.rw_Value = (ushort)m_ParamConfig_Struct.AlgVer_Minor;
 
                 AddParameterSettings(TempItem, TempList);
@@ -2720,7 +2720,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 0;
                 TempItem.m_ShipValues = new List<ushort>() { 0 };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_DisplayValues = m_InstrumentStyleTitles;
                 // If the style title is not in the list, the value becomes 65535, because -1 is
                 // cast to ushort.
@@ -2739,7 +2739,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 3;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_ProductStyleID };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_ProductStyleID;
                 AddParameterSettings(TempItem, TempList, SetProdAndStyleID);
 
@@ -2753,7 +2753,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 5;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_BrandID };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_BrandID;
                 AddParameterSettings(TempItem, TempList, SetBrandID);
 
@@ -2768,7 +2768,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 6;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_BuiltinDirectionalMic ? (ushort)1 : (ushort)0 };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_HasBuiltInDirectionalMic ? (ushort)1 : (ushort)0;
                 AddParameterSettings(TempItem, TempList, SetDirectionalMic);
 
@@ -2783,7 +2783,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 7;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_HasBuiltInExternalVC ? (ushort)1 : (ushort)0 };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_HasBuiltInExternalVC ? (ushort)1 : (ushort)0;
                 AddParameterSettings(TempItem, TempList, SetHasExternalVC);
 
@@ -2798,7 +2798,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 8;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0 };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_HasBuiltInDigitalVC ? (ushort)1 : (ushort)0;
                 AddParameterSettings(TempItem, TempList, SetHasDigitalVC);
 
@@ -2813,7 +2813,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 9;
                 TempItem.m_ShipValues = new List<ushort>() { m_Default_HasBuiltInTelecoil ? (ushort)1 : (ushort)0 };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = m_HasBuiltInTelecoil ? (ushort)1 : (ushort)0;
                 AddParameterSettings(TempItem, TempList, SetHasTCoil);
 
@@ -2825,7 +2825,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 10;
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = GetHasBuiltInAutoTelecoil();
                 TempItem.m_TestValues = new List<ushort> { m_Default_HasBuiltInAutoTelecoil ? (ushort)1 : (ushort)0 };
                 TempItem.m_ShipValues = new List<ushort> { m_Default_HasBuiltInAutoTelecoil ? (ushort)1 : (ushort)0 };
@@ -2833,7 +2833,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Custom fields environment memory 1-4
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.EnvCategory1.ToString();
+                TempItem.rw_Name = TParamName.EnvironmentMemory1.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsEnvironmentMemory);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };
                 TempItem.rw_Min = 0;
@@ -2842,14 +2842,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 15;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 // Each environment memory is unpacked from reserves 1 and 3 of the config just
                 // read, with the ship value passed along as the fourth argument.
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 1, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem1);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.EnvCategory2.ToString();
+                TempItem.rw_Name = TParamName.EnvironmentMemory2.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsEnvironmentMemory);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };           // In Car
                 TempItem.rw_Min = 0;
@@ -2858,12 +2858,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 16;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.BackgroundNoiseCarMachines };           // In Car
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 2, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem2);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.EnvCategory3.ToString();
+                TempItem.rw_Name = TParamName.EnvironmentMemory3.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 3", Resources.rsEnvironmentMemory);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.TheatreWorshipHall };      // Large Room
                 TempItem.rw_Min = 0;
@@ -2872,12 +2872,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 17;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.TheatreWorshipHall };      // Large Room
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 3, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem3);
 
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.EnvCategory4.ToString();
+                TempItem.rw_Name = TParamName.EnvironmentMemory4.ToString();
                 TempItem.rw_DisplayName = string.Format("{0} 4", Resources.rsEnvironmentMemory);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)TAutofitEnvironment.RestaurantParty };      // Reverberant (Restaurant)
                 TempItem.rw_Min = 0;
@@ -2886,13 +2886,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 18;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)TAutofitEnvironment.RestaurantParty };      // Reverberant (Restaurant)
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 4, TempItem.m_ShipValues[0]);
                 AddParameterSettings(TempItem, TempList, SetCustomFieldEnvironmentMem4);
 
                 // Memory Button
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.MemoryButton.ToString();
+                TempItem.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 TempItem.rw_DisplayName = Resources.rsMemoryButton;
                 TempItem.m_TestValues = new List<ushort>() { (ushort)1 };
                 TempItem.rw_Min = 0;
@@ -2908,7 +2908,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
                 // Max Memories
                 TempItem = new TLib_ParameterData();
-                TempItem.rw_Name = TParamName.MaximumMemories.ToString();
+                TempItem.rw_Name = TParamName.MaxMemories.ToString();
                 TempItem.rw_DisplayName = Resources.rsMaximumMemories;
                 TempItem.m_TestValues = new List<ushort>() { 4 };
                 TempItem.rw_Min = 1;
@@ -2932,7 +2932,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Index = 11;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)m_Default_MemoryAccessType };
                 TempItem.rw_ParameterType = TParamType.Custom;
-                TempItem.rw_Permission = TParamPermissions.Write;
+                TempItem.rw_Permission = TParamPermissions.ReadWrite;
                 TempItem.rw_DisplayValues = new List<String>() { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch };
                 // Changing the access type through SetMemoryAccessType also enables or disables
                 // the memory button.
@@ -3028,7 +3028,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 16;
                 TempItem.m_ShipValues = new List<ushort>() { (ushort)0 };
-                TempItem.rw_ParameterType = TParamType.Configuration;
+                TempItem.rw_ParameterType = TParamType.Config;
                 TempItem.rw_DisplayValues = new List<String>() { Resources.rsAnalogVolumeControlAbbrev };
                 TempItem.rw_Value = 1;
                 AddParameterSettings(TempItem, TempList);

@@ -242,14 +242,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 libResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_config(TCircuit_DLL_Wrapper.COMBINE_PARAMS_2_SCRATCH, ref m_ParamConfig_Struct);
             }
             if (libResult == TErrorCode.OK)
-                Return = TCircuitErrors.NoError;
+                Return = TCircuitErrors.None;
 
             // This overwrites the result from the library step, so the returned code reflects only
             // SaveToRAM.
             Return = SaveToRAM(a_ParamType);
             // The parameter object is updated only when the save succeeded and a parameter was
             // supplied.
-            if (Return == TCircuitErrors.NoError && a_ParamData != null)
+            if (Return == TCircuitErrors.None && a_ParamData != null)
                 a_ParamData.Update();
             return Return;
         }

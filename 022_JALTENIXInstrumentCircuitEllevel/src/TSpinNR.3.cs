@@ -282,7 +282,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingLength];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.
@@ -353,7 +353,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                         l_ParameterData_Tmp.Update();
                     }
 
-                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingLength];
+                    l_ParameterData_Tmp = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingSize];
                     if (l_ParameterData_Tmp != null)
                     {
                         //Overawriting and making unique value list.

@@ -82,7 +82,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 3;
                 paramData.m_ShipValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_DisplayValues = m_CompressionRatioLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.CRL[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -97,7 +97,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 3;
                 paramData.m_ShipValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_DisplayValues = m_CompressionRatioLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.CRL[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 // "Ratio" must already be in paramList at this point, or the indexer lookup throws
@@ -113,7 +113,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 4;
                 paramData.m_ShipValues = new List<ushort> { 3, 3, 3, 3, 3 };
                 paramData.rw_DisplayValues = m_CompressionRatioLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 // C2_Ratio reads CRH, which is the high-side ratio, while Ratio and C1_Ratio both
                 // read CRL.
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.CRH[m_ActiveMemory];
@@ -130,7 +130,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 5;
                 paramData.m_ShipValues = new List<ushort> { 2, 2, 2, 2, 2 };
                 paramData.rw_DisplayValues = m_CompressionTKLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.threshold[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -144,7 +144,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 6;
                 paramData.m_ShipValues = new List<ushort> { 0, 0, 0, 0, 0 };
                 paramData.rw_DisplayValues = m_LowCutLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.Low_Cut[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -156,11 +156,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 7;
                 paramData.m_ShipValues = new List<ushort> { 6, 6, 6, 6, 6 };
                 paramData.rw_DisplayValues = m_HighCutLst;
-                // HIGH_CUT and MAXIMUM_POWER_OUTPUT are set to TParamDirection.BOTH, and
+                // HIGH_CUT and MAXIMUM_POWER_OUTPUT are set to TParamDirection.Both, and
                 // MATRIX_GAIN is set to UP. The other settings do not set rw_Direction, so they
                 // keep the default from TLib_ParameterData.
-                paramData.rw_Direction = TParamDirection.BOTH;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_Direction = TParamDirection.Both;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.High_Cut[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -185,7 +185,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 9;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -199,7 +199,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 9;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 // "EQ" must already exist in paramList, in the same way as "Ratio". Only the BEQ
@@ -215,7 +215,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 10;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ2_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -228,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 11;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ3_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -241,7 +241,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 12;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ4_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -254,7 +254,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 13;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ5_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -267,7 +267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 14;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ6_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -280,7 +280,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 15;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ7_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -293,7 +293,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 16;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ8_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -306,7 +306,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 17;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ9_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -319,7 +319,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 18;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ10_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -332,7 +332,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 19;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ11_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -345,7 +345,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 paramData.rw_Index = 20;
                 paramData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 paramData.rw_DisplayValues = m_EqualizerLst;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.BEQ12_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
                 paramList["EQ"].ParameterItems.Add(paramList[paramData.rw_Name]);
@@ -362,8 +362,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // This builds display values for 0.0 to 47.0 dB in steps of 1.0, which gives 48
                 // labels for the steps 0 to 47.
                 paramData.rw_DisplayValues = CreateItemsList(0.0, 47.0, 1.0, paramData.rw_Max, true);
-                paramData.rw_Direction = TParamDirection.UP;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_Direction = TParamDirection.increasingDirection;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.matrix_gain[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 
@@ -376,8 +376,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // For MPO, the ship default is step 1 while the test default is step 0.
                 paramData.m_ShipValues = new List<ushort>() { 1, 1, 1, 1, 1 };
                 paramData.rw_DisplayValues = m_MPOLst;
-                paramData.rw_Direction = TParamDirection.BOTH;
-                paramData.rw_LinkingType = TParamLinkType.COUPLED;
+                paramData.rw_Direction = TParamDirection.Both;
+                paramData.rw_LinkingType = TParamLinkType.Channel;
                 paramData.rw_Value = (ushort)m_ParamMemory_Struct.MPO_level[m_ActiveMemory];
                 AddParameterSettings(paramData, paramList);
 

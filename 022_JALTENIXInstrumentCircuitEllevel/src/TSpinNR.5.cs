@@ -38,10 +38,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Max = (ushort)(m_MaxMemoriesSupported - 1),
                     rw_Units = "",
                     rw_Index = 0,
-                    rw_LinkingType = TParamLinkType.Variable,
+                    rw_LinkingType = TParamLinkType.Relative,
                     m_ShipValues = new List<UInt16>() { (ushort)(m_MaxMemoriesSupported - 1) },
                     rw_DisplayValues = CreateItemsList(1, m_MaxMemoriesSupported, 1, (ushort)(m_MaxMemoriesSupported - 1), false),
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = GetMaxMemory(m_ParamConfig_Struct.number_of_programs),
                 };
                 // In simulation, before session parameters have been loaded,
@@ -71,7 +71,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(1),
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = GetExternalVC(m_ParamConfig_Struct.VC_MAP)
                 };
@@ -92,7 +92,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "dB",
                     rw_Index = (ushort)2,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = m_VC_RangeLst,
                     rw_Value = (ushort)m_ParamConfig_Struct.VC_Range,
                 };
@@ -108,7 +108,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 3,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.VC_pos
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -125,7 +125,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 4,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.TK_MAP,
 
                 };
@@ -140,7 +140,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 5,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.HC_MAP,
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -154,7 +154,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 6,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.LC_MAP,
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -168,7 +168,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 7,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MPO_MAP,
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -184,7 +184,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 8,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.T1_DIR,
                     rw_DisplayValues = m_TrimmerDirectionLst
                 };
@@ -199,7 +199,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 9,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.T2_DIR,
                     rw_DisplayValues = m_TrimmerDirectionLst
                 };
@@ -214,7 +214,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 10,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.T3_DIR,
                     rw_DisplayValues = m_TrimmerDirectionLst
                 };
@@ -232,7 +232,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 11,
                     m_ShipValues = new List<UInt16>() { 4 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = m_CoilPGMLst,
                     rw_Value = GetAutoTelecoilMemory(m_ParamConfig_Struct.CoilPGM)
                 };
@@ -252,7 +252,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 12,
                     m_ShipValues = new List<UInt16>() { 14 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_ID,
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, new TParameter.OnPostConditionHandler(AfterSettingManf_ID));
@@ -267,7 +267,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 13,
                     m_ShipValues = new List<UInt16>() { (ushort)1 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = (ushort)m_ParamConfig_Struct.OutMode
                 };
@@ -282,7 +282,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 14,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = (ushort)m_ParamConfig_Struct.Switch_Tone
                 };
@@ -297,7 +297,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 15,
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = (ushort)m_ParamConfig_Struct.Low_Batt_Warning,
                 };
@@ -315,7 +315,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "Hz",
                     rw_Index = 16,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = m_Tone_FrequencyLst,
                     rw_Value = (ushort)m_ParamConfig_Struct.Tone_Frequency,
                 };
@@ -330,7 +330,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "dB/dBSPL",
                     rw_Index = 17,
                     m_ShipValues = new List<UInt16>() { (ushort)0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = m_Tone_LevelLst,
                     rw_Value = (ushort)m_ParamConfig_Struct.Tone_Level,
                 };
@@ -347,7 +347,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 18,
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = (ushort)m_ParamConfig_Struct.ATC,
                 };
@@ -366,7 +366,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 19,
                     m_ShipValues = new List<UInt16>() { 2 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = m_TimeConstantsLst,
                     rw_DisplayValuesIndex = new List<ushort>() { 1, 4, 7 },
                     rw_IsReferenceParameter = true,
@@ -396,12 +396,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "mm",
                     rw_Index = 20,
                     m_ShipValues = new List<UInt16>() { (ushort)1 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_DisplayValues = new List<string>() { Resources.rsOff, Resources.rsOn },
                     rw_Value = (ushort)m_ParamConfig_Struct.Mic_Expansion
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
-                // The four reserved entries get rw_Max 0 and TParamPermissions.None, so their
+                // The four reserved entries get rw_Max 0 and TParamPermissions.ReadOnly, so their
                 // range allows only 0. rw_Value still carries whatever the struct holds.
                 parameter = new TLib_ParameterData
                 {
@@ -413,8 +413,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 21,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.reserved1
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -429,8 +429,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 22,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.reserved2
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -445,8 +445,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 23,
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.reserved3
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -461,8 +461,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 24,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.reserved4
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -478,13 +478,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = 25,
                     m_ShipValues = new List<UInt16>() { (ushort)(0) },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.test
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
 
                 // The trimmer positions are registered with a 0 to 0 range and
-                // TParamPermissions.None. rw_Value still carries the position read from the
+                // TParamPermissions.ReadOnly. rw_Value still carries the position read from the
                 // struct.
                 parameter = new TLib_ParameterData
                 {
@@ -496,8 +496,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(26),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.T1_POS
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -511,8 +511,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(27),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.T2_POS
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -527,8 +527,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(28),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
-                    rw_Permission = TParamPermissions.None,
+                    rw_ParameterType = TParamType.Config,
+                    rw_Permission = TParamPermissions.ReadOnly,
                     rw_Value = (ushort)m_ParamConfig_Struct.T3_POS
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -544,7 +544,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(29),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_1
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -558,7 +558,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(30),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_2
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -572,7 +572,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(31),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_3
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -586,7 +586,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(32),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_4
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -600,7 +600,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(33),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_5
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -614,7 +614,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(34),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_6
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -628,7 +628,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(35),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_7
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -642,7 +642,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(36),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_8
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -656,7 +656,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(37),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_9
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);
@@ -670,7 +670,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                     rw_Units = "",
                     rw_Index = (ushort)(38),
                     m_ShipValues = new List<UInt16>() { 0 },
-                    rw_ParameterType = TParamType.Struct,
+                    rw_ParameterType = TParamType.Config,
                     rw_Value = (ushort)m_ParamConfig_Struct.MANF_reserve_10
                 };
                 AddParameterSettings(parameter, lstParams, null, null, null, null);

@@ -40,8 +40,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.Style;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = m_InstrumentStyleTitles;
                 // The style is read through GetCustomFieldStyleID, which receives the half-built
                 // data and the product style info. rw_DisplayValues must already be set at this
@@ -53,7 +53,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 //           in Spin is set to 50 dB. Not doing so would caused the vc range in this platform to be mismatched to V3+
                 //           and therefore behave differently
                 data = new TLib_ParameterData();
-                data.rw_Name = TParamName.VolCtrlRange.ToString();
+                data.rw_Name = TParamName.VCRangeInDb.ToString();
                 data.rw_DisplayName = Resources.rsVolumeControlRangeValueAbbrev;
                 data.m_TestValues = new List<ushort>() { 0 };
                 data.rw_Min = 0;
@@ -61,8 +61,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)TParameterIndex.VolumeControl;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.RW;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadWrite;
                 // The stored VC range is converted to dB by GetVCRangeinDb. The 0..50 limit
                 // matches the 50 dB range described above.
                 data.rw_Value = GetVCRangeinDb(m_ParamConfig_Struct.VC_Range);
@@ -80,8 +80,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.ProductID;
                 data.m_ShipValues = new List<ushort>() { m_Default_ProductStyleID };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = m_ProductStyleID;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetProdAndStyleID), null, null, null);
 
@@ -93,7 +93,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // means Tubing_Style10. A type missing from this list has no position, and its
                 // result depends on GetParameterValue.
                 data.rw_DisplayValuesIndex = new List<ushort> { 
-                    (ushort) TTubingType.Tubing_Style6, (ushort) TTubingType.Tubing_Style7, (ushort) TTubingType.Tubing_Style8, (ushort) TTubingType.Tubing_Style10
+                    (ushort) TTubingType.ClosedPower, (ushort) TTubingType.ClosedHighPower, (ushort) TTubingType.RIC270, (ushort) TTubingType.RIC1300
                  };
                 // The default tubing type is converted to its position in the index list. Test and
                 // ship values then use the same position-based scale as rw_Value below.
@@ -103,7 +103,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Name = TParamName.TubingType.ToString();
                 data.rw_DisplayName = Resources.rsTubingType;
                 data.m_TestValues = new List<ushort> { DefaultTubingTypeIdx };
-                data.rw_Min = (ushort)TTubingType.Tubing_Style6;
+                data.rw_Min = (ushort)TTubingType.ClosedPower;
                 // The upper limit is the largest TTubingType value, while the value is a list
                 // position. Adding enum members raises this limit without adding display entries.
                 data.rw_Max = (ushort)Enum.GetValues(typeof(TTubingType)).Cast<TTubingType>().Max();
@@ -111,8 +111,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)TParameterIndex.TubingType;
                 data.m_ShipValues = new List<ushort> { DefaultTubingTypeIdx };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _TubingTypesLst;
                 data.rw_UpdatePrescriptionCurves = true;
                 // The current tubing type is mapped through the same index list as the default.
@@ -136,8 +136,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.BrandID;
                 data.m_ShipValues = new List<ushort>() { m_Default_BrandID };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = m_BrandID;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetBrandID), null, null, null);
 
@@ -152,8 +152,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.HasBuiltInDirectionalMic;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInDirectionalMic ? 1 : 0);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetDirectionalMic), null, null, null);
 
@@ -168,8 +168,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.HasBuiltInExternalVolumeControl;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInExternalVC ? 1 : 0);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetHasExternalVC), null, null, null);
 
@@ -184,8 +184,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.HasBuiltInDigitalVolumeControl;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInDigitalVC ? 1 : 0);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetHasDigitalVC), null, null, null);
 
@@ -200,8 +200,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.HasBuiltInTelecoil;
                 data.m_ShipValues = new List<ushort>() { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = (ushort)(m_HasBuiltInTelecoil ? 1 : 0);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetHasTCoil), null, null, null);
 
@@ -214,8 +214,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Max = 1;
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.HasBuiltInAutoTelecoil;
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // Unlike the other feature flags, the current auto-telecoil value comes from a
                 // base-class getter, not from a field.
                 data.rw_Value = base.GetHasBuiltInAutoTelecoil();
@@ -226,7 +226,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // Tubing Size - Length
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.TubingLength.ToString();
+                data.rw_Name = TParamName.TubingSize.ToString();
                 data.rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 data.m_TestValues = new List<ushort>() { m_Default_TubingLength };
                 data.rw_Min = 0;
@@ -236,8 +236,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // other blocks.
                 data.rw_Index = 12;
                 data.m_ShipValues = new List<ushort>() { m_Default_TubingLength };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _TubingSizeLst;
                 data.rw_Value = m_TubingLength;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetTubingLength), null, null, null);
@@ -253,8 +253,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.DomeSize;
                 data.m_ShipValues = new List<ushort>() { m_Default_DomeSize };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_DisplayValues = _DomeSizeLst;
                 data.rw_Value = m_DomeSize;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetDomeSize), null, null, null);
@@ -270,8 +270,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.VentSize;
                 data.m_ShipValues = new List<ushort>() { m_Default_VentSize };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // The order of this list defines the vent size codes 0 to 12, so it must stay in
                 // step with rw_Max = 12. Reordering it changes what each stored value displays.
                 data.rw_DisplayValues = new List<string> {Resources.rsNoVent, String.Format("{0} (0.070 {1})", Resources.rsOval, Resources.rsSculptedAtTip),
@@ -295,8 +295,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 // The environment memories use literal indices 15 to 18, one for each memory slot.
                 data.rw_Index = 15;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // The slot value is taken from the MANF_reserve_1 and MANF_reserve_3 fields for
                 // memory 1. The ship value is passed as the fallback, so it must be set before
                 // this call.
@@ -316,8 +316,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = 16;
                 data.m_ShipValues = new List<ushort>() { 3 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 2, data.m_ShipValues[0]);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem2), null, null, null);
 
@@ -332,8 +332,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = 17;
                 data.m_ShipValues = new List<ushort>() { 4 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 3, data.m_ShipValues[0]);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem3), null, null, null);
 
@@ -348,15 +348,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = 18;
                 data.m_ShipValues = new List<ushort>() { 5 };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 data.rw_Value = GetFieldAutofitSettings((ushort)m_ParamConfig_Struct.MANF_reserve_1, (ushort)m_ParamConfig_Struct.MANF_reserve_3, 4, data.m_ShipValues[0]);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetCustomFieldEnvironmentMem4), null, null, null);
 
                 // MemoryButton
                 data = new TLib_ParameterData();
 
-                data.rw_Name = TParamName.MemButton.ToString();
+                data.rw_Name = TParamName.MemoryButtonEnabled.ToString();
                 data.rw_DisplayName = Resources.rsMemoryButton;
                 data.m_TestValues = new List<ushort>() { 1 };
                 data.rw_Min = 0;
@@ -364,7 +364,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.MemoryButton;
                 data.m_ShipValues = new List<ushort>() { 1 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 // The memory button is reported as present (1) only when more than one memory is
                 // configured. With a single memory it shows 0.
                 data.rw_Value = (ushort)(m_MaxMemories > 1 ? 1 : 0);
@@ -384,9 +384,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Max = 5;
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.MaximumMemories;
-                data.rw_LinkingType = TParamLinkType.Memory;
+                data.rw_LinkingType = TParamLinkType.Memories;
                 data.m_ShipValues = new List<ushort>() { 4 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_Value = m_MaxMemories;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetMaxMemoryCustomParam), new TParameter.OnGetHandler(this.GetMaxMemoryCustomParam), null, null);
 
@@ -401,7 +401,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.AccessorySwitch;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_Value = GetToggleSwitch();
                 data.rw_DisplayValues = m_SwitchModeLst;
                 // The reference flag is set only around this one AddParameterSettings call. It is
@@ -426,8 +426,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.PushbuttonMode;
                 data.m_ShipValues = new List<ushort>() { (ushort)m_Default_MemoryAccessType };
-                data.rw_ParameterType = TParamType.cpInt;
-                data.rw_Permission = TParamPermissions.R_Only;
+                data.rw_ParameterType = TParamType.Uint;
+                data.rw_Permission = TParamPermissions.ReadOnly;
                 // These three entries map to values 0 to 2 and must keep the order none, push
                 // button, toggle switch.
                 data.rw_DisplayValues = new List<string>() { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch };
@@ -447,7 +447,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.Prescription;
                 data.m_ShipValues = new List<ushort>() { 2 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_Value = (ushort)m_PrescriptionType;
                 data.rw_DisplayValues = _PrescriptionTypesLst;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetPrescriptionType), null, null, null);
@@ -463,13 +463,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.VolumeControlType;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 // Value 0 is analog and value 1 is digital or rocker, matching the 0..1 range.
                 data.rw_DisplayValues = new List<string> { Resources.rsAnalogVolumeControlAbbrev, Resources.rsDigitalVolumeControlAbbrev + "/" + Resources.rsRockerVolumeControlAbbrev };
                 data.rw_Value = GetVCModeCustomParameter();
                 // This setting is left writable, like VCInfo_CP. Most hardware settings above are
                 // read-only.
-                data.rw_Permission = TParamPermissions.RW;
+                data.rw_Permission = TParamPermissions.ReadWrite;
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetVCModeCustomParam), null, null, null);
 
 
@@ -486,7 +486,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.SpeechProcessorTrimmerSetting1;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_DisplayValues = m_TrimmerDescrLst;
                 data.rw_Value = GetTrimmerType(1);
                 // All three trimmers share SetTrimmerType. The trimmer number (1 to 3) passed to
@@ -505,7 +505,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.SpeechProcessorTrimmerSetting2;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_DisplayValues = m_TrimmerDescrLst;
                 data.rw_Value = GetTrimmerType(2);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetTrimmerType), null, null, null);
@@ -521,7 +521,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
                 data.rw_Units = "";
                 data.rw_Index = (ushort)(int)TParameterIndex.SpeechProcessorTrimmerSetting3;
                 data.m_ShipValues = new List<ushort>() { 0 };
-                data.rw_ParameterType = TParamType.cpInt;
+                data.rw_ParameterType = TParamType.Uint;
                 data.rw_DisplayValues = m_TrimmerDescrLst;
                 data.rw_Value = GetTrimmerType(3);
                 base.AddParameterSettings(data, settings, new TParameter.OnNotifyHandler(this.SetTrimmerType), null, null, null);

@@ -448,19 +448,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
           // gets its own tip list, and any other tubing leaves both unchanged.
           switch ( a_TubingType )
 		      {
-			      case TTubingType.Manufacturer5:
+			      case TTubingType.Standard:
 
 			        a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_HP;
 			        m_ParametersCustom[ "DomeSize" ].UpdateDisplayValues( _ReceiverTipLst );
 			        break;
 
-			      case TTubingType.Manufacturer6:
+			      case TTubingType.ClosedPower:
 
 			        a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_310_312;
 			        m_ParametersCustom[ "DomeSize" ].UpdateDisplayValues( _ReceiverTipLst );
 			        break;
 
-			      case TTubingType.Manufacturer7:
+			      case TTubingType.ClosedHighPower:
 
 			        a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.RIC_XP;
 			        m_ParametersCustom[ "DomeSize" ].UpdateDisplayValues( _HightPower_ReceiverTipLst );
@@ -490,12 +490,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.MiniBTEEarRec;
               break;
 
-            case TTubingType.Manufacturer1:
+            case TTubingType.Closed:
               a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Mic_13;
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.P6;
               break;
 
-            case TTubingType.Manufacturer2:
+            case TTubingType.ClosedRealEarSimulated:
               a_ProductStyleInfo.m_MicModel = TMicReceiverModels.Mic_13;
               a_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.P7;
               break;

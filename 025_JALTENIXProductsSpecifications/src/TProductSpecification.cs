@@ -483,7 +483,7 @@ namespace JALTENIX.Products.Specifications
         {
             Name = string.Empty;
             CircuitFamily = string.Empty;
-            CircuitID = TCircuitID.LCC_NONE;
+            CircuitID = TCircuitID.Unknown;
             Generation = 1;
             TechnologyLevel = TTechnologyLevelType.Undefined;
             Channels = 4;

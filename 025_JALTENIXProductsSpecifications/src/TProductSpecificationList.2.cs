@@ -9,7 +9,7 @@ namespace JALTENIX.Products.Specifications
     {   
         /// <summary>
         /// Looks up a product by exact, case-sensitive name and returns its ID, or
-        /// TProductID.Unknown when no entry matches, so callers must check for Unknown rather than
+        /// TProductID.prod_Unknown when no entry matches, so callers must check for Unknown rather than
         /// expect an exception.
         /// </summary>
         public TProductID GetProductID(string aProductName)
@@ -25,7 +25,7 @@ namespace JALTENIX.Products.Specifications
             }
             else
             {
-                return TProductID.Unknown;
+                return TProductID.prod_Unknown;
             }
         }
 

@@ -28,7 +28,7 @@ namespace JALTENIX.Products.Specifications
         {
             this.Name = "";
             this.ID = TProgBoxID.Undefined;
-            this.ProgInterfaceType = TProgInterfaceType.None;
+            this.ProgInterfaceType = TProgInterfaceType.Undefined;
             this.ImageFilename = "";
             this.IsAdapterRequired = false;
             this.UnsupportedProductIDs = new List<TProductID>();

@@ -22,7 +22,7 @@ namespace JALTENIX.Products.Specifications
         /// Stored by each constructor but not read anywhere in this list, so the default boxes are
         /// the same for every company.
         /// </summary>
-        TCustomCompany _CustomCompany = TCustomCompany.Neutral;
+        TCustomCompany _CustomCompany = TCustomCompany.Unbranded;
 
         public TProgBoxSpecificationList(TCustomCompany aCustomCompany, ObservableCollection<TAppPermissionType> aPermissionList)
         {
@@ -44,7 +44,7 @@ namespace JALTENIX.Products.Specifications
         /// <summary>
         /// Falls back to the Neutral company with no permissions.
         /// </summary>
-        public TProgBoxSpecificationList() : this(TCustomCompany.Neutral)
+        public TProgBoxSpecificationList() : this(TCustomCompany.Unbranded)
         {
         }
 

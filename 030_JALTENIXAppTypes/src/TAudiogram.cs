@@ -45,7 +45,6 @@ namespace JALTENIX.App.Types
         EzDERM,
         IOS,
         dxNoahLink,
-        dxCSV = EzFITCSV
     };
 
     public enum TDataExportPostAction
@@ -71,7 +70,7 @@ namespace JALTENIX.App.Types
 
     /// <summary>
     /// Values count up implicitly from NormalWDRC = 0, so inserting a member shifts every later
-    /// value. Television is an alias of HomeOfficeTV (6), so TheatreWorshipHall is 7 and the relay
+    /// value. HomeOfficeTV is 6, so TheatreWorshipHall is 7 and the relay
     /// types end at 16. Undefined is set apart at 0xFF (255).
     /// </summary>
     public enum TAutofitEnvironment
@@ -84,7 +83,6 @@ namespace JALTENIX.App.Types
         TelephoneInductionLoop,
         Music,
         HomeOfficeTV,
-        Television = HomeOfficeTV,
         TheatreWorshipHall,
         IntenseNoise,
         AutoAdapt,
@@ -98,16 +96,6 @@ namespace JALTENIX.App.Types
         InterviewCommunication,
         LoopForce,
         AdaptiveDirectional,
-        Normal = NormalWDRC,
-        Restaurant = RestaurantParty,
-        Telephone = TelephoneInductionLoop,
-        TV = HomeOfficeTV,
-        Noise = IntenseNoise,
-        LoopSystem = Loop,
-        TelephoneTeleSwitch = TelephoneViaRelay,
-        MusicTeleSwitch = MusicViaRelay,
-        TVTeleSwitch = TelevisionViaRelay,
-        Telecoil = Loop
     };
 
     public enum TCircuitErrors
@@ -150,19 +138,6 @@ namespace JALTENIX.App.Types
         EACWriteOutputLimitsError,
         UnableToSetCircuit,
         WriteMemoryError,
-        NoError = None,
-        EACWriteError = SaveToEEPROMError,
-        EACNotSupported = FeatureNOTSupported,
-        EACMemChangeError = ChangingMemoryError,
-        NoErrors = None,
-        Ok = None,
-        InvalidValues = InvalidParamValue,
-        NotSupported = FeatureNOTSupported,
-        Unknown = UnknownError,
-        InvalidSettingValue = InvalidParamValue,
-        No_Circuit_Error = None,
-        TestToneNotSupported = FeatureNOTSupported,
-        ValueFailedToSave = SaveToRAMError
     };
 
     /// <summary>
@@ -172,8 +147,6 @@ namespace JALTENIX.App.Types
     public enum TCircuitID
     {
         Unknown = 0,
-        LCC_NONE = Unknown,
-        cUnknown = Unknown,
 
         DigitalOne2ITE = 1,
         DigitalOne2CT = 2,
@@ -199,11 +172,6 @@ namespace JALTENIX.App.Types
         Voyageur = 35,
         Wolverine = 36,
         Other = 999,
-        Intune = InTune,
-        Stetting1 = Voyageur,
-        ciUH_Intune = InTune,
-        Ellevel_NZ = NearZero,
-        Ethos_ED1 = Ethos
     };
 
     public enum TCircuitManufCode
@@ -211,7 +179,6 @@ namespace JALTENIX.App.Types
         Unassigned = 0,
         Ellevel = 1,
         OnSemi = 2,
-        Unknown = Unassigned
     };
 
     public enum TCompanyValidation
@@ -227,8 +194,6 @@ namespace JALTENIX.App.Types
         Standalone,
         NetworkDatabaseClient,
         NetworkDatabaseServer,
-        // Names used by ezFIT's options screen (027).
-        SingleComputer = Standalone, NetworkClient = NetworkDatabaseClient, NetworkServer = NetworkDatabaseServer
     };
 
     public enum TControlDirection
@@ -243,7 +208,6 @@ namespace JALTENIX.App.Types
         NoChange,
         Increase,
         Decrease,
-        Increment = Increase, Decrement = Decrease, None = NoChange
     };
 
     public enum TCurveTypes
@@ -251,8 +215,6 @@ namespace JALTENIX.App.Types
         ReponseCurves = 0,
         TargetCurves,
         Both,
-        ResponseCurves = ReponseCurves, TargetSoft = TargetCurves,
-        USER_CURVES = ReponseCurves, TARGET_CURVES = TargetCurves, ALL = Both
     };
     
     public enum TCurves
@@ -264,11 +226,6 @@ namespace JALTENIX.App.Types
         Average = 60,
         Loud = 80,
         Output90 = 90,
-        INT = Average,
-        Soft_40 = Soft,
-        Average_60 = Average,
-        Loud_80 = Loud,
-        OutputVsInput40dB = Soft, OutputVsInput60dB = Average, OutputVsInput80dB = Loud, MPO = Output90
     };
 
     /// <summary>
@@ -279,16 +236,13 @@ namespace JALTENIX.App.Types
     {
         [System.ComponentModel.Description("Welnedor Hearing Instruments")]
         Unbranded = 0,
-        Neutral = Unbranded,
         Welnedor = 1,
         Brinevan = 3,
         Acoustics = 4,
         RaldaVio = 7,
         Talsatra = 8,
         GarreNo = 10,
-        Vista = GarreNo,
         BralaNor = 12,
-        Bralanor = BralaNor,
         DalveTix = 14,
         Custom = 19,
         AlvoBex = 20,

@@ -553,8 +553,7 @@ namespace JALTENIX.App.Types
         }
 
         /// <summary>
-        /// Returns null for a value with no member. HomeOfficeTV and Television share a value, and
-        /// the API does not fix which of the two names comes back.
+        /// Returns null for a value with no member.
         /// </summary>
         public static string GetEnumString(TAutofitEnvironment obj)
         {

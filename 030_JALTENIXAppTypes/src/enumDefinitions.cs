@@ -298,251 +298,6 @@ namespace JALTENIX.App.Types
         Indicators_enableMemSwitchTones, Battery_enableBatteryTones,
         ST_CB_EN, S_MIC_ATTEN, S_ST_ATTEN, ST_MIC_ATTEN, PH_ST_ATTEN,
         P_WA_WIRELESS_ADDRESS_, P_P2_VENDOR_ID_, P_P2_NETWORK_ID, P_WA_PWR_LOW_THRSHLD,
-        // The same parameters under the names the newer drivers use. These aliases stay last, so
-        // the names above keep their values (new ids go above this line). ToString gives any one
-        // of a value's names, so TParameterList finds a parameter under each of them.
-        MicInput = Input_mux,
-        PreAmpGain0 = Preamp_gain0,
-        PreAmpGain1 = Preamp_gain1,
-        BEQ1_gain = BEQ01_gain,
-        BEQ2_gain = BEQ02_gain,
-        BEQ3_gain = BEQ03_gain,
-        BEQ4_gain = BEQ04_gain,
-        BEQ5_gain = BEQ05_gain,
-        BEQ6_gain = BEQ06_gain,
-        BEQ7_gain = BEQ07_gain,
-        BEQ8_gain = BEQ08_gain,
-        BEQ9_gain = BEQ09_gain,
-        MatrixGain = Matrix_gain,
-        NoiseReductionEx = Noise_Reduction,
-        FBCEnable = FBC_Enable,
-        paramAutoSave = Auto_Save_VC,
-        paramATC = AutoTelecoil,
-        paramHP_Mode = EnableHPmode,
-        paramNoise_Level = Noise_Level,
-        paramPOL = PowerOnLevel,
-        paramPOD = PowerOnDelay,
-        paramAD_Sens = AD_Sens,
-        paramCal_Input = Cal_Input,
-        paramDir_Spacing = Dir_Spacing,
-        paramMic_Cal = Mic_Cal,
-        paramNumber_of_Programs = number_of_programs,
-        paramPGM_Startup = Program_StartUp,
-        paramSwitch_Mode = program_switch_mode,
-        paramTone_Frequency = Tone_Frequency,
-        paramTone_Level = Tone_Level,
-        paramExtVC_Enable = ExternalVC,
-        paramVC_Range = VC_Range,
-        paramVC_Numsteps = VC_DigitalNumSteps,
-        paramVC_Startup = VCStartPos,
-        paramVC_Stepsize = VC_DigitalStepSize,
-        paramVC_Mode = VC_Mode,
-        paramVC_pos = VC_Pos,
-        paramVC_Prompt_Mode = VC_prompt_mode,
-        paramAlgorithm_Version_Major = AlgVer_Major,
-        paramAlgorithm_Version_Minor = AlgVer_Minor,
-        paramManf_ID = MANF_ID,
-        paramPlatformID = PlatformID,
-        paramReserved1 = reserved1,
-        paramReserved2 = reserved2,
-        paramDebug = test,
-        paramManfReserve_1 = MANF_reserve_1,
-        paramManfReserve_2 = MANF_reserve_2,
-        paramManfReserve_3 = MANF_reserve_3,
-        paramManfReserve_4 = MANF_reserve_4,
-        paramManfReserve_5 = MANF_reserve_5,
-        paramManfReserve_6 = MANF_reserve_6,
-        paramManfReserve_7 = MANF_reserve_7,
-        paramManfReserve_8 = MANF_reserve_8,
-        paramManfReserve_9 = MANF_reserve_9,
-        paramManfReserve_10 = MANF_reserve_10,
-        AdaptiveDirectionality = AdaptiveDir,
-        VolCtrlRange = VCRangeInDb,
-        TubingLength = TubingSize,
-        EnvCategory1 = EnvironmentMemory1,
-        EnvCategory2 = EnvironmentMemory2,
-        EnvCategory3 = EnvironmentMemory3,
-        EnvCategory4 = EnvironmentMemory4,
-        MemButton = MemoryButtonEnabled,
-        BEQ01 = BEQ01_gain,
-        BEQ02 = BEQ02_gain,
-        BEQ03 = BEQ03_gain,
-        BEQ04 = BEQ04_gain,
-        BEQ05 = BEQ05_gain,
-        BEQ06 = BEQ06_gain,
-        BEQ07 = BEQ07_gain,
-        BEQ08 = BEQ08_gain,
-        BEQ09 = BEQ09_gain,
-        BEQ10 = BEQ10_gain,
-        BEQ11 = BEQ11_gain,
-        BEQ12 = BEQ12_gain,
-        BEQ13 = BEQ13_gain,
-        BEQ14 = BEQ14_gain,
-        BEQ15 = BEQ15_gain,
-        BEQ16 = BEQ16_gain,
-        CompressionMode = Ratio,
-        Equalizer = EQ,
-        FTG_GENERAL = EQ,
-        OverallGain = Matrix_gain,
-        Microphone = Input_mux,
-        MicrophoneMode = Input_mux,
-        Microphone_Mode = AdaptiveDir,
-        NoiseReduction = Noise_Reduction,
-        Ratio_C2 = C2_Ratio,
-        Ratio_C3 = C3_Ratio,
-        Ratio_C4 = C4_Ratio,
-        Ratio_C5 = C5_Ratio,
-        Ratio_C6 = C6_Ratio,
-        TelecoilExists = HasBuiltInTelecoil,
-        Auto_Save = Auto_Save_VC,
-        Auto_Telecoil_Enable = AutoTelecoil,
-        CompRatio_C1 = C1_Ratio,
-        CompRatio_C2 = C2_Ratio,
-        CompRatio_C3 = C3_Ratio,
-        CompRatio_C4 = C4_Ratio,
-        EQ_200 = BEQ01_gain,
-        EQ_500 = BEQ02_gain,
-        EQ_1K = BEQ03_gain,
-        EQ_1_5K = BEQ04_gain,
-        EQ_2K = BEQ05_gain,
-        EQ_2_5K = BEQ06_gain,
-        EQ_3K = BEQ07_gain,
-        EQ_3_5K = BEQ08_gain,
-        EQ_4_2K = BEQ09_gain,
-        EQ_5_2K = BEQ10_gain,
-        EQ_6_2K = BEQ11_gain,
-        EQ_7_2K = BEQ12_gain,
-        Expansion = Expansion_Enable,
-        ExpansionThresh_E = ExpTK,
-        FBCenabled = FBC_Enable,
-        HighCut = High_Cut,
-        LowCut = Low_Cut,
-        Input_Selection = Input_mux,
-        MaximumPowerOutput = MPO,
-        PreampGain0 = Preamp_gain0,
-        PreampGain1 = Preamp_gain1,
-        Threshold = TK,
-        Low_Battery_Warning = Low_Batt_Warning,
-        ManufacturerId = MANF_ID,
-        MANF_reserve1 = MANF_reserve_1,
-        MANF_reserve2 = MANF_reserve_2,
-        MANF_reserve3 = MANF_reserve_3,
-        MANF_reserve4 = MANF_reserve_4,
-        MANF_reserve5 = MANF_reserve_5,
-        MANF_reserve6 = MANF_reserve_6,
-        MANF_reserve7 = MANF_reserve_7,
-        MANF_reserve8 = MANF_reserve_8,
-        MANF_reserve9 = MANF_reserve_9,
-        MANF_reserve10 = MANF_reserve_10,
-        MaximumMemories = MaxMemories,
-        HasMemoryButton = MemoryButtonEnabled,
-        FieldAutoFitEnvironmentMem1 = EnvironmentMemory1,
-        FieldAutoFitEnvironmentMem2 = EnvironmentMemory2,
-        FieldAutoFitEnvironmentMem3 = EnvironmentMemory3,
-        FieldAutoFitEnvironmentMem4 = EnvironmentMemory4,
-        FieldTrimmerCyber1 = Trimmer1,
-        FieldTrimmerCyber2 = Trimmer2,
-        Output_Mode = Out_Mode,
-        Power_On_Delay = PowerOnDelay,
-        Power_On_Level = PowerOnLevel,
-        Switch_Mode = program_switch_mode,
-        T1_POS = T1_Pos,
-        T2_POS = T2_Pos,
-        VC_AnalogRange = VC_Range,
-        VC_Enable = ExternalVC,
-        VC_StartUp = VCStartPos,
-        VCRange = VCRangeInDb,
-        m_AudioInput = Input_mux,
-        m_VentingSize = VentSize,
-        m_ReceiverTip = DomeSize,
-        m_ReceiverLength = TubingType,
-        BEQ1_Gain = BEQ01_gain,
-        BEQ2_Gain = BEQ02_gain,
-        BEQ3_Gain = BEQ03_gain,
-        BEQ4_Gain = BEQ04_gain,
-        BEQ5_Gain = BEQ05_gain,
-        BEQ6_Gain = BEQ06_gain,
-        BEQ7_Gain = BEQ07_gain,
-        BEQ8_Gain = BEQ08_gain,
-        BEQ9_Gain = BEQ09_gain,
-        BEQ10_Gain = BEQ10_gain,
-        BEQ11_Gain = BEQ11_gain,
-        BEQ12_Gain = BEQ12_gain,
-        EQ_Gain_1 = EQ,
-        C1_TKEx = ExpTK,
-        C1_MPOEx = MPO,
-        C1_RatioEx = Ratio,
-        CR_TK1 = TK,
-        Exp_RatioEx = ExpRatio,
-        Exp_Ratio = C1_ExpRatio,
-        C_Att = Exp_Attack,
-        C_Rel = Exp_Release,
-        matrix_gain = Matrix_gain,
-        preamp_gain0 = Preamp_gain0,
-        preamp_gain1 = Preamp_gain1,
-        TimeConstants1_BiLevel = TimeConstants1,
-        TimeConstants2_BiLevel = TimeConstants2,
-        TimeConstants3_BiLevel = TimeConstants3,
-        TimeConstants4_BiLevel = TimeConstants4,
-        TimeConstants5_BiLevel = TimeConstants5,
-        TimeConstants6_BiLevel = TimeConstants6,
-        VcPosition = VC_Pos,
-        InputMode = Input_mux,
-        CalInput = Cal_Input,
-        DirMicSpacing = Dir_Spacing,
-        LowBatteryWarning = Low_Batt_Warning,
-        MicCalibration = Mic_Cal,
-        NumberofPrograms = number_of_programs,
-        LoopMode = Out_Mode,
-        Channel_Impedance = Out_Mode,
-        ProgramBeepEnable = Switch_Tone,
-        ProgramStartup = Program_StartUp,
-        ProgramSwitchMode = program_switch_mode,
-        ToneFrequency = Tone_Frequency,
-        ToneLevel = Tone_Level,
-        VolumeControlRange = VC_Range,
-        ExternalVolumeControl = ExternalVC,
-        VCType = VC_Mode,
-        DigitalVCNumSteps = VC_DigitalNumSteps,
-        VCStartPosition = VCStartPos,
-        DigitalVCStepSize = VC_DigitalStepSize,
-        ManufacturerID = MANF_ID,
-        ProductStyle = InstrumentStyleID,
-        FieldAutoAdaptiveDirectionalityOn = AdaptiveDir,
-        FieldAutofitSettings_1 = EnvironmentMemory1,
-        FieldAutofitSettings_2 = EnvironmentMemory2,
-        FieldAutofitSettings_3 = EnvironmentMemory3,
-        FieldAutofitSettings_4 = EnvironmentMemory4,
-        MemoryButton = MemoryButtonEnabled,
-        PrescriptionFormula = PrescriptionType,
-        ManufacturerLUT_1 = MANF_reserve_1,
-        ManufacturerLUT_2 = MANF_reserve_2,
-        ManufacturerLUT_3 = MANF_reserve_3,
-        ManufacturerLUT_4 = MANF_reserve_4,
-        ManufacturerLUT_5 = MANF_reserve_5,
-        ManufacturerLUT_6 = MANF_reserve_6,
-        ManufacturerLUT_7 = MANF_reserve_7,
-        ManufacturerLUT_8 = MANF_reserve_8,
-        ManufacturerLUT_9 = MANF_reserve_9,
-        ManufacturerLUT_10 = MANF_reserve_10,
-        Config_Tip = DomeSize,
-        Config_Vent = VentSize,
-        ReceiverLen = TubingLength,
-        ReceiverTubingType = TubingType,
-        ReceiverTubingType_OTE_BTE = TubingType,
-        BtAutophone = AutoTelecoil,
-        ConfigCustom = HasBuiltInTelecoil,
-        Config_FitType = VentSize,
-        // Names the fitting screen (ucFitting) looks for to enable its panels.
-        _BP_Coupling_Tubing_Size = TubingSize, _BP_Coupling_Dome_Size = DomeSize, _Vent_Size = VentSize,
-        _BP_Indicators_Low_Battery = Low_Batt_Warning, _BP_Indicators_Memory_Tones = Switch_Tone,
-        _Matrix_Gain = Matrix_gain, _BP_Electroacoustic_VC_Gain_Type = VC_Mode, _BP_Wireless_Wireless_Mode = P_WA_WIRELESS_ADDRESS_,
-        // Names the report (ucReports) reads the instrument's settings under.
-        SubBands = EQ, Ratios = Ratio, PowerOutput = MPO, ExpansionThresholds = ExpTK, ExpansionRatios = ExpRatio,
-        Input = Input_mux, FeedbackCancellation = FBC_Enable, R1 = FB_Notch, LowCutSlopeIndex = LowCut_Slope,
-        Indication_Freq = Tone_Frequency, Indication_Level = Tone_Level, PushButtonOperation = Switch_Tone, BatteryWarning = Low_Batt_Warning,
-        ExtVC = ExternalVC, MemorySwitch = MemoryAccessType, Tap = MemoryTap, WirelessGroupID = DeviceSideID, WirelessLowPowerDelay = LowPowerDelay,
-        RemoteControlVendorID = RemoteControl_VendorID, RemoteControlNetworkID = RemoteControl_NetworkID
     };
 
     //---------------------------------------------
@@ -563,21 +318,9 @@ namespace JALTENIX.App.Types
         Clients,
         Initial_Fitting,
         HIDDEN,
-        readOnly = ReadOnly,
-        RW___ = ReadWrite,
-        R____ = ReadOnly,
-        Read = ReadOnly,
-        Write = ReadWrite,
-        READ_ONLY = ReadOnly,
-        HDW_READ_ONLY = ReadOnly,
-        HDW_READ = ReadOnly,
-        R_Only = ReadOnly,
-        RW = ReadWrite,
-        None = ReadOnly
     };
 
-    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, commonLinking, ShowIf, Left, TPARAM_LT_BINAURAL, PROGRAM_MEMORY, Client, kLinked, gtProgram, SimpleToggle, CLSPT, Memories, CHILD, NotLinked,
-        LinkOneAll = commonLinking, COUPLED = commonLinking, Channel = commonLinking, NONE = NotLinked, Variable = Relative, LINKED_FITTING = kLinked, Memory = Memories }
+    public enum TParamLinkType { Absolute, Relative, Automatic, ShowLinking, Channel, ShowIf, Left, TPARAM_LT_BINAURAL, PROGRAM_MEMORY, Client, kLinked, gtProgram, SimpleToggle, CLSPT, Memories, CHILD, NotLinked }
 
     //---------------------------------------------
     /// <summary>
@@ -639,7 +382,6 @@ namespace JALTENIX.App.Types
         /// using the index from the parameter defined array and the order parameter defined
         /// </summary>
         ReverseOrderBoth = 3,
-        Direct = IncrementalOrder,
         Reverse = 4,
         Flipped = 5,
         ReverseFlipped = 6,
@@ -658,12 +400,6 @@ namespace JALTENIX.App.Types
         GAIN_CONTROL = 19,
         READ = 20,
         WRITE = 21,
-        TPARAM_DIR_INOUT = InputOutput,
-        Out = Transmit,
-        InOut = InputOutput,
-        BOTH = Both,
-        UP = increasingDirection,
-        Bidirectional = Both
     }
 
     //---------------------------------------------
@@ -703,11 +439,6 @@ namespace JALTENIX.App.Types
         /// The OnSemi drivers' names: a push button steps round the memories, a toggle switch
         /// (three positions) picks one.
         /// </summary>
-        Circular = PushButton,
-        Tri = ToggleSwitch,
-        SingleMemory = None,
-        TMemTap = Acoustap,
-        Toggle = ToggleSwitch, DualSwitch = Rocker, Scroll = PushButton
     }
 
     //---------------------------------------------
@@ -725,10 +456,9 @@ namespace JALTENIX.App.Types
         True,
         False,
         /// <summary>
-        /// The answers of the autofit screens' questions; Ask (Info) means the user is still to be asked.
+        /// The answers of the autofit screens' questions; Info means the user is still to be asked.
         /// </summary>
-        Yes = True, OK = True, No = False, Fail = False, UnKnown = Unassigned,
-        Ask = 3, Info = Ask
+        Info = 3,
     }
 
     //---------------------------------------------
@@ -769,9 +499,7 @@ namespace JALTENIX.App.Types
         Linear,
         PowerMatrixA,
         PowerMatrixExtra,
-        notSet = -1,
-        TPowerMatrixNone = notSet,
-        None = notSet
+        TPowerMatrixNone = -1,
     }
 
     //---------------------------------------------
@@ -828,7 +556,6 @@ namespace JALTENIX.App.Types
         [Description("Ship")]
         Shipping,
         Test,
-        Testing = Test
     }
 
     //---------------------------------------------
@@ -890,33 +617,6 @@ namespace JALTENIX.App.Types
         Youth,
         CShell,
         notSet = -1,
-        NONE = notSet,
-        HighPower = ClosedHighPower,
-        TTubingType13_0 = ThinTube,
-        TTubingType3_0 = ClosedBTEEarHook,
-        Std = Open,
-        Gold = Closed,
-        std_sf = Standard,
-        thick_sf = ClosedPower,
-        unbendable_sf = ClosedHighPower,
-        Manufacturer1 = Closed,
-        Manufacturer2 = ClosedRealEarSimulated,
-        Manufacturer5 = Standard,
-        Manufacturer6 = ClosedPower,
-        Manufacturer7 = ClosedHighPower,
-        Tubing_Style6 = ClosedPower,
-        Tubing_Style7 = ClosedHighPower,
-        Tubing_Style8 = RIC270,
-        Tubing_Style10 = RIC1300,
-        M_0 = Open,
-        M_1 = Closed,
-        M_2 = ClosedRealEarSimulated,
-        M_3 = ClosedBTEEarHook,
-        M_4 = OpenRealEarSimulated,
-        M_5 = Standard,
-        M_6 = ClosedPower,
-        M_7 = ClosedHighPower,
-        RIC_Medium = M_1
     }
 
 
@@ -955,7 +655,6 @@ namespace JALTENIX.App.Types
         /// Undefined is 0, so a default value means no interface type has been chosen.
         /// </summary>
         Undefined,
-        None = Undefined,
         Simulation,
         [Description("HI-PRO")]
         HiPro,
@@ -971,15 +670,13 @@ namespace JALTENIX.App.Types
         File,
         HIGHSIDE,
         Recipe,
-        NOAH3,
+        Noah3,
         USB,
         Acoustic,
         EzFit,
         LM1,
         CTC,
-        Noah3 = NOAH3,
-        // Names and newer members used by ezFIT's options, wizards and fitting screens (027).
-        Noahlink = NOAHlink, SIMULATION = Simulation,
+        // Newer members used by ezFIT's options, wizards and fitting screens (027).
         TCP = CTC + 1, DECIBELS, PROG_BOX, EZprog, PedPort, Dummy
     };
 
@@ -1123,12 +820,6 @@ namespace JALTENIX.App.Types
         Custom = 1,
         Memory = 2,
         Config = 3,
-        CustomSettings = Custom,
-        Configuration = Config,
-        Material = Config,
-        ActiveMemory = Memory,
-        ConfigMemory = Config,
-        NoneSaveAllTo3 = Undefined,
         NonLinear = 4,
         dtypeDiscreet = 5,
         Uint = 6,
@@ -1138,17 +829,6 @@ namespace JALTENIX.App.Types
         ListParameter = 10,
         ptSetting = 11,
         COMBOBOX = 12,
-        None = Undefined,
-        Unknown = Undefined,
-        ENUMERATED = dtypeDiscreet,
-        USL_PICK_LIST = ListParameter,
-        Struct = Config,
-        cpInt = Uint,
-        NONE = Undefined,
-        Default = Memory,
-        // Names the fitting panels use for the list a parameter is in.
-        Clinical = Custom, ListIntegerNumeric = Custom, Numeric = Custom, DISPLAY = Custom,
-        MemoryParameter = Memory, ShowStopper = Memory, REM = Config, Dependent = Config
     }
 
     /// <summary>
@@ -1320,23 +1000,6 @@ namespace JALTENIX.App.Types
         MCTS = 79,
         BTE_Receiver = 80,
         BTE_Speaker = 81,
-        Unknown = Undefined,
-        IIC = MiniCIC,
-        notSet = Undefined,
-        InseInmlMinicanal = MiniCanal,
-        ItcInmlHalfShell = HalfShell,
-        ItcOrtlFullShell = FullShell,
-        ResInrlSuperPower = Super60,
-        UNKNOWN = Undefined,
-        ITE_HALF_SHELL = HalfShell,
-        ITE_FULL_SHELL = FullShell,
-        MINI_CANAL = MiniCanal,
-        Mini_RIC = MiniRIC,
-        IIC_Invisible = MiniCIC,
-        INVALID_EMPTY = Undefined,
-        Receiver_in_Canal = RIC,
-        FSS = FullShell,
-        HS = HalfShell
     }
     
     /// <summary>
@@ -1366,18 +1029,6 @@ namespace JALTENIX.App.Types
         DetectionMismatch = -10,
         UnsupportedPrivateLabelOrBrand = -11,
         InvalidBranding = -12,
-        // Names of the same results used by the fitting panels (027 Fitting/Controls).
-        LeftInstrument = Left, LEFT = Left, LeftFound = Left, LeftAidFound = Left, LeftInstrumentDetected = Left, BinauralLeftInstrument = Left, HI0 = Left,
-        RightInstrument = Right, RIGHT = Right, RightFound = Right, RightAidFound = Right, RightInstrumentDetected = Right, BinauralRightInstrument = Right, HI1 = Right,
-        BothInstruments = Both, Binaural = Both, HI0_HI1 = Both, TwoInstrumentsDetected = Both, BinauralPairFound = Both, BinauralBothInstruments = Both,
-        NONE = None, Unknown = None, NoDefinition = None, BinauralUnknown = None,
-        // Names used by the patient, report and options screens (027).
-        L_and_R = Both, L_Only = Left, R_Only = Right, LeftOnly = Left, RightOnly = Right,
-        // Names used by the fitting screen and autofit (027 Fitting/); DetectSuccess: both found.
-        DeviceOnLeft = Left, LeftRecognized = Left, OnlyLeftIsDetected = Left,
-        DeviceOnRight = Right, RightRecognized = Right, OnlyRightIsDetected = Right,
-        DeviceOnBoth = Both, BinauralRecognized = Both, BinauralIsDetected = Both, DetectSuccess = Both,
-        DeviceNotFound = None, Undetected = None
     }
 
     /// <summary>
@@ -1394,7 +1045,7 @@ namespace JALTENIX.App.Types
     /// <summary>
     /// ToComputerMemory is 0 and is the default target.
     /// </summary>
-    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM, None = ToComputerMemory, No = ToComputerMemory, On = ToInstrumentRAM, OnChange = ToInstrumentRAM, Off = ToComputerMemory }
+    public enum TWriteImmediately { ToComputerMemory, ToInstrumentRAM, ToInstrumentEEPROM }
 
 
     //--------------------------------------------
@@ -1412,10 +1063,7 @@ namespace JALTENIX.App.Types
         /// the default.
         /// </summary>
         prod_Unknown = -2,
-        Unknown = prod_Unknown,
         PRODUCTID_NONE = -1,
-        cUnitialized = PRODUCTID_NONE,
-        notSet = PRODUCTID_NONE,
         prod_Unbranded = 0,
 
         prod_Instinct = 10,
@@ -1466,7 +1114,6 @@ namespace JALTENIX.App.Types
         /// prod_IntellioV2 has the same value, 66, as prod_Intellio. The two names cannot be told
         /// apart once a value is stored, and turning 66 back into a name can return either one.
         /// </summary>
-        prod_IntellioV2 = 66,
         prod_nVe4 = 67,
         prod_nVe2 = 68,
         prod_nVeAD = 69,
@@ -1620,25 +1267,6 @@ namespace JALTENIX.App.Types
         EzHear = 209,
         IReA = 210,
         BTE2 = 211,
-        NOT_CONNECTED = PRODUCTID_NONE,
-        UnSelected = PRODUCTID_NONE,
-        NOTSETDEFAULT = notSet,
-        Audion_87 = prod_BTED6P,
-        Audion_88 = prod_BTE6AD,
-        Audion_94 = prod_Intuition6,
-        Endura_95 = prod_IntuitionRIC6,
-        Audion_98 = prod_Flx6,
-        BTE_107 = prod_BTED6HP,
-        InSight_115 = prod_Arro6OTE,
-        Endura_119 = prod_Arro6RIC,
-        InSight_122 = prod_Arro6ADOTE,
-        Endura_123 = prod_Arro6ADRIC,
-        Unity2_134 = prod_Intuition6OTE,
-        Ethos = ETHOS,
-        Clik = prod_Clik,
-        Loon = prod_Loon,
-        INVALID_EMPTY = PRODUCTID_NONE,
-        Undefined = PRODUCTID_NONE
     };
 
     //--------------------------------------------

@@ -17,7 +17,7 @@ namespace JALTENIX.Fitting.Prescriptions
         /// </summary>
         private App.Types.TPrescriptionType m_prescriptionType;
         private App.Types.TInstrumentDetectedResults m_DetectedSide = App.Types.TInstrumentDetectedResults.Right;
-        private App.Types.TInstrumentStyle m_Style = App.Types.TInstrumentStyle.Unknown;
+        private App.Types.TInstrumentStyle m_Style = App.Types.TInstrumentStyle.Undefined;
         private App.Types.TAutofitAlgorithm m_AutofitAlgorithm = App.Types.TAutofitAlgorithm.AutofitV2;
         private int[] m_Audiogram;
         private Prescriptions.NALNL1.TNALNL1 m_NALNL1;
@@ -171,7 +171,7 @@ namespace JALTENIX.Fitting.Prescriptions
                 // QUICKFIT is EYEFIT historically
                 case App.Types.TInstrumentStyle.CIC:
                 case App.Types.TInstrumentStyle.ITC:
-                case App.Types.TInstrumentStyle.IIC:
+                case App.Types.TInstrumentStyle.MiniCIC:
                 case App.Types.TInstrumentStyle.MiniCanal:
                     target = this.FIG6WelnedorV2_CIC_MiniCanal(a_TargetCurve, a_Frequency, a_HTL);
                     break;
@@ -246,7 +246,7 @@ namespace JALTENIX.Fitting.Prescriptions
             {
                 case App.Types.TInstrumentStyle.CIC:
                 case App.Types.TInstrumentStyle.ITC:
-                case App.Types.TInstrumentStyle.IIC:
+                case App.Types.TInstrumentStyle.MiniCIC:
                     result = NALNL1.TNALNL1.TNALInstrumentType.itCIC;
                     break;
                 case App.Types.TInstrumentStyle.MiniCanal:
@@ -285,7 +285,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     // An HTL of 255 is handled like a level that gets no gain. The same check
                     // recurs in every FIG6 formula.
                     if (a_HTL <= 20 || a_HTL == 255)
@@ -302,7 +302,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         target = 31;
                     break;
                 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     if (a_HTL <= 20 || a_HTL == 255)
                         target = 0.0;
                     else if (a_HTL <= 55)
@@ -313,7 +313,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         target = 27;
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     if (a_HTL <= 40 || a_HTL == 255)
                         target = 0.0;
                     else if (a_HTL <= 95)
@@ -346,7 +346,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     if (a_HTL <= 20 || a_HTL == 255)
                         target = 0.0;
                     else if (a_HTL <= 25)
@@ -361,7 +361,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         target = 42;
                     break;
 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     if (a_HTL <= 20 || a_HTL == 255)
                         target = 0.0;
                     else if (a_HTL <= 85)
@@ -370,7 +370,7 @@ namespace JALTENIX.Fitting.Prescriptions
                         target = 32;
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     target = DefaultLoudTarget(a_HTL);
                     break;
 
@@ -395,7 +395,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     if (a_HTL <= 20 || a_HTL == 255) target = 0.0;
                     else if (a_HTL <= 25) target = 3.0;
                     else if (a_HTL <= 30) target = 6.0;
@@ -404,7 +404,7 @@ namespace JALTENIX.Fitting.Prescriptions
                     else target = 50.0;
                     break;
 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     // HC - 77 82 87 57 72 72 37 37 17 0
                     if (a_HTL <= 20 || a_HTL == 255) target = 0.0;
                     else if (a_HTL <= 45) target = 0.6 * (a_HTL - 20);
@@ -413,7 +413,7 @@ namespace JALTENIX.Fitting.Prescriptions
                     else target = 46.0;
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     target = DefaultLoudTarget(a_HTL);
                     break;
                 
@@ -437,7 +437,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     if (a_HTL <= 20 || a_HTL == 255) target = 0.0;
                     else if (a_HTL <= 25) target = 3.0;
                     else if (a_HTL <= 30) target = 6.0;
@@ -446,14 +446,14 @@ namespace JALTENIX.Fitting.Prescriptions
                     else target = 60.0;
                     break;
 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     if (a_HTL <= 20 || a_HTL == 255) target = 0.0;
                     else if (a_HTL <= 55) target = 0.6 * (a_HTL - 20);
                     else if (a_HTL <= 105) target = 0.79 * a_HTL - 23;
                     else target = 59.0;
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     target = DefaultLoudTarget(a_HTL);
                     break;
 
@@ -488,7 +488,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     switch (a_Frequency)
                     {
                         case App.Types.TFreq10.Freq0250:
@@ -560,7 +560,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
                     break;
                 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     switch (a_Frequency)
                     {
                         case App.Types.TFreq10.Freq0250:
@@ -639,7 +639,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
                     break;
                 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     switch (a_Frequency)
                     {
                         /*----------------------------------------------------
@@ -698,19 +698,19 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     // From 79 up the target is fixed at 60. The polynomial gives about 59.4 at 78,
                     // so the step to the cap stays small.
                     if (a_HTL >= 79) target = 60.0;
                     else target = ((-4E-06 * Math.Pow(a_HTL, 4)) + (0.000547 * Math.Pow(a_HTL, 3)) - (0.0127 * Math.Pow(a_HTL, 2)) + (0.3221 * a_HTL));
                     break;
 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     if (a_HTL <= 44) target = Math.Max(0, (a_HTL - 20) * 0.6);
                     else target = ((-0.00016 * Math.Pow(a_HTL, 3)) + (0.0275 * Math.Pow(a_HTL, 2)) - (0.5825 * a_HTL));
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     target = DefaultLoudTarget(a_HTL);
                     break;
 
@@ -733,7 +733,7 @@ namespace JALTENIX.Fitting.Prescriptions
 
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     // Below 57, soft gain follows the Super70 curve, which is already clamped at
                     // 0.
                     if (a_HTL < 57)
@@ -742,14 +742,14 @@ namespace JALTENIX.Fitting.Prescriptions
                         target = Math.Min(70, 36 + ((a_HTL - 57) * 1.13));
                     break;
 
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     if (a_HTL < 45)
                         target = FIG6WelnedorV2_Super70(a_TargetCurve, a_Frequency, a_HTL);
                     else
                         target = FIG6WelnedorV2_Super70(a_TargetCurve, a_Frequency, a_HTL) + (((a_HTL - 44) * (a_HTL - 44)) / 280);
                     break;
 
-                case App.Types.TCurves.Loud_80:
+                case App.Types.TCurves.Loud:
                     target = DefaultLoudTarget(a_HTL);
                     break;
 
@@ -786,8 +786,8 @@ namespace JALTENIX.Fitting.Prescriptions
             // Any curve other than Loud_80 or Average_60 returns the soft value.
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Loud_80: result = loud; break;
-                case App.Types.TCurves.Average_60: result = average; break;
+                case App.Types.TCurves.Loud: result = loud; break;
+                case App.Types.TCurves.Average: result = average; break;
                 default: result = soft; break;
             }
 
@@ -812,7 +812,7 @@ namespace JALTENIX.Fitting.Prescriptions
             {
                 case App.Types.TInstrumentStyle.CIC:
                 case App.Types.TInstrumentStyle.ITC:
-                case App.Types.TInstrumentStyle.IIC:
+                case App.Types.TInstrumentStyle.MiniCIC:
                 case App.Types.TInstrumentStyle.MiniCanal:
                     result = LimitTargetGain(a_TargetCurve, 30, loud, average, soft);
                     break;
@@ -991,9 +991,9 @@ namespace JALTENIX.Fitting.Prescriptions
             // GetTargetValue hands soft to unknown curves.
             switch (a_TargetCurve)
             {
-                case App.Types.TCurves.Soft_40:
+                case App.Types.TCurves.Soft:
                     return soft;
-                case App.Types.TCurves.Average_60:
+                case App.Types.TCurves.Average:
                     return average;
                 default:
                     return loud;

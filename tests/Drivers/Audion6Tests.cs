@@ -41,9 +41,9 @@ namespace Tests.Drivers
             Assert.AreEqual(TCircuitID.Audion6, l_Instrument.CircuitID);
             Assert.AreEqual(6, l_Instrument.Channels);
 
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 20;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
 
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(false));
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
@@ -58,13 +58,13 @@ namespace Tests.Drivers
         {
             THearingInstrument l_Instrument = DetectedAudion6(TSide.Left);
             Assert.AreEqual(TInstrumentStyle.ITCPolaris, l_Instrument.Style);
-            Assert.AreEqual(TPowerMatrix.notSet, l_Instrument.PowerMatrix);
+            Assert.AreEqual(TPowerMatrix.TPowerMatrixNone, l_Instrument.PowerMatrix);
 
-            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.ProductStyle];
+            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.InstrumentStyleID];
             l_Style.Value = (ushort)l_Style.DisplayValues.IndexOf("ITCMonarch");
 
             Assert.AreEqual(TInstrumentStyle.ITCMonarch, l_Instrument.Style);
-            Assert.AreEqual(TPowerMatrix.notSet, l_Instrument.PowerMatrix);
+            Assert.AreEqual(TPowerMatrix.TPowerMatrixNone, l_Instrument.PowerMatrix);
         }
 
         /// <summary>

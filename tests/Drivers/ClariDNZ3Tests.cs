@@ -38,9 +38,9 @@ namespace Tests.Drivers
             Assert.AreEqual(TCircuitID.ClariDNZ3, l_Instrument.CircuitID);
             Assert.AreEqual(4, l_Instrument.Channels);
 
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 20;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
 
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
         }

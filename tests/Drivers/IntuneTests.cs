@@ -15,7 +15,7 @@ namespace Tests.Drivers
 
         private THearingInstrument DetectedIntune(TProgInterfaceSide aSide)
         {
-            m_Instrument = RegistryInstruments.Detected(TCircuitID.Intune, aSide == TProgInterfaceSide.Left ? TSide.Left : TSide.Right);
+            m_Instrument = RegistryInstruments.Detected(TCircuitID.InTune, aSide == TProgInterfaceSide.Left ? TSide.Left : TSide.Right);
             return m_Instrument;
         }
 
@@ -32,12 +32,12 @@ namespace Tests.Drivers
         {
             THearingInstrument l_Instrument = DetectedIntune(TProgInterfaceSide.Left);
             Assert.AreEqual("TIntune", l_Instrument.Circuit.GetType().Name);
-            Assert.AreEqual(TCircuitID.Intune, l_Instrument.CircuitID);
+            Assert.AreEqual(TCircuitID.InTune, l_Instrument.CircuitID);
             Assert.AreEqual(4, l_Instrument.Channels);
 
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 20;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
         }
 

@@ -35,9 +35,9 @@ namespace Tests.Drivers
             Assert.AreEqual(TCircuitID.SpinNR, l_Instrument.CircuitID);
             Assert.AreEqual(2, l_Instrument.Channels);
 
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 20;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
         }
 

@@ -54,29 +54,29 @@ namespace Tests.Fitting
         [Test]
         public void NormalSetsCompressionAndMatchesTheTarget()
         {
-            new TAutofit().Execute(m_Instrument, TAutofitEnvironment.Normal, false);
+            new TAutofit().Execute(m_Instrument, TAutofitEnvironment.NormalWDRC, false);
 
             Assert.That(Ratios(), Is.EqualTo(NormalRatios));
             // The sloping target is met where the equalizers are centred (one 2 dB step apart).
             foreach (ushort l_Freq in new ushort[] { 1000, 1500, 2000, 3000, 4000 })
-                Assert.That(m_Instrument.GetFreqResponse((ushort)TCurves.INT, l_Freq, true, true),
-                            Is.EqualTo(m_Instrument.GetTargetValue(TCurves.INT, l_Freq)).Within(2.0), "{0} Hz", l_Freq);
+                Assert.That(m_Instrument.GetFreqResponse((ushort)TCurves.Average, l_Freq, true, true),
+                            Is.EqualTo(m_Instrument.GetTargetValue(TCurves.Average, l_Freq)).Within(2.0), "{0} Hz", l_Freq);
             Assert.That(m_Instrument.Parameters[TParamName.BEQ07_gain].Value, Is.GreaterThan(m_Instrument.Parameters[TParamName.BEQ03_gain].Value));
         }
 
-        [TestCase(TAutofitEnvironment.Restaurant, false, 2, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
-        [TestCase(TAutofitEnvironment.Telephone, true, 1, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
-        [TestCase(TAutofitEnvironment.LoopSystem, true, 0, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
+        [TestCase(TAutofitEnvironment.RestaurantParty, false, 2, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
+        [TestCase(TAutofitEnvironment.TelephoneInductionLoop, true, 1, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
+        [TestCase(TAutofitEnvironment.Loop, true, 0, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
         [TestCase(TAutofitEnvironment.Music, false, 0, "rsMicrophoneAbbrev", new[] { 7, 7, 7, 7, 7, 7, 7, 7 })]
-        [TestCase(TAutofitEnvironment.TV, false, 0, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
+        [TestCase(TAutofitEnvironment.HomeOfficeTV, false, 0, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
         [TestCase(TAutofitEnvironment.TheatreWorshipHall, false, 1, "rsMicrophoneAbbrev", new[] { 0, 0, 0, 1, 4, 5, 7, 8 })]
-        [TestCase(TAutofitEnvironment.Noise, false, 3, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
+        [TestCase(TAutofitEnvironment.IntenseNoise, false, 3, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
         public void EachEnvironmentSetsInputNoiseReductionAndCompression(TAutofitEnvironment environment, bool hasTelecoil, int noiseReduction, string input, int[] ratios)
         {
             new TAutofit().Execute(m_Instrument, environment, hasTelecoil);
 
-            Assert.AreEqual(noiseReduction, m_Instrument.Parameters[TParamName.NoiseReduction].Value);
-            Assert.AreEqual(Resources.ResourceManager.GetString(input), m_Instrument.Parameters[TParamName.Microphone].DisplayValue);
+            Assert.AreEqual(noiseReduction, m_Instrument.Parameters[TParamName.Noise_Reduction].Value);
+            Assert.AreEqual(Resources.ResourceManager.GetString(input), m_Instrument.Parameters[TParamName.Input_mux].DisplayValue);
             Assert.That(Ratios(), Is.EqualTo(ratios));
         }
 
@@ -84,17 +84,17 @@ namespace Tests.Fitting
         public void EnvironmentsShapeTheGainFromNormal()
         {
             TAutofit l_Autofit = new TAutofit();
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.Normal, false);
-            int l_Matrix = m_Instrument.Parameters[TParamName.OverallGain].Value;
+            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.NormalWDRC, false);
+            int l_Matrix = m_Instrument.Parameters[TParamName.Matrix_gain].Value;
 
             // Noise: every MPO 12 dB down. Telephone: no lows and no highs.
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.Noise, false);
+            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.IntenseNoise, false);
             Assert.That(m_Instrument.Parameters[TParamName.MPO].ParameterItems.Select(a_Item => a_Item.DisplayValue), Is.All.EqualTo("-12"));
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.Telephone, true);
+            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.TelephoneInductionLoop, true);
             Assert.That(new[] { TParamName.BEQ01_gain, TParamName.BEQ02_gain, TParamName.BEQ09_gain, TParamName.BEQ12_gain }.Select(a_Band => m_Instrument.Parameters[a_Band].Value), Is.All.EqualTo(0));
             // Music: less overall gain than Normal gave.
             l_Autofit.Execute(m_Instrument, TAutofitEnvironment.Music, false);
-            Assert.That(m_Instrument.Parameters[TParamName.OverallGain].Value, Is.LessThan(l_Matrix));
+            Assert.That(m_Instrument.Parameters[TParamName.Matrix_gain].Value, Is.LessThan(l_Matrix));
         }
     }
 }

@@ -62,24 +62,24 @@ namespace Tests.Instrument
         {
             THearingInstrument l_Instrument = DetectedAudion8();
 
-            l_Instrument.Parameters[TParamName.MatrixGain].Value = 20;
+            l_Instrument.Parameters[TParamName.Matrix_gain].Value = 20;
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
 
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
         }
 
         [Test]
         public void EachMemoryKeepsItsOwnValues()
         {
             THearingInstrument l_Instrument = DetectedAudion8();
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 21;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 21;
 
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.ChangeMemoryTo(1));
             Assert.AreEqual(1, l_Instrument.ActiveMemory);
-            l_Instrument.ParametersMemory[TParamName.MatrixGain].Value = 5;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 5;
             l_Instrument.Circuit.ChangeMemoryTo(0);
 
-            Assert.AreEqual(21, l_Instrument.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(21, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
             Assert.AreEqual(TCircuitErrors.InvalidMemory, l_Instrument.Circuit.ChangeMemoryTo(5));
         }
 
@@ -107,12 +107,12 @@ namespace Tests.Instrument
             Assert.AreEqual(TCircuitErrors.None, m_Instrument.Detect());
             Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
             Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.ChangeMemoryTo(2));
-            m_Instrument.ParametersMemory[TParamName.NoiseReductionEx].Value = 3;
+            m_Instrument.ParametersMemory[TParamName.Noise_Reduction].Value = 3;
             Assert.AreEqual(TCircuitErrors.None, m_Instrument.Read());
             Assert.AreEqual(TCircuitErrors.None, m_Instrument.Circuit.Save(true));
 
             Assert.AreEqual(TCircuitID.Audion8, m_Instrument.CircuitID);
-            Assert.AreEqual(3, m_Instrument.ParametersMemory[TParamName.NoiseReductionEx].Value);
+            Assert.AreEqual(3, m_Instrument.ParametersMemory[TParamName.Noise_Reduction].Value);
         }
     }
 }

@@ -86,7 +86,7 @@ namespace Tests.Instrument
             Assert.AreEqual(0, l_ReadOnly.Value);
             Assert.AreSame(l_Manufacturing, l_Last);
 
-            l_List.SetDefault(TInstrumentDefaultsType.Testing);
+            l_List.SetDefault(TInstrumentDefaultsType.Test);
             Assert.AreEqual(1, l_Manufacturing.Value);
         }
     }

@@ -51,7 +51,7 @@ namespace Tests.Instrument
             l_Scratch.Values["2"].Value = 0xD6;
             l_Scratch.Values["3"].Value = 0x87;
             THearingInstrument l_Instrument = DetectedWolverine(TSide.Right);
-            l_Instrument.ParametersMemory[TParamName.OverallGain].Value = 20;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
             l_Instrument.ParametersCustom[TParamName.PrescriptionType].Value = (ushort)TPrescriptionType.NALNL1;
             l_Instrument.Audiogram[0] = 30;
             l_Instrument.Audiogram[1] = 45;
@@ -59,7 +59,7 @@ namespace Tests.Instrument
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
             THearingInstrument l_ReadBack = DetectedWolverine(TSide.Right);
 
-            Assert.AreEqual(20, l_ReadBack.ParametersMemory[TParamName.OverallGain].Value);
+            Assert.AreEqual(20, l_ReadBack.ParametersMemory[TParamName.Matrix_gain].Value);
             Assert.AreEqual("1234567", l_ReadBack.Circuit.SerialNumber);
             Assert.AreEqual(TPrescriptionType.NALNL1, l_ReadBack.Circuit.PrescriptionType);
             Assert.AreEqual(30, l_ReadBack.Audiogram[0]);
@@ -80,14 +80,14 @@ namespace Tests.Instrument
         public void EachMemoryKeepsItsOwnValues()
         {
             THearingInstrument l_Instrument = DetectedWolverine(TSide.Left);
-            l_Instrument.ParametersMemory[TParamName.OverallGain].Value = 21;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 21;
 
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.ChangeMemoryTo(1));
             Assert.AreEqual(1, l_Instrument.ActiveMemory);
-            l_Instrument.ParametersMemory[TParamName.OverallGain].Value = 5;
+            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 5;
             l_Instrument.Circuit.ChangeMemoryTo(0);
 
-            Assert.AreEqual(21, l_Instrument.ParametersMemory[TParamName.OverallGain].Value);
+            Assert.AreEqual(21, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
         }
     }
 }

@@ -32,8 +32,8 @@ namespace Tests.Prescriptions
             double[] Targets(TCurves curve) => Enumerable.Range(0, 10)
                 .Select(i => prescription.GetPrescription(curve, (TFreq10)i, audiogram[i], TTubingType.Standard, TPowerMatrix.Standard)).ToArray();
 
-            Assert.That(Targets(TCurves.Soft_40), Is.EqualTo(soft).Within(1e-9));
-            Assert.That(Targets(TCurves.Average_60), Is.EqualTo(average).Within(1e-9));
+            Assert.That(Targets(TCurves.Soft), Is.EqualTo(soft).Within(1e-9));
+            Assert.That(Targets(TCurves.Average), Is.EqualTo(average).Within(1e-9));
         }
 
         [Test]
@@ -46,11 +46,11 @@ namespace Tests.Prescriptions
             double Limit(TPrescription p, TCurves curve) => p.LimitTargets(TFreq10.Freq1000, curve, 20, 32, 36, TTubingType.Standard, TPowerMatrix.Standard);
 
             // CIC: capped at 30 dB, the other curves keep their distance to the soft one.
-            Assert.That(new[] { Limit(cic, TCurves.Soft_40), Limit(cic, TCurves.Average_60), Limit(cic, TCurves.Loud_80) }, Is.EqualTo(new[] { 30.0, 26, 14 }));
+            Assert.That(new[] { Limit(cic, TCurves.Soft), Limit(cic, TCurves.Average), Limit(cic, TCurves.Loud) }, Is.EqualTo(new[] { 30.0, 26, 14 }));
             // RIC: 40 dB, not reached.
-            Assert.That(Limit(ric, TCurves.Soft_40), Is.EqualTo(36));
+            Assert.That(Limit(ric, TCurves.Soft), Is.EqualTo(36));
             // NAL targets are left as they are.
-            Assert.That(Limit(nal, TCurves.Soft_40), Is.EqualTo(36));
+            Assert.That(Limit(nal, TCurves.Soft), Is.EqualTo(36));
         }
 
         [TestCase(TAutofitAlgorithm.AutofitV2, TInstrumentStyle.BTE, new[] { 0, -18, -26, -30 })]

@@ -33,7 +33,7 @@ namespace Tests.Products
             // Hidden products stay in the list, so a detected instrument is still found by its ID.
             Assert.That(list[TProductID.prod_Cue].Name, Is.EqualTo("Cue"));
             Assert.That(list.GetProductID("Octane 12"), Is.EqualTo(TProductID.prod_Octane12));
-            Assert.That(list.GetProductID("none"), Is.EqualTo(TProductID.Unknown));
+            Assert.That(list.GetProductID("none"), Is.EqualTo(TProductID.prod_Unknown));
         }
 
         [Test]

@@ -52,7 +52,7 @@ namespace Tests.Reports
                 Assert.That(boxes.FindIndex(b => b.ProgInterfaceType.ToString() == TAppSettings.GetValueFromReadWriteConfigFile("ProgrammingBox", "ezFIT")),
                     Is.EqualTo(boxes.FindIndex(b => b.ProgInterfaceType == TProgInterfaceType.EMiniTec)));
                 TComputerType computerType = (TComputerType)Enum.Parse(typeof(TComputerType), TAppSettings.GetValueFromReadWriteConfigFile("ComputerType", "ezFIT"));
-                Assert.That(computerType, Is.EqualTo(TComputerType.NetworkClient));
+                Assert.That(computerType, Is.EqualTo(TComputerType.NetworkDatabaseClient));
                 Assert.That(TAppSettings.GetValueFromReadWriteConfigFile("DatabaseServer", "ezFIT").ToUpper(), Is.EqualTo("FITSERVER"));
                 Assert.That(TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"), Is.EqualTo("/var/lib/ezfit"));
                 Assert.That(((TAutofitEnvironment)Enum.Parse(typeof(TAutofitEnvironment), TAppSettings.GetValueFromReadWriteConfigFile("AutofitTypePresetMem2", "ezFIT"))).GetAutofitStringFromType(), Is.EqualTo(music));

@@ -77,7 +77,7 @@ namespace Tests.ViewModels
             lFittingVM.cmdAutofitMemory(Resources.rsRestaurantParty, TSide.Left, 2, false);
             THearingInstrument lLeft = lFittingVM.Fitting.InstrumentLeft;
             Assert.IsTrue(lFittingVM.Fitting.InstrumentRight.CopyMemorySettings(lLeft.ParametersMemoryObj, 2, 2));
-            int lGain = lLeft.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value;
+            int lGain = lLeft.Circuit.GetParamMemory(2)[TParamName.Matrix_gain].Value;
 
             Assert.IsTrue(lVM.IsAllowedToSave() && lVM.SavePatient(false));
             Assert.Greater(lFittingVM.Fitting.SaveFittingSession(lVM.Patient.RecID), 0);
@@ -85,7 +85,7 @@ namespace Tests.ViewModels
             foreach (THearingInstrument lInstrument in lFittingVM.Fitting.Instruments)
             {
                 lInstrument.Circuit.ChangeMemoryTo(2);
-                lInstrument.ParametersMemory[TParamName.MatrixGain].Value = (ushort)(lGain + 1);
+                lInstrument.ParametersMemory[TParamName.Matrix_gain].Value = (ushort)(lGain + 1);
             }
             lFittingVM.cmdClose();
 
@@ -96,9 +96,9 @@ namespace Tests.ViewModels
             lReview.FittingVM.cmdSimulateInstrument(true);
 
             Assert.AreEqual(TInstrumentDetectedResults.Both, lReview.FittingVM.DetectedResults);
-            Assert.AreEqual(TAutofitEnvironment.Restaurant, lReview.FittingVM.Fitting.AutofitEnvironments[(int)TSide.Left][2]);
-            Assert.That(lReview.FittingVM.Fitting.Instruments.Select(i => i.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value), Is.All.EqualTo(lGain));
-            Assert.AreEqual(2, lReview.FittingVM.Fitting.InstrumentRight.Circuit.GetParamMemory(2)[TParamName.NoiseReduction].Value);
+            Assert.AreEqual(TAutofitEnvironment.RestaurantParty, lReview.FittingVM.Fitting.AutofitEnvironments[(int)TSide.Left][2]);
+            Assert.That(lReview.FittingVM.Fitting.Instruments.Select(i => i.Circuit.GetParamMemory(2)[TParamName.Matrix_gain].Value), Is.All.EqualTo(lGain));
+            Assert.AreEqual(2, lReview.FittingVM.Fitting.InstrumentRight.Circuit.GetParamMemory(2)[TParamName.Noise_Reduction].Value);
             lReview.FittingVM.cmdClose();
         }
 
@@ -110,8 +110,8 @@ namespace Tests.ViewModels
 
             Func<string>[] lExports =
             {
-                () => lVM.ExportPatientDemographicDataToCSV(TDataExportTargetPlatform.dxCSV, TDataExportPostAction.None),
-                () => lVM.ExportPatientListDemographicDataToCSV(TDataExportTargetPlatform.dxCSV, TDataExportPostAction.None),
+                () => lVM.ExportPatientDemographicDataToCSV(TDataExportTargetPlatform.EzFITCSV, TDataExportPostAction.None),
+                () => lVM.ExportPatientListDemographicDataToCSV(TDataExportTargetPlatform.EzFITCSV, TDataExportPostAction.None),
                 () => lVM.ExportPatientDemographicDataToCSV(TDataExportTargetPlatform.dxNoahLink, TDataExportPostAction.None),
                 () => lVM.ExportPatientListDemographicDataToCSV(TDataExportTargetPlatform.dxNoahLink, TDataExportPostAction.None),
                 () => lVM.ExportPatientFullData(TDataExportPostAction.None),

@@ -93,29 +93,29 @@ namespace Tests.ViewModels
         public void CopiesAndSwapsMemories()
         {
             THearingInstrument l_Left = m_FittingVM.Fitting.InstrumentLeft, l_Right = m_FittingVM.Fitting.InstrumentRight;
-            l_Left.ParametersMemory[TParamName.MatrixGain].Value = 21;
+            l_Left.ParametersMemory[TParamName.Matrix_gain].Value = 21;
             l_Right.Circuit.ChangeMemoryTo(3);
-            l_Right.ParametersMemory[TParamName.MatrixGain].Value = 7;
+            l_Right.ParametersMemory[TParamName.Matrix_gain].Value = 7;
 
             Assert.IsTrue(l_Right.CopyMemorySettings(l_Left.ParametersMemoryObj, 0, 2));
-            Assert.AreEqual(21, MemoryParam(l_Right, 2, TParamName.MatrixGain).Value);
+            Assert.AreEqual(21, MemoryParam(l_Right, 2, TParamName.Matrix_gain).Value);
             Assert.AreEqual(3, l_Right.ActiveMemory);
 
             Assert.IsTrue(l_Right.SwapMemoryParameters(2, 3));
-            Assert.AreEqual(7, MemoryParam(l_Right, 2, TParamName.MatrixGain).Value);
-            Assert.AreEqual(21, l_Right.ParametersMemory[TParamName.MatrixGain].Value);
+            Assert.AreEqual(7, MemoryParam(l_Right, 2, TParamName.Matrix_gain).Value);
+            Assert.AreEqual(21, l_Right.ParametersMemory[TParamName.Matrix_gain].Value);
         }
 
         [Test]
         public void ExportsTheCircuitSettings()
         {
             string l_FileName = Path.Combine(Path.GetTempPath(), "FittingTests-CircuitSettings.xml");
-            m_FittingVM.Fitting.InstrumentRight.ParametersMemory[TParamName.MatrixGain].Value = 12;
+            m_FittingVM.Fitting.InstrumentRight.ParametersMemory[TParamName.Matrix_gain].Value = 12;
 
             Assert.IsTrue(m_FittingVM.Fitting.ExportCircuitSettings(l_FileName));
 
             XElement l_Right = XDocument.Load(l_FileName).Root.Elements("Instrument").Single(a_Instrument => (string)a_Instrument.Attribute("Side") == "Right");
-            XElement l_Gain = l_Right.Element("Memories").Elements("Memory").First().Elements("Parameter").Single(a_Param => (string)a_Param.Attribute("Name") == TParamName.MatrixGain.ToString());
+            XElement l_Gain = l_Right.Element("Memories").Elements("Memory").First().Elements("Parameter").Single(a_Param => (string)a_Param.Attribute("Name") == TParamName.Matrix_gain.ToString());
             Assert.AreEqual("12", (string)l_Gain.Attribute("Value"));
         }
 
@@ -127,7 +127,7 @@ namespace Tests.ViewModels
             Assert.AreEqual(2, l_Range.Length);
             Assert.AreEqual(10, l_Range[1].Length);
             Assert.Less(l_Range[0][(int)TFreq10.Freq1000], l_Range[1][(int)TFreq10.Freq1000]);
-            TParameter l_Gain = m_FittingVM.Fitting.InstrumentLeft.ParametersMemory[TParamName.MatrixGain];
+            TParameter l_Gain = m_FittingVM.Fitting.InstrumentLeft.ParametersMemory[TParamName.Matrix_gain];
             Assert.AreEqual(l_Gain.Max, l_Gain.Value);
         }
 
@@ -187,13 +187,13 @@ namespace Tests.ViewModels
                 m_FittingVM.cmdAutofitMemory(l_Environments[l_Memory], TSide.Right, l_Memory, l_Memory >= 2);
             }
 
-            Assert.AreEqual(new[] { TAutofitEnvironment.Restaurant, TAutofitEnvironment.TheatreWorshipHall, TAutofitEnvironment.Telephone, TAutofitEnvironment.Noise, TAutofitEnvironment.Undefined },
+            Assert.AreEqual(new[] { TAutofitEnvironment.RestaurantParty, TAutofitEnvironment.TheatreWorshipHall, TAutofitEnvironment.TelephoneInductionLoop, TAutofitEnvironment.IntenseNoise, TAutofitEnvironment.Undefined },
                             l_Fitting.AutofitEnvironments[(int)TSide.Right]);
             Assert.That(l_Fitting.AutofitEnvironments[(int)TSide.Left], Is.All.EqualTo(TAutofitEnvironment.Undefined));
             // The noise reduction and input each environment gives (as in Tests.Fitting.AutofitTests).
-            Assert.AreEqual(new[] { 2, 1, 1, 3 }, Enumerable.Range(0, 4).Select(a_Memory => (int)MemoryParam(l_Fitting.InstrumentRight, (ushort)a_Memory, TParamName.NoiseReduction).Value));
-            Assert.AreEqual(Resources.rsTelecoil, MemoryParam(l_Fitting.InstrumentRight, 2, TParamName.Microphone).DisplayValue);
-            Assert.AreEqual(Resources.rsMicrophoneAbbrev, MemoryParam(l_Fitting.InstrumentRight, 3, TParamName.Microphone).DisplayValue);
+            Assert.AreEqual(new[] { 2, 1, 1, 3 }, Enumerable.Range(0, 4).Select(a_Memory => (int)MemoryParam(l_Fitting.InstrumentRight, (ushort)a_Memory, TParamName.Noise_Reduction).Value));
+            Assert.AreEqual(Resources.rsTelecoil, MemoryParam(l_Fitting.InstrumentRight, 2, TParamName.Input_mux).DisplayValue);
+            Assert.AreEqual(Resources.rsMicrophoneAbbrev, MemoryParam(l_Fitting.InstrumentRight, 3, TParamName.Input_mux).DisplayValue);
         }
 
         /// <summary>
@@ -235,18 +235,18 @@ namespace Tests.ViewModels
             int l_PatientRecID = l_Patient.SaveToDatabase();
             THearingInstrument l_Left = m_FittingVM.Fitting.InstrumentLeft;
             l_Left.Circuit.ChangeMemoryTo(1);
-            l_Left.ParametersMemory[TParamName.NoiseReductionEx].Value = 3;
+            l_Left.ParametersMemory[TParamName.Noise_Reduction].Value = 3;
             m_FittingVM.SetAutofit(Resources.rsMusic, (ushort)TSide.Left, 1);
 
             Assert.Greater(m_FittingVM.Fitting.SaveFittingSession(l_PatientRecID), 0);
-            l_Left.ParametersMemory[TParamName.NoiseReductionEx].Value = 0;
+            l_Left.ParametersMemory[TParamName.Noise_Reduction].Value = 0;
 
             TFittingViewModel l_Loaded = new TFittingViewModel(new TCompanyInfo(), new ObservableCollection<TAppPermissionType>());
             Assert.IsTrue(l_Loaded.Fitting.LoadFittingSession(l_PatientRecID));
             l_Loaded.cmdSimulateInstrument(true);
             Assert.AreEqual(TInstrumentDetectedResults.Both, l_Loaded.DetectedResults);
             Assert.AreEqual(TAutofitEnvironment.Music, l_Loaded.Fitting.AutofitEnvironments[(int)TSide.Left][1]);
-            Assert.AreEqual(3, MemoryParam(l_Loaded.Fitting.InstrumentLeft, 1, TParamName.NoiseReductionEx).Value);
+            Assert.AreEqual(3, MemoryParam(l_Loaded.Fitting.InstrumentLeft, 1, TParamName.Noise_Reduction).Value);
             l_Loaded.cmdClose();
         }
     }

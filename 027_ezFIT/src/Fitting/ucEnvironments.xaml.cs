@@ -959,20 +959,20 @@ namespace ezFIT.Fitting
 		/// </summary>
 		private bool DisplayPromptMsg(ref TStatusType aStatus, String aMsg, String aTitle)
 		{
-			if (aStatus == TStatusType.UnKnown)
+			if (aStatus == TStatusType.Unassigned)
 			{
 				if (MessageBox.Show(aMsg, aTitle, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
 				{
-					aStatus = TStatusType.Yes;
+					aStatus = TStatusType.True;
 				}
 				else
 				{
-					aStatus = TStatusType.No;
+					aStatus = TStatusType.False;
 				}
 
-				return (aStatus == TStatusType.Yes);
+				return (aStatus == TStatusType.True);
 			}
-			return (aStatus == TStatusType.Yes);
+			return (aStatus == TStatusType.True);
 		}
 
 		/// <summary>
@@ -987,13 +987,13 @@ namespace ezFIT.Fitting
 				case TSide.LeftSide:
 					if (aProdList[((TFittingViewModel)DataContext).Fitting.DetectedProductIDs[(int)aSide]].Telecoil == TOptionType.Installed)
 					{
-						Left_HasTCoil = TStatusType.Yes;
+						Left_HasTCoil = TStatusType.True;
 					}
 					break;
 				case TSide.RightSide:
 					if (aProdList[((TFittingViewModel)DataContext).Fitting.DetectedProductIDs[(int)aSide]].Telecoil == TOptionType.Installed)
 					{
-						Right_HasTCoil = TStatusType.Yes;
+						Right_HasTCoil = TStatusType.True;
 					}
 					break;
 			}
@@ -1011,8 +1011,8 @@ namespace ezFIT.Fitting
 			ushort aMaxMemHIRight = 0;
 			ushort aMaxMemHICheck = 0;
 			int aMemCounter = 0;
-			TStatusType l_HasTcoil = TStatusType.UnKnown;
-			TStatusType r_HasTCoil = TStatusType.UnKnown;
+			TStatusType l_HasTcoil = TStatusType.Unassigned;
+			TStatusType r_HasTCoil = TStatusType.Unassigned;
 			bool fitmsg = false;
 			// Must run before the checked states are read below, since it moves content and
 			// checked state between buttons.

@@ -227,7 +227,7 @@ namespace ezFIT.Fitting
             // undetected side keeps its current Visibility.
             TAppLog.LogMessage("ucFitting.BindControl", "Start.", TAppLog.LOG_FILENAME);
             TInstrumentDetectedResults detectedResult = control.AppVM.FittingViewModel.Fitting.DetectedResults;
-            if (detectedResult == TInstrumentDetectedResults.DeviceOnLeft || detectedResult == TInstrumentDetectedResults.DeviceOnBoth)
+            if (detectedResult == TInstrumentDetectedResults.Left || detectedResult == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.BindControl",
                     string.Format("Left: control={0}, element={1}, Path=IsControlAvailable.", control.Name, control.chartLeft.Name),
@@ -239,7 +239,7 @@ namespace ezFIT.Fitting
                 bind.Converter = converter;
                 control.chartLeft.SetBinding(UserControl.VisibilityProperty, bind);
             }
-            if (detectedResult == TInstrumentDetectedResults.DeviceOnRight || detectedResult == TInstrumentDetectedResults.DeviceOnBoth)
+            if (detectedResult == TInstrumentDetectedResults.Right || detectedResult == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.BindControl",
                     string.Format("Right: control={0}, element={1}, Path=IsControlAvailable.", control.Name, control.chartRight.Name),
@@ -349,7 +349,7 @@ namespace ezFIT.Fitting
         /// </summary>
         private void tabQuickAdjustments_Loaded(object sender, RoutedEventArgs e)
         {
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
                 AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
         }
         /// <summary>
@@ -420,28 +420,28 @@ namespace ezFIT.Fitting
                 // Fine adjustments
                 if (null != HI[(int)numSide].Parameters)
                 {
-                    btnCoupling.IsEnabled = (HI[(int)numSide].Parameters[TParamName._BP_Coupling_Tubing_Size] != null
-                        && HI[(int)numSide].Parameters[TParamName._Vent_Size] != null
-                        && HI[(int)numSide].Parameters[TParamName._BP_Coupling_Dome_Size] != null);
-                    btnIndicators.IsEnabled = (HI[(int)numSide].Parameters[TParamName._BP_Indicators_Low_Battery] != null && HI[(int)numSide].Parameters[TParamName._BP_Indicators_Memory_Tones] != null);
+                    btnCoupling.IsEnabled = (HI[(int)numSide].Parameters[TParamName.TubingSize] != null
+                        && HI[(int)numSide].Parameters[TParamName.VentSize] != null
+                        && HI[(int)numSide].Parameters[TParamName.DomeSize] != null);
+                    btnIndicators.IsEnabled = (HI[(int)numSide].Parameters[TParamName.Low_Batt_Warning] != null && HI[(int)numSide].Parameters[TParamName.Switch_Tone] != null);
                     btnGainEqualizers.Visibility = System.Windows.Visibility.Collapsed;
-                    if (null != HI[(int)numSide].Parameters[TParamName._Matrix_Gain])
+                    if (null != HI[(int)numSide].Parameters[TParamName.Matrix_gain])
                         btnGainEqualizers.Visibility = System.Windows.Visibility.Visible;
                 }                
                 btnSoftTouch.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         // SoftTouch is read only when MemoryTap exists, thanks to short-circuit
                         // evaluation. The same test appears in IsSoftTouchSupported.
                         if (HI[0].ParametersConfig["MemoryTap"] != null && HI[0].ParametersCustom["SoftTouch"].Value == 1)
                             btnSoftTouch.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].ParametersConfig["MemoryTap"] != null && HI[1].ParametersCustom["SoftTouch"].Value == 1)
                             btnSoftTouch.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if ((HI[0].ParametersConfig["MemoryTap"] != null && HI[0].ParametersCustom["SoftTouch"].Value == 1)
                             || (HI[1].ParametersConfig["MemoryTap"] != null && HI[1].ParametersCustom["SoftTouch"].Value == 1)
                             )
@@ -454,17 +454,17 @@ namespace ezFIT.Fitting
                 btnManualControls.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if (HI[0].ParametersConfig["ExternalVC"] != null)
                             if (HI[0].ParametersConfig["ExternalVC"].IsVisible)
                                 btnManualControls.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].ParametersConfig["ExternalVC"] != null)
                             if (HI[1].ParametersConfig["ExternalVC"].IsVisible)
                                 btnManualControls.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if ((HI[0].ParametersConfig["ExternalVC"] != null && HI[0].ParametersConfig["ExternalVC"].IsVisible)
                             || (HI[1].ParametersConfig["ExternalVC"] != null && HI[1].ParametersConfig["ExternalVC"].IsVisible))
                             btnManualControls.Visibility = System.Windows.Visibility.Visible;
@@ -476,15 +476,15 @@ namespace ezFIT.Fitting
                 btnFreqCutOff.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if (HI[0].ParametersMemory["Low_Cut"] != null)
                             btnFreqCutOff.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].ParametersMemory["Low_Cut"] != null)
                             btnFreqCutOff.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if (HI[0].ParametersMemory["Low_Cut"] != null || HI[1].ParametersMemory["Low_Cut"] != null)
                             btnFreqCutOff.Visibility = System.Windows.Visibility.Visible;
                         break;
@@ -495,17 +495,17 @@ namespace ezFIT.Fitting
                 btnAdaptive.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if ((HI[0].ParametersMemory["FBC_Enable"] != null && HI[0].ParametersMemory["FBC_Enable"].IsVisible)
                             || (HI[0].ParametersMemory["Noise_Reduction"] != null && HI[0].ParametersMemory["Noise_Reduction"].IsVisible))
                             btnAdaptive.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if ((HI[1].ParametersMemory["FBC_Enable"] != null && HI[1].ParametersMemory["FBC_Enable"].IsVisible)
                             || (HI[1].ParametersMemory["Noise_Reduction"] != null && HI[1].ParametersMemory["Noise_Reduction"].IsVisible))
                             btnAdaptive.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if ((HI[0].ParametersMemory["FBC_Enable"] != null && HI[0].ParametersMemory["FBC_Enable"].IsVisible)
                             || (HI[1].ParametersMemory["FBC_Enable"] != null && HI[1].ParametersMemory["FBC_Enable"].IsVisible)
                             || (HI[0].ParametersMemory["Noise_Reduction"] != null && HI[0].ParametersMemory["Noise_Reduction"].IsVisible)
@@ -519,15 +519,15 @@ namespace ezFIT.Fitting
                 btnStartup.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if (HI[0].ParametersConfig["PowerOnDelay"] != null)
                             btnStartup.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].ParametersConfig["PowerOnDelay"] != null)
                             btnStartup.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if (HI[0].ParametersConfig["PowerOnDelay"] != null || HI[1].ParametersConfig["PowerOnDelay"] != null)
                             btnStartup.Visibility = System.Windows.Visibility.Visible;
                         break;
@@ -538,15 +538,15 @@ namespace ezFIT.Fitting
                 btnInSituVerification.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if (HI[0].IsPlayToneSupported())
                             btnInSituVerification.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].IsPlayToneSupported())
                             btnInSituVerification.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if (HI[0].IsPlayToneSupported() || HI[1].IsPlayToneSupported())
                             btnInSituVerification.Visibility = System.Windows.Visibility.Visible;
                         break;
@@ -562,15 +562,15 @@ namespace ezFIT.Fitting
                 btnDatalog.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
+                    case TInstrumentDetectedResults.Left:
                         if (HI[0].ParametersConfig["Datalog"] != null)
                             btnDatalog.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
+                    case TInstrumentDetectedResults.Right:
                         if (HI[1].ParametersConfig["Datalog"] != null)
                             btnDatalog.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
+                    case TInstrumentDetectedResults.Both:
                         if (HI[0].ParametersConfig["Datalog"] != null || HI[1].ParametersConfig["Datalog"] != null)
                             btnDatalog.Visibility = System.Windows.Visibility.Visible;
                         break;
@@ -582,16 +582,16 @@ namespace ezFIT.Fitting
                 btnWireless.Visibility = System.Windows.Visibility.Collapsed;
                 switch (DetectedResults)
                 {
-                    case TInstrumentDetectedResults.DeviceOnLeft:
-                        if (HI[0].ParametersConfig[TParamName._BP_Wireless_Wireless_Mode] != null)
+                    case TInstrumentDetectedResults.Left:
+                        if (HI[0].ParametersConfig[TParamName.P_WA_WIRELESS_ADDRESS_] != null)
                             btnWireless.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnRight:
-                        if (HI[1].ParametersConfig[TParamName._BP_Wireless_Wireless_Mode] != null)
+                    case TInstrumentDetectedResults.Right:
+                        if (HI[1].ParametersConfig[TParamName.P_WA_WIRELESS_ADDRESS_] != null)
                             btnWireless.Visibility = System.Windows.Visibility.Visible;
                         break;
-                    case TInstrumentDetectedResults.DeviceOnBoth:
-                        if(HI[0].ParametersConfig[ TParamName._BP_Wireless_Wireless_Mode] != null || HI[1].ParametersConfig[TParamName._BP_Wireless_Wireless_Mode] != null)
+                    case TInstrumentDetectedResults.Both:
+                        if(HI[0].ParametersConfig[ TParamName.P_WA_WIRELESS_ADDRESS_] != null || HI[1].ParametersConfig[TParamName.P_WA_WIRELESS_ADDRESS_] != null)
                             btnWireless.Visibility = System.Windows.Visibility.Visible;
                         break;
                     default:
@@ -725,7 +725,7 @@ namespace ezFIT.Fitting
             chartRight.InitializeResponseCurvesData();
             TAppLog.LogMessage("ucFitting.PopulateFittingCharts", "End.", TAppLog.LOG_FILENAME);
         }
-        private void UpdateChartResponseCurves(TFittingSide ASide, TCurveTypes a_CurveType = TCurveTypes.ALL)
+        private void UpdateChartResponseCurves(TFittingSide ASide, TCurveTypes a_CurveType = TCurveTypes.Both)
         {
             TAppLog.LogMessage("ucFitting.UpdateChartResponseCurves", "Start.", TAppLog.LOG_FILENAME);
             TFittingChartData FittingData = null;
@@ -771,19 +771,19 @@ namespace ezFIT.Fitting
                 {
                     chart.ClearAnnotation();
                 }
-                if (a_CurveType == TCurveTypes.TARGET_CURVES || a_CurveType == TCurveTypes.ALL)
+                if (a_CurveType == TCurveTypes.TargetCurves || a_CurveType == TCurveTypes.Both)
                 {
                     TAppLog.LogMessage("ucFitting.UpdateChartResponseCurves", "Update chart.", TAppLog.LOG_FILENAME);
                     // Target curves are recomputed from the detected-side result before drawing.
                     // Response curves are recomputed with no side input.
                     FittingData.UpdateTargetCurves(AppVM.FittingViewModel.Fitting.DetectedResults);
-                    chart.DrawChartSeries(FittingData, TCurveTypes.TARGET_CURVES);
+                    chart.DrawChartSeries(FittingData, TCurveTypes.TargetCurves);
                 }
-                if (a_CurveType == TCurveTypes.USER_CURVES || a_CurveType == TCurveTypes.ALL)
+                if (a_CurveType == TCurveTypes.ReponseCurves || a_CurveType == TCurveTypes.Both)
                 {
                     TAppLog.LogMessage("ucFitting.UpdateChartResponseCurves", "Update chart.", TAppLog.LOG_FILENAME);
                     FittingData.UpdateResponseCurves();
-                    chart.DrawChartSeries(FittingData, TCurveTypes.USER_CURVES);
+                    chart.DrawChartSeries(FittingData, TCurveTypes.ReponseCurves);
                 }
             }
             TAppLog.LogMessage("ucFitting.UpdateChartResponseCurves", "End.", TAppLog.LOG_FILENAME);
@@ -817,22 +817,22 @@ namespace ezFIT.Fitting
         {
             if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Left)
             {
-                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.USER_CURVES);
+                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ReponseCurves);
             }
             else if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Right)
             {
-                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.USER_CURVES);
+                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ReponseCurves);
             }
         }
         public void ChartData_OnTargetDataEvent(object sender, TInstrumentEventArgs e)
         {
             if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Left)
             {
-                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.TARGET_CURVES);
+                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.TargetCurves);
             }
             else if (e.CircuitError == TCircuitErrors.None && e.EarSideArgs == TProgInterfaceSide.Right)
             {
-                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.TARGET_CURVES);
+                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.TargetCurves);
             }
         }
         /// <summary>
@@ -888,18 +888,18 @@ namespace ezFIT.Fitting
         }
         private void OnPanelClose_ChartCurves(object sender, EventArgs ev)
         {
-            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ALL);
-            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ALL);
+            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.Both);
+            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.Both);
         }
         private void OnChangedCurveSelection_ChartCurves(object sender, EventArgs e)
         {
-            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ALL);
-            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ALL);
+            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.Both);
+            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.Both);
         }
         private void OnRefreshTargetChartCurves(object sender, EventArgs ev)
         {
-            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.TARGET_CURVES);
-            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.TARGET_CURVES);
+            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.TargetCurves);
+            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.TargetCurves);
         }
         #endregion
         #region Instrument Connection Events
@@ -928,14 +928,14 @@ namespace ezFIT.Fitting
             #region Left/Right Instrument Information, Controls, and Product Preview
 
             #region Left
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnLeft
-                || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Left
+                || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.UpdateControls", "Left.", TAppLog.LOG_FILENAME);
                 // Border colours: left-only makes both borders SteelBlue, right-only makes both
                 // Crimson. With both devices the Right block runs last and leaves left SteelBlue,
                 // right Crimson.
-                if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnLeft)
+                if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Left)
                 {
                     borderChartLeft.BorderBrush = Brushes.SteelBlue;
                     borderChartRight.BorderBrush = Brushes.SteelBlue;
@@ -981,11 +981,11 @@ namespace ezFIT.Fitting
             #endregion
 
             #region Right
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnRight
-                || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Right
+                || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.UpdateControls", "Right.", TAppLog.LOG_FILENAME);
-                if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnRight)
+                if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Right)
                 {                    
                     borderChartLeft.BorderBrush = Brushes.Crimson;
                     borderChartRight.BorderBrush = Brushes.Crimson;
@@ -1055,23 +1055,23 @@ namespace ezFIT.Fitting
             bool inputrespavg = bool.Parse(TAppSettings.GetValueFromReadWriteConfigFile("chkInputRespAvg", "ezFIT"));
             bool inputresploud = bool.Parse(TAppSettings.GetValueFromReadWriteConfigFile("chkInputRespLoud", "ezFIT"));
             bool outputresp = bool.Parse(TAppSettings.GetValueFromReadWriteConfigFile("chkOutputResp90", "ezFIT"));
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnLeft
-                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Left
+                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 chartLeft.DisplayInputResponseSoft = inputrespsoft;
                 chartLeft.DisplayInputResponseAvg = inputrespavg;
                 chartLeft.DisplayInputResponseLoud = inputresploud;
                 chartLeft.DisplayOutputResponse90 = outputresp;
-                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ALL);
+                UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.Both);
             }
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnRight
-                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Right
+                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 chartRight.DisplayInputResponseSoft = inputrespsoft;
                 chartRight.DisplayInputResponseAvg = inputrespavg;
                 chartRight.DisplayInputResponseLoud = inputresploud;
                 chartRight.DisplayOutputResponse90 = outputresp;
-                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ALL);
+                UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.Both);
             }
         }
 
@@ -1083,8 +1083,8 @@ namespace ezFIT.Fitting
         private void UpdateProductDescription()
         {
             TAppLog.LogMessage("ucFitting.UpdateProductDescription", "Start.", TAppLog.LOG_FILENAME);
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnLeft
-                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Left
+                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.UpdateProductDescription", "Left.", TAppLog.LOG_FILENAME);
                 // Check first if the instrument is supported by the current software version.
@@ -1114,7 +1114,7 @@ namespace ezFIT.Fitting
                 string sMemAccessLeft = AppVM.FittingViewModel.Fitting.InstrumentLeft.MemoryAccessTypeName;
                 // The memory access text is replaced by the soft-touch label when this side has a
                 // MemoryTap config parameter and SoftTouch set to 1.
-                if (IsSoftTouchSupported(TInstrumentDetectedResults.DeviceOnLeft))
+                if (IsSoftTouchSupported(TInstrumentDetectedResults.Left))
                     sMemAccessLeft = Localization.Resources.rsSoftTouch;
                 lblProductMemAccessLeft.Text = String.Format("{0}: {1}, ", Localization.Resources.rsMemoryAccessAbbrev, sMemAccessLeft);
                 TAppLog.LogMessage("ucFitting.UpdateProductDescription", String.Format("Product: {0} {1} Style: [{2}] +Power: [{3}] Max Mem: [{4}] Mem Access: [{5}] ExtVC: [{6}]",
@@ -1122,8 +1122,8 @@ namespace ezFIT.Fitting
                     lblProductMaxMemLeft.Text, lblProductMemAccessLeft.Text, lblProductExternalVCLeft.Text),
                     TAppLog.LOG_FILENAME);
             }
-            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnRight
-                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Right
+                    || AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
             {
                 TAppLog.LogMessage("ucFitting.UpdateProductDescription", "Right.", TAppLog.LOG_FILENAME);
                 // Check first if the instrument is supported by the current software version.
@@ -1149,7 +1149,7 @@ namespace ezFIT.Fitting
                     lblProductStyleRight.Visibility = System.Windows.Visibility.Visible;
                 }
                 string sMemAccessRight = AppVM.FittingViewModel.Fitting.InstrumentRight.MemoryAccessTypeName;
-                if (IsSoftTouchSupported(TInstrumentDetectedResults.DeviceOnRight))
+                if (IsSoftTouchSupported(TInstrumentDetectedResults.Right))
                     sMemAccessRight = Localization.Resources.rsSoftTouch;
                 lblProductMemAccessRight.Text = String.Format("{0}: {1}, ", Localization.Resources.rsMemoryAccessAbbrev, sMemAccessRight);
                 TAppLog.LogMessage("ucFitting.UpdateProductDescription", String.Format("Product: {0} {1} Style: [{2}] +Power: [{3}] Max Mem: [{4}] Mem Access: [{5}] ExtVC: [{6}]",
@@ -1207,7 +1207,7 @@ namespace ezFIT.Fitting
             switch (aSide)
             {
                 #region Left
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     TAppLog.LogMessage("ucFitting.UpdateProductView", "Left.", TAppLog.LOG_FILENAME);
                     #region Preview
                     TAppLog.LogMessage("ucFitting.UpdateProductView", "Display chart thumbnail (Left).", TAppLog.LOG_FILENAME);
@@ -1242,7 +1242,7 @@ namespace ezFIT.Fitting
                     break;
                 #endregion
                 #region Right
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     TAppLog.LogMessage("ucFitting.UpdateProductView", "Right.", TAppLog.LOG_FILENAME);
                     #region Preview
                     TAppLog.LogMessage("ucFitting.UpdateProductView", "Display chart thumbnail (Right).", TAppLog.LOG_FILENAME);
@@ -1275,7 +1275,7 @@ namespace ezFIT.Fitting
                     break;
                 #endregion
                 #region Both
-                case TInstrumentDetectedResults.DeviceOnBoth:
+                case TInstrumentDetectedResults.Both:
                 default:
                     TAppLog.LogMessage("ucFitting.UpdateProductView", "Both (or None).", TAppLog.LOG_FILENAME);
                     #region Preview
@@ -1345,15 +1345,15 @@ namespace ezFIT.Fitting
             switch (DetectedResults)
             {
                 // DeviceNotFound is treated like two instruments, which is the simulation case.
-                case TInstrumentDetectedResults.DeviceOnBoth:
-                case TInstrumentDetectedResults.DeviceNotFound:
+                case TInstrumentDetectedResults.Both:
+                case TInstrumentDetectedResults.None:
                     tcMemorySelectionLeft.SelectedIndex = HI[(int)TSide.Left].ActiveMemory;
                     tcMemorySelectionRight.SelectedIndex = HI[(int)TSide.Right].ActiveMemory;
                     break;
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     tcMemorySelectionLeft.SelectedIndex = HI[(int)TSide.Left].ActiveMemory;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     tcMemorySelectionRight.SelectedIndex = HI[(int)TSide.Right].ActiveMemory;
                     break;
             }
@@ -1374,11 +1374,11 @@ namespace ezFIT.Fitting
         {
             switch (aSideDetected)
             {
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     btnMuteLeftInstrument.Visibility = Visibility.Visible;
                     btnMuteRightInstrument.Visibility = Visibility.Hidden;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     btnMuteLeftInstrument.Visibility = Visibility.Hidden;
                     btnMuteRightInstrument.Visibility = Visibility.Visible;
                     break;
@@ -1417,7 +1417,7 @@ namespace ezFIT.Fitting
             int productIndex = -1;
             switch (AppViewModel.FittingViewModel.DetectedResults)
             {
-                case TInstrumentDetectedResults.DeviceNotFound:
+                case TInstrumentDetectedResults.None:
                     switch (aSide)
                     {
                         case TSide.Left:
@@ -1432,15 +1432,15 @@ namespace ezFIT.Fitting
                     }
                     productIndex = lProductList.IndexOf(lProductList[productIDLeft]);
                     break;
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     productIDLeft = AppViewModel.FittingViewModel.Fitting.DetectedProductIDLeft;
                     productIndex = lProductList.IndexOf(lProductList[productIDLeft]);
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     productIDRight = AppViewModel.FittingViewModel.Fitting.DetectedProductIDRight;
                     productIndex = lProductList.IndexOf(lProductList[productIDRight]);
                     break;
-                case TInstrumentDetectedResults.DeviceOnBoth:
+                case TInstrumentDetectedResults.Both:
                     switch (aSide)
                     {
                         case TSide.Left:
@@ -1538,7 +1538,7 @@ namespace ezFIT.Fitting
             switch (aSide)
             {
                 case TSide.Left:
-                    if (aDetectedResults != TInstrumentDetectedResults.DeviceOnRight)
+                    if (aDetectedResults != TInstrumentDetectedResults.Right)
                     {
                         aTextBox.Visibility = aVisibility;
                     }
@@ -1550,11 +1550,11 @@ namespace ezFIT.Fitting
                 case TSide.Right:
                     switch (aDetectedResults)
                     {
-                        case TInstrumentDetectedResults.DeviceOnLeft:
+                        case TInstrumentDetectedResults.Left:
                             aTextBox.Visibility = System.Windows.Visibility.Collapsed;
                             break;
                         default:
-                            if (aDetectedResults != TInstrumentDetectedResults.DeviceOnRight)
+                            if (aDetectedResults != TInstrumentDetectedResults.Right)
                             {
                                 aTextBox.Visibility = aVisibility;
                             }
@@ -1621,10 +1621,10 @@ namespace ezFIT.Fitting
         {
             switch (AppVM.FittingViewModel.Fitting.DetectedResults)
             {
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Left;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Right;
                     break;
                 default:
@@ -1885,7 +1885,7 @@ namespace ezFIT.Fitting
         {
             if (AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Both)
             {
-                if(DetectedResults == TInstrumentDetectedResults.DeviceOnBoth || DetectedResults == TInstrumentDetectedResults.DeviceNotFound)
+                if(DetectedResults == TInstrumentDetectedResults.Both || DetectedResults == TInstrumentDetectedResults.None)
                 {
                     TAppLog.LogMessage("ucFitting.UpdateUIBinauralLink", "Draw links.", TAppLog.LOG_FILENAME);
                     DrawInstrumentLinksGrid(aMem);
@@ -1916,7 +1916,7 @@ namespace ezFIT.Fitting
                 {                            
                     // If we are sync and we have two instruments.
                     if (activeInstrumentSide == TActiveInstrumentSide.Both
-                        && (DetectedResults == TInstrumentDetectedResults.DeviceOnBoth || DetectedResults == TInstrumentDetectedResults.DeviceNotFound))
+                        && (DetectedResults == TInstrumentDetectedResults.Both || DetectedResults == TInstrumentDetectedResults.None))
                     {
                         TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Sync memories.", TAppLog.LOG_FILENAME);
                         // Setting SelectedIndex on the two tab controls below raises this handler
@@ -1957,13 +1957,13 @@ namespace ezFIT.Fitting
                         // and a single detected device, neither this branch nor the next selects a
                         // memory.
                         if (sname == "tcMemorySelectionLeft" && activeInstrumentSide != TActiveInstrumentSide.Both
-                            && (DetectedResults != TInstrumentDetectedResults.DeviceOnRight || DetectedResults == TInstrumentDetectedResults.DeviceNotFound))
+                            && (DetectedResults != TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.None))
                         {
                             TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Select Left mem.", TAppLog.LOG_FILENAME);
                             AppViewModel.FittingViewModel.cmdSelectMemory((ushort)index, TFittingSide.Left);
                         }
                         else if (sname == "tcMemorySelectionRight" && activeInstrumentSide != TActiveInstrumentSide.Both
-                            && (DetectedResults != TInstrumentDetectedResults.DeviceOnLeft || DetectedResults == TInstrumentDetectedResults.DeviceNotFound))
+                            && (DetectedResults != TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.None))
                         {
                             TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Select Right mem.", TAppLog.LOG_FILENAME);
                             AppViewModel.FittingViewModel.cmdSelectMemory((ushort)index, TFittingSide.Right);
@@ -2003,15 +2003,15 @@ namespace ezFIT.Fitting
                 memmaxleft = MAX_MEMORIES, memmaxright = MAX_MEMORIES;
             switch (DetectedResults)
             {
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     memactiveleft = HI[0].ActiveMemory;
                     memmaxleft = HI[0].MaxMemories;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     memactiveright = HI[1].ActiveMemory;
                     memmaxright = HI[1].MaxMemories;
                     break;
-                case TInstrumentDetectedResults.DeviceOnBoth:
+                case TInstrumentDetectedResults.Both:
                     memactiveleft = HI[0].ActiveMemory;
                     memactiveright = HI[1].ActiveMemory;
                     memmaxleft = HI[0].MaxMemories;
@@ -2028,7 +2028,7 @@ namespace ezFIT.Fitting
                 HI[1].ChangeMemoryTo(0, false);
             }
             // Make sure that both sides are synchronized (if we are linking them).
-            if (DetectedResults == TInstrumentDetectedResults.DeviceOnBoth)
+            if (DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // Both tabs go to the lower active memory. Example: left 2, right 0, so both tabs
                 // become 0. Each assignment can raise tcMemorySelection_SelectionChanged and send
@@ -2227,13 +2227,13 @@ namespace ezFIT.Fitting
             ushort maxleft = MAX_MEMORIES, maxright = MAX_MEMORIES;
             switch (DetectedResults)
             {
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     maxleft = HI[0].MaxMemories;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     maxright = HI[1].MaxMemories;
                     break;
-                case TInstrumentDetectedResults.DeviceOnBoth:
+                case TInstrumentDetectedResults.Both:
                     maxleft = HI[0].MaxMemories;
                     maxright = HI[1].MaxMemories;
                     break;
@@ -2246,32 +2246,32 @@ namespace ezFIT.Fitting
             tabMem4Right.Visibility = System.Windows.Visibility.Collapsed;
             if (maxleft > 1)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnRight)
+                if (DetectedResults != TInstrumentDetectedResults.Right)
                     tabMem2Left.Visibility = System.Windows.Visibility.Visible;
             }
             if (maxright > 1)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnLeft)
+                if (DetectedResults != TInstrumentDetectedResults.Left)
                     tabMem2Right.Visibility = System.Windows.Visibility.Visible;
             }
             if (maxleft > 2)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnRight)
+                if (DetectedResults != TInstrumentDetectedResults.Right)
                     tabMem3Left.Visibility = System.Windows.Visibility.Visible;
             }
             if (maxright > 2)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnLeft)
+                if (DetectedResults != TInstrumentDetectedResults.Left)
                     tabMem3Right.Visibility = System.Windows.Visibility.Visible;
             }
             if (maxleft > 3)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnRight)
+                if (DetectedResults != TInstrumentDetectedResults.Right)
                     tabMem4Left.Visibility = System.Windows.Visibility.Visible;
             }
             if (maxright > 3)
             {
-                if (DetectedResults != TInstrumentDetectedResults.DeviceOnLeft)
+                if (DetectedResults != TInstrumentDetectedResults.Left)
                     tabMem4Right.Visibility = System.Windows.Visibility.Visible;
             }
             UpdateMemoryTabsVisibility();
@@ -2290,8 +2290,8 @@ namespace ezFIT.Fitting
         /// </summary>
         private void ctrlMemoryCopy_OnCopyMemorySelected(object sender, MemCopyEventArgs ev)
         {
-            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ALL);
-            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ALL);
+            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.Both);
+            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.Both);
             if (ev.IsCopyAll == false)
             {
                 switch (ev.srcSide)
@@ -2328,8 +2328,8 @@ namespace ezFIT.Fitting
         /// </summary>
         private void ctrlMemoryCopy_OnCopyMemoryAll(object sender, MemCopyEventArgs ev)
         {
-            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.ALL);
-            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.ALL);
+            UpdateChartResponseCurves(TFittingSide.Left, TCurveTypes.Both);
+            UpdateChartResponseCurves(TFittingSide.Right, TCurveTypes.Both);
             if (ev.IsCopyAll == true)
             {
                 switch (ev.srcSide)
@@ -2940,17 +2940,17 @@ namespace ezFIT.Fitting
             bool result = false;
             switch (aDetectedResults)
             {
-                case TInstrumentDetectedResults.DeviceOnLeft:
+                case TInstrumentDetectedResults.Left:
                     if (AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Left].ParametersConfig["MemoryTap"] != null
                         && AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Left].ParametersCustom["SoftTouch"].Value == 1)
                         result = true;
                     break;
-                case TInstrumentDetectedResults.DeviceOnRight:
+                case TInstrumentDetectedResults.Right:
                     if (AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Right].ParametersConfig["MemoryTap"] != null
                         && AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Right].ParametersCustom["SoftTouch"].Value == 1)
                         result = true;
                     break;
-                case TInstrumentDetectedResults.DeviceOnBoth:
+                case TInstrumentDetectedResults.Both:
                     if ((AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Left].ParametersConfig["MemoryTap"] != null
                         && AppVM.FittingViewModel.Fitting.Instruments[(int)TSide.Left].ParametersCustom["SoftTouch"].Value == 1)
                         ||
@@ -2985,7 +2985,7 @@ namespace ezFIT.Fitting
             string sSenderName = ((Button)sender).Name;
             TSide senderSide = sSenderName.Contains("Left") ? TSide.Left : TSide.Right;
             ToggleMute(senderSide);
-            if ( AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.DeviceOnBoth 
+            if ( AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both 
                 && AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Both )
                 ToggleMute(GetOppositeSide(senderSide));
         }
@@ -3049,8 +3049,8 @@ namespace ezFIT.Fitting
             if (this.DataContext != null)
             {
                 TInstrumentDetectedResults detectedResults = (this.DataContext as TFittingViewModel).Fitting.DetectedResults;
-                slider.VisibilityLeft = detectedResults != TInstrumentDetectedResults.DeviceOnRight ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-                slider.VisibilityRight = detectedResults != TInstrumentDetectedResults.DeviceOnLeft ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                slider.VisibilityLeft = detectedResults != TInstrumentDetectedResults.Right ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                slider.VisibilityRight = detectedResults != TInstrumentDetectedResults.Left ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             }
         }
         /// <summary>
@@ -3126,13 +3126,13 @@ namespace ezFIT.Fitting
                     switch (product.SupportedVCTypes[0])
                     {
                         case TVCMode.None:
-                            fittingModule.Instruments[(int)aSide].Parameters[TParamName._BP_Electroacoustic_VC_Gain_Type].SetParamValueByDisplay(Localization.Resources.rsNone);
+                            fittingModule.Instruments[(int)aSide].Parameters[TParamName.VC_Mode].SetParamValueByDisplay(Localization.Resources.rsNone);
                             break;
                         case TVCMode.Analog:
-                            fittingModule.Instruments[(int)aSide].Parameters[TParamName._BP_Electroacoustic_VC_Gain_Type].SetParamValueByDisplay(Localization.Resources.rsAnalogVolumeControlAbbrev);
+                            fittingModule.Instruments[(int)aSide].Parameters[TParamName.VC_Mode].SetParamValueByDisplay(Localization.Resources.rsAnalogVolumeControlAbbrev);
                             break;
                         case TVCMode.Digital:
-                            fittingModule.Instruments[(int)aSide].Parameters[TParamName._BP_Electroacoustic_VC_Gain_Type].SetParamValueByDisplay(Localization.Resources.rsDigitalVolumeControlAbbrev);
+                            fittingModule.Instruments[(int)aSide].Parameters[TParamName.VC_Mode].SetParamValueByDisplay(Localization.Resources.rsDigitalVolumeControlAbbrev);
                             break;
                     }
             }

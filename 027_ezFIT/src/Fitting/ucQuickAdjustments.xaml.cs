@@ -89,7 +89,7 @@ namespace ezFIT.Fitting {
             // Balance is enabled only on DetectSuccess. Every other result, including values added
             // later, disables it and switches the tooltip to explain why.
             switch (fitting.DetectedResults) {
-                case TInstrumentDetectedResults.DetectSuccess:
+                case TInstrumentDetectedResults.Both:
                     btnBalance.IsEnabled = true;
                     btnBalanceToolTipBodyText.Text = JALTENIX.App.Localization.Resources.rsBalanceDescription;
                     break;

@@ -151,7 +151,7 @@ namespace ezFIT.Patient
                 // each audiogram array is the left ear and 1 the right. Each binding takes as its
                 // Source the audiogram object held at bind time, so the chart stays tied to that
                 // object even if Audiometry later holds a different one.
-                if ((DetResults == TInstrumentDetectedResults.L_and_R) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.L_Only))
+                if ((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Left))
                 {
                     ////Left
                     TAppLog.LogMessage("ucPatientInfo.BindControlToAppVM", String.Format("Left: control={0}, element={1}, BindTo=AudiogramLeft, Path=AppViewModel.Audiometry.Audiogram[0].StimulusUninterpolated.", control.Name, element.Name), "JALTENIX.Log.txt");
@@ -166,7 +166,7 @@ namespace ezFIT.Patient
                     }
                 }
 
-                if ((DetResults == TInstrumentDetectedResults.L_and_R) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.R_Only))
+                if ((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Right))
                 {
                     //Right
                     TAppLog.LogMessage("ucPatientInfo.BindControlToAppVM", String.Format("Right: control={0}, element={1}, BindTo=AudiogramRight, Path=AppViewModel.Audiometry.Audiogram[1].StimulusUninterpolated.", control.Name, element.Name), "JALTENIX.Log.txt");

@@ -663,7 +663,7 @@ namespace ezFIT.Reports
                     // the copy loop above does. For a side that loop skipped, GetParamMemory
                     // returns entries from the lists left by InitializeMemParams or by an earlier
                     // run.
-                    if ((_Instruments[sid].Circuit != null) && (_Instruments[sid].DetectedProductID != TProductID.Unknown))
+                    if ((_Instruments[sid].Circuit != null) && (_Instruments[sid].DetectedProductID != TProductID.prod_Unknown))
                     {
                         // The image values are file names only (fittingchart-side.bmp,
                         // product-side.bmp). Nothing in this method writes those files.
@@ -700,7 +700,7 @@ namespace ezFIT.Reports
 
                         // The product lookup indexes DetectedProductIDs by the instrument's own
                         // EarSide rather than by sid.
-                        if (!(_Fitting.DetectedProductIDs[(int)_Instruments[sid].EarSide] == TProductID.Unknown))
+                        if (!(_Fitting.DetectedProductIDs[(int)_Instruments[sid].EarSide] == TProductID.prod_Unknown))
                         {
                             rd.Instruments[sid].Add("Product", string.Format("{0} ({1} {2})", ((TAppViewModel)this.DataContext).ProductList[_Fitting.DetectedProductIDs[(int)_Instruments[sid].EarSide]].Name, Localized.rsSerialNumberAbbrev, (_Instruments[sid].Circuit != null) ? _Instruments[sid].Circuit.SerialNumber : "00-000000"));
                         }
@@ -725,7 +725,7 @@ namespace ezFIT.Reports
                                 // instrument with parameters has to define both.
                                 rd.Instruments[sid].Add("Style", string.Format("{0}", _Instruments[sid].Parameters[TParamName.StyleID].DisplayValue));
                                 rd.Instruments[sid].Add("StyleMatrix", TTypeTools.GetPowerMatrixFromType(_Instruments[sid].PowerMatrix));
-                                rd.Instruments[sid].Add("EQCount", string.Format("{0}", _Instruments[sid].Parameters[TParamName.SubBands].ParameterItems.Count));
+                                rd.Instruments[sid].Add("EQCount", string.Format("{0}", _Instruments[sid].Parameters[TParamName.EQ].ParameterItems.Count));
 
                                 // Memory numbers in keys are 1-based while GetParamMemory takes
                                 // the 0-based slot, hence m-1. The band index is two digits in
@@ -734,7 +734,7 @@ namespace ezFIT.Reports
                                 // Memory1_EQ03_Freq (its display name).
                                 for (int m = 1; m <= _Instruments[sid].MaxMemories; m++)
                                 {
-                                    for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.SubBands].ParameterItems.Count; i++)
+                                    for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.EQ].ParameterItems.Count; i++)
                                     {
                                         string gain = string.Format("{0}", GetParamMemory((TSide)sid, (ushort)(m-1), string.Format("BEQ{0:00}_gain", i)).DisplayValue);
                                         string freq = string.Format("{0}", GetParamMemory((TSide)sid, (ushort)(m-1), string.Format("BEQ{0:00}_gain", i)).DisplayName);
@@ -744,29 +744,29 @@ namespace ezFIT.Reports
 
                                     // MatrixGain is looked up for every memory without a presence
                                     // check.
-                                    string gainMatrix = GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.MatrixGain).DisplayValue;
+                                    string gainMatrix = GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Matrix_gain).DisplayValue;
                                     rd.Instruments[sid].Add(string.Format("Memory{0}_Gain", m), gainMatrix);
 
                                     // FB_Notch, High_Cut, Low_Cut and LowCut_Slope are written
                                     // only when the instrument has a LowCut parameter, and each
                                     // also needs its own parameter.
-                                    if (!(_Instruments[sid].Parameters[TParamName.LowCut] == null))
+                                    if (!(_Instruments[sid].Parameters[TParamName.Low_Cut] == null))
                                     {
-                                        if (!(_Instruments[sid].Parameters[TParamName.R1] == null))
+                                        if (!(_Instruments[sid].Parameters[TParamName.FB_Notch] == null))
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_FB_Notch", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.R1).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_FB_Notch", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.FB_Notch).DisplayValue);
                                         }
-                                        if (!(_Instruments[sid].Parameters[TParamName.HighCut] == null))
+                                        if (!(_Instruments[sid].Parameters[TParamName.High_Cut] == null))
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_High_Cut", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.HighCut).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_High_Cut", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.High_Cut).DisplayValue);
                                         }
-                                        if (!(_Instruments[sid].Parameters[TParamName.LowCut] == null))
+                                        if (!(_Instruments[sid].Parameters[TParamName.Low_Cut] == null))
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_Low_Cut", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.LowCut).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_Low_Cut", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Low_Cut).DisplayValue);
                                         }
-                                        if (!(_Instruments[sid].Parameters[TParamName.LowCutSlopeIndex] == null))
+                                        if (!(_Instruments[sid].Parameters[TParamName.LowCut_Slope] == null))
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_LowCut_Slope", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.LowCutSlopeIndex).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_LowCut_Slope", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.LowCut_Slope).DisplayValue);
                                         }
                                     }
                                 }
@@ -779,9 +779,9 @@ namespace ezFIT.Reports
                                 // values come from the copied memory.
                                 for (int m = 1; m <= _Instruments[sid].MaxMemories; m++)
                                 {
-                                    if (!(_Instruments[sid].Parameters[TParamName.Ratios] == null))
+                                    if (!(_Instruments[sid].Parameters[TParamName.Ratio] == null))
                                     {
-                                        for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.Ratios].ParameterItems.Count; i++)
+                                        for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.Ratio].ParameterItems.Count; i++)
                                         {
                                             rd.Instruments[sid].Add(string.Format("Memory{0}_CR{1}", m, i), GetParamMemory((TSide)sid, (ushort)(m - 1), string.Format("C{0}_Ratio", i)).DisplayValue);
                                         }
@@ -795,53 +795,53 @@ namespace ezFIT.Reports
                                         }
                                     }
 
-                                    if (!(_Instruments[sid].Parameters[TParamName.PowerOutput] == null))
+                                    if (!(_Instruments[sid].Parameters[TParamName.MPO] == null))
                                     {
                                         // MPO, ExpTK and ExpRatio each have two shapes. With
                                         // channel items there is one entry per channel; otherwise
                                         // a single entry numbered 1 is taken from the parameter
                                         // itself. Either way, Memory1_MPO1 exists whenever
                                         // PowerOutput does.
-                                        if (_Instruments[sid].Parameters[TParamName.PowerOutput].ParameterItems.Count > 0)
+                                        if (_Instruments[sid].Parameters[TParamName.MPO].ParameterItems.Count > 0)
                                         {
-                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.PowerOutput].ParameterItems.Count; i++)
+                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.MPO].ParameterItems.Count; i++)
                                             {
                                                 rd.Instruments[sid].Add(string.Format("Memory{0}_MPO{1}", m, i), GetParamMemory((TSide)sid, (ushort)(m - 1), string.Format("C{0}_MPO", i)).DisplayValue + " " + _Instruments[sid].Parameters[string.Format("C{0}_MPO", i)].Units);
                                             }
                                         }
                                         else
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_MPO1", m), GetParamMemory((TSide)sid, (ushort)(m-1), TParamName.PowerOutput).DisplayValue + " " + _Instruments[sid].Parameters[TParamName.PowerOutput].Units);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_MPO1", m), GetParamMemory((TSide)sid, (ushort)(m-1), TParamName.MPO).DisplayValue + " " + _Instruments[sid].Parameters[TParamName.MPO].Units);
                                         }
                                     }
 
-                                    if (!(_Instruments[sid].Parameters[TParamName.ExpansionThresholds] == null))
+                                    if (!(_Instruments[sid].Parameters[TParamName.ExpTK] == null))
                                     {
-                                        if (_Instruments[sid].Parameters[TParamName.ExpansionThresholds].ParameterItems.Count > 0)
+                                        if (_Instruments[sid].Parameters[TParamName.ExpTK].ParameterItems.Count > 0)
                                         {
-                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.ExpansionThresholds].ParameterItems.Count; i++)
+                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.ExpTK].ParameterItems.Count; i++)
                                             {
                                                 rd.Instruments[sid].Add(string.Format("Memory{0}_ExpTK{1}", m, i), GetParamMemory((TSide)sid, (ushort)(m - 1), string.Format("C{0}_ExpTK", i)).DisplayValue + " " + _Instruments[sid].Parameters[string.Format("C{0}_ExpTK", i)].Units);
                                             }
                                         }
                                         else
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_ExpTK1", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.ExpansionThresholds).DisplayValue + " " + _Instruments[sid].Parameters[TParamName.ExpansionThresholds].Units);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_ExpTK1", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.ExpTK).DisplayValue + " " + _Instruments[sid].Parameters[TParamName.ExpTK].Units);
                                         }
                                     }
 
-                                    if (!(_Instruments[sid].Parameters[TParamName.ExpansionRatios] == null))
+                                    if (!(_Instruments[sid].Parameters[TParamName.ExpRatio] == null))
                                     {
-                                        if (_Instruments[sid].Parameters[TParamName.ExpansionRatios].ParameterItems.Count > 0)
+                                        if (_Instruments[sid].Parameters[TParamName.ExpRatio].ParameterItems.Count > 0)
                                         {
-                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.ExpansionRatios].ParameterItems.Count; i++)
+                                            for (int i = 1; i <= _Instruments[sid].Parameters[TParamName.ExpRatio].ParameterItems.Count; i++)
                                             {
                                                 rd.Instruments[sid].Add(string.Format("Memory{0}_ExpRatio{1}", m, i), GetParamMemory((TSide)sid, (ushort)(m - 1), string.Format("C{0}_ExpRatio", i)).DisplayValue);
                                             }
                                         }
                                         else
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_ExpRatio1", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.ExpansionRatios).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_ExpRatio1", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.ExpRatio).DisplayValue);
                                         }
                                     }
 
@@ -858,24 +858,24 @@ namespace ezFIT.Reports
                                 // per memory.
                                 for (int m = 1; m <= _Instruments[sid].MaxMemories; m++)
                                 {
-                                    rd.Instruments[sid].Add(string.Format("Memory{0}_Input", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Input).DisplayValue);
+                                    rd.Instruments[sid].Add(string.Format("Memory{0}_Input", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Input_mux).DisplayValue);
                                 }
 
                                 // The block is entered when either feedback cancellation or noise
                                 // reduction is visible. Inside, each one is written whenever
                                 // present, visible or not.
-                                if ((_Instruments[sid].Parameters[TParamName.FeedbackCancellation] != null && _Instruments[sid].Parameters[TParamName.FeedbackCancellation].IsVisible) ||
-                                    (_Instruments[sid].Parameters[TParamName.NoiseReduction] != null && _Instruments[sid].Parameters[TParamName.NoiseReduction].IsVisible))
+                                if ((_Instruments[sid].Parameters[TParamName.FBC_Enable] != null && _Instruments[sid].Parameters[TParamName.FBC_Enable].IsVisible) ||
+                                    (_Instruments[sid].Parameters[TParamName.Noise_Reduction] != null && _Instruments[sid].Parameters[TParamName.Noise_Reduction].IsVisible))
                                 {
                                     for (int m = 1; m <= _Instruments[sid].MaxMemories; m++)
                                     {
-                                        if (_Instruments[sid].Parameters[TParamName.FeedbackCancellation] != null)
+                                        if (_Instruments[sid].Parameters[TParamName.FBC_Enable] != null)
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_FeedbackCancellation", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.FeedbackCancellation).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_FeedbackCancellation", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.FBC_Enable).DisplayValue);
                                         }
-                                        if (_Instruments[sid].Parameters[TParamName.NoiseReduction] != null)
+                                        if (_Instruments[sid].Parameters[TParamName.Noise_Reduction] != null)
                                         {
-                                            rd.Instruments[sid].Add(string.Format("Memory{0}_NoiseReduction", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.NoiseReduction).DisplayValue);
+                                            rd.Instruments[sid].Add(string.Format("Memory{0}_NoiseReduction", m), GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Noise_Reduction).DisplayValue);
                                         }
 
                                         // This default text stays unless the instrument has an
@@ -884,12 +884,12 @@ namespace ezFIT.Reports
                                         // GetAdaptiveDirectionality and a key written.
                                         string ad_dir = Localized.rsMicrophoneAbbrev;
 
-                                        if (_Instruments[sid].Parameters[TParamName.AdaptiveDirectionality] != null)
+                                        if (_Instruments[sid].Parameters[TParamName.AdaptiveDir] != null)
                                         {
-                                            ad_dir = GetAdaptiveDirectionality(GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Input));
+                                            ad_dir = GetAdaptiveDirectionality(GetParamMemory((TSide)sid, (ushort)(m - 1), TParamName.Input_mux));
                                         }
 
-                                        if (_Instruments[sid].Parameters[TParamName.AdaptiveDirectionality] != null)
+                                        if (_Instruments[sid].Parameters[TParamName.AdaptiveDir] != null)
                                         {
                                             rd.Instruments[sid].Add(string.Format("Memory{0}_AdaptiveDir", m), ad_dir);
                                         }
@@ -951,41 +951,41 @@ namespace ezFIT.Reports
                                 // Indicator entries need both tone frequency and level. The
                                 // memory-button and battery-warning entries are only reached
                                 // inside that condition.
-                                if ((_Instruments[sid].Parameters[TParamName.Indication_Freq] != null)
-                                    && (_Instruments[sid].Parameters[TParamName.Indication_Level] != null))
+                                if ((_Instruments[sid].Parameters[TParamName.Tone_Frequency] != null)
+                                    && (_Instruments[sid].Parameters[TParamName.Tone_Level] != null))
                                 {
-                                    if (_Instruments[sid].Parameters[TParamName.Indication_Freq] != null)
+                                    if (_Instruments[sid].Parameters[TParamName.Tone_Frequency] != null)
                                     {
-                                        rd.Instruments[sid].Add("Indicators_Freq", _Instruments[sid].Parameters[TParamName.Indication_Freq].DisplayValue + " " + _Instruments[sid].Parameters[TParamName.Indication_Freq].Units);
+                                        rd.Instruments[sid].Add("Indicators_Freq", _Instruments[sid].Parameters[TParamName.Tone_Frequency].DisplayValue + " " + _Instruments[sid].Parameters[TParamName.Tone_Frequency].Units);
                                     }
-                                    if (_Instruments[sid].Parameters[TParamName.Indication_Level] != null)
+                                    if (_Instruments[sid].Parameters[TParamName.Tone_Level] != null)
                                     {
-                                        rd.Instruments[sid].Add("Indicators_Level", _Instruments[sid].Parameters[TParamName.Indication_Level].DisplayValue + " " + _Instruments[sid].Parameters[TParamName.Indication_Level].Units);
+                                        rd.Instruments[sid].Add("Indicators_Level", _Instruments[sid].Parameters[TParamName.Tone_Level].DisplayValue + " " + _Instruments[sid].Parameters[TParamName.Tone_Level].Units);
                                     }
-                                    if (_Instruments[sid].Parameters[TParamName.PushButtonOperation] != null)
+                                    if (_Instruments[sid].Parameters[TParamName.Switch_Tone] != null)
                                     {
-                                        rd.Instruments[sid].Add("Indicators_MemoryButton", _Instruments[sid].Parameters[TParamName.PushButtonOperation].DisplayValue);
+                                        rd.Instruments[sid].Add("Indicators_MemoryButton", _Instruments[sid].Parameters[TParamName.Switch_Tone].DisplayValue);
                                     }
-                                    if (_Instruments[sid].Parameters[TParamName.BatteryWarning] != null)
+                                    if (_Instruments[sid].Parameters[TParamName.Low_Batt_Warning] != null)
                                     {
-                                        rd.Instruments[sid].Add("Indicators_LowBatteryWarning", _Instruments[sid].Parameters[TParamName.BatteryWarning].DisplayValue);
+                                        rd.Instruments[sid].Add("Indicators_LowBatteryWarning", _Instruments[sid].Parameters[TParamName.Low_Batt_Warning].DisplayValue);
                                     }
                                 }
 
                                 // ExtVC presence also decides whether MemorySwitch is read, and
                                 // MemorySwitch itself is not null-checked.
-                                if (_Instruments[sid].Parameters[TParamName.ExtVC] != null)
+                                if (_Instruments[sid].Parameters[TParamName.ExternalVC] != null)
                                 {
-                                    rd.Instruments[sid].Add("ManualControls_ExternalVC", _Instruments[sid].Parameters[TParamName.ExtVC].DisplayValue);
-                                    rd.Instruments[sid].Add("ManualControls_MemoryAccessType", _Instruments[sid].Parameters[TParamName.MemorySwitch].DisplayValue);
+                                    rd.Instruments[sid].Add("ManualControls_ExternalVC", _Instruments[sid].Parameters[TParamName.ExternalVC].DisplayValue);
+                                    rd.Instruments[sid].Add("ManualControls_MemoryAccessType", _Instruments[sid].Parameters[TParamName.MemoryAccessType].DisplayValue);
                                 }
 
                                 // Tap is reported only while SoftTouch's value is 1.
-                                if ((_Instruments[sid].Parameters[TParamName.Tap] != null) && (_Instruments[sid].Parameters[TParamName.SoftTouch].Value == 1))
+                                if ((_Instruments[sid].Parameters[TParamName.MemoryTap] != null) && (_Instruments[sid].Parameters[TParamName.SoftTouch].Value == 1))
                                 {
-                                    if (_Instruments[sid].Parameters[TParamName.Tap] != null)
+                                    if (_Instruments[sid].Parameters[TParamName.MemoryTap] != null)
                                     {
-                                        rd.Instruments[sid].Add("SoftTouch_MemoryTap", _Instruments[sid].Parameters[TParamName.Tap].DisplayValue);
+                                        rd.Instruments[sid].Add("SoftTouch_MemoryTap", _Instruments[sid].Parameters[TParamName.MemoryTap].DisplayValue);
                                     }
                                 }
 
@@ -995,10 +995,10 @@ namespace ezFIT.Reports
                                 if (_Instruments[sid].Parameters[TParamName.VCSync] != null)
                                 {
                                     rd.Instruments[sid].Add("Wireless_VCSync", _Instruments[sid].Parameters[TParamName.VCSync].DisplayValue);
-                                    rd.Instruments[sid].Add("Wireless_DeviceSideID", _Instruments[sid].Parameters[TParamName.WirelessGroupID].DisplayValue);
-                                    rd.Instruments[sid].Add("Wireless_LowPowerDelay", _Instruments[sid].Parameters[TParamName.WirelessLowPowerDelay].DisplayValue);
-                                    rd.Instruments[sid].Add("Wireless_RemoteControl_VendorID", _Instruments[sid].Parameters[TParamName.RemoteControlVendorID].DisplayValue);
-                                    rd.Instruments[sid].Add("Wireless_RemoteControl_NetworkID", _Instruments[sid].Parameters[TParamName.RemoteControlNetworkID].DisplayValue);
+                                    rd.Instruments[sid].Add("Wireless_DeviceSideID", _Instruments[sid].Parameters[TParamName.DeviceSideID].DisplayValue);
+                                    rd.Instruments[sid].Add("Wireless_LowPowerDelay", _Instruments[sid].Parameters[TParamName.LowPowerDelay].DisplayValue);
+                                    rd.Instruments[sid].Add("Wireless_RemoteControl_VendorID", _Instruments[sid].Parameters[TParamName.RemoteControl_VendorID].DisplayValue);
+                                    rd.Instruments[sid].Add("Wireless_RemoteControl_NetworkID", _Instruments[sid].Parameters[TParamName.RemoteControl_NetworkID].DisplayValue);
                                 }
                             }
                         }
@@ -1578,7 +1578,7 @@ namespace ezFIT.Reports
             List<String> data;
             // The product name comes from ProductList, keyed by the detected product ID for this
             // ear. An unknown ID shows the N/A text but still shows the serial number.
-            if (aFitting.DetectedProductIDs[(int)AnInstrument.EarSide] != TProductID.Unknown)
+            if (aFitting.DetectedProductIDs[(int)AnInstrument.EarSide] != TProductID.prod_Unknown)
             {
                 data = new List<string>() { Localized.rsProduct, string.Format("{0} ({1} {2})", ((TAppViewModel)this.DataContext).ProductList[aFitting.DetectedProductIDs[(int)AnInstrument.EarSide]].Name, Localized.rsSerialNumberAbbrev, AnInstrument.Circuit.SerialNumber) };
             }
@@ -1598,7 +1598,7 @@ namespace ezFIT.Reports
                 data = new List<string>() { Localized.rsStyle, string.Format("{0}", AnInstrument.ParametersCustom["StyleID"].DisplayValue) };
                 GenTableDataRow(tableInstrumentSettings, data);
                 // The style-matrix row is left out when no power matrix is set.
-                if (AnInstrument.PowerMatrix != TPowerMatrix.None)
+                if (AnInstrument.PowerMatrix != TPowerMatrix.TPowerMatrixNone)
                 {
                     data = new List<string>() { Localized.rsStyleMatrix, string.Format("{0}", AnInstrument.PowerMatrix) };
                     GenTableDataRow(tableInstrumentSettings, data);
@@ -1622,13 +1622,13 @@ namespace ezFIT.Reports
             List<String> data;
             // One label column, one per EQ band, and one for overall gain, so 8 bands give 10
             // columns.
-            int totalCols = AnInstrument.Parameters[TParamName.SubBands].ParameterItems.Count + 2;
+            int totalCols = AnInstrument.Parameters[TParamName.EQ].ParameterItems.Count + 2;
             GenTableColumns(tableEQMemories, totalCols, (int)AnInstrument.EarSide);
 
             GenTableTitleRow(tableEQMemories, totalCols, Localized.rsEqualizers);
 
             List<String> headers = new List<string>() { string.Format("{0} Hz", Localized.rsFrequencyAbbrev) };
-            for (int i = 1; i <= AnInstrument.Parameters[TParamName.SubBands].ParameterItems.Count; i++)
+            for (int i = 1; i <= AnInstrument.Parameters[TParamName.EQ].ParameterItems.Count; i++)
             {
                 // Band frequency labels are taken from memory slot 1's parameters and used over
                 // all memory rows.
@@ -1647,12 +1647,12 @@ namespace ezFIT.Reports
 
                     data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, sense + 1) };
 
-                    for (int i = 1; i <= AnInstrument.Parameters[TParamName.SubBands].ParameterItems.Count; i++)
+                    for (int i = 1; i <= AnInstrument.Parameters[TParamName.EQ].ParameterItems.Count; i++)
                     {
                         data.Add(string.Format("{0}", GetParamMemory(aSide, sense, string.Format("BEQ{0:00}_gain", i)).DisplayValue));
                     }
 
-                    data.Add(string.Format("{0}", GetParamMemory(aSide, sense, TParamName.MatrixGain).DisplayValue));
+                    data.Add(string.Format("{0}", GetParamMemory(aSide, sense, TParamName.Matrix_gain).DisplayValue));
 
                     GenTableDataRow(tableEQMemories, data);
                 }
@@ -1672,7 +1672,7 @@ namespace ezFIT.Reports
             {
                 // Without a LowCut parameter, the table comes back with no columns or rows, and it
                 // is still added to the section.
-                if(AnInstrument.ParametersMemory[TParamName.LowCut] != null)
+                if(AnInstrument.ParametersMemory[TParamName.Low_Cut] != null)
                 {
                     FormatTable(tableFreqCutOff);
 
@@ -1684,23 +1684,23 @@ namespace ezFIT.Reports
                     TSide aSide = AnInstrument.EarSide;
                     // High cut is listed before low cut. Each is a label row followed by one row
                     // per memory with the value and its units.
-                    if(AnInstrument.ParametersMemory[TParamName.HighCut] != null)
+                    if(AnInstrument.ParametersMemory[TParamName.High_Cut] != null)
                     {
                         data = new List<string>() { string.Format("{0} ({1})", Localized.rsFeedbackControl, Localized.rsHighCut), string.Empty };
                         GenTableDataRow(tableFreqCutOff, data);
                         for (ushort sense = 0; sense < AnInstrument.MaxMemories; sense++)
                         {
-                            data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, sense + 1), string.Format("{0} {1}", GetParamMemory(aSide, sense, TParamName.HighCut).DisplayValue, AnInstrument.ParametersMemory[TParamName.HighCut].Units) };
+                            data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, sense + 1), string.Format("{0} {1}", GetParamMemory(aSide, sense, TParamName.High_Cut).DisplayValue, AnInstrument.ParametersMemory[TParamName.High_Cut].Units) };
                             GenTableDataRow(tableFreqCutOff, data);
                         }
                     }
-                    if (AnInstrument.ParametersMemory[TParamName.LowCut] != null)
+                    if (AnInstrument.ParametersMemory[TParamName.Low_Cut] != null)
                     {
                         data = new List<string>() { string.Format("{0} {1}", Localized.rsOcclusionControl, Localized.rsLowCut), string.Empty };
                         GenTableDataRow(tableFreqCutOff, data);
                         for (ushort sense = 0; sense < AnInstrument.MaxMemories; sense++)
                         {
-                            data = new List<string>() { string.Format("{0} ({1})", Localized.rsMemoryAbbrev, sense + 1), string.Format("{0} {1}", GetParamMemory(aSide, sense, TParamName.LowCut).DisplayValue, AnInstrument.ParametersMemory[TParamName.LowCut].Units) };
+                            data = new List<string>() { string.Format("{0} ({1})", Localized.rsMemoryAbbrev, sense + 1), string.Format("{0} {1}", GetParamMemory(aSide, sense, TParamName.Low_Cut).DisplayValue, AnInstrument.ParametersMemory[TParamName.Low_Cut].Units) };
                             GenTableDataRow(tableFreqCutOff, data);
                         }
                     }
@@ -1722,13 +1722,13 @@ namespace ezFIT.Reports
             List<String> data;
             // At least 8 channel columns plus the label column: 4 ratio channels give 9 columns,
             // 12 give 13.
-            int totalCols = ((AnInstrument.Parameters[TParamName.Ratios].ParameterItems.Count > 8) ? (AnInstrument.Parameters[TParamName.Ratios].ParameterItems.Count) : 8)+1;
+            int totalCols = ((AnInstrument.Parameters[TParamName.Ratio].ParameterItems.Count > 8) ? (AnInstrument.Parameters[TParamName.Ratio].ParameterItems.Count) : 8)+1;
             GenTableColumns(tableDRC, totalCols, (int)AnInstrument.EarSide);
 
             GenTableTitleRow(tableDRC, totalCols, Localized.rsCompression);
 
             List<String> headers = new List<string>() { Localized.rsChannel };
-            for (int i = 1; i <= AnInstrument.ParametersMemory[TParamName.Ratios].ParameterItems.Count; i++)
+            for (int i = 1; i <= AnInstrument.ParametersMemory[TParamName.Ratio].ParameterItems.Count; i++)
             {
                 headers.Add(string.Format("{0}", i));
             }
@@ -1750,7 +1750,7 @@ namespace ezFIT.Reports
                         GetParamValues(AnInstrument, 
                             string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), 
                             "Ratio", 
-                            AnInstrument.ParametersMemory[TParamName.Ratios].ParameterItems.Count, 
+                            AnInstrument.ParametersMemory[TParamName.Ratio].ParameterItems.Count, 
                             i);
                     GenTableDataRow(tableDRC, data);
                 }
@@ -1776,7 +1776,7 @@ namespace ezFIT.Reports
                         GetParamValues(AnInstrument,
                             string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)),
                             "MPO",
-                            AnInstrument.ParametersMemory[TParamName.PowerOutput].ParameterItems.Count,
+                            AnInstrument.ParametersMemory[TParamName.MPO].ParameterItems.Count,
                             i);
                     GenTableDataRow(tableDRC, data);
                 }
@@ -1852,7 +1852,7 @@ namespace ezFIT.Reports
 
                 for (ushort i = 0; i < AnInstrument.MaxMemories; i++)
                 {
-                    data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0} {1}", GetParamMemory(AnInstrument.EarSide, i, TParamName.Input).DisplayValue, AnInstrument.ParametersMemory[TParamName.Input].Units) };
+                    data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0} {1}", GetParamMemory(AnInstrument.EarSide, i, TParamName.Input_mux).DisplayValue, AnInstrument.ParametersMemory[TParamName.Input_mux].Units) };
                     GenTableDataRow(tableMicInputs, data);
                 }
             }
@@ -1877,32 +1877,32 @@ namespace ezFIT.Reports
 
             if (AnInstrument.ParametersMemory != null)
             {
-                if (AnInstrument.ParametersMemory[TParamName.FeedbackCancellation] != null || AnInstrument.ParametersMemory[TParamName.NoiseReduction] != null)
+                if (AnInstrument.ParametersMemory[TParamName.FBC_Enable] != null || AnInstrument.ParametersMemory[TParamName.Noise_Reduction] != null)
                 {
-                    if (AnInstrument.ParametersMemory[TParamName.FeedbackCancellation].IsVisible || AnInstrument.ParametersMemory[TParamName.NoiseReduction].IsVisible)
+                    if (AnInstrument.ParametersMemory[TParamName.FBC_Enable].IsVisible || AnInstrument.ParametersMemory[TParamName.Noise_Reduction].IsVisible)
                     {
-                        if (AnInstrument.ParametersMemory[TParamName.FeedbackCancellation] != null)
+                        if (AnInstrument.ParametersMemory[TParamName.FBC_Enable] != null)
                         {
-                            if (AnInstrument.ParametersMemory[TParamName.FeedbackCancellation].IsVisible)
+                            if (AnInstrument.ParametersMemory[TParamName.FBC_Enable].IsVisible)
                             {
                                 data = new List<string>() { Localized.rsFeedbackCancellation, string.Empty };
                                 GenTableDataRow(tableAdaptive, data);
                                 for (ushort i = 0; i < AnInstrument.MaxMemories; i++)
                                 {
-                                    data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0}", GetParamMemory(AnInstrument.EarSide, i, TParamName.FeedbackCancellation).DisplayValue) };
+                                    data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0}", GetParamMemory(AnInstrument.EarSide, i, TParamName.FBC_Enable).DisplayValue) };
                                     GenTableDataRow(tableAdaptive, data);
                                 }
                             }
                         }
                         // Noise reduction rows show whenever the parameter exists, while feedback
                         // cancellation rows also need it to be visible.
-                        if (AnInstrument.ParametersMemory[TParamName.NoiseReduction] != null)
+                        if (AnInstrument.ParametersMemory[TParamName.Noise_Reduction] != null)
                         {
                             data = new List<string>() { Localized.rsNoiseReduction, string.Empty };
                             GenTableDataRow(tableAdaptive, data);
                             for (ushort i = 0; i < AnInstrument.MaxMemories; i++)
                             {
-                                data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0}", GetParamMemory(AnInstrument.EarSide, i, TParamName.NoiseReduction).DisplayValue) };
+                                data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), string.Format("{0}", GetParamMemory(AnInstrument.EarSide, i, TParamName.Noise_Reduction).DisplayValue) };
                                 GenTableDataRow(tableAdaptive, data);
                             }
                         }
@@ -1910,9 +1910,9 @@ namespace ezFIT.Reports
                         // Adaptive directionality rows depend on the custom parameter being
                         // visible. The sensitivity comes from ParametersConfig and is shown once,
                         // before the per-memory rows.
-                        if (AnInstrument.ParametersCustom[TParamName.AdaptiveDirectionality] != null)
+                        if (AnInstrument.ParametersCustom[TParamName.AdaptiveDir] != null)
                         {
-                            if (AnInstrument.ParametersCustom[TParamName.AdaptiveDirectionality].IsVisible)
+                            if (AnInstrument.ParametersCustom[TParamName.AdaptiveDir].IsVisible)
                             {
                                 if (AnInstrument.ParametersConfig[TParamName.AD_Sens] != null)
                                 {
@@ -1928,9 +1928,9 @@ namespace ezFIT.Reports
                                     // Input setting, not from a separate directionality value.
                                     string ad_dir = Localized.rsMicrophoneAbbrev;
 
-                                    if (AnInstrument.Parameters[TParamName.AdaptiveDirectionality] != null)
+                                    if (AnInstrument.Parameters[TParamName.AdaptiveDir] != null)
                                     {
-                                        ad_dir = GetAdaptiveDirectionality(GetParamMemory(AnInstrument.EarSide, i, TParamName.Input));
+                                        ad_dir = GetAdaptiveDirectionality(GetParamMemory(AnInstrument.EarSide, i, TParamName.Input_mux));
                                     }
                                     data = new List<string>() { string.Format("{0} {1}", Localized.rsMemoryAbbrev, (i + 1)), ad_dir };
                                     GenTableDataRow(tableAdaptive, data);
@@ -2182,13 +2182,13 @@ namespace ezFIT.Reports
                 GenTableColumns(tableWireless, totalCols, (int)AnInstrument.EarSide);
 
                 GenTableTitleRow(tableWireless, totalCols, Localized.rsWireless);
-                data = new List<string>() { Localized.rsSide, AnInstrument.Parameters[TParamName.WirelessGroupID].DisplayValue };
+                data = new List<string>() { Localized.rsSide, AnInstrument.Parameters[TParamName.DeviceSideID].DisplayValue };
                 GenTableDataRow(tableWireless, data);
-                data = new List<string>() { Localized.rsNoAudioTimeout, AnInstrument.Parameters[TParamName.WirelessLowPowerDelay].DisplayValue };
+                data = new List<string>() { Localized.rsNoAudioTimeout, AnInstrument.Parameters[TParamName.LowPowerDelay].DisplayValue };
                 GenTableDataRow(tableWireless, data);
-                data = new List<string>() { Localized.rsVendorID, AnInstrument.Parameters[TParamName.RemoteControlVendorID].DisplayValue };
+                data = new List<string>() { Localized.rsVendorID, AnInstrument.Parameters[TParamName.RemoteControl_VendorID].DisplayValue };
                 GenTableDataRow(tableWireless, data);
-                data = new List<string>() { Localized.rsSerialID, AnInstrument.Parameters[TParamName.RemoteControlNetworkID].DisplayValue };
+                data = new List<string>() { Localized.rsSerialID, AnInstrument.Parameters[TParamName.RemoteControl_NetworkID].DisplayValue };
                 GenTableDataRow(tableWireless, data);
             }
             return tableWireless;

@@ -209,7 +209,7 @@ namespace ezFIT.Tools
             // linked only for LeftOnly, RightOnly or Both. Any other detection value links
             // nothing, and the controls keep whatever they had.
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // An empty ParamProperty makes the path end at the indexed parameter followed by a
                 // dot. The path is meant to hand the whole parameter object to the control's
@@ -224,7 +224,7 @@ namespace ezFIT.Tools
                 // branch.
                 element.Label = ((TFittingViewModel)aDataContext).Fitting.InstrumentLeft.ParametersMemory[ParamName].DisplayName;
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 element.prgbarEQRight.SetBinding(ProgressBar.DataContextProperty, b02);
@@ -237,12 +237,12 @@ namespace ezFIT.Tools
             ucBinauralSlider element, String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0);
                 element.sliderLeft.SetBinding(Slider.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 element.sliderRight.SetBinding(Slider.DataContextProperty, b02);
@@ -253,12 +253,12 @@ namespace ezFIT.Tools
             ucBinauralComboBox element, String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0);
                 element.cbxLeft.SetBinding(ComboBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 element.cbxRight.SetBinding(ComboBox.DataContextProperty, b02);
@@ -270,12 +270,12 @@ namespace ezFIT.Tools
         BindingMode aBindingMode = BindingMode.OneWay)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, aBindingMode);
                 element.lstLeft.SetBinding(ListBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, aBindingMode);
                 element.lstRight.SetBinding(ListBox.DataContextProperty, b02);
@@ -292,7 +292,7 @@ namespace ezFIT.Tools
             // ParamName is cleared because the text boxes here show local simulation data rather
             // than an instrument parameter.
             element.ParamName = "";
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // Simulation data is linked only for the detected sides. An undetected side's list
                 // of data is ignored.
@@ -301,7 +301,7 @@ namespace ezFIT.Tools
                 bindingLeft.Source = dataLeft;
                 element.txtLeft.SetBinding(TextBox.DataContextProperty, bindingLeft);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding bindingRight = new Binding();
                 bindingRight.Mode = BindingMode.OneWay;
@@ -315,14 +315,14 @@ namespace ezFIT.Tools
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
             element.DataContext = aDataContext;
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding bindingLeft = new Binding();
                 bindingLeft.Mode = BindingMode.OneWay;
                 bindingLeft.Source = dataLeft;
                 element.lstLeft.SetBinding(ListBox.DataContextProperty, bindingLeft);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding bindingRight = new Binding();
                 bindingRight.Mode = BindingMode.OneWay;
@@ -339,14 +339,14 @@ namespace ezFIT.Tools
             // model.
             element.DataContext = aDataContext;
             element.ParamName = ParamName;
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // This is OneWay even though the helper defaults to TwoWay. Changes from the
                 // spinner don't go back through this DataContext binding.
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, BindingMode.OneWay);
                 element.txtLeft.SetBinding(TextBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, BindingMode.OneWay);
                 element.txtRight.SetBinding(TextBox.DataContextProperty, b02);
@@ -358,12 +358,12 @@ namespace ezFIT.Tools
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
             element.DataContext = aDataContext;
             element.ParamName = ParamName;
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, BindingMode.OneWay);
                 element.cbxLeft.SetBinding(ComboBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, BindingMode.OneWay);
                 element.cbxRight.SetBinding(ComboBox.DataContextProperty, b02);
@@ -374,13 +374,13 @@ namespace ezFIT.Tools
             ucBinauralIPadSwitch element, String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // Side isn't passed, so it takes the default 0, the left instrument.
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "");
                 element.chkSwitchLeft.chkboxMain.SetBinding(CheckBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 element.chkSwitchRight.chkboxMain.SetBinding(CheckBox.DataContextProperty, b02);
@@ -392,12 +392,12 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "");
                 elementLeft.chkboxMain.SetBinding(CheckBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 elementRight.chkboxMain.SetBinding(CheckBox.DataContextProperty, b02);
@@ -409,7 +409,7 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // "Value" binds straight to Text, so the parameter's value is converted to a
                 // string for display. With the TwoWay default, edits are written back when the
@@ -417,7 +417,7 @@ namespace ezFIT.Tools
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "Value", 0);
                 elementLeft.SetBinding(TextBox.TextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "Value", 1);
                 elementRight.SetBinding(TextBox.TextProperty, b02);
@@ -434,7 +434,7 @@ namespace ezFIT.Tools
                 TFittingViewModel aFittingViewModel = (TFittingViewModel)aDataContext;
                 TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aFittingViewModel).Fitting.DetectedResults);
                 THearingInstrument[] HearingInstruments = ((TFittingViewModel)aFittingViewModel).Fitting.Instruments;
-                if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     // The binding is skipped while the instrument has no memory parameters, so the
                     // path isn't resolved against a missing collection. HearingInstruments must
@@ -445,7 +445,7 @@ namespace ezFIT.Tools
                         element.txtLeft.SetBinding(TextBlock.TextProperty, b01);
                     }
                 }
-                if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     if (HearingInstruments[1].ParametersMemory != null)
                     {
@@ -463,7 +463,7 @@ namespace ezFIT.Tools
             {
                 TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
                 THearingInstrument[] HearingInstruments = ((TFittingViewModel)aDataContext).Fitting.Instruments;
-                if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     if (HearingInstruments[0].ParametersMemory != null)
                     {
@@ -471,7 +471,7 @@ namespace ezFIT.Tools
                         element.txtLeft.SetBinding(TextBox.TextProperty, b01);
                     }
                 }
-                if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     if (HearingInstruments[1].ParametersMemory != null)
                     {
@@ -487,7 +487,7 @@ namespace ezFIT.Tools
             String PropertyName)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // The literal 0 also converts implicitly to the TParamType enum, but the exact int
                 // match wins, so this picks the (name, side, mode) overload. The path is then
@@ -498,7 +498,7 @@ namespace ezFIT.Tools
                 // TwoWay, toggling writes the new state to the instrument.
                 elementLeft.chkboxMain.SetBinding(CheckBox.IsCheckedProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(PropertyName, 1);
                 elementRight.chkboxMain.SetBinding(CheckBox.IsCheckedProperty, b02);
@@ -509,12 +509,12 @@ namespace ezFIT.Tools
             ucBinauralIPadSwitch element, String PropertyName)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(PropertyName, 0);
                 element.chkSwitchLeft.chkboxMain.SetBinding(CheckBox.IsCheckedProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(PropertyName, 1);
                 element.chkSwitchRight.chkboxMain.SetBinding(CheckBox.IsCheckedProperty, b02);
@@ -525,14 +525,14 @@ namespace ezFIT.Tools
             TextBlock elementLeft, TextBlock elementRight, String ParamName)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // OneWay is given explicitly. TextBlock.Text is display-only, so there is nothing
                 // to push back.
                 Binding b01 = GetInstrumentParamBinding(ParamName, 0, BindingMode.OneWay);
                 elementLeft.SetBinding(TextBlock.TextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, 1, BindingMode.OneWay);
                 elementRight.SetBinding(TextBlock.TextProperty, b02);
@@ -543,12 +543,12 @@ namespace ezFIT.Tools
             TextBox elementLeft, TextBox elementRight, String ParamName)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, 0);
                 elementLeft.SetBinding(TextBox.TextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, 1);
                 elementRight.SetBinding(TextBox.TextProperty, b02);
@@ -559,12 +559,12 @@ namespace ezFIT.Tools
             CheckBox elementLeft, CheckBox elementRight, String ParamName)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, 0);
                 elementLeft.SetBinding(CheckBox.IsCheckedProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, 1);
                 elementRight.SetBinding(CheckBox.IsCheckedProperty, b02);
@@ -580,7 +580,7 @@ namespace ezFIT.Tools
                 TFittingViewModel aFittingViewModel = (TFittingViewModel)aDataContext;
                 TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aFittingViewModel).Fitting.DetectedResults);
                 THearingInstrument[] HearingInstruments = ((TFittingViewModel)aFittingViewModel).Fitting.Instruments;
-                if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     if (HearingInstruments[0].ParametersMemory != null)
                     {
@@ -590,7 +590,7 @@ namespace ezFIT.Tools
                         elementLeft.SetBinding(TextBlock.TextProperty, b01);
                     }
                 }
-                if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+                if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
                 {
                     if (HearingInstruments[1].ParametersMemory != null)
                     {
@@ -606,14 +606,14 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 // Combo boxes and list boxes receive the parameter object OneWay. Their own
                 // selection bindings, set elsewhere, decide what gets written.
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, BindingMode.OneWay);
                 elementLeft.SetBinding(ComboBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, BindingMode.OneWay);
                 elementRight.SetBinding(ComboBox.DataContextProperty, b02);
@@ -625,14 +625,14 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, BindingMode.OneWay);
                 // ComboBox.DataContextProperty is the same FrameworkElement.DataContextProperty,
                 // so it applies to a ToggleButton just as well.
                 elementLeft.SetBinding(ComboBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, BindingMode.OneWay);
                 elementRight.SetBinding(ComboBox.DataContextProperty, b02);
@@ -644,12 +644,12 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0);
                 elementLeft.SetBinding(CheckBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 elementRight.SetBinding(CheckBox.DataContextProperty, b02);
@@ -663,7 +663,7 @@ namespace ezFIT.Tools
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
             THearingInstrument[] HearingInstruments = ((TFittingViewModel)aDataContext).Fitting.Instruments;
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0);
                 elementLeft.SetBinding(Slider.DataContextProperty, b01);
@@ -672,7 +672,7 @@ namespace ezFIT.Tools
                 if (lblLeft != null)
                     lblLeft.SetBinding(TextBlock.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 elementRight.SetBinding(Slider.DataContextProperty, b02);
@@ -687,12 +687,12 @@ namespace ezFIT.Tools
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
             // HearingInstruments is read here but not needed for the bindings.
             THearingInstrument[] HearingInstruments = ((TFittingViewModel)aDataContext).Fitting.Instruments;
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0);
                 element.sliderLeft.SetBinding(Slider.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1);
                 element.sliderRight.SetBinding(Slider.DataContextProperty, b02);
@@ -704,12 +704,12 @@ namespace ezFIT.Tools
             String ParamName, TParamType ParamType = TParamType.Memory)
         {
             TInstrumentDetectedResults DetectedResults = (TInstrumentDetectedResults)(((TFittingViewModel)aDataContext).Fitting.DetectedResults);
-            if (DetectedResults == TInstrumentDetectedResults.LeftOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b01 = GetInstrumentParamBinding(ParamName, ParamType, "", 0, BindingMode.OneWay);
                 elementLeft.SetBinding(ListBox.DataContextProperty, b01);
             }
-            if (DetectedResults == TInstrumentDetectedResults.RightOnly || DetectedResults == TInstrumentDetectedResults.Both)
+            if (DetectedResults == TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.Both)
             {
                 Binding b02 = GetInstrumentParamBinding(ParamName, ParamType, "", 1, BindingMode.OneWay);
                 elementRight.SetBinding(ListBox.DataContextProperty, b02);

@@ -144,17 +144,17 @@ namespace ezFIT.Tools {
       }
       
       if ( (this.DataContext as TAppViewModel).AppPermissionList.IsValid( TAppPermissionType.NoahlinkPermissions ) ) {
-        (this.DataContext as TAppViewModel).ProgInterfaceList.Add( new TProgInterfaceInfo( JALTENIX.App.Localization.Resources.rsProgBoxNOAHlink, TProgInterfaceType.Noahlink ) );
+        (this.DataContext as TAppViewModel).ProgInterfaceList.Add( new TProgInterfaceInfo( JALTENIX.App.Localization.Resources.rsProgBoxNOAHlink, TProgInterfaceType.NOAHlink ) );
       } else {
         // If Noahlink is the current choice, the selection moves to HiPro before Noahlink is
         // removed. That change goes through cbxProgrammingBox_SelectionChanged, which can close an
         // open interface and save.
-        if ( ( cbxProgrammingBox.SelectedValue is TProgInterfaceInfo ) && (cbxProgrammingBox.SelectedValue as TProgInterfaceInfo ).ProgInterfaceType == TProgInterfaceType.Noahlink ) {
+        if ( ( cbxProgrammingBox.SelectedValue is TProgInterfaceInfo ) && (cbxProgrammingBox.SelectedValue as TProgInterfaceInfo ).ProgInterfaceType == TProgInterfaceType.NOAHlink ) {
           // set the prog box back to HiPro
           var item = (this.DataContext as TAppViewModel).ProgInterfaceList.Where( x => x.ProgInterfaceType == TProgInterfaceType.HiPro ).FirstOrDefault();
           this.cbxProgrammingBox.SelectedItem = item;
         }
-        (this.DataContext as TAppViewModel).ProgInterfaceList.Remove( TProgInterfaceType.Noahlink );
+        (this.DataContext as TAppViewModel).ProgInterfaceList.Remove( TProgInterfaceType.NOAHlink );
       }
     }
 
@@ -318,7 +318,7 @@ namespace ezFIT.Tools {
         this.txtDataServer.Text = TAppSettings.GetValueFromReadWriteConfigFile( "DatabaseServer", "ezFIT" ).ToUpper();
         // The server box is enabled only for NetworkClient, the same rule
         // lstComputerType_SelectionChanged applies.
-        this.txtDataServer.IsEnabled = (TComputerType)Enum.Parse(typeof(TComputerType), TAppSettings.GetValueFromReadWriteConfigFile( "ComputerType", "ezFIT" ) ) == TComputerType.NetworkClient;
+        this.txtDataServer.IsEnabled = (TComputerType)Enum.Parse(typeof(TComputerType), TAppSettings.GetValueFromReadWriteConfigFile( "ComputerType", "ezFIT" ) ) == TComputerType.NetworkDatabaseClient;
         this.txtDataPath.Text = TAppSettings.GetValueFromReadWriteConfigFile( "DatabaseDir", "ezFIT" );
         this.cbxAutofitMem1.SelectedIndex = GetIndexOf( this.cbxAutofitMem1, ( (TAutofitEnvironment)Enum.Parse( typeof( TAutofitEnvironment ), TAppSettings.GetValueFromReadWriteConfigFile("AutofitTypePresetMem1", "ezFIT"))).GetAutofitStringFromType() );
         this.cbxAutofitMem2.SelectedIndex = GetIndexOf( this.cbxAutofitMem2, ( (TAutofitEnvironment)Enum.Parse( typeof( TAutofitEnvironment ), TAppSettings.GetValueFromReadWriteConfigFile("AutofitTypePresetMem2", "ezFIT"))).GetAutofitStringFromType() );
@@ -410,13 +410,13 @@ namespace ezFIT.Tools {
       // state and saving to real user changes.
       if ( ( sender as ComboBox ).IsLoaded ) {
         switch ( this.lstComputerType.SelectedIndex ) {
-          case (int)TComputerType.SingleComputer:
+          case (int)TComputerType.Standalone:
             this.txtDataServer.IsEnabled = false;
             break;
-          case (int)TComputerType.NetworkClient:
+          case (int)TComputerType.NetworkDatabaseClient:
             this.txtDataServer.IsEnabled = true;
             break;
-          case (int)TComputerType.NetworkServer:
+          case (int)TComputerType.NetworkDatabaseServer:
             this.txtDataServer.IsEnabled = false;
             break;
         }
@@ -503,7 +503,7 @@ namespace ezFIT.Tools {
             Shield.Visibility = Visibility.Visible;
           }
           break;
-        case TProgInterfaceType.Noahlink:
+        case TProgInterfaceType.NOAHlink:
           btnProgBoxTest.IsEnabled = true;
           break;
         case TProgInterfaceType.TCP:
@@ -524,7 +524,7 @@ namespace ezFIT.Tools {
         case TProgInterfaceType.HiPro:
           LaunchHiProTest();
           break;
-        case TProgInterfaceType.Noahlink:
+        case TProgInterfaceType.NOAHlink:
           NoahlinkUtils.LaunchNoahlinkProperties();
           break;
       }

@@ -135,7 +135,7 @@ namespace ezFIT.Fitting.Autofit
 
         #region Properties
 
-            private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.Undetected;
+            private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
             /// <summary>
             /// Reread from the view model on every get. Without a TFittingViewModel, or when the
             /// read throws, the last value read is returned, which is Undetected before the first
@@ -572,7 +572,7 @@ namespace ezFIT.Fitting.Autofit
                     case TInstrumentDetectedResults.Right:
                         ctrlEnvironmentSelectionRight.DeleteMemoryAll();
                         break;
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.Both:
                         ctrlEnvironmentSelectionLeft.DeleteMemoryAll();
                         ctrlEnvironmentSelectionRight.DeleteMemoryAll();
                         break;
@@ -612,8 +612,8 @@ namespace ezFIT.Fitting.Autofit
                      
                     switch (DetectedSide)
                     {
-                        case TInstrumentDetectedResults.Undetected:
-                        case TInstrumentDetectedResults.Binaural:
+                        case TInstrumentDetectedResults.None:
+                        case TInstrumentDetectedResults.Both:
                             SetEnvironmentSelectionVisibility(TSide.Left, DetectedSide, Visibility.Visible);
                             SetEnvironmentSelectionVisibility(TSide.Right, DetectedSide, Visibility.Visible);
                             break;
@@ -671,7 +671,7 @@ namespace ezFIT.Fitting.Autofit
 
                 switch (DetectedSide)
                 {
-                    case TInstrumentDetectedResults.Undetected:
+                    case TInstrumentDetectedResults.None:
                         break;
                     case TInstrumentDetectedResults.Left:
                         if (HI[(int)TSide.Left].HasBuiltInAutoTelecoil)
@@ -687,7 +687,7 @@ namespace ezFIT.Fitting.Autofit
                             lblAutoTelecoilRight.Visibility = Visibility.Visible;
                         }
                         break;
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.Both:
                         if (HI[(int)TSide.Left].HasBuiltInAutoTelecoil)
                         {
                             chkSwitchAutoTelecoilLeft.Visibility = Visibility.Visible;
@@ -819,7 +819,7 @@ namespace ezFIT.Fitting.Autofit
                 case TInstrumentDetectedResults.Right:
                     aRetVal = !((TFittingViewModel)DataContext).Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Right].IsEmpty();
                     break;
-                case TInstrumentDetectedResults.Binaural:
+                case TInstrumentDetectedResults.Both:
                 default:
                     aRetVal = !((TFittingViewModel)DataContext).Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Left].IsEmpty() || 
                               !((TFittingViewModel)DataContext).Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Right].IsEmpty();
@@ -853,11 +853,11 @@ namespace ezFIT.Fitting.Autofit
                     case TInstrumentDetectedResults.Right:
                         anFirstSide = anLastSide = (ushort)TSide.Right;
                         break;
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.Both:
                         anFirstSide = (ushort)TSide.Left;
                         anLastSide = (ushort)TSide.Right;
                         break;
-                    case TInstrumentDetectedResults.Undetected:
+                    case TInstrumentDetectedResults.None:
                     default:
                         anLastSide = (ushort)TSide.Left;
                         break;
@@ -953,8 +953,8 @@ namespace ezFIT.Fitting.Autofit
                         if (!ctrlEnvironmentSelectionRight.IsAnyAutofitMemoriesSelected())
                             ctrlEnvironmentSelectionRight.SelectAutofitMemoriesAll(true);
                         break;
-                    case TInstrumentDetectedResults.Undetected:
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.None:
+                    case TInstrumentDetectedResults.Both:
                         if(!ctrlEnvironmentSelectionLeft.IsAnyAutofitMemoriesSelected() && !ctrlEnvironmentSelectionRight.IsAnyAutofitMemoriesSelected())
                         {
                             ctrlEnvironmentSelectionLeft.SelectAutofitMemoriesAll(true);
@@ -974,8 +974,8 @@ namespace ezFIT.Fitting.Autofit
                     case TInstrumentDetectedResults.Right:
                         ctrlEnvironmentSelectionRight.SelectAutofitMemoriesAll(true);
                         break;
-                    case TInstrumentDetectedResults.Undetected:
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.None:
+                    case TInstrumentDetectedResults.Both:
                         ctrlEnvironmentSelectionLeft.SelectAutofitMemoriesAll(true);
                         ctrlEnvironmentSelectionRight.SelectAutofitMemoriesAll(true);
                         break;
@@ -990,18 +990,18 @@ namespace ezFIT.Fitting.Autofit
             /// </summary>
             private bool DisplayPromptMsg(ref TStatusType aStatus, string aMsg, string aTitle)
             {
-                if (aStatus == TStatusType.Ask)
+                if (aStatus == TStatusType.Info)
                 {
                     if (MessageBox.Show(aMsg, aTitle, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
-                        aStatus = TStatusType.Yes;
+                        aStatus = TStatusType.True;
                     else
-                        aStatus = TStatusType.No;
+                        aStatus = TStatusType.False;
 
-                    return (aStatus == TStatusType.Yes);
+                    return (aStatus == TStatusType.True);
                 }
                 else
                 {
-                    return (aStatus == TStatusType.Yes);
+                    return (aStatus == TStatusType.True);
                 }
             }
 

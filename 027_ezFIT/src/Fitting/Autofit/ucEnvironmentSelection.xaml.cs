@@ -221,16 +221,16 @@ namespace ezFIT.Fitting.Autofit
             {
                 switch ((TMemAccessType)HI[(int)Side].ParametersCustom["MemoryAccessType"].Value)
                 {
-                    case TMemAccessType.Toggle:
+                    case TMemAccessType.ToggleSwitch:
                         OpenPanelEnvironmentList();
                         break;
-                    case TMemAccessType.DualSwitch:
+                    case TMemAccessType.Rocker:
                         if (this.GetAutofitMem(_CurEnvironmentButton) < 2)   // only 1st & 2nd mems are set manually
                             OpenPanelEnvironmentList();
                         else
                             msgUserNotification.SendUserNotification(String.Format(Localization.Resources.rsInstrumentDoesNotSupportMoreMemoriesBecauseMemoryAccessTypeIsX, Localization.Resources.rsToggle), Localization.Resources.rsEnvironment, MessageBoxImage.Warning, 5, VerticalAlignment.Center);
                         break;                        
-                    case TMemAccessType.Scroll:                        
+                    case TMemAccessType.PushButton:                        
                     default:                        
                         OpenPanelEnvironmentList();
                         break;
@@ -301,15 +301,15 @@ namespace ezFIT.Fitting.Autofit
                 {
                     switch((TMemAccessType)HI[(int)this.Side].ParametersCustom["MemoryAccessType"].Value)
                     {
-                        case TMemAccessType.Scroll:                        
+                        case TMemAccessType.PushButton:                        
                             if (i < 1)
                                 SetMemory(i, _mem[i], true, true, true);
                             break;
-                        case TMemAccessType.DualSwitch:
+                        case TMemAccessType.Rocker:
                             if (i < 2)
                                 SetMemory(i, _mem[i], true, true, true);
                             break;
-                        case TMemAccessType.Toggle:                        
+                        case TMemAccessType.ToggleSwitch:                        
                         default:
                             SetMemory(i, _mem[i], true, true, true);
                             break;
@@ -669,9 +669,9 @@ namespace ezFIT.Fitting.Autofit
                                     }
                                 }
                                 break;
-                            case TAutofitEnvironment.Telephone:
-                            case TAutofitEnvironment.Telecoil:
-                            case TAutofitEnvironment.Television:                               
+                            case TAutofitEnvironment.TelephoneInductionLoop:
+                            case TAutofitEnvironment.Loop:
+                            case TAutofitEnvironment.HomeOfficeTV:                               
                                 Cursor = Cursors.Arrow;
                                 // Every telephone, telecoil or television memory asks again when
                                 // the telecoil is Optional, because PromptForTelecoilOption starts
@@ -686,7 +686,7 @@ namespace ezFIT.Fitting.Autofit
                         // OK.
                         Cursor = Cursors.Wait;
                         ((TFittingViewModel)this.DataContext).SetAutofit(_EnvironmentStr, (ushort)Side, _ChannelIndex);
-                        ((TFittingViewModel)this.DataContext).cmdAutofitMemory(_EnvironmentStr, Side, _ChannelIndex, _st == TStatusType.OK);
+                        ((TFittingViewModel)this.DataContext).cmdAutofitMemory(_EnvironmentStr, Side, _ChannelIndex, _st == TStatusType.True);
                         _MemCount++;
                     }
                 }
@@ -772,9 +772,9 @@ namespace ezFIT.Fitting.Autofit
                                 }
                             }
                             break;
-                        case TAutofitEnvironment.Telephone:
-                        case TAutofitEnvironment.Telecoil:
-                        case TAutofitEnvironment.Television:                            
+                        case TAutofitEnvironment.TelephoneInductionLoop:
+                        case TAutofitEnvironment.Loop:
+                        case TAutofitEnvironment.HomeOfficeTV:                            
                             Cursor = Cursors.Arrow;
                             _st = PromptForTelecoilOption();                            
                             break;                              
@@ -784,7 +784,7 @@ namespace ezFIT.Fitting.Autofit
 
                     Cursor = Cursors.Wait;
                     ((TFittingViewModel)this.DataContext).SetAutofit(_MemoryString, (ushort)Side, (ushort)aMem);
-                    ((TFittingViewModel)this.DataContext).cmdAutofitMemory(_MemoryString, Side, (ushort)aMem, _st == TStatusType.OK);
+                    ((TFittingViewModel)this.DataContext).cmdAutofitMemory(_MemoryString, Side, (ushort)aMem, _st == TStatusType.True);
                     _MemCount++;
                 }
             }
@@ -808,8 +808,8 @@ namespace ezFIT.Fitting.Autofit
             // other option type asks a yes/no question.
             switch (_ProdSpecs.Telecoil)
             {
-                case TOptionType.Standard: return TStatusType.OK;
-                case TOptionType.NotAvailable: return TStatusType.Fail;                
+                case TOptionType.Standard: return TStatusType.True;
+                case TOptionType.NotAvailable: return TStatusType.False;                
                 default:
                     TStatusType _st = TStatusType.Info;
                     DisplayPromptMsg(ref _st,
@@ -1008,7 +1008,7 @@ namespace ezFIT.Fitting.Autofit
                     {
                         // WriteImmediately is switched off for the two reads and two writes. The
                         // finally block restores it even when an indexer throws.
-                        HI[(int)Side].WriteImmediately = TWriteImmediately.Off;
+                        HI[(int)Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         _a = HI[(int)Side].ParametersCustom[string.Format("EnvironmentMemory{0}", aMemA + 1), false].Value;
                         _b = HI[(int)Side].ParametersCustom[string.Format("EnvironmentMemory{0}", aMemB + 1), false].Value;
 
@@ -1292,9 +1292,9 @@ namespace ezFIT.Fitting.Autofit
                     // on filled slots. Scroll changes neither.
                     switch ((TMemAccessType)HI[(int)Side].ParametersCustom["MemoryAccessType"].Value)
                     {
-                        case TMemAccessType.Scroll:                            
+                        case TMemAccessType.PushButton:                            
                             break;
-                        case TMemAccessType.DualSwitch:
+                        case TMemAccessType.Rocker:
                             // Mem 1 & 2
                             if (IsMemoryEmpty(_btnToggle) && _mem >= 2)
                             {   // for empty mems above 2, "N/A" to indicate they are not available or need to be accessed earlier via a button press                            
@@ -1305,7 +1305,7 @@ namespace ezFIT.Fitting.Autofit
                                 _btnDelete.Visibility = Visibility.Collapsed;
                             }
                             break;
-                        case TMemAccessType.Toggle:                            
+                        case TMemAccessType.ToggleSwitch:                            
                         default:    
                             _InfoText.Text = "";
                             if (IsMemoryEmpty(_btnToggle))
@@ -1768,7 +1768,7 @@ namespace ezFIT.Fitting.Autofit
             // Update Instr
             if (_MemCountChanged)
             {
-                if (DetectedSide == TInstrumentDetectedResults.Binaural)
+                if (DetectedSide == TInstrumentDetectedResults.Both)
                 {                    
                     // Example: deleting slot index 2 on the left while the right instrument has 2
                     // memories gives 2 < 2, which is false, so this write is not linked. For a
@@ -1804,7 +1804,7 @@ namespace ezFIT.Fitting.Autofit
                 case TInstrumentDetectedResults.Right:
                     _MaxMemories = HI[(int)TSide.Right].MaxMemories;
                     break;
-                case TInstrumentDetectedResults.Binaural:
+                case TInstrumentDetectedResults.Both:
                     _MaxMemories = HI[(int)Side].MaxMemories;
                     break;
                 default:
@@ -1891,9 +1891,9 @@ namespace ezFIT.Fitting.Autofit
             {
                 // pop up msg                        
                 if (MessageBox.Show(aMsg, aTitle, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
-                    aStatus = TStatusType.OK;
+                    aStatus = TStatusType.True;
                 else
-                    aStatus = TStatusType.Fail;
+                    aStatus = TStatusType.False;
             }
         }
 

@@ -257,7 +257,7 @@ namespace ezFIT.Fitting.Autofit
         {
             switch (aDetectedSide)
             {
-                case TInstrumentDetectedResults.LeftRecognized:
+                case TInstrumentDetectedResults.Left:
                     btnMem1Left.Visibility = aVisibility;
                     btnMem2Left.Visibility = aVisibility;
                     btnMem3Left.Visibility = aVisibility;
@@ -269,7 +269,7 @@ namespace ezFIT.Fitting.Autofit
                     btnMemCopyAllToRight.Visibility = Visibility.Collapsed;
                     btnMemCopyAllToLeft.Visibility = Visibility.Collapsed;
                     break;
-                case TInstrumentDetectedResults.RightRecognized:
+                case TInstrumentDetectedResults.Right:
                     btnMem1Left.Visibility = Visibility.Collapsed;
                     btnMem2Left.Visibility = Visibility.Collapsed;
                     btnMem3Left.Visibility = Visibility.Collapsed;
@@ -302,7 +302,7 @@ namespace ezFIT.Fitting.Autofit
         {
             // HI[0] drives the Left buttons and HI[1] the Right ones, matching the HI[(int)side]
             // indexing used elsewhere. HI must already hold both aids.
-            if (aDetectedSide == TInstrumentDetectedResults.None || aDetectedSide == TInstrumentDetectedResults.LeftRecognized || aDetectedSide == TInstrumentDetectedResults.BinauralRecognized)
+            if (aDetectedSide == TInstrumentDetectedResults.None || aDetectedSide == TInstrumentDetectedResults.Left || aDetectedSide == TInstrumentDetectedResults.Both)
             {
                 // The checks add up: with MaxMemories 2, buttons 4 and 3 are hidden and buttons
                 // 1–2 stay. Buttons 1 and 5 are never hidden here.
@@ -316,7 +316,7 @@ namespace ezFIT.Fitting.Autofit
                     btnMem2Left.Visibility = Visibility.Collapsed;
             }
 
-            if (aDetectedSide == TInstrumentDetectedResults.None || aDetectedSide == TInstrumentDetectedResults.RightRecognized || aDetectedSide == TInstrumentDetectedResults.BinauralRecognized)
+            if (aDetectedSide == TInstrumentDetectedResults.None || aDetectedSide == TInstrumentDetectedResults.Right || aDetectedSide == TInstrumentDetectedResults.Both)
             {
                 if (HI[1].MaxMemories <= 3)
                     btnMem4Right.Visibility = Visibility.Collapsed;

@@ -237,16 +237,16 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSideDetected)
             {
-                case TInstrumentDetectedResults.NONE:
+                case TInstrumentDetectedResults.None:
                     break;
                 // Only the left instrument was found, so column 0, which holds the right slider,
                 // is shrunk. Widths are never restored here, and NONE changes nothing.
-                case TInstrumentDetectedResults.LEFT:
+                case TInstrumentDetectedResults.Left:
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
 
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Pixel);
                     break;
-                case TInstrumentDetectedResults.RIGHT:
+                case TInstrumentDetectedResults.Right:
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = this.grdControlLayoutRoot.ColumnDefinitions[1].Width;
 
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(1, GridUnitType.Pixel);

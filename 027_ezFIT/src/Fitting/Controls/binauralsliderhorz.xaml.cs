@@ -275,14 +275,14 @@ namespace ezFIT.Fitting.Controls
             {
                 // NONE and any unlisted value only make all four labels visible again. Column
                 // widths set by an earlier collapse stay as they are.
-                case TInstrumentDetectedResults.NONE:
+                case TInstrumentDetectedResults.None:
                 default:
                     this.lblWestLeft.Visibility = System.Windows.Visibility.Visible;
                     this.lblWestRight.Visibility = System.Windows.Visibility.Visible;
                     this.lblEastLeft.Visibility = System.Windows.Visibility.Visible;
                     this.lblEastRight.Visibility = System.Windows.Visibility.Visible;
                     break;
-                case TInstrumentDetectedResults.LEFT:
+                case TInstrumentDetectedResults.Left:
                     // Only the left instrument was found, so the right slider's column 0 and the
                     // spacer both shrink to 1 pixel. This lets column 2 take the width.
                     this.grdControlLayoutRoot.ColumnDefinitions[2].Width = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
@@ -291,7 +291,7 @@ namespace ezFIT.Fitting.Controls
                     this.lblWestLeft.Visibility = System.Windows.Visibility.Hidden;
                     this.lblWestRight.Visibility = System.Windows.Visibility.Hidden;
                     break;
-                case TInstrumentDetectedResults.RIGHT:
+                case TInstrumentDetectedResults.Right:
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = this.grdControlLayoutRoot.ColumnDefinitions[2].Width;
                     this.grdControlLayoutRoot.ColumnDefinitions[2].Width = new GridLength(1, GridUnitType.Pixel);
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(1, GridUnitType.Pixel);

@@ -49,14 +49,14 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSideDetected)
             {
-                case TInstrumentDetectedResults.NONE:
+                case TInstrumentDetectedResults.None:
                     break;
                 // Only the left instrument was found, so the right-ear column, column 0, is
                 // collapsed.
-                case TInstrumentDetectedResults.LEFT:
+                case TInstrumentDetectedResults.Left:
                     this.CollapseSide(TSide.Right);
                     break;
-                case TInstrumentDetectedResults.RIGHT:
+                case TInstrumentDetectedResults.Right:
                     this.CollapseSide(TSide.Left);
                     break;
                 default:

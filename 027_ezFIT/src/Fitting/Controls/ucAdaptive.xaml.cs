@@ -116,7 +116,7 @@ namespace ezFIT.Fitting.Controls
         /// <summary>
         /// Local copy of the detected side used for the control
         /// </summary>
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.Unknown;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
         
         /// <summary>
         /// Local copy of the hearing instruments array
@@ -262,7 +262,7 @@ namespace ezFIT.Fitting.Controls
             lblAdaptiveFeedbackCanceller.Visibility = Visibility.Collapsed;
             switch (DetectedSide)
             {
-                case TInstrumentDetectedResults.Unknown:
+                case TInstrumentDetectedResults.None:
                     break;
                 case TInstrumentDetectedResults.Left:
                     if (HI[0].ParametersMemory["FBC_Enable"] != null)
@@ -314,7 +314,7 @@ namespace ezFIT.Fitting.Controls
             SetAdaptiveDirectionalityVisibility(Visibility.Collapsed);
             switch (DetectedSide)
             {
-                case TInstrumentDetectedResults.Unknown:
+                case TInstrumentDetectedResults.None:
                     break;
                 case TInstrumentDetectedResults.Left:
                     if (HI[0].ParametersCustom["AdaptiveDir"] != null)

@@ -172,7 +172,7 @@ public partial class ucBalance : UserControl
             {
                 // With one instrument, the missing side and the slider are disabled. No case
                 // re-enables them except the default branch.
-                case TInstrumentDetectedResults.LeftInstrumentDetected:
+                case TInstrumentDetectedResults.Left:
                     imgRightEar.IsEnabled = false;
                     btnRight.IsEnabled = false;
                     sliderBalance.IsEnabled = false;
@@ -181,7 +181,7 @@ public partial class ucBalance : UserControl
                     btnRight.Opacity = 0.30;
                     sliderBalance.Opacity = 0.30;
                     break;
-                case TInstrumentDetectedResults.RightInstrumentDetected:
+                case TInstrumentDetectedResults.Right:
                     imgLeftEar.IsEnabled = false;
                     btnLeft.IsEnabled = false;
                     sliderBalance.IsEnabled = false;
@@ -190,7 +190,7 @@ public partial class ucBalance : UserControl
                     btnLeft.Opacity = 0.30;
                     sliderBalance.Opacity = 0.30;
                     break;
-                case TInstrumentDetectedResults.TwoInstrumentsDetected:
+                case TInstrumentDetectedResults.Both:
                 // The default branch also covers None and any other result, so every element is
                 // enabled when detection is unknown.
                 default:
@@ -231,7 +231,7 @@ public partial class ucBalance : UserControl
     /// <param name="SenderName">Name of the event sender</param>
     private void MoveBalanceSlider(string SenderName)
     {
-        if (this.DetectedSide == TInstrumentDetectedResults.TwoInstrumentsDetected)
+        if (this.DetectedSide == TInstrumentDetectedResults.Both)
         {
             // The side depends on the element name, so x:Name must keep "Left" or "Right". A click
             // on the left side raises the value by 1, and a click on the right side lowers it by
@@ -269,7 +269,7 @@ public partial class ucBalance : UserControl
         {
             if (!_IsInitializingElements)
             {
-                if (DetectedSide == TInstrumentDetectedResults.TwoInstrumentsDetected)
+                if (DetectedSide == TInstrumentDetectedResults.Both)
                 {
                     // Both instruments change by the same Amount in opposite directions, so their
                     // sum of "Matrix_gain" steps stays the same.

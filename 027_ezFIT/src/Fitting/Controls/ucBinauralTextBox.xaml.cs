@@ -57,10 +57,10 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aSideDetected)
             {
-                case TInstrumentDetectedResults.LeftFound:
+                case TInstrumentDetectedResults.Left:
                     this.CollapseSide(TSide.Right);
                     break;
-                case TInstrumentDetectedResults.RightFound:
+                case TInstrumentDetectedResults.Right:
                     this.CollapseSide(TSide.Left);
                     break;
                 default:

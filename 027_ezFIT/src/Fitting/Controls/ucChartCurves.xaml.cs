@@ -100,10 +100,10 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aDetectedSide)
             {
-                case TInstrumentDetectedResults.LeftFound:
+                case TInstrumentDetectedResults.Left:
                     ShowSide(TSide.Left, true);
                     break;
-                case TInstrumentDetectedResults.RightFound:
+                case TInstrumentDetectedResults.Right:
                     ShowSide(TSide.Right, true);
                     break;
                 default:

@@ -78,7 +78,7 @@ namespace ezFIT.Fitting.Controls
             // become the first last-values that the step logic compares against.
             PopulateElements();
         }
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.NoDefinition;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
         private THearingInstrument[] _HI = null;
         private TSimulationData SimulatedAdaptiveNR = new TSimulationData { DisplayValues = new System.Collections.ObjectModel.ObservableCollection<string>() { JALTENIX.App.Localization.Resources.rsOff, JALTENIX.App.Localization.Resources.rsLow, JALTENIX.App.Localization.Resources.rsMedium, JALTENIX.App.Localization.Resources.rsHigh, JALTENIX.App.Localization.Resources.rsMaximum } };
         private TSimulationData SimulatedLoudSounds = new TSimulationData { DisplayValues = new System.Collections.ObjectModel.ObservableCollection<string>() { JALTENIX.App.Localization.Resources.rsOff, JALTENIX.App.Localization.Resources.rsLow, JALTENIX.App.Localization.Resources.rsMedium, JALTENIX.App.Localization.Resources.rsHigh, JALTENIX.App.Localization.Resources.rsMaximum } };
@@ -181,14 +181,14 @@ namespace ezFIT.Fitting.Controls
                 // The left entry is written for LeftAidFound and BinauralPairFound, the right one
                 // for RightAidFound and BinauralPairFound. NoDefinition and any other result store
                 // nothing.
-                if (aSide == TInstrumentDetectedResults.LeftAidFound || aSide == TInstrumentDetectedResults.BinauralPairFound)
+                if (aSide == TInstrumentDetectedResults.Left || aSide == TInstrumentDetectedResults.Both)
                 {
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][controlName].Min = anElement.MinimumLeft;
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][controlName].Max = anElement.MaximumLeft;
                     ((Object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Left][controlName].Values)[leftMemory] = anElement.ValueLeft;
                 }
 
-                if (aSide == TInstrumentDetectedResults.RightAidFound || aSide == TInstrumentDetectedResults.BinauralPairFound)
+                if (aSide == TInstrumentDetectedResults.Right || aSide == TInstrumentDetectedResults.Both)
                 {
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][controlName].Min = anElement.MinimumRight;
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][controlName].Max = anElement.MaximumRight;
@@ -261,7 +261,7 @@ namespace ezFIT.Fitting.Controls
             }
             // Runs even during initialisation, storing only this side's range and value for its
             // active memory.
-            StoreUIElementState(ctrlBackgroundNoiseReduction, TInstrumentDetectedResults.LeftAidFound);
+            StoreUIElementState(ctrlBackgroundNoiseReduction, TInstrumentDetectedResults.Left);
         }
         /// <summary>
         /// Mirror of the left handler, with the sides swapped.
@@ -282,7 +282,7 @@ namespace ezFIT.Fitting.Controls
                         if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlBackgroundNoiseReduction, TInstrumentDetectedResults.RightAidFound);
+            StoreUIElementState(ctrlBackgroundNoiseReduction, TInstrumentDetectedResults.Right);
         }
         /// <summary>
         /// Same linking pattern as the background-noise handlers; 0 selects the left entries in
@@ -304,7 +304,7 @@ namespace ezFIT.Fitting.Controls
                         if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlLoudSounds, TInstrumentDetectedResults.LeftAidFound);
+            StoreUIElementState(ctrlLoudSounds, TInstrumentDetectedResults.Left);
         }
         private void ctrlLoudSounds_OnChangedRight(object sender, EventArgs e)
         {
@@ -323,7 +323,7 @@ namespace ezFIT.Fitting.Controls
                         if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlLoudSounds, TInstrumentDetectedResults.RightAidFound);
+            StoreUIElementState(ctrlLoudSounds, TInstrumentDetectedResults.Right);
         }
 
         #region Calculations
@@ -332,7 +332,7 @@ namespace ezFIT.Fitting.Controls
         {
             int index = (int)aSide;
             UInt16 StepSize = 0;
-            TControlValueManipulation RequiredValueManipulation = TControlValueManipulation.None;
+            TControlValueManipulation RequiredValueManipulation = TControlValueManipulation.NoChange;
             Int32[] CurrentValues = new Int32[] { (int)ctrlBackgroundNoiseReduction.ValueLeft, (int)ctrlBackgroundNoiseReduction.ValueRight };
 
             if (this.DataContext != null)
@@ -340,10 +340,10 @@ namespace ezFIT.Fitting.Controls
                 #region Determine if the Control has been Incremented or Decremented
                 // Check the difference between the Current and Last Setting
                 if (CurrentValues[index] > _BackgroundNRLastValue[index])
-                    RequiredValueManipulation = TControlValueManipulation.Increment;
+                    RequiredValueManipulation = TControlValueManipulation.Increase;
                 else if (CurrentValues[index] < _BackgroundNRLastValue[index])
                 {
-                    RequiredValueManipulation = TControlValueManipulation.Decrement;
+                    RequiredValueManipulation = TControlValueManipulation.Decrease;
                     // On a decrease, the step to undo is the one applied when the slider reached
                     // the value it is leaving, which is one above the new value. Example: moving
                     // up from 4 to 5 applies step 5; moving back from 5 to 4 turns this into 5 and
@@ -351,7 +351,7 @@ namespace ezFIT.Fitting.Controls
                     CurrentValues[index]++;
                 }
                 else
-                    RequiredValueManipulation = TControlValueManipulation.None;
+                    RequiredValueManipulation = TControlValueManipulation.NoChange;
 
                 StepSize = (UInt16)System.Math.Abs(CurrentValues[index] - _BackgroundNRLastValue[index]);
 
@@ -395,9 +395,9 @@ namespace ezFIT.Fitting.Controls
                             {
                                 if (HI[index].ParametersMemory["Noise_Reduction"] != null)
                                 {
-                                    if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                                    if (RequiredValueManipulation == TControlValueManipulation.Increase)
                                         HI[index].ParametersMemory["Noise_Reduction", false].IncrementBy(1); // When off the Noise Reduction will go to low or unknown state
-                                    else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                                    else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                                         HI[index].ParametersMemory["Noise_Reduction", false].DecrementBy(1); // When off the Noise Reduction will go to low or unknown state
                                 }
                                 break;
@@ -408,20 +408,20 @@ namespace ezFIT.Fitting.Controls
                             {   // Low Band EQ (BEQ 1, 2 & 3)
                                 // Raising the slider lowers gain, so the gain parameters move
                                 // opposite to the slider direction.
-                                if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                                if (RequiredValueManipulation == TControlValueManipulation.Increase)
                                 {
                                     // Only the last parameter of the group is changed under the
                                     // saved write mode; the ones before it are changed with
                                     // writing held at No. Restoring the mode before the last
                                     // change, not after it, keeps that order.
-                                    HI[index].WriteImmediately = TWriteImmediately.No;
+                                    HI[index].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                     HI[index].ParametersMemory["BEQ01_gain", false].DecrementBy(2);
                                     HI[index].WriteImmediately = tempWriteValue;
                                     HI[index].ParametersMemory["BEQ02_gain", false].DecrementBy(2);
                                 }
-                                else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                                else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                                 {
-                                    HI[index].WriteImmediately = TWriteImmediately.No;
+                                    HI[index].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                     HI[index].ParametersMemory["BEQ01_gain", false].IncrementBy(2);
                                     HI[index].WriteImmediately = tempWriteValue;
                                     HI[index].ParametersMemory["BEQ02_gain", false].IncrementBy(2);
@@ -431,7 +431,7 @@ namespace ezFIT.Fitting.Controls
                         case 5:
                         case 6:
                             {   // Compression Ratio
-                                if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                                if (RequiredValueManipulation == TControlValueManipulation.Increase)
                                 {
                                     HI[index].ParametersMemory["Ratio", false].IncrementBy(1);
                                     // C2_Ratio is only touched when Ratio has more than one item,
@@ -439,7 +439,7 @@ namespace ezFIT.Fitting.Controls
                                     if (HI[index].ParametersMemory["Ratio", false].ParameterItems.Count > 1)
                                         HI[index].ParametersMemory["C2_Ratio", false].IncrementBy(1);
                                 }
-                                else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                                else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                                 {
                                     HI[index].ParametersMemory["Ratio", false].DecrementBy(1);
                                     if (HI[index].ParametersMemory["Ratio", false].ParameterItems.Count > 1)
@@ -449,11 +449,11 @@ namespace ezFIT.Fitting.Controls
                             }
                         case 7:
                             {   // Channels Gains
-                                if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                                if (RequiredValueManipulation == TControlValueManipulation.Increase)
                                 {
                                     // Same hold pattern as the low band: BEQ04 to BEQ07 are
                                     // changed under No, BEQ08 under the saved mode.
-                                    HI[index].WriteImmediately = TWriteImmediately.No;
+                                    HI[index].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                     HI[index].ParametersMemory["BEQ04_gain", false].DecrementBy(2);
                                     HI[index].ParametersMemory["BEQ05_gain", false].DecrementBy(2);
                                     HI[index].ParametersMemory["BEQ06_gain", false].DecrementBy(2);
@@ -461,9 +461,9 @@ namespace ezFIT.Fitting.Controls
                                     HI[index].WriteImmediately = tempWriteValue;
                                     HI[index].ParametersMemory["BEQ08_gain", false].DecrementBy(2);
                                 }
-                                else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                                else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                                 {
-                                    HI[index].WriteImmediately = TWriteImmediately.No;
+                                    HI[index].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                     HI[index].ParametersMemory["BEQ04_gain", false].IncrementBy(2);
                                     HI[index].ParametersMemory["BEQ05_gain", false].IncrementBy(2);
                                     HI[index].ParametersMemory["BEQ06_gain", false].IncrementBy(2);
@@ -477,9 +477,9 @@ namespace ezFIT.Fitting.Controls
                         case 9:
                         case 10:
                             {   // Matrix Gain (ActiveFilters)
-                                if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                                if (RequiredValueManipulation == TControlValueManipulation.Increase)
                                     HI[index].ParametersMemory["Matrix_gain", false].DecrementBy(2);
-                                else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                                else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                                     HI[index].ParametersMemory["Matrix_gain", false].IncrementBy(2);
                                 break;
                             }
@@ -530,14 +530,14 @@ namespace ezFIT.Fitting.Controls
                         // C3 is changed with writing held at No and C4 under the saved mode. The
                         // C5 to C8 block below follows the same rule, with the saved mode restored
                         // just before its last parameter.
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C3_MPO", false].DecrementBy(2);
                         HI[Side].WriteImmediately = ParamWriteImmediately;
                         HI[Side].ParametersMemory["C4_MPO", false].DecrementBy(2);
                     }
                     if (HI[Side].ParametersMemory["MPO"].ParameterItems.Count > 4)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C5_MPO", false].DecrementBy(2);
                         if (HI[Side].ParametersMemory["MPO"].ParameterItems.Count > 6)
                         {
@@ -559,14 +559,14 @@ namespace ezFIT.Fitting.Controls
                         HI[Side].ParametersMemory["C2_Ratio", false].IncrementBy(2);
                     if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 2)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C3_Ratio", false].IncrementBy(2);
                         HI[Side].WriteImmediately = ParamWriteImmediately;
                         HI[Side].ParametersMemory["C4_Ratio", false].IncrementBy(2);
                     }
                     if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 4)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C5_Ratio", false].IncrementBy(2);
                         if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 6)
                         {
@@ -596,14 +596,14 @@ namespace ezFIT.Fitting.Controls
                         HI[Side].ParametersMemory["C2_MPO", false].IncrementBy(2);
                     if (HI[Side].ParametersMemory["MPO"].ParameterItems.Count > 2)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C3_MPO", false].IncrementBy(2);
                         HI[Side].WriteImmediately = ParamWriteImmediately;
                         HI[Side].ParametersMemory["C4_MPO", false].IncrementBy(2);
                     }
                     if (HI[Side].ParametersMemory["MPO"].ParameterItems.Count > 4)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C5_MPO", false].IncrementBy(2);
                         if (HI[Side].ParametersMemory["MPO"].ParameterItems.Count > 6)
                         {
@@ -624,14 +624,14 @@ namespace ezFIT.Fitting.Controls
                         HI[Side].ParametersMemory["C2_Ratio", false].DecrementBy(2);
                     if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 2)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C3_Ratio", false].DecrementBy(2);
                         HI[Side].WriteImmediately = ParamWriteImmediately;
                         HI[Side].ParametersMemory["C4_Ratio", false].DecrementBy(2);
                     }
                     if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 4)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.No;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["C5_Ratio", false].DecrementBy(2);
                         if (HI[Side].ParametersMemory["Ratio"].ParameterItems.Count > 6)
                         {

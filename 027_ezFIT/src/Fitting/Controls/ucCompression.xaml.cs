@@ -55,7 +55,7 @@ namespace ezFIT.Fitting.Controls
                 _IsSpinnerAffectingCurvesDirectly = value;
             }
         }
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.Unknown;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
 
         /// <summary>
         /// Returns the view model's instrument array and keeps it in _HI. Callers index it by
@@ -400,7 +400,7 @@ namespace ezFIT.Fitting.Controls
             }
             else
             {
-                return TParamType.Unknown;
+                return TParamType.Undefined;
             }
         }
 
@@ -736,7 +736,7 @@ namespace ezFIT.Fitting.Controls
                 if (IsChGroup1 | IsChGroupAll)
                 {
                     HI[side].ParametersMemory["C1_" + ParamCategoryName].IncrementBy(1);
-                    if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                    if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     HI[side].ParametersMemory["C2_" + ParamCategoryName].IncrementBy(1);
                 }
                 if (IsChGroup2 | IsChGroupAll)
@@ -747,14 +747,14 @@ namespace ezFIT.Fitting.Controls
                     // channels up it is C5.
                     if (ctrlList.Count < 5)
                     {
-                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     }
                     
                     HI[side].ParametersMemory["C4_" + ParamCategoryName].IncrementBy(1);
                     
                     if (ctrlList.Count >= 5)
                     {
-                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                         
                         HI[side].ParametersMemory["C5_" + ParamCategoryName].IncrementBy(1);
                     }
@@ -767,7 +767,7 @@ namespace ezFIT.Fitting.Controls
                     {
                         if (ctrlList.Count == 6)
                         {
-                            HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                            HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 
                             HI[side].ParametersMemory["C6_" + ParamCategoryName].IncrementBy(1);
                         }
@@ -776,7 +776,7 @@ namespace ezFIT.Fitting.Controls
                             HI[side].ParametersMemory["C6_" + ParamCategoryName].IncrementBy(1);
                             HI[side].ParametersMemory["C7_" + ParamCategoryName].IncrementBy(1);
 
-                            HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                            HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 
                             HI[side].ParametersMemory["C8_" + ParamCategoryName].IncrementBy(1);
                         }
@@ -791,7 +791,7 @@ namespace ezFIT.Fitting.Controls
                 if (IsChGroup1 | IsChGroupAll)
                 {
                     HI[side].ParametersMemory["C1_" + ParamCategoryName].DecrementBy(1);
-                    if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                    if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     HI[side].ParametersMemory["C2_" + ParamCategoryName].DecrementBy(1);
                 }
                 if (IsChGroup2 | IsChGroupAll)
@@ -800,14 +800,14 @@ namespace ezFIT.Fitting.Controls
 
                     if (ctrlList.Count < 5)
                     {
-                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     }
 
                     HI[side].ParametersMemory["C4_" + ParamCategoryName].DecrementBy(1);
 
                     if (ctrlList.Count >= 5)
                     {
-                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                        if (IsChGroup2) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 
                         HI[side].ParametersMemory["C5_" + ParamCategoryName].DecrementBy(1);
                     }
@@ -818,7 +818,7 @@ namespace ezFIT.Fitting.Controls
                     {
                         if (ctrlList.Count == 6)
                         {
-                            HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                            HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
 
                             HI[side].ParametersMemory["C6_" + ParamCategoryName].DecrementBy(1);
                         }
@@ -827,7 +827,7 @@ namespace ezFIT.Fitting.Controls
                             HI[side].ParametersMemory["C6_" + ParamCategoryName].DecrementBy(1);
                             HI[side].ParametersMemory["C7_" + ParamCategoryName].DecrementBy(1);
                             
-                            HI[side].WriteImmediately = TWriteImmediately.OnChange;
+                            HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                             
                             HI[side].ParametersMemory["C8_" + ParamCategoryName].DecrementBy(1);
                         }
@@ -898,7 +898,7 @@ namespace ezFIT.Fitting.Controls
         {
             string pName = GetParamNameFromControlName(((ucBinauralParamSpinnerEx)sender).Name);
 
-            if (this.DetectedSide != TInstrumentDetectedResults.Unknown)
+            if (this.DetectedSide != TInstrumentDetectedResults.None)
             {
                 switch (GetParamCategoryName())
                 {
@@ -1034,7 +1034,7 @@ namespace ezFIT.Fitting.Controls
         {
             string pName = GetParamNameFromControlName(((ucBinauralParamSpinnerEx)sender).Name);
 
-            if (this.DetectedSide != TInstrumentDetectedResults.Unknown)
+            if (this.DetectedSide != TInstrumentDetectedResults.None)
             {
                 switch (GetParamCategoryName())
                 {

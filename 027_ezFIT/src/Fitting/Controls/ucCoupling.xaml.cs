@@ -155,10 +155,10 @@ namespace ezFIT.Fitting.Controls
             try
             {
                 #region Binding ComboBox
-                TBindingTools.BindControl(DataContext, TubingType, "TubingType", TParamType.Clinical);
-                TBindingTools.BindControl(DataContext, TubingSize, "TubingSize", TParamType.Clinical);
-                TBindingTools.BindControl(DataContext, DomeSize, "DomeSize", TParamType.Clinical);
-                TBindingTools.BindControl(DataContext, VentSize, "VentSize", TParamType.Clinical);
+                TBindingTools.BindControl(DataContext, TubingType, "TubingType", TParamType.Custom);
+                TBindingTools.BindControl(DataContext, TubingSize, "TubingSize", TParamType.Custom);
+                TBindingTools.BindControl(DataContext, DomeSize, "DomeSize", TParamType.Custom);
+                TBindingTools.BindControl(DataContext, VentSize, "VentSize", TParamType.Custom);
                 #endregion
                 #region Populate Fitting Receiver Charts
 

@@ -105,9 +105,9 @@ namespace ezFIT.Fitting.Controls
             {
                 // Usage, most-used memory and average battery life are bound by parameter name as
                 // clinical parameters.
-                TBindingTools.BindControl(DataContext, ctrlTotalUsage, "TotalUsage", TParamType.Clinical);
-                TBindingTools.BindControl(DataContext, ctrlMostUsedMem, "MostUsedMem", TParamType.Clinical);
-                TBindingTools.BindControl(DataContext, ctrlAvgBattLife, "AvgBattLife", TParamType.Clinical);
+                TBindingTools.BindControl(DataContext, ctrlTotalUsage, "TotalUsage", TParamType.Custom);
+                TBindingTools.BindControl(DataContext, ctrlMostUsedMem, "MostUsedMem", TParamType.Custom);
+                TBindingTools.BindControl(DataContext, ctrlAvgBattLife, "AvgBattLife", TParamType.Custom);
             }
             catch (Exception ex)
             {

@@ -266,7 +266,7 @@ namespace ezFIT.Fitting.Controls
                 // constructor.
                 TParamType lMemoryTap = GetParamType("TimeConstants");
 
-                if (lMemoryTap != TParamType.None)
+                if (lMemoryTap != TParamType.Undefined)
                 {
                     TBindingTools.BindControl(DataContext , ctrlTimeConstants, "TimeConstants", lMemoryTap);
                 }
@@ -314,8 +314,8 @@ namespace ezFIT.Fitting.Controls
 
                 // A side's text is hidden only when the other side alone was detected. None and
                 // BothInstruments therefore both show left and right.
-                txtFirmwareLeft.Visibility = DetectedSide != TInstrumentDetectedResults.RightInstrument ? TargetVisibility : System.Windows.Visibility.Collapsed;
-                txtFirmwareRight.Visibility = DetectedSide != TInstrumentDetectedResults.LeftInstrument ? TargetVisibility : System.Windows.Visibility.Collapsed;
+                txtFirmwareLeft.Visibility = DetectedSide != TInstrumentDetectedResults.Right ? TargetVisibility : System.Windows.Visibility.Collapsed;
+                txtFirmwareRight.Visibility = DetectedSide != TInstrumentDetectedResults.Left ? TargetVisibility : System.Windows.Visibility.Collapsed;
 
                 //
                 // Datalog:
@@ -385,12 +385,12 @@ namespace ezFIT.Fitting.Controls
                 else
                 {
                     lblSerialNum.Visibility = TargetVisibility;
-                    txtSerialNumLeft.Visibility = DetectedSide != TInstrumentDetectedResults.RightInstrument ? TargetVisibility : System.Windows.Visibility.Collapsed;
-                    txtSerialNumRight.Visibility = DetectedSide != TInstrumentDetectedResults.LeftInstrument ? TargetVisibility : System.Windows.Visibility.Collapsed;
+                    txtSerialNumLeft.Visibility = DetectedSide != TInstrumentDetectedResults.Right ? TargetVisibility : System.Windows.Visibility.Collapsed;
+                    txtSerialNumRight.Visibility = DetectedSide != TInstrumentDetectedResults.Left ? TargetVisibility : System.Windows.Visibility.Collapsed;
                 }
 
                 // Fix for grid column positions being left at default locations:
-                if (DetectedSide == TInstrumentDetectedResults.LeftInstrument)
+                if (DetectedSide == TInstrumentDetectedResults.Left)
                 {
                     // With only the left instrument, its reset button and serial box move into the
                     // right's column (1), so the single side sits in the first value column.
@@ -423,7 +423,7 @@ namespace ezFIT.Fitting.Controls
             {
                 case TInstrumentDetectedResults.None:
                     break;
-                case TInstrumentDetectedResults.LeftInstrument:
+                case TInstrumentDetectedResults.Left:
                     lblDatalog.Visibility = TargetVisibility;
                     btnResetDatalogLeft.Visibility = TargetVisibility;
                     btnResetDatalogRight.Visibility = Visibility.Collapsed;
@@ -436,7 +436,7 @@ namespace ezFIT.Fitting.Controls
                         btnResetDatalogRight.IsEnabled = false;
                     }
                     break;
-                case TInstrumentDetectedResults.RightInstrument:
+                case TInstrumentDetectedResults.Right:
                     lblDatalog.Visibility = TargetVisibility;
                     btnResetDatalogLeft.Visibility = Visibility.Collapsed;
                     btnResetDatalogRight.Visibility = TargetVisibility;
@@ -447,7 +447,7 @@ namespace ezFIT.Fitting.Controls
                         btnResetDatalogRight.IsEnabled = true;
                     }
                     break;
-                case TInstrumentDetectedResults.BothInstruments:
+                case TInstrumentDetectedResults.Both:
                     lblDatalog.Visibility = TargetVisibility;
                     btnResetDatalogLeft.Visibility = TargetVisibility;
                     btnResetDatalogRight.Visibility = TargetVisibility;
@@ -486,7 +486,7 @@ namespace ezFIT.Fitting.Controls
             {
                 case TInstrumentDetectedResults.None:
                     break;
-                case TInstrumentDetectedResults.LeftInstrument:
+                case TInstrumentDetectedResults.Left:
                     // CollapseSide is handed the detection value and decides itself which half to
                     // hide.
                     ctrlVCRange.CollapseSide(DetectedSide);
@@ -497,7 +497,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlVCRange.cbxRight.IsEnabled = false;
                     }
                     break;
-                case TInstrumentDetectedResults.RightInstrument:
+                case TInstrumentDetectedResults.Right:
                     ctrlVCRange.CollapseSide(DetectedSide);
 
                     if (HI[(int)TSide.Right].ParametersConfig["VC_Range"] != null)
@@ -506,7 +506,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlVCRange.cbxRight.IsEnabled = true;
                     }
                     break;
-                case TInstrumentDetectedResults.BothInstruments:
+                case TInstrumentDetectedResults.Both:
                     ctrlVCRange.CollapseSide(DetectedSide);
 
                     // As with datalog, one side having the parameter enables both boxes.
@@ -538,7 +538,7 @@ namespace ezFIT.Fitting.Controls
             {
                 case TInstrumentDetectedResults.None:
                     break;
-                case TInstrumentDetectedResults.LeftInstrument:
+                case TInstrumentDetectedResults.Left:
                     ctrlToneReference.CollapseSide(DetectedSide);
 
                     if (HI[(int)TSide.Left].ParametersConfig["Tone_Reference"] != null)
@@ -547,7 +547,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlToneReference.cbxRight.IsEnabled = false;
                     }
                     break;
-                case TInstrumentDetectedResults.RightInstrument:
+                case TInstrumentDetectedResults.Right:
                     ctrlToneReference.CollapseSide(DetectedSide);
 
                     if (HI[(int)TSide.Right].ParametersConfig["Tone_Reference"] != null)
@@ -556,7 +556,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlToneReference.cbxRight.IsEnabled = true;
                     }
                     break;
-                case TInstrumentDetectedResults.BothInstruments:
+                case TInstrumentDetectedResults.Both:
                     ctrlToneReference.CollapseSide(DetectedSide);
 
                     if ((HI[(int)TSide.Left].ParametersConfig["Tone_Reference"] != null) || (HI[(int)TSide.Right].ParametersConfig["Tone_Reference"] != null))
@@ -588,7 +588,7 @@ namespace ezFIT.Fitting.Controls
             {
                 case TInstrumentDetectedResults.None:
                     break;
-                case TInstrumentDetectedResults.LeftInstrument:
+                case TInstrumentDetectedResults.Left:
                     ctrlSoftTouchSensitivity.CollapseSide(DetectedSide);
 
                     if (HI[(int)TSide.Left].ParametersConfig["MemoryTap"] != null)
@@ -597,7 +597,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlSoftTouchSensitivity.cbxRight.IsEnabled = false;
                     }
                     break;
-                case TInstrumentDetectedResults.RightInstrument:
+                case TInstrumentDetectedResults.Right:
                     ctrlSoftTouchSensitivity.CollapseSide(DetectedSide);
 
                     if (HI[(int)TSide.Right].ParametersConfig["MemoryTap"] != null)
@@ -606,7 +606,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlSoftTouchSensitivity.cbxRight.IsEnabled = true;
                     }
                     break;
-                case TInstrumentDetectedResults.BothInstruments:
+                case TInstrumentDetectedResults.Both:
                     ctrlSoftTouchSensitivity.CollapseSide(DetectedSide);
 
                     if ((HI[(int)TSide.Left].ParametersConfig["MemoryTap"] != null) || (HI[(int)TSide.Right].ParametersConfig["MemoryTap"] != null))
@@ -638,7 +638,7 @@ namespace ezFIT.Fitting.Controls
             {
                 case TInstrumentDetectedResults.None:
                     break;
-                case TInstrumentDetectedResults.LeftInstrument:
+                case TInstrumentDetectedResults.Left:
                     ctrlTimeConstants.CollapseSide(DetectedSide);
 
                     if (ParamExists(TSide.Left, "TimeConstants"))
@@ -647,7 +647,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlTimeConstants.cbxRight.IsEnabled = false;
                     }
                     break;
-                case TInstrumentDetectedResults.RightInstrument:
+                case TInstrumentDetectedResults.Right:
                     ctrlTimeConstants.CollapseSide(DetectedSide);
 
                     if (ParamExists(TSide.Right, "TimeConstants"))
@@ -656,7 +656,7 @@ namespace ezFIT.Fitting.Controls
                         ctrlTimeConstants.cbxRight.IsEnabled = true;
                     }
                     break;
-                case TInstrumentDetectedResults.BothInstruments:
+                case TInstrumentDetectedResults.Both:
                     ctrlTimeConstants.CollapseSide(DetectedSide);
 
                     // One side having the parameter enables both boxes, as in the other rows.
@@ -685,10 +685,10 @@ namespace ezFIT.Fitting.Controls
         {
             // Written as major.minor. For example, 3 and 12 give "3.12". A side that was not
             // detected keeps whatever text it already had, and None writes neither.
-            if(DetectedSide == TInstrumentDetectedResults.LeftInstrument || DetectedSide == TInstrumentDetectedResults.BothInstruments)
+            if(DetectedSide == TInstrumentDetectedResults.Left || DetectedSide == TInstrumentDetectedResults.Both)
                 elementLeft.Text = String.Format("{0}.{1}" , HI[(int)TSide.Left ].Circuit.FirmwareMajor, HI[(int)TSide.Left ].Circuit.FirmwareMinor);
 
-            if(DetectedSide == TInstrumentDetectedResults.RightInstrument || DetectedSide == TInstrumentDetectedResults.BothInstruments)
+            if(DetectedSide == TInstrumentDetectedResults.Right || DetectedSide == TInstrumentDetectedResults.Both)
                 elementRight.Text = String.Format("{0}.{1}", HI[(int)TSide.Right].Circuit.FirmwareMajor, HI[(int)TSide.Right].Circuit.FirmwareMinor);
         }
 
@@ -700,7 +700,7 @@ namespace ezFIT.Fitting.Controls
         public void BindControlProdStyleList(object aDataContext, ucBinauralComboBox element)
         {
             // Left tries to bind for LeftInstrument or BothInstruments
-            if (DetectedSide == TInstrumentDetectedResults.LeftInstrument || DetectedSide == TInstrumentDetectedResults.BothInstruments)
+            if (DetectedSide == TInstrumentDetectedResults.Left || DetectedSide == TInstrumentDetectedResults.Both)
             {
                 // The instrument custom parameters style binding
                 Binding styleListBinding = TBindingTools.GetInstrumentParamBinding("InstrumentStyleList.DisplayNames", (int)TSide.Left, BindingMode.OneWay);
@@ -714,7 +714,7 @@ namespace ezFIT.Fitting.Controls
             }
 
             // Right tries to bind for RightInstrument or BothInstruments
-            if (DetectedSide == TInstrumentDetectedResults.RightInstrument || DetectedSide == TInstrumentDetectedResults.BothInstruments)
+            if (DetectedSide == TInstrumentDetectedResults.Right || DetectedSide == TInstrumentDetectedResults.Both)
             {
                 // The instrument custom parameters style binding
                 Binding styleListBinding = TBindingTools.GetInstrumentParamBinding("InstrumentStyleList.DisplayNames", (int)TSide.Right, BindingMode.OneWay);
@@ -777,9 +777,9 @@ namespace ezFIT.Fitting.Controls
             TFittingViewModel lFittingViewModel = DataContext as TFittingViewModel;
             if (lFittingViewModel != null && lFittingViewModel.Fitting.IsSimulation)
             {
-                if (DetectedSide != TInstrumentDetectedResults.RightInstrument)
+                if (DetectedSide != TInstrumentDetectedResults.Right)
                     lFittingViewModel.Fitting.SelectedProductIDLeft = e.ProductID;
-                if (DetectedSide != TInstrumentDetectedResults.LeftInstrument)
+                if (DetectedSide != TInstrumentDetectedResults.Left)
                     lFittingViewModel.Fitting.SelectedProductIDRight = e.ProductID;
                 lFittingViewModel.cmdSimulateInstrument(false);
                 BindControlProdStyleList(DataContext, ctrlProdStyle);
@@ -831,7 +831,7 @@ namespace ezFIT.Fitting.Controls
                 return TParamType.Custom;
             }
 
-            return TParamType.None;
+            return TParamType.Undefined;
         }
 
         /// <summary>
@@ -845,7 +845,7 @@ namespace ezFIT.Fitting.Controls
 
             TParamType lMemoryTap = GetParamType(aParamName);
 
-            if (lMemoryTap != TParamType.None)
+            if (lMemoryTap != TParamType.Undefined)
             {
                 // A Custom result has no case here, so custom parameters always report false.
                 switch (lMemoryTap)

@@ -117,7 +117,7 @@ namespace ezFIT.Fitting.Controls
         /// </summary>
         int[] _FeedbackManagerLastValue = new int[2];
 
-        TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.Unknown;
+        TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
         THearingInstrument[] _HI = null;
 
         bool _UpdatingLinking = false;
@@ -312,7 +312,7 @@ namespace ezFIT.Fitting.Controls
             int tmpIndex = (int)aSide;
 
             ushort tmpValueDifference = 0;
-            TControlValueManipulation tmpRequiredValueManipulation = TControlValueManipulation.None;
+            TControlValueManipulation tmpRequiredValueManipulation = TControlValueManipulation.NoChange;
 
             int[] tmpInOutValue = {(int)ctrlFeedback.ValueLeft,(int)ctrlFeedback.ValueRight};
 
@@ -324,12 +324,12 @@ namespace ezFIT.Fitting.Controls
                 // moved to 4 applies step 5 with Decrement.
                 if (tmpInOutValue[tmpIndex] > _FeedbackManagerLastValue[tmpIndex])
                 {
-                    tmpRequiredValueManipulation = TControlValueManipulation.Increment;
+                    tmpRequiredValueManipulation = TControlValueManipulation.Increase;
                 }
                 else if (tmpInOutValue[tmpIndex] < _FeedbackManagerLastValue[tmpIndex])
                 {
                     // We want to decrement but the activeparam has one more value that we don't want to look up
-                    tmpRequiredValueManipulation = TControlValueManipulation.Decrement;
+                    tmpRequiredValueManipulation = TControlValueManipulation.Decrease;
 
                     // this will ensure that we Offset the accessing of the ActiveParam index by 1
                     // so the decrement works properly
@@ -337,7 +337,7 @@ namespace ezFIT.Fitting.Controls
                 }
                 else
                 {
-                    tmpRequiredValueManipulation = TControlValueManipulation.None; 
+                    tmpRequiredValueManipulation = TControlValueManipulation.NoChange; 
                 }
 
                 tmpValueDifference = (ushort)Math.Abs(tmpInOutValue[tmpIndex] - _FeedbackManagerLastValue[tmpIndex]);
@@ -396,13 +396,13 @@ namespace ezFIT.Fitting.Controls
                         // Increment lowers gain and Decrement raises it by the same 2. Stepping
                         // down over a position therefore reverses what stepping up over it did.
                         case 4:
-                            if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                            if (RequiredValueManipulation == TControlValueManipulation.Increase)
                             {
                                 // Writing is held off while all bands but the last one change. The
                                 // saved mode is put back before the final band, so that change
                                 // goes out with the original setting. If the mode was already No,
                                 // nothing in this block is written immediately.
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ06_gain", false].DecrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ07_gain", false].DecrementBy(2);
@@ -413,9 +413,9 @@ namespace ezFIT.Fitting.Controls
 
                                 HI[tmpIndex].ParametersMemory["BEQ08_gain", false].DecrementBy(2);
                             }
-                            else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                            else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ06_gain", false].IncrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ07_gain", false].IncrementBy(2);
@@ -429,9 +429,9 @@ namespace ezFIT.Fitting.Controls
                             break;
                         case 5:
                         case 6:
-                            if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                            if (RequiredValueManipulation == TControlValueManipulation.Increase)
                             {
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ09_gain", false].DecrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ10_gain", false].DecrementBy(2);
@@ -443,9 +443,9 @@ namespace ezFIT.Fitting.Controls
 
                                 HI[tmpIndex].ParametersMemory["BEQ12_gain", false].DecrementBy(2);
                             }
-                            else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                            else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ09_gain", false].IncrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ10_gain", false].IncrementBy(2);
@@ -461,9 +461,9 @@ namespace ezFIT.Fitting.Controls
                         case 7:
                         case 8:
                         case 9:
-                            if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                            if (RequiredValueManipulation == TControlValueManipulation.Increase)
                             {
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ07_gain", false].DecrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ08_gain", false].DecrementBy(2);
@@ -477,9 +477,9 @@ namespace ezFIT.Fitting.Controls
 
                                 HI[tmpIndex].ParametersMemory["BEQ12_gain", false].DecrementBy(2);
                             }
-                            else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                            else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
-                                HI[tmpIndex].WriteImmediately = TWriteImmediately.No;
+                                HI[tmpIndex].WriteImmediately = TWriteImmediately.ToComputerMemory;
 
                                 HI[tmpIndex].ParametersMemory["BEQ07_gain", false].IncrementBy(2);
                                 HI[tmpIndex].ParametersMemory["BEQ08_gain", false].IncrementBy(2);
@@ -498,11 +498,11 @@ namespace ezFIT.Fitting.Controls
                         case 10:
                         case 11:
                         case 12:
-                            if (RequiredValueManipulation == TControlValueManipulation.Increment)
+                            if (RequiredValueManipulation == TControlValueManipulation.Increase)
                             {
                                 HI[tmpIndex].ParametersMemory["Matrix_gain", false].DecrementBy(2);
                             }
-                            else if (RequiredValueManipulation == TControlValueManipulation.Decrement)
+                            else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
                                 HI[tmpIndex].ParametersMemory["Matrix_gain", false].IncrementBy(2);
                             }

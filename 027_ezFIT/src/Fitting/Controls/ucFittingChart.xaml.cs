@@ -726,7 +726,7 @@ namespace ezFIT.Fitting.Controls
             int minCount = 0;
             switch (a_CurveType)
             {
-                case TCurveTypes.ResponseCurves:                    //0
+                case TCurveTypes.ReponseCurves:                    //0
                     TChartSeries InputResponseSoft = chartdata.InputResponseSoftFreq29,
                             InputResponseAvg = chartdata.InputResponseAvgFreq29,
                             InputResponseLoud = chartdata.InputResponseLoudFreq29,
@@ -764,7 +764,7 @@ namespace ezFIT.Fitting.Controls
                     }
 
                     break;
-                case TCurveTypes.TargetSoft:                        //1
+                case TCurveTypes.TargetCurves:                        //1
                     TChartSeries TargetSoft = chartdata.TargetSoftFreq15,
                             TargetAvg = chartdata.TargetAvgFreq15,
                             TargetLoud = chartdata.TargetLoudFreq15;
@@ -937,16 +937,16 @@ namespace ezFIT.Fitting.Controls
             {
                 switch (aCurve)
                 {
-                    case TCurves.OutputVsInput40dB:
+                    case TCurves.Soft:
                         _InputResponseSoft[(int)aFreq] = Value;
                         break;
-                    case TCurves.OutputVsInput60dB:
+                    case TCurves.Average:
                         _InputResponseAvg[(int)aFreq] = Value;
                         break;
-                    case TCurves.OutputVsInput80dB:
+                    case TCurves.Loud:
                         _InputResponseLoud[(int)aFreq] = Value;
                         break;
-                    case TCurves.MPO:
+                    case TCurves.Output90:
                         _OutputResponse90[(int)aFreq] = Value;
                         break;
                 }
@@ -968,16 +968,16 @@ namespace ezFIT.Fitting.Controls
         {
             switch (aCurve)
             {
-                case TCurves.OutputVsInput40dB:
+                case TCurves.Soft:
                     CopyIntArrToDoubleArr(Values, _InputResponseSoft);
                     break;
-                case TCurves.OutputVsInput60dB:
+                case TCurves.Average:
                     CopyIntArrToDoubleArr(Values, _InputResponseAvg);
                     break;
-                case TCurves.OutputVsInput80dB:
+                case TCurves.Loud:
                     CopyIntArrToDoubleArr(Values, _InputResponseLoud);
                     break;
-                case TCurves.MPO:
+                case TCurves.Output90:
                     CopyIntArrToDoubleArr(Values, _OutputResponse90);
                     break;
             }
@@ -996,16 +996,16 @@ namespace ezFIT.Fitting.Controls
 
             switch (aCurve)
             {
-                case TCurves.MPO:
+                case TCurves.Output90:
                     SeriesIndex = 3;
                     break;
-                case TCurves.OutputVsInput80dB:
+                case TCurves.Loud:
                     SeriesIndex = 4;
                     break;
-                case TCurves.OutputVsInput60dB:
+                case TCurves.Average:
                     SeriesIndex = 5;
                     break;
-                case TCurves.OutputVsInput40dB:
+                case TCurves.Soft:
                     SeriesIndex = 6;
                     break;
             }

@@ -82,7 +82,7 @@ namespace ezFIT.Fitting.Controls
                 switch (((TAppViewModel)this.DataContext).FittingViewModel.Fitting.DetectedResults)
                 {
                     // Only one ear is present, so the other ear's text is collapsed.
-                    case TInstrumentDetectedResults.LeftOnly:
+                    case TInstrumentDetectedResults.Left:
                         lstPrescription.SelectedValue = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.PrescriptionType);
 
                         txtFittingMethodDetectedLeft.Text = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.PrescriptionType);
@@ -91,7 +91,7 @@ namespace ezFIT.Fitting.Controls
                         txtFittingMethodDetectedLeft.Visibility = Visibility.Visible;
                         txtFittingMethodDetectedRight.Visibility = Visibility.Collapsed;
                         break;
-                    case TInstrumentDetectedResults.RightOnly:
+                    case TInstrumentDetectedResults.Right:
                         lstPrescription.SelectedValue = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.PrescriptionType);
 
                         txtFittingMethodDetectedLeft.Text = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.PrescriptionType);
@@ -102,7 +102,7 @@ namespace ezFIT.Fitting.Controls
                         break;
                     // For binaural fittings the list is seeded from the left ear, and each ear's
                     // text shows its own formula.
-                    case TInstrumentDetectedResults.Binaural:
+                    case TInstrumentDetectedResults.Both:
                         lstPrescription.SelectedValue = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.PrescriptionType);
 
                         txtFittingMethodDetectedLeft.Text = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.PrescriptionType);
@@ -201,13 +201,13 @@ namespace ezFIT.Fitting.Controls
                         // The enum's numeric value is what gets stored, so renumbering
                         // TPrescriptionType changes what instruments receive. Values must fit in
                         // 0..65535.
-                        case TInstrumentDetectedResults.LeftOnly:
+                        case TInstrumentDetectedResults.Left:
                             ((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.ParametersCustom["PrescriptionType"].Value = (UInt16)PrescriptionType;
                             break;
-                        case TInstrumentDetectedResults.RightOnly:
+                        case TInstrumentDetectedResults.Right:
                             ((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.ParametersCustom["PrescriptionType"].Value = (UInt16)PrescriptionType;
                             break;
-                        case TInstrumentDetectedResults.Binaural:
+                        case TInstrumentDetectedResults.Both:
                         default:
                             ((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentLeft.ParametersCustom["PrescriptionType"].Value = (UInt16)PrescriptionType;
                             ((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.ParametersCustom["PrescriptionType"].Value = (UInt16)PrescriptionType;

@@ -109,10 +109,10 @@ namespace ezFIT.Fitting.Controls
             // are skipped.
             try
             {
-                TBindingTools.BindControl(this.DataContext, ctrlHighCut, "High_Cut", TParamType.MemoryParameter);
-                TBindingTools.BindControl(this.DataContext, ctrlLowCut, "Low_Cut", TParamType.MemoryParameter);
-                TBindingTools.BindControl(this.DataContext, ctrlLowCutSlope, "LowCut_Slope", TParamType.MemoryParameter);
-                TBindingTools.BindControl(this.DataContext, ctrlFeedbackNotch, "FB_Notch", TParamType.MemoryParameter);
+                TBindingTools.BindControl(this.DataContext, ctrlHighCut, "High_Cut", TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, ctrlLowCut, "Low_Cut", TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, ctrlLowCutSlope, "LowCut_Slope", TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, ctrlFeedbackNotch, "FB_Notch", TParamType.Memory);
             }
             catch (Exception ex)
             {
@@ -170,11 +170,11 @@ namespace ezFIT.Fitting.Controls
         {
             switch (DetectedSide)
             {
-                case TInstrumentDetectedResults.LeftOnly:
-                case TInstrumentDetectedResults.Binaural:
+                case TInstrumentDetectedResults.Left:
+                case TInstrumentDetectedResults.Both:
                     SetControlVisibility(pnlOcclusionControlIntensity, ctrlLowCutSlope, this.HI[0].ParametersMemory["LowCut_Slope"]);
                     break;
-                case TInstrumentDetectedResults.RightOnly:
+                case TInstrumentDetectedResults.Right:
                     SetControlVisibility(pnlOcclusionControlIntensity, ctrlLowCutSlope, this.HI[1].ParametersMemory["LowCut_Slope"]);
                     break;
                 default:
@@ -191,11 +191,11 @@ namespace ezFIT.Fitting.Controls
         {
             switch (DetectedSide)
             {
-                case TInstrumentDetectedResults.LeftOnly:
-                case TInstrumentDetectedResults.Binaural:
+                case TInstrumentDetectedResults.Left:
+                case TInstrumentDetectedResults.Both:
                     SetControlVisibility(pnlFeedbackNotch, ctrlFeedbackNotch, this.HI[0].ParametersMemory["FB_Notch"]);
                     break;
-                case TInstrumentDetectedResults.RightOnly:
+                case TInstrumentDetectedResults.Right:
                     SetControlVisibility(pnlFeedbackNotch, ctrlFeedbackNotch, this.HI[1].ParametersMemory["FB_Notch"]);
                     break;
                 default:

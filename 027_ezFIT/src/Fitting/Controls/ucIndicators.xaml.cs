@@ -197,10 +197,10 @@ namespace ezFIT.Fitting.Controls
         {
             try
             {
-				TBindingTools.BindControl(this.DataContext, IndicatorFreq, "Tone_Frequency", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, IndicatorIntensity, "Tone_Level", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, ctrlEnableMemSwitchTones, "Switch_Tone", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, ctrlEnableLowBattTones, "Low_Batt_Warning", TParamType.REM);
+				TBindingTools.BindControl(this.DataContext, IndicatorFreq, "Tone_Frequency", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, IndicatorIntensity, "Tone_Level", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, ctrlEnableMemSwitchTones, "Switch_Tone", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, ctrlEnableLowBattTones, "Low_Batt_Warning", TParamType.Config);
             }
             catch (Exception e2)
             {
@@ -261,20 +261,20 @@ namespace ezFIT.Fitting.Controls
                         // Array slots for sides that were not detected, or whose MaxMemories is
                         // below Mem, keep the enum's default value. Only an explicit NotSupported
                         // result leads to the message.
-                        if (retVal[0] == TCircuitErrors.NotSupported || retVal[1] == TCircuitErrors.NotSupported)
+                        if (retVal[0] == TCircuitErrors.FeatureNOTSupported || retVal[1] == TCircuitErrors.FeatureNOTSupported)
                         {
                             string side = "";
                             // Slot 0 is reported as left and slot 1 as right. Both slots failing
                             // reports "both".
-                            if (retVal[0] == TCircuitErrors.NotSupported)
+                            if (retVal[0] == TCircuitErrors.FeatureNOTSupported)
                             {
                                 side = JALTENIX.App.Localization.Resources.rsLeft;
-                                if (retVal[1] == TCircuitErrors.NotSupported)
+                                if (retVal[1] == TCircuitErrors.FeatureNOTSupported)
                                 {
                                     side = JALTENIX.App.Localization.Resources.rsBoth;
                                 }
                             }
-                            else if (retVal[1] == TCircuitErrors.NotSupported)
+                            else if (retVal[1] == TCircuitErrors.FeatureNOTSupported)
                             {
                                 side = JALTENIX.App.Localization.Resources.rsRight;
                             }

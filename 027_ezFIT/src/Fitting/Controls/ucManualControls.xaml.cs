@@ -109,14 +109,14 @@ namespace ezFIT.Fitting.Controls {
         /// visible ExternalVC parameter, leaves the switch fully hidden.
         /// </summary>
         private void SetExternalVCVisibility() {
-            ctrlExternalVC.CollapseSide(TInstrumentDetectedResults.HI0_HI1);
-            ctrlExternalVC.SetVisibility(TInstrumentDetectedResults.HI0_HI1, Visibility.Collapsed);
+            ctrlExternalVC.CollapseSide(TInstrumentDetectedResults.Both);
+            ctrlExternalVC.SetVisibility(TInstrumentDetectedResults.Both, Visibility.Collapsed);
             lblExternalVC.Visibility = System.Windows.Visibility.Collapsed;
             switch (DetectedSide) {
                 case TInstrumentDetectedResults.None:
                     break;
 
-                case TInstrumentDetectedResults.HI0:
+                case TInstrumentDetectedResults.Left:
                     if (HI[0].ParametersConfig["ExternalVC"] != null) {
                         if (HI[0].ParametersConfig["ExternalVC"].IsVisible) {
                             ctrlExternalVC.CollapseSide(DetectedSide);
@@ -126,7 +126,7 @@ namespace ezFIT.Fitting.Controls {
                     }
                     break;
 
-                case TInstrumentDetectedResults.HI1:
+                case TInstrumentDetectedResults.Right:
                     if (HI[1].ParametersConfig["ExternalVC"] != null) {
                         if (HI[1].ParametersConfig["ExternalVC"].IsVisible) {
                             ctrlExternalVC.CollapseSide(DetectedSide);
@@ -139,7 +139,7 @@ namespace ezFIT.Fitting.Controls {
                 // The switch shows both sides when at least one instrument has a visible
                 // ExternalVC. The null check comes before IsVisible so an instrument lacking the
                 // parameter does not throw.
-                case TInstrumentDetectedResults.HI0_HI1:
+                case TInstrumentDetectedResults.Both:
                     if (HI[0].ParametersConfig["ExternalVC"] != null || HI[1].ParametersConfig["ExternalVC"] != null) {
                         if ((HI[0].ParametersConfig["ExternalVC"] != null && HI[0].ParametersConfig["ExternalVC"].IsVisible)
                             || (HI[1].ParametersConfig["ExternalVC"] != null && HI[1].ParametersConfig["ExternalVC"].IsVisible)) {
@@ -170,7 +170,7 @@ namespace ezFIT.Fitting.Controls {
 
                 // HI0 drives the left combo box and HI1 the right, matching cbxLeft and cbxRight
                 // below.
-                case TInstrumentDetectedResults.HI0:
+                case TInstrumentDetectedResults.Left:
                     ctrlVCRange.CollapseSide(DetectedSide);
                     if (HI[0].ParametersConfig["VC_Range"] != null) {
                         ctrlVCRange.cbxLeft.IsEnabled = true;
@@ -178,7 +178,7 @@ namespace ezFIT.Fitting.Controls {
                     }
                     break;
 
-                case TInstrumentDetectedResults.HI1:
+                case TInstrumentDetectedResults.Right:
                     ctrlVCRange.CollapseSide(DetectedSide);
                     if (HI[1].ParametersConfig["VC_Range"] != null) {
                         ctrlVCRange.cbxLeft.IsEnabled = false;
@@ -188,7 +188,7 @@ namespace ezFIT.Fitting.Controls {
 
                 // Both combo boxes are enabled if either instrument has VC_Range, even when the
                 // other lacks it.
-                case TInstrumentDetectedResults.HI0_HI1:
+                case TInstrumentDetectedResults.Both:
                     ctrlVCRange.CollapseSide(DetectedSide);
                     if (HI[0].ParametersConfig["VC_Range"] != null || HI[1].ParametersConfig["VC_Range"] != null) {
                         ctrlVCRange.cbxLeft.IsEnabled = true;

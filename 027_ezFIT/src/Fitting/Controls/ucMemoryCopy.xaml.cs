@@ -341,7 +341,7 @@ namespace ezFIT.Fitting.Controls
 		{
 			// None is handled like Binaural, so HI must hold an entry for each side index used
 			// here, or indexing fails.
-			if (aDetectedSide == TInstrumentDetectedResults.Left || aDetectedSide == TInstrumentDetectedResults.Binaural || aDetectedSide == TInstrumentDetectedResults.None)
+			if (aDetectedSide == TInstrumentDetectedResults.Left || aDetectedSide == TInstrumentDetectedResults.Both || aDetectedSide == TInstrumentDetectedResults.None)
 			{
 				// Handle Left side
 				if (HI[(int)TSide.Left].MaxMemories <= 3)
@@ -354,7 +354,7 @@ namespace ezFIT.Fitting.Controls
 					btnMem2Left.Visibility = Visibility.Collapsed;
 			}
 
-			if (aDetectedSide == TInstrumentDetectedResults.Right || aDetectedSide == TInstrumentDetectedResults.Binaural || aDetectedSide == TInstrumentDetectedResults.None)
+			if (aDetectedSide == TInstrumentDetectedResults.Right || aDetectedSide == TInstrumentDetectedResults.Both || aDetectedSide == TInstrumentDetectedResults.None)
 			{
 				// Handle Right side
 				if (HI[(int)TSide.Right].MaxMemories <= 3)

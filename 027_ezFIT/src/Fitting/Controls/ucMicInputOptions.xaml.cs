@@ -224,17 +224,17 @@ namespace ezFIT.Fitting.Controls
                 // The parameter keys must match those looked up in ParametersMemory in
                 // SetBinauralView and MicInput_SelectionChanged. Renaming one without the others
                 // breaks the link between binding and visibility.
-                TBindingTools.BindControl(this.DataContext, MicInput, "Input_mux", TParamType.ShowStopper);
+                TBindingTools.BindControl(this.DataContext, MicInput, "Input_mux", TParamType.Memory);
                 // Formatting turns the TParamName value into the text key the binding expects.
-                TBindingTools.BindControl(this.DataContext, Streaming_Enabled, String.Format("{0}", TParamName.ST_CB_EN), TParamType.ShowStopper);
-                TBindingTools.BindControl(this.DataContext, Stereo_MicAttenuation, String.Format("{0}", TParamName.S_MIC_ATTEN), TParamType.ShowStopper);
-                TBindingTools.BindControl(this.DataContext, Stereo_StreamAttenuation, String.Format("{0}", TParamName.S_ST_ATTEN), TParamType.ShowStopper);
-                TBindingTools.BindControl(this.DataContext, Phone_MicAttenuation, String.Format("{0}", TParamName.ST_MIC_ATTEN), TParamType.ShowStopper);
-                TBindingTools.BindControl(this.DataContext, Phone_StreamAttenuation, String.Format("{0}", TParamName.PH_ST_ATTEN), TParamType.ShowStopper);
+                TBindingTools.BindControl(this.DataContext, Streaming_Enabled, String.Format("{0}", TParamName.ST_CB_EN), TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, Stereo_MicAttenuation, String.Format("{0}", TParamName.S_MIC_ATTEN), TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, Stereo_StreamAttenuation, String.Format("{0}", TParamName.S_ST_ATTEN), TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, Phone_MicAttenuation, String.Format("{0}", TParamName.ST_MIC_ATTEN), TParamType.Memory);
+                TBindingTools.BindControl(this.DataContext, Phone_StreamAttenuation, String.Format("{0}", TParamName.PH_ST_ATTEN), TParamType.Memory);
                 // The noise generator parameters are bound as Dependent, while the others use
                 // ShowStopper.
-                TBindingTools.BindControl(this.DataContext, NoiseGenIntensity, "Noise_Level", TParamType.Dependent);
-                TBindingTools.BindControl(this.DataContext, NoiseGenFreq, "Tone_Frequency", TParamType.Dependent);
+                TBindingTools.BindControl(this.DataContext, NoiseGenIntensity, "Noise_Level", TParamType.Config);
+                TBindingTools.BindControl(this.DataContext, NoiseGenFreq, "Tone_Frequency", TParamType.Config);
             }
             catch (Exception ex)
             {

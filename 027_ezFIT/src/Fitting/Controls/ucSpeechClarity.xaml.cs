@@ -38,7 +38,7 @@ namespace ezFIT.Fitting.Controls
 
         #region Private Member Variables ...
 
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.BinauralUnknown;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
         /// <summary>
         /// Refreshed from the fitting on every read. The last value is kept, initially
         /// BinauralUnknown, when there is no TFittingViewModel or the read throws.
@@ -206,16 +206,16 @@ namespace ezFIT.Fitting.Controls
                 ushort mL = ((TFittingViewModel)this.DataContext).Fitting.Instruments[TParameter.LeftInstrumentIndex].ActiveMemory;
                 ushort mR = ((TFittingViewModel)this.DataContext).Fitting.Instruments[TParameter.RightInstrumentIndex].ActiveMemory;
 
-                if (aSide == TInstrumentDetectedResults.BinauralLeftInstrument
-                    || aSide == TInstrumentDetectedResults.BinauralBothInstruments)
+                if (aSide == TInstrumentDetectedResults.Left
+                    || aSide == TInstrumentDetectedResults.Both)
                 {
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Min = anElement.MinimumLeft;
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Max = anElement.MaximumLeft;
                     ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Values)[mL] = anElement.ValueLeft;
                 }
 
-                if (aSide == TInstrumentDetectedResults.BinauralRightInstrument
-                    || aSide == TInstrumentDetectedResults.BinauralBothInstruments)
+                if (aSide == TInstrumentDetectedResults.Right
+                    || aSide == TInstrumentDetectedResults.Both)
                 {
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Min = anElement.MinimumRight;
                     ((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Max = anElement.MaximumRight;
@@ -283,7 +283,7 @@ namespace ezFIT.Fitting.Controls
             }
             // Runs even during initialization, so a value that was just loaded is written back to
             // the same ear's active memory entry.
-            StoreUIElementState(ctrlOcclusion, TInstrumentDetectedResults.BinauralLeftInstrument);
+            StoreUIElementState(ctrlOcclusion, TInstrumentDetectedResults.Left);
         }
 
         private void ctrlOcclusion_OnChangedRight(object sender, EventArgs e)
@@ -304,7 +304,7 @@ namespace ezFIT.Fitting.Controls
                     else if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlOcclusion, TInstrumentDetectedResults.BinauralRightInstrument);
+            StoreUIElementState(ctrlOcclusion, TInstrumentDetectedResults.Right);
         }
 
         private void AdjustOcclusionParams(int Side)
@@ -337,7 +337,7 @@ namespace ezFIT.Fitting.Controls
                         // Instrument writes are held off while the two low bands change. The saved
                         // setting is restored before Ratio, so the remaining changes run under the
                         // caller's write mode.
-                        HI[Side].WriteImmediately = TWriteImmediately.Off;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["BEQ01_gain", false].DecrementBy((ushort)(2 * ChangeBy));
                         HI[Side].ParametersMemory["BEQ02_gain", false].DecrementBy((ushort)(2 * ChangeBy));
                         HI[Side].WriteImmediately = prevWriteSetting;
@@ -350,7 +350,7 @@ namespace ezFIT.Fitting.Controls
                 {
                     if (HI[Side].ParametersMemory != null)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.Off;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         HI[Side].ParametersMemory["BEQ01_gain", false].IncrementBy((ushort)(2 * ChangeBy));
                         HI[Side].ParametersMemory["BEQ02_gain", false].IncrementBy((ushort)(2 * ChangeBy));
                         HI[Side].WriteImmediately = prevWriteSetting;
@@ -383,7 +383,7 @@ namespace ezFIT.Fitting.Controls
                     else if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlNasal, TInstrumentDetectedResults.BinauralLeftInstrument);
+            StoreUIElementState(ctrlNasal, TInstrumentDetectedResults.Left);
         }
 
         private void ctrlNasal_OnChangedRight(object sender, EventArgs e)
@@ -403,7 +403,7 @@ namespace ezFIT.Fitting.Controls
                     else if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlNasal, TInstrumentDetectedResults.BinauralRightInstrument);
+            StoreUIElementState(ctrlNasal, TInstrumentDetectedResults.Right);
         }
 
         private void AdjustNasalParams(int Side)
@@ -457,7 +457,7 @@ namespace ezFIT.Fitting.Controls
                     else if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlSibilant, TInstrumentDetectedResults.BinauralLeftInstrument);
+            StoreUIElementState(ctrlSibilant, TInstrumentDetectedResults.Left);
         }
 
         private void ctrlSibilant_OnChangedRight(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace ezFIT.Fitting.Controls
                     else if (_UpdatingLinking) _UpdatingLinking = false;
                 }
             }
-            StoreUIElementState(ctrlSibilant, TInstrumentDetectedResults.BinauralRightInstrument);
+            StoreUIElementState(ctrlSibilant, TInstrumentDetectedResults.Right);
         }
 
         private void AdjustSibilantParams(int Side)
@@ -499,7 +499,7 @@ namespace ezFIT.Fitting.Controls
                 {
                     if (HI[Side].ParametersMemory != null)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.Off;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         // Raising sibilant lifts BEQ01 and BEQ02 by 2 per index and cuts BEQ07 to
                         // BEQ12 by 3. Example: going from 0 to 2 gives +4 on the low bands and -6
                         // on the high bands.
@@ -520,7 +520,7 @@ namespace ezFIT.Fitting.Controls
                 {
                     if (HI[Side].ParametersMemory != null)
                     {
-                        HI[Side].WriteImmediately = TWriteImmediately.Off;
+                        HI[Side].WriteImmediately = TWriteImmediately.ToComputerMemory;
                         // Exact mirror of the raising branch: low bands down by 2 per index, BEQ07
                         // to BEQ12 up by 3.
                         HI[Side].ParametersMemory["BEQ01_gain", false].DecrementBy((ushort)(2 * ChangeBy));

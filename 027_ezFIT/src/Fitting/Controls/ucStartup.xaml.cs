@@ -41,7 +41,7 @@ namespace ezFIT.Fitting.Controls
         #endregion
         #region Private Member Variables ...
 
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.BinauralUnknown;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
         /// <summary>
         /// Refreshed from the fitting on every read. The last value is kept, initially
         /// BinauralUnknown, when there is no TFittingViewModel or the read throws.
@@ -217,11 +217,11 @@ namespace ezFIT.Fitting.Controls
         {
             try
             {
-                TBindingTools.BindControl(this.DataContext, PowerOnDelay, "PowerOnDelay", TParamType.ListIntegerNumeric);
-                TBindingTools.BindControl(this.DataContext, PowerOnLevel, "PowerOnLevel", TParamType.ListIntegerNumeric);
+                TBindingTools.BindControl(this.DataContext, PowerOnDelay, "PowerOnDelay", TParamType.Custom);
+                TBindingTools.BindControl(this.DataContext, PowerOnLevel, "PowerOnLevel", TParamType.Custom);
                 // VCStartPos is bound as a plain numeric parameter, while the other two are list
                 // parameters.
-                TBindingTools.BindControl(this.DataContext, VCStartPosition, "VCStartPos", TParamType.Numeric);
+                TBindingTools.BindControl(this.DataContext, VCStartPosition, "VCStartPos", TParamType.Custom);
             }
             catch (Exception ex) { MessageBox.Show(String.Format("SetDataBinding(): Failed to set data binding for ucStartup control. \n\r\n\rException: {0}", ex)); }
         }

@@ -178,10 +178,10 @@ namespace ezFIT.Fitting.Controls
 
                 // Each parameter is named by its enum member name, which String.Format produces
                 // via ToString.
-                TBindingTools.BindControl(Parent, this.txtDeviceID, String.Format("{0}", TParamName.P_WA_WIRELESS_ADDRESS_), TParamType.DISPLAY);
-                TBindingTools.BindControl(Parent, this.txtVendorID, String.Format("{0}", TParamName.P_P2_VENDOR_ID_), TParamType.DISPLAY);
-                TBindingTools.BindControl(Parent, this.txtNetworkID, String.Format("{0}", TParamName.P_P2_NETWORK_ID), TParamType.DISPLAY);
-                TBindingTools.BindControl(Parent, this.LowPowerDelay, String.Format("{0}", TParamName.P_WA_PWR_LOW_THRSHLD), TParamType.DISPLAY);
+                TBindingTools.BindControl(Parent, this.txtDeviceID, String.Format("{0}", TParamName.P_WA_WIRELESS_ADDRESS_), TParamType.Custom);
+                TBindingTools.BindControl(Parent, this.txtVendorID, String.Format("{0}", TParamName.P_P2_VENDOR_ID_), TParamType.Custom);
+                TBindingTools.BindControl(Parent, this.txtNetworkID, String.Format("{0}", TParamName.P_P2_NETWORK_ID), TParamType.Custom);
+                TBindingTools.BindControl(Parent, this.LowPowerDelay, String.Format("{0}", TParamName.P_WA_PWR_LOW_THRSHLD), TParamType.Custom);
             }
             catch (Exception ex)
             {

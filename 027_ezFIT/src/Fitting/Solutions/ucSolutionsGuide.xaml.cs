@@ -43,7 +43,7 @@ namespace ezFIT.Fitting.Solutions
             set { _IsInitializingElements = value; }
         }
 
-        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.Unknown;
+        private TInstrumentDetectedResults _DetectedSide = TInstrumentDetectedResults.None;
 
         public TInstrumentDetectedResults DetectedSide
         {
@@ -290,7 +290,7 @@ namespace ezFIT.Fitting.Solutions
             if (HI[(int)aSide].ParametersMemory != null)
             {
                 TWriteImmediately WI = HI[(int)aSide].WriteImmediately;
-                HI[(int)aSide].WriteImmediately = TWriteImmediately.No;
+                HI[(int)aSide].WriteImmediately = TWriteImmediately.ToComputerMemory;
                 for (int i = 0; i < Params.Count; i++)
                 {
                     // Write mode was forced to No before the loop and is put back just before the
@@ -396,7 +396,7 @@ namespace ezFIT.Fitting.Solutions
             if (HI[(int)aSide].ParametersMemory != null)
             {
                 TWriteImmediately WI = HI[(int)aSide].WriteImmediately;
-                HI[(int)aSide].WriteImmediately = TWriteImmediately.No;
+                HI[(int)aSide].WriteImmediately = TWriteImmediately.ToComputerMemory;
                 for (int i = 0; i < Params.Count; i++)
                 {
                     // The same write-mode handling as in the apply method: only the last parameter
@@ -624,7 +624,7 @@ namespace ezFIT.Fitting.Solutions
             // Index 0 enables the left buttons and index 1 the right buttons. Each is true when
             // that side alone or both sides are detected. Unknown enables both, so every button
             // set is offered before detection has given a result.
-            bool[] LeftRightThreshold = new bool[] { ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.OnlyLeftIsDetected || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.BinauralIsDetected || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Unknown, ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.OnlyRightIsDetected || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.BinauralIsDetected || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Unknown };
+            bool[] LeftRightThreshold = new bool[] { ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Left || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Both || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.None, ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Right || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.Both || ((TFittingViewModel)DataContext).DetectedResults == TInstrumentDetectedResults.None };
 
             for (int i = 0; i < ctrlAdjustments.lstAdjustments.Items.Count; i++)
             {
@@ -960,7 +960,7 @@ namespace ezFIT.Fitting.Solutions
                                 //*ATTENTION!!! THIS CANNOT BE WRITTEN IMMEDIATELY SINCE NO UNIQUE PARAMETER ID EXISTS
                                 //              DUE TO A LIMITATION IN THE SAT CONFIGURATION XML FILE!
 
-                                HI[SideSelection].WriteImmediately = TWriteImmediately.No;
+                                HI[SideSelection].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                 // BEQ01 is changed with writing off and the mode is restored
                                 // before BEQ02. Both gains then move together, and only the BEQ02
                                 // change runs under the saved mode.
@@ -973,7 +973,7 @@ namespace ezFIT.Fitting.Solutions
                             }
                             else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
-                                HI[SideSelection].WriteImmediately = TWriteImmediately.No;
+                                HI[SideSelection].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                 HI[SideSelection].ParametersMemory["BEQ01_gain", false].IncrementBy(2);
                                 HI[SideSelection].WriteImmediately = WI;
                                 HI[SideSelection].ParametersMemory["BEQ02_gain", false].IncrementBy(2);
@@ -1014,7 +1014,7 @@ namespace ezFIT.Fitting.Solutions
                                 // The same batching as steps 2 to 4: BEQ04 to BEQ07 change with
                                 // writing off, and only the BEQ08 change runs under the saved
                                 // mode.
-                                HI[SideSelection].WriteImmediately = TWriteImmediately.No;
+                                HI[SideSelection].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                 HI[SideSelection].ParametersMemory["BEQ04_gain", false].DecrementBy(2);
                                 HI[SideSelection].ParametersMemory["BEQ05_gain", false].DecrementBy(2);
                                 HI[SideSelection].ParametersMemory["BEQ06_gain", false].DecrementBy(2);
@@ -1024,7 +1024,7 @@ namespace ezFIT.Fitting.Solutions
                             }
                             else if (RequiredValueManipulation == TControlValueManipulation.Decrease)
                             {
-                                HI[SideSelection].WriteImmediately = TWriteImmediately.No;
+                                HI[SideSelection].WriteImmediately = TWriteImmediately.ToComputerMemory;
                                 HI[SideSelection].ParametersMemory["BEQ04_gain", false].IncrementBy(2);
                                 HI[SideSelection].ParametersMemory["BEQ05_gain", false].IncrementBy(2);
                                 HI[SideSelection].ParametersMemory["BEQ06_gain", false].IncrementBy(2);

@@ -51,10 +51,10 @@ namespace ezFIT.Patient.Controls
                         switch (lstPatientSource.SelectedIndex)
                         {
                             case 0: // Selected Patient Details
-                                ((TAppViewModel)this.DataContext).ExportPatientDemographicDataToCSV(TDataExportTargetPlatform.dxCSV, postAction);
+                                ((TAppViewModel)this.DataContext).ExportPatientDemographicDataToCSV(TDataExportTargetPlatform.EzFITCSV, postAction);
                                 break;
                             case 1: // Patient List Details
-                                ((TAppViewModel)this.DataContext).ExportPatientListDemographicDataToCSV(TDataExportTargetPlatform.dxCSV, postAction);
+                                ((TAppViewModel)this.DataContext).ExportPatientListDemographicDataToCSV(TDataExportTargetPlatform.EzFITCSV, postAction);
                                 break;
                         }
                         break;

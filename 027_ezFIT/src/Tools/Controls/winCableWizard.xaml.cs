@@ -54,7 +54,7 @@ namespace ezFIT.Tools.Controls
         {
             if (DataContext != null)
             {
-                if (((TAppViewModel)DataContext).FittingVM.Fitting.ProgInterface.Type == TProgInterfaceType.None ||
+                if (((TAppViewModel)DataContext).FittingVM.Fitting.ProgInterface.Type == TProgInterfaceType.Undefined ||
                     ((TAppViewModel)DataContext).FittingVM.Fitting.ProgInterface.Type == TProgInterfaceType.EZprog)
                 {
                 }
@@ -183,7 +183,7 @@ namespace ezFIT.Tools.Controls
         {
             // None or a missing spec both yield a new spec set to PedPort; any other value
             // overwrites the existing spec in place.
-            if (SelectedProgBoxSpec != null && aProgInterface != TProgInterfaceType.None)
+            if (SelectedProgBoxSpec != null && aProgInterface != TProgInterfaceType.Undefined)
                 SelectedProgBoxSpec.ProgInterfaceType = aProgInterface;
             else
             {

@@ -434,7 +434,7 @@ namespace ezFIT.Tools.Controls
             else
             {
                 this.SelectedProgBoxSpec = new TProgBoxSpecification();
-                this.SelectedProgBoxSpec.ProgInterfaceType = TProgInterfaceType.SIMULATION;
+                this.SelectedProgBoxSpec.ProgInterfaceType = TProgInterfaceType.Simulation;
             }
         }
     }

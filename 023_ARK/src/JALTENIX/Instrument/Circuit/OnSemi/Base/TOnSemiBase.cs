@@ -376,16 +376,16 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                 {
                     switch (cnt)
                     {
-                        case 0: retval = TInstrumentStyle.InseInmlMinicanal; break;
-                        case 1: retval = TInstrumentStyle.InseInmlMinicanal; break;
-                        case 2: retval = TInstrumentStyle.ItcInmlHalfShell; break;
-                        case 3: retval = TInstrumentStyle.ItcInmlHalfShell; break;
-                        case 4: retval = TInstrumentStyle.ItcInmlHalfShell; break;
-                        case 5: retval = TInstrumentStyle.ItcOrtlFullShell; break;
-                        case 6: retval = TInstrumentStyle.ItcOrtlFullShell; break;
-                        case 7: retval = TInstrumentStyle.ItcOrtlFullShell; break;
-                        case 8: retval = TInstrumentStyle.ResInrlSuperPower; break;
-                        case 9: retval = TInstrumentStyle.ResInrlSuperPower; break;
+                        case 0: retval = TInstrumentStyle.MiniCanal; break;
+                        case 1: retval = TInstrumentStyle.MiniCanal; break;
+                        case 2: retval = TInstrumentStyle.HalfShell; break;
+                        case 3: retval = TInstrumentStyle.HalfShell; break;
+                        case 4: retval = TInstrumentStyle.HalfShell; break;
+                        case 5: retval = TInstrumentStyle.FullShell; break;
+                        case 6: retval = TInstrumentStyle.FullShell; break;
+                        case 7: retval = TInstrumentStyle.FullShell; break;
+                        case 8: retval = TInstrumentStyle.Super60; break;
+                        case 9: retval = TInstrumentStyle.Super60; break;
                     }
                     break;
                 }
@@ -773,7 +773,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                         m_ARKProductStyle.SetControllerMemoryEx(m_ARKMemories[m_ActiveMemory]);
                         for (LocalIndex = (short)m_FirstMemory; LocalIndex < (m_MaxMemories + m_FirstMemory); LocalIndex++)
                             m_ARKLastSavedToEEPROM[LocalIndex] = (m_ARKMemories[LocalIndex] as IMemory2).Copy(true);
-                        SaveToRAM(TParamType.NoneSaveAllTo3);
+                        SaveToRAM(TParamType.Undefined);
                         for (LocalIndex = (short)m_FirstMemory; LocalIndex < (m_MaxMemories + m_FirstMemory); LocalIndex++)
                         {
                             if (m_ARKLastSavedToEEPROM[LocalIndex] == null)
@@ -903,7 +903,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// <param name="a_ParamType"></param>
         /// <param name="SaveCustomParamToScratch"></param>
         /// <returns></returns>
-        protected override TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.NoneSaveAllTo3, bool SaveCustomParamToScratch = true)
+        protected override TCircuitErrors SaveToEEPROM(short a_SaveType = -1, TParamType a_ParamType = TParamType.Undefined, bool SaveCustomParamToScratch = true)
         {
             TCircuitErrors aResult = TCircuitErrors.None;
             if (m_ProgIntfaceState == TProgInterfaceState.DetectedGraphParamData)
@@ -938,7 +938,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                                     }
                                     else
                                     {
-                                        aResult = TCircuitErrors.EACWriteError;
+                                        aResult = TCircuitErrors.SaveToEEPROMError;
                                         break;
                                     }
                                     m_ModifiedMemories[LocalIndex] = false;
@@ -958,14 +958,14 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                             aResult = TCircuitErrors.None;
                         }
                         else
-                            aResult = TCircuitErrors.EACWriteError;
+                            aResult = TCircuitErrors.SaveToEEPROMError;
                     }
                     else
-                        aResult = TCircuitErrors.EACWriteError;
+                        aResult = TCircuitErrors.SaveToEEPROMError;
                 }
                 catch (Exception)
                 {
-                    aResult = TCircuitErrors.EACWriteError;
+                    aResult = TCircuitErrors.SaveToEEPROMError;
                 }
             }
             else if (m_ProgIntfaceType != TProgInterfaceType.File)
@@ -978,7 +978,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// </summary>
         /// <param name="a_ParamType"></param>
         /// <returns></returns>
-        protected override TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.NoneSaveAllTo3)
+        protected override TCircuitErrors SaveToRAM(TParamType a_ParamType = TParamType.Undefined)
         {
             TCircuitErrors aResult = TCircuitErrors.None;
             if (m_ProgIntfaceState == TProgInterfaceState.DetectedGraphParamData)
@@ -1095,11 +1095,11 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     retval = TCircuitErrors.None;
                 }
                 else
-                    retval = TCircuitErrors.EACMemChangeError;
+                    retval = TCircuitErrors.ChangingMemoryError;
             }
             else
             {
-                retval = TCircuitErrors.EACMemChangeError;
+                retval = TCircuitErrors.ChangingMemoryError;
                 throw new ArgumentException(Resources.rsInvalidMemory);
             }
             return retval;
@@ -1227,7 +1227,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// <returns></returns>
         public override TCircuitErrors PlayTone(Int16 Freq, Int16 Level, Int16 Duration)
         {
-            return TCircuitErrors.EACNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         /// <summary>
@@ -1246,7 +1246,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// <returns></returns>
         public override TCircuitErrors TestTone(Int16 numofbeeps)
         {
-            return TCircuitErrors.EACNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         /// <summary>
@@ -1255,7 +1255,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// <returns></returns>
         public override TCircuitErrors GetDatalog()
         {
-            return TCircuitErrors.EACNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         /// <summary>
@@ -1264,7 +1264,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// <returns></returns>
         public override TCircuitErrors ResetDatalog()
         {
-            return TCircuitErrors.EACNotSupported;
+            return TCircuitErrors.FeatureNOTSupported;
         }
 
         /// <summary>
@@ -1924,15 +1924,15 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     m_ParametersConfig["program_switch_mode"] != null &&
                     m_ParametersConfig["program_switch_mode"].Value == 1)
                 {
-                    m_MemoryAccessType = TMemAccessType.Circular;
+                    m_MemoryAccessType = TMemAccessType.PushButton;
                 }
                 else
                 {
-                    m_MemoryAccessType = TMemAccessType.Tri;
+                    m_MemoryAccessType = TMemAccessType.ToggleSwitch;
                 }
             }
             else if (m_MaxMemories > 1)            
-                m_MemoryAccessType = TMemAccessType.Tri;            
+                m_MemoryAccessType = TMemAccessType.ToggleSwitch;            
             else            
                 m_MemoryAccessType = TMemAccessType.None;
             return (UInt16)m_MemoryAccessType;
@@ -1961,11 +1961,11 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         {
             switch (m_MemoryAccessType)
             {
-                case TMemAccessType.Tri:
+                case TMemAccessType.ToggleSwitch:
                     m_ParametersConfig["program_switch_mode"].Value = (UInt16)0;
                     m_ParametersConfig["number_of_programs"].Value = (UInt16)3;
                     break;
-                case TMemAccessType.Circular:
+                case TMemAccessType.PushButton:
                     m_ParametersConfig["program_switch_mode"].Value = (UInt16)1;
                     m_ParametersConfig["number_of_programs"].Value = (UInt16)1;
                     break;
@@ -2006,7 +2006,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                 else
                 {
                     // It was previously set up for memory access type == 2
-                    if (m_MemoryAccessType == TMemAccessType.Circular)
+                    if (m_MemoryAccessType == TMemAccessType.PushButton)
                         ParametersConfig["program_switch_mode"].Value = (UInt16)0;
                     MaxMemories = 1;
                 }

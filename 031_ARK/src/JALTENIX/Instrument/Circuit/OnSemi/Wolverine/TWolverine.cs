@@ -383,7 +383,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
             {
                 TParameterList rwMemoryParameterList = new TParameterList();
 
-                TLib_ParameterData pData = GetParamDataFromArkLib("VC", TParamName.OverallGain, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
+                TLib_ParameterData pData = GetParamDataFromArkLib("VC", TParamName.Matrix_gain, rwMemoryParameterList, TParamType.Memory, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsGain;
                 pData.rw_LinkingType = TParamLinkType.Left;
                 pData.rw_DbSteps = 1;
@@ -672,31 +672,31 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
 
                 AddParameterSettings(pData, rwConfigParameterList, SetNumberOfPrograms);
 
-                pData = GetParamDataFromArkLib("ExtVC", TParamName.ExternalVC, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("ExtVC", TParamName.ExternalVC, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsExternalVolumeControlAbbrev;
                 // Syncs the overall gain parameter to the external VC value read from the library
                 // before the parameter is registered.
                 UpdateOverAllGainParameter((pData.Value == 1) ? true : false);
                 AddParameterSettings(pData, rwConfigParameterList, null, null, null, AfterSettingExternalVC);
 
-                pData = GetParamDataFromArkLib("PowerOnDelay", TParamName.PowerOnDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("PowerOnDelay", TParamName.PowerOnDelay, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsPowerOnDelay;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("LowBatMode", TParamName.Low_Batt_Warning, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("LowBatMode", TParamName.Low_Batt_Warning, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsLowBatteryWarning;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("DigVCRange", TParamName.VC_Range, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("DigVCRange", TParamName.VC_Range, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsVolumeControlRangeAbbrev;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("MSSMode", TParamName.program_switch_mode, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("MSSMode", TParamName.program_switch_mode, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsToggleSwitch;
                 pData.rw_DisplayValues = m_SwitchModeLst;
                 AddParameterSettings(pData, rwConfigParameterList);
 
-                pData = GetParamDataFromArkLib("MemIndicatorEn", TParamName.Switch_Tone, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                pData = GetParamDataFromArkLib("MemIndicatorEn", TParamName.Switch_Tone, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                 pData.rw_DisplayName = Resources.rsSwitchTone;
                 pData.rw_DisplayValues = new List<string> { Resources.rsOff, Resources.rsOn };
                 AddParameterSettings(pData, rwConfigParameterList);
@@ -709,46 +709,46 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                     case (TProductID)103: // Wolverine
                         {
 
-                            pData = GetParamDataFromArkLib("DeviceID", TParamName.DeviceSideID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("DeviceID", TParamName.DeviceSideID, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = string.Format("{0} ({1})", Resources.rsSide, Resources.rsInstrument);
                             pData.rw_DisplayValues = new List<string> { Resources.rsLeft, Resources.rsRight };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("VendorID", TParamName.RemoteControl_VendorID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("VendorID", TParamName.RemoteControl_VendorID, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = Resources.rsVendorID;
                             pData.rw_Min = 0;
                             pData.rw_Max = 255;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("NetworkID", TParamName.RemoteControl_NetworkID, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("NetworkID", TParamName.RemoteControl_NetworkID, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = Resources.rsSerialID;
                             pData.rw_Min = 0;
                             pData.rw_Max = 65535;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("MSSynch", TParamName.MemSelectionSync, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("MSSynch", TParamName.MemSelectionSync, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "Mem Selection Sync";
                             pData.rw_DisplayValues = new List<string> { Resources.rsDisabled, Resources.rsEnabled };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("VCSynch", TParamName.VCSync, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("VCSynch", TParamName.VCSync, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "VC Sync";
                             pData.rw_DisplayValues = new List<string> { Resources.rsDisabled, Resources.rsEnabled };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("InterAuralDelay", TParamName.InterAuralAudioDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("InterAuralDelay", TParamName.InterAuralAudioDelay, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "Interaural Audio Delay";
                             pData.rw_Min = 0;
                             pData.rw_Max = 32;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("TxLevel", TParamName.NFMITxLevel, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("TxLevel", TParamName.NFMITxLevel, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "NFMI Transmiter Signal Level";
                             // The 16 display texts cover raw values 0..15; rw_Max must stay at the
                             // list length minus one.
@@ -757,7 +757,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                             pData.rw_Max = 15;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("LowPowerDelay", TParamName.LowPowerDelay, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("LowPowerDelay", TParamName.LowPowerDelay, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "No Audio Timeout";
                             // The 13 texts map values 0..12 to 5 s steps, so 0 means 5 s and 12
                             // means 65 s.
@@ -767,14 +767,14 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                             pData.rw_Max = 12;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("MS2Lock", TParamName.MemSelection2Lock, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("MS2Lock", TParamName.MemSelection2Lock, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "Memory Selection 2 Lock";
                             pData.rw_DisplayValues = new List<string> { "Unlocked", "Locked" };
                             pData.rw_Min = 0;
                             pData.rw_Max = 1;
                             AddParameterSettings(pData, rwConfigParameterList);
 
-                            pData = GetParamDataFromArkLib("RelativeMSMaxMem", TParamName.RelativeMemSelectionMaxMem, rwConfigParameterList, TParamType.Material, TParamDirection.None);
+                            pData = GetParamDataFromArkLib("RelativeMSMaxMem", TParamName.RelativeMemSelectionMaxMem, rwConfigParameterList, TParamType.Config, TParamDirection.None);
                             pData.rw_DisplayName = "Relative Memory Selection Max Memory";
                             // Values 0..5 map to memories 1..6.
                             pData.rw_DisplayValues = new List<string> { "Mem 1", "Mem 2", "Mem 3", "Mem 4", "Mem 5", "Mem 6" };
@@ -1018,7 +1018,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Wolverine
                 AddParameterSettings(pData, rwCustomParameterList, SetPrescriptionType);
                 //------------------
                 pData = new TLib_ParameterData();
-                pData.rw_Name = TParamName.TubingLength.ToString();
+                pData.rw_Name = TParamName.TubingSize.ToString();
                 pData.rw_DisplayName = string.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength);
                 pData.m_TestValues = new List<ushort>() { m_Default_TubingLength };
                 pData.rw_Min = 0;
