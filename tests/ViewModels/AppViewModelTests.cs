@@ -18,7 +18,7 @@ namespace Tests.ViewModels
         /// <summary>
         /// A new saved patient with a left air conduction audiogram and a masked right bone one.
         /// </summary>
-        private static TAppViewModel NewSavedPatient(string aLastName)
+        internal static TAppViewModel NewSavedPatient(string aLastName)
         {
             TAppViewModel lVM = new TAppViewModel(TCustomCompany.JALTENIX);
             lVM.CreatePatient();

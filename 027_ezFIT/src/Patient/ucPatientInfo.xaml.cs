@@ -1052,6 +1052,7 @@ namespace ezFIT.Patient
                 if (AppViewModel.Audiometry != null)
                 {
                     
+                    AppViewModel.SetAudiometryChanged();
                     switch (aSide)
                     {
                         case 0:                   
@@ -1142,6 +1143,7 @@ namespace ezFIT.Patient
             chartAudiogramBinaural.AudiogramBCRight = chartAudiogramRight.AudiogramBCRight;
 
             chartAudiogramBinaural.LoadAudiogramAllTypes(TAudiogramSide.Both);
+            AppVM.SetAudiometryChanged();
            }
 
         /// <summary>

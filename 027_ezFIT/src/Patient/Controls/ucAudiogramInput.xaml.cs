@@ -106,6 +106,7 @@ namespace ezFIT.Patient.Controls
       // Without a DataContext nothing is stored and no event is raised.
       if (null != DataContext)
       {
+        (DataContext as TAppViewModel).SetAudiometryChanged();
         // Only stimulus values raise change events; masking values are stored silently.
         if (!isMasking)
         {
@@ -156,6 +157,7 @@ namespace ezFIT.Patient.Controls
 
       if (null != DataContext)
       {
+        (DataContext as TAppViewModel).SetAudiometryChanged();
         if (!isMasking)
         {
           (DataContext as TAppViewModel).Audiometry.BoneConductionAudiogram[(int)side].StimulusUninterpolated[(int)freq] = temp1;
@@ -197,6 +199,7 @@ namespace ezFIT.Patient.Controls
 
       if (null != DataContext)
       {
+        (DataContext as TAppViewModel).SetAudiometryChanged();
         (DataContext as TAppViewModel).Audiometry.UncomfortableLevel[(int)side].StimulusUninterpolated[(int)freq] = temp1;
       }
     }

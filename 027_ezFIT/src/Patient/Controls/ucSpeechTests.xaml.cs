@@ -71,6 +71,7 @@ namespace ezFIT.Patient.Controls
 			// nothing is stored.
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				// Speech Test.
 				if (!checkIfMask)
 				{
@@ -130,6 +131,7 @@ namespace ezFIT.Patient.Controls
 			}
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				// Speech Test.
 				if (!checkIfMask)
 				{
@@ -188,6 +190,7 @@ namespace ezFIT.Patient.Controls
 			}
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				// Speech Test.
 				if (!checkIfMask)
 				{
@@ -250,6 +253,7 @@ namespace ezFIT.Patient.Controls
 			}
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				TWordRecognitionTest testModel = ((TAppViewModel)this.DataContext).Audiometry.WordRecognitionTest;
 				// Without "WithNoise" in the name, the plain word recognition model is used.
 				if (checkIfWithNoise)
@@ -304,6 +308,7 @@ namespace ezFIT.Patient.Controls
 			}
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				// Bump is the default; Tilt takes priority over Gain when a name has both.
 				TSpeechTest testModel = ((TAppViewModel)this.DataContext).Audiometry.SpeechOptimizerBump;
 				if (checkIfTilt)
@@ -370,6 +375,7 @@ namespace ezFIT.Patient.Controls
 			}
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				// Starts from RECD and swaps in REUG or REDD only when the name has that code, so
 				// a name with none of the three codes is written to RECD.
 				TAudiogram[] ear = ((TAppViewModel)this.DataContext).Audiometry.RealEarToCouplerDiff;
@@ -392,6 +398,7 @@ namespace ezFIT.Patient.Controls
 			string name = ((TextBox)sender).Name;
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				if (name.Contains("SpeechTest"))
 				{
 					((TAppViewModel)this.DataContext).Audiometry.Notes = ((TextBox)sender).Text;
@@ -423,6 +430,7 @@ namespace ezFIT.Patient.Controls
 			// each table are cleared here.
 			if (this.DataContext != null)
 			{
+				((TAppViewModel)this.DataContext).SetAudiometryChanged();
 				((TAppViewModel)this.DataContext).Audiometry.ClearSpeechTests();
 
 				// Real Ear.

@@ -83,4 +83,20 @@ namespace ezFIT.Tools.Controls
             throw new NotSupportedException();
         }
     }
+
+    /// <summary>
+    /// Shows a stored audiometric value; NotTested (-11) shows as the empty box that stores it back.
+    /// </summary>
+    public class TNotTestedToTextConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return ((int)value == -11) ? String.Empty : value.ToString();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
 }
