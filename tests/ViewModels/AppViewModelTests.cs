@@ -5,6 +5,7 @@ using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
 using JALTENIX.App.ViewModel;
 using JALTENIX.Instrument.Circuit;
+using JALTENIX.Products.Specifications;
 using NUnit.Framework;
 
 namespace Tests.ViewModels
@@ -100,6 +101,20 @@ namespace Tests.ViewModels
             Assert.That(lReview.FittingVM.Fitting.Instruments.Select(i => i.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value), Is.All.EqualTo(lGain));
             Assert.AreEqual(2, lReview.FittingVM.Fitting.InstrumentRight.Circuit.GetParamMemory(2)[TParamName.NoiseReduction].Value);
             lReview.FittingVM.cmdClose();
+        }
+
+        /// <summary>
+        /// The product list as ucInstrumentSelection binds it (and SelectInstrument indexes it): the
+        /// products the brand is offered, without the preview product (no NewProductPreview here).
+        /// </summary>
+        [Test]
+        public void InstrumentSelection_OffersVisibleProductsOnly()
+        {
+            TAppViewModel lVM = new TAppViewModel(TCustomCompany.JALTENIX);
+            Assert.That(lVM.VisibleProductList, Is.Not.Empty.And.All.Matches<TProductSpecification>(p => p.IsVisible));
+            Assert.AreEqual(lVM.ProductList.Count(p => p.IsVisible), lVM.VisibleProductList.Count);
+            Assert.IsNotNull(lVM.ProductList[TProductID.prod_Intuition8OTE]);
+            CollectionAssert.DoesNotContain(lVM.VisibleProductList, lVM.ProductList[TProductID.prod_Intuition8OTE]);
         }
 
         [Test]

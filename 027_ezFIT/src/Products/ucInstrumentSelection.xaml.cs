@@ -153,10 +153,10 @@ namespace ezFIT.Products
 		{
 			if (this.DataContext != null)
 			{
-				// The old binding is cleared before binding ProductList of the new view model. The
+				// The old binding is cleared before binding VisibleProductList of the new view model. The
 				// cast below throws if the data context is not a TAppViewModel.
 				lstInstruments.ClearValue(ListBox.ItemsSourceProperty);	// important line, this hopefully forces binding to update later
-				Binding newBinding = new Binding("ProductList");
+				Binding newBinding = new Binding("VisibleProductList");
 				newBinding.Mode = BindingMode.OneWay;
 				newBinding.Source = (TAppViewModel)this.DataContext;
 				lstInstruments.SetBinding(ListBox.ItemsSourceProperty, newBinding);
@@ -236,12 +236,12 @@ namespace ezFIT.Products
 					{
 						if (((TAppViewModel)this.DataContext).FittingViewModel != null)
 						{
-							// The index must fall inside ProductList. Both ears get the same
+							// The index must fall inside VisibleProductList. Both ears get the same
 							// product ID, so left and right always match after a selection.
 							if (lstInstruments.SelectedIndex > -1
-								&& lstInstruments.SelectedIndex < ((TAppViewModel)this.DataContext).ProductList.Count)
+								&& lstInstruments.SelectedIndex < ((TAppViewModel)this.DataContext).VisibleProductList.Count)
 							{
-								lstInstruments.SelectedItem = ((TAppViewModel)this.DataContext).ProductList[lstInstruments.SelectedIndex];
+								lstInstruments.SelectedItem = ((TAppViewModel)this.DataContext).VisibleProductList[lstInstruments.SelectedIndex];
 								_SelectedProduct = (TProductSpecification)lstInstruments.SelectedItem;
 								((TAppViewModel)this.DataContext).FittingViewModel.Fitting.SelectedProductIDLeft = _SelectedProduct.ProductID;
 								((TAppViewModel)this.DataContext).FittingViewModel.Fitting.SelectedProductIDRight = _SelectedProduct.ProductID;
@@ -297,7 +297,7 @@ namespace ezFIT.Products
 		private bool ValidateInstrumentSelection()
 		{
 			// With nothing selected, the first product is picked. The result is false only when
-			// ProductList is empty.
+			// VisibleProductList is empty.
 			bool lSelectComplete = false;
 			if (lstInstruments.SelectedIndex > -1)
 			{
@@ -306,7 +306,7 @@ namespace ezFIT.Products
 			}
 			else
 			{
-				if (((TAppViewModel)this.DataContext).ProductList.Count > 0)
+				if (((TAppViewModel)this.DataContext).VisibleProductList.Count > 0)
 				{
 					lstInstruments.SelectedIndex = 0;
 					SelectInstrument();
