@@ -9,6 +9,7 @@ using JALTENIX.App.Tools;
 using JALTENIX.App.Types;
 using Microsoft.Win32;
 using NUnit.Framework;
+using Tests.ViewModels;
 
 namespace Tests.Reports
 {
@@ -64,6 +65,35 @@ namespace Tests.Reports
                 File.WriteAllText(configFile, savedConfig);
                 RegistryUtils.Write(Registry.CurrentUser, @"Software\JALTENIX", "IsLoggingEnabled", savedLogging);
             }
+        }
+
+        /// <summary>
+        /// The lists of ucAppOptions as its XAML declares them, loaded and saved as LoadAppSettings and
+        /// SaveAppSettings do with the shipped settings (ezFIT.exe.config): each memory preset is an
+        /// item of its combo and saves back as itself, and the country and programming box lists show
+        /// their entries by name.
+        /// </summary>
+        [Test]
+        public void ShippedSettingsLoadIntoTheOptionsLists()
+        {
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ezFIT.exe.config");
+            Func<string, string> setting = key => TAppSettings.GetValue(shipped, "userSettings", key, "ezFIT");
+            Func<string, List<string>> items = combo => ViewBindings.Element("Tools/ucAppOptions.xaml", combo).Elements().Select(i => (string)i.Attribute("Content"))
+                .Select(c => c.StartsWith("{x:Static") ? (string)typeof(Resources).GetProperty(c.Split('.', '}')[1]).GetValue(null) : c).ToList();
+
+            for (int mem = 1; mem <= 4; mem++)
+            {
+                TAutofitEnvironment preset = (TAutofitEnvironment)Enum.Parse(typeof(TAutofitEnvironment), setting("AutofitTypePresetMem" + mem));
+                int index = items("cbxAutofitMem" + mem).LastIndexOf(preset.GetAutofitStringFromType());
+                Assert.That(index, Is.GreaterThanOrEqualTo(0), "AutofitTypePresetMem" + mem);
+                Assert.That(items("cbxAutofitMem" + mem)[index].GetAutofitTypeFromString(), Is.EqualTo(preset));
+            }
+            Assert.That((int)Enum.Parse(typeof(TAutofitAlgorithm), setting("AutofitAlgorithm")), Is.LessThan(items("cbxAutofitAlgorithm").Count));
+
+            Func<string, object, object> shown = (combo, item) => ViewBindings.GetValue(item, (string)ViewBindings.Element("Tools/ucAppOptions.xaml", combo).Attribute("DisplayMemberPath"));
+            Assert.That(shown("cbxCountry", TCountryInfoListAll.GetCountries()[TCountryInfoListAll.GetCountryIdx(setting("Country"))]), Is.EqualTo("United States"));
+            TProgInterfaceInfo hiPro = new TProgInterfaceInfoList().Single(b => b.ProgInterfaceType.ToString() == setting("ProgrammingBox"));
+            Assert.That(shown("cbxProgrammingBox", hiPro), Is.EqualTo(Resources.rsProgBoxHiPro));
         }
 
         [Test]
