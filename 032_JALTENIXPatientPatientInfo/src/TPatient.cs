@@ -654,7 +654,7 @@ namespace JALTENIX.Patient.PatientInfo
           if (lOtherPatient == null)
             throw (new ArgumentException("TPatient.CompareTo(): Object is not TPatient"));
 
-          return (LastName.CompareTo(lOtherPatient.FullNameReversed));
+          return (FullNameReversed.CompareTo(lOtherPatient.FullNameReversed));
         }
 
         /// <summary>

@@ -107,6 +107,28 @@ namespace Tests.Patients
         }
 
         [Test]
+        public void SortOfManySameNamePatients()
+        {
+            // 80 patients over 7 surnames, 40 of them Smith, some with the same full name, in the
+            // order they were entered.
+            string[] lLastNames = { "Smith", "Adams", "Young", "Brown", "Miller", "Clark", "Evans" };
+            TPatientList lList = new TPatientList();
+            for (int i = 0; i < 80; i++)
+                lList.Add(NewPatient(i < 40 ? "Smith" : lLastNames[i % 7], "First" + ((i * 37) % 23)));
+            string[] lExpected = lList.Select(p => p.FullNameReversed).OrderBy(n => n, StringComparer.CurrentCulture).ToArray();
+
+            // The patient list's search (ucPatientList.UpdateFilteredList), then the re-sort after
+            // a saved edit (ucPatientInfo.SavePatient).
+            lList.FilterCriteria = TPatientSearchCriteria.All;
+            lList.FilterBy = "";
+            CollectionAssert.AreEqual(lExpected, lList.FilteredCollection.Select(p => p.FullNameReversed));
+            lList.FilterBy = "smi";
+            CollectionAssert.AreEqual(lExpected.Where(n => n.StartsWith("Smith,")), lList.FilteredCollection.Select(p => p.FullNameReversed));
+            lList.Sort();
+            CollectionAssert.AreEqual(lExpected, lList.Select(p => p.FullNameReversed));
+        }
+
+        [Test]
         public void CsvExportThenImport()
         {
             string lFile = Path.Combine(Path.GetTempPath(), "patients-" + Guid.NewGuid().ToString("N") + ".csv");
