@@ -271,7 +271,7 @@ namespace ezSupport
                         // The module name includes the running application's version, so the
                         // registration follows the installed build. The target path is quoted
                         // because the install folder may contain spaces.
-                        string ModInstallArgs = "--Install --ManufCode 044 --ManufName 'Welnedor' --ModuleCode 002 --ModuleName 'ezFIT " + AppCustomization.Application.AppVersion.Version + "' --ModuleExeFile 'ezfit.exe' --ModuleHelpFile 'UserDoc.CHM' --ModuleLogoFile 'Noah4.FitMod.Logo.dll' --ModuleTargetPath '" + ExecutableCurDir + "'";
+                        string ModInstallArgs = "--Install --ManufCode 044 --ManufName \"Welnedor\" --ModuleCode 002 --ModuleName \"ezFIT " + AppCustomization.Application.AppVersion.Version + "\" --ModuleExeFile \"ezfit.exe\" --ModuleHelpFile \"UserDoc.CHM\" --ModuleLogoFile \"Noah4.FitMod.Logo.dll\" --ModuleTargetPath \"" + ExecutableCurDir + "\"";
                         LaunchApp("Nh4FitModInstall", "Nh4FitModInstall.exe", ModInstallArgs, ExecutableCurDir);
                         break;
                     }
@@ -284,7 +284,7 @@ namespace ezSupport
                     // This entry registers under module code 044 with a fixed version in the name,
                     // separate from the 002 registration above. Each pair of install and uninstall
                     // entries has to be kept in step.
-                    LaunchApp("Nh4FitModInstall", "Nh4FitModInstall.exe", "--Install --ManufCode 044 --ManufName 'Welnedor' --ModuleCode 044 --ModuleName 'ezFIT 4.30' --ModuleExeFile 'ezfit.exe' --ModuleHelpFile 'UserDoc.CHM' --ModuleLogoFile 'Noah4.FitMod.Logo.dll' --ModuleTargetPath '" + ExecutableCurDir + "'", ExecutableCurDir);
+                    LaunchApp("Nh4FitModInstall", "Nh4FitModInstall.exe", "--Install --ManufCode 044 --ManufName \"Welnedor\" --ModuleCode 044 --ModuleName \"ezFIT 4.30\" --ModuleExeFile \"ezfit.exe\" --ModuleHelpFile \"UserDoc.CHM\" --ModuleLogoFile \"Noah4.FitMod.Logo.dll\" --ModuleTargetPath \"" + ExecutableCurDir + "\"", ExecutableCurDir);
                     break;
                 case 4: //Execute Noah FIT Mod Uninstall
                     LaunchApp("Nh4FitModInstall", "Nh4FitModInstall.exe", "--Uninstall --ManufCode 044 --ModuleCode 044", Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath));
@@ -415,7 +415,7 @@ namespace ezSupport
                 Text += String.Format("Application File Paths\n\r");
                 Text += String.Format("---------------------------------------------\n\r");
                 Text += String.Format("Application.... : {0}\n", Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath));
-                Text += String.Format("Database....... : {0} on {1}\n", TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"), TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"));
+                Text += String.Format("Database....... : {0} on {1}\n", TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"), TAppSettings.GetValueFromReadWriteConfigFile("DatabaseServer", "ezFIT"));
                 Text += String.Format("Common Folder.. : {0}\n", Path.Combine(TFileUtils.GetSpecialFolder("{cfx86}"), "JALTENIX\\Drivers"));
                 Text += String.Format("Windows........ : {0}\n", TFileUtils.GetSpecialFolder("{win}"));
                 Text += String.Format("User App Data.. : {0}\n", TFileUtils.GetSpecialFolder("{userappdata}"));

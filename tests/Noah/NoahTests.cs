@@ -22,6 +22,46 @@ namespace Tests.Noah
     {
         private const string NoahKey = @"SOFTWARE\PRIVEVEX\Installationinfo\Noah\v4";
 
+        /// <summary>
+        /// A command line split by Windows' rules (CommandLineToArgvW): blanks outside double quotes
+        /// separate arguments; double quotes group and are dropped; 2n backslashes before a quote
+        /// give n backslashes, 2n+1 give n and a literal quote; other backslashes stay.
+        /// </summary>
+        private static string[] SplitAsWindows(string aLine)
+        {
+            var args = new System.Collections.Generic.List<string>();
+            var arg = new StringBuilder();
+            bool quoted = false, started = false;
+            for (int i = 0; i < aLine.Length; i++)
+            {
+                int slashes = 0;
+                for (; i < aLine.Length && aLine[i] == '\\'; i++)
+                    slashes++;
+                if (i < aLine.Length && aLine[i] == '"')
+                {
+                    arg.Append('\\', slashes / 2);
+                    if (slashes % 2 == 1) arg.Append('"'); else quoted = !quoted;
+                    started = true;
+                    continue;
+                }
+                arg.Append('\\', slashes);
+                if (i == aLine.Length)
+                    break;
+                if ((aLine[i] == ' ' || aLine[i] == '\t') && !quoted)
+                {
+                    if (started || arg.Length > 0)
+                        args.Add(arg.ToString());
+                    arg.Clear();
+                    started = false;
+                }
+                else
+                    arg.Append(aLine[i]);
+            }
+            if (started || arg.Length > 0)
+                args.Add(arg.ToString());
+            return args.ToArray();
+        }
+
         [Test]
         public void InstallerRegistersAndUnregistersTheModule()
         {
@@ -31,20 +71,25 @@ namespace Tests.Noah
                 Registry.LocalMachine.CreateSubKey(NoahKey).SetValue("Version", "4.4");
             try
             {
-                int moduleId = (44 << 16) + 7;
-                new TNoahFitModInstall().Execute(new[] { "--Install", "--ManufCode", "044", "--ManufName", "Welnedor", "--ModuleCode", "007",
-                    "--ModuleName", "ezFIT test", "--ModuleExeFile", "ezfit.exe", "--ModuleHelpFile", "UserDoc.CHM", "--ModuleLogoFile", "Noah4.FitMod.Logo.dll", "--ModuleTargetPath", "/opt/ezfit" });
+                // ezSupport's "ezFIT FIT Mod Install" entry: the command line its handler
+                // (winMain.lstNoahSupport_MouseLeftButtonUp, in the WPF window, which can't load
+                // here) gives Nh4FitModInstall, whose e.Args are that line as Windows splits it.
+                string version = new JALTENIX.App.Customization.TAppCustomization().Application.AppVersion.Version;
+                string folder = "/opt/Program Files/ezFIT";
+                int moduleId = (44 << 16) + 2;
+                new TNoahFitModInstall().Execute(SplitAsWindows("--Install --ManufCode 044 --ManufName \"Welnedor\" --ModuleCode 002 --ModuleName \"ezFIT " + version +
+                    "\" --ModuleExeFile \"ezfit.exe\" --ModuleHelpFile \"UserDoc.CHM\" --ModuleLogoFile \"Noah4.FitMod.Logo.dll\" --ModuleTargetPath \"" + folder + "\""));
                 Module module = new ModuleAPI().Modules.Single(m => m.Id == moduleId);
-                Assert.AreEqual("ezFIT test", module.Name);
+                Assert.AreEqual("ezFIT " + version, module.Name);
                 Assert.AreEqual((short)TNoahModuleCategory.Fitting, module.Category);
-                Assert.AreEqual(System.IO.Path.Combine("/opt/ezfit", "ezfit.exe"), module.ExePath);
+                Assert.AreEqual(System.IO.Path.Combine(folder, "ezfit.exe"), module.ExePath);
 
                 // A wrong count (the module code is missing) shows the usage, whose message box
                 // throws at once here with no display, and uninstalls nothing.
                 Assert.Throws<TypeInitializationException>(() => new TNoahFitModInstall().Execute(new[] { "--Uninstall", "--ManufCode", "044" }));
                 Assert.IsTrue(new ModuleAPI().Modules.Any(m => m.Id == moduleId));
 
-                new TNoahFitModInstall().Execute(new[] { "--Uninstall", "--ManufCode", "044", "--ModuleCode", "007" });
+                new TNoahFitModInstall().Execute(SplitAsWindows("--Uninstall --ManufCode 044 --ModuleCode 002"));
                 Assert.IsFalse(new ModuleAPI().Modules.Any(m => m.Id == moduleId));
             }
             finally
