@@ -521,15 +521,17 @@ namespace JALTENIX.App.Noah
                             {
                                 // StimulusLevel, MaskingFrequency and MaskingLevel are expected
                                 // after StimulusFrequency as siblings in that order;
-                                // ReadToNextSibling skips any other elements in between.
+                                // ReadToNextSibling skips any other elements in between. Without
+                                // whitespace the reader already stands on the next element, which
+                                // IsStartElement takes as it is.
                                 int curFreq = childReader.ReadElementContentAsInt();
-                                childReader.ReadToNextSibling("StimulusLevel");
+                                if (!childReader.IsStartElement("StimulusLevel")) childReader.ReadToNextSibling("StimulusLevel");
                                 // Levels are rounded half away from zero before storing, e.g. 32.5
                                 // becomes 33 and -2.5 becomes -3.
                                 int curDB = Convert.ToInt32(Math.Round(childReader.ReadElementContentAsFloat(), MidpointRounding.AwayFromZero));
-                                childReader.ReadToNextSibling("MaskingFrequency");
+                                if (!childReader.IsStartElement("MaskingFrequency")) childReader.ReadToNextSibling("MaskingFrequency");
                                 int maskFreq = childReader.ReadElementContentAsInt();
-                                childReader.ReadToNextSibling("MaskingLevel");
+                                if (!childReader.IsStartElement("MaskingLevel")) childReader.ReadToNextSibling("MaskingLevel");
                                 int maskDB = Convert.ToInt32(Math.Round(childReader.ReadElementContentAsFloat(), MidpointRounding.AwayFromZero));
 
                                 TAppLog.LogMessage("TNoahAudiogram.ReadAudiogram500()",

@@ -157,6 +157,43 @@ namespace Tests.Noah
         }
 
         [Test]
+        public void Audiogram500ReadsAlikeIndentedOrNot()
+        {
+            string lIndented = "<PRIVEVEXAudiometricStandard>\n <ToneThresholdAudiogram>\n  <StimulusSignalOutput>AirConductorLeft</StimulusSignalOutput>\n" +
+                "  <TonePoint>\n   <StimulusFrequency>500</StimulusFrequency>\n   <StimulusLevel>35</StimulusLevel>\n" +
+                "   <MaskingFrequency>500</MaskingFrequency>\n   <MaskingLevel>20</MaskingLevel>\n  </TonePoint>\n" +
+                "  <TonePoint>\n   <StimulusFrequency>2000</StimulusFrequency>\n   <StimulusLevel>60</StimulusLevel>\n" +
+                "   <MaskingFrequency>0</MaskingFrequency>\n   <MaskingLevel>0</MaskingLevel>\n  </TonePoint>\n </ToneThresholdAudiogram>\n" +
+                " <ToneThresholdAudiogram>\n  <StimulusSignalOutput>BoneConductorRight</StimulusSignalOutput>\n" +
+                "  <TonePoint>\n   <StimulusFrequency>1000</StimulusFrequency>\n   <StimulusLevel>40</StimulusLevel>\n" +
+                "   <MaskingFrequency>0</MaskingFrequency>\n   <MaskingLevel>0</MaskingLevel>\n  </TonePoint>\n </ToneThresholdAudiogram>\n</PRIVEVEXAudiometricStandard>";
+
+            // The same audiogram as Noah's patient's latest action, with and without indentation,
+            // taken as ezFIT takes the Noah patient.
+            TAudiometry[] lRead = new[] { lIndented, System.Text.RegularExpressions.Regex.Replace(lIndented, @">\s+<", "><") }.Select(aXml =>
+            {
+                Session lSession = new Session();
+                lSession.Actions.Add(new TNoahAction(DateTime.Now, "500", 0, TNoahActionDataType.dtc_Audiogram, TNoahActionDataFormat.fmt500,
+                    Encoding.UTF8.GetBytes(aXml)).GetAction());
+                Privevex.Noah.Modules.Patient lNhPatient = new Privevex.Noah.Modules.Patient { Id = 18, FirstName = "Ida", LastName = "Flat", BirthDate = new DateTime(1960, 1, 2) };
+                lNhPatient.Sessions.Add(lSession);
+                new ModuleAPI().CurrentPatient = lNhPatient;
+                TNoah4App lNoah = new TNoah4App();
+                lNoah.LoadCurrentPatientData();
+                return lNoah.GetCurrentAudiometry();
+            }).ToArray();
+
+            Assert.AreEqual(35, lRead[0].AirConductionAudiogram[(int)TSide.Left].Stimulus[(int)TFreq10.Freq0500]);
+            Assert.AreEqual(60, lRead[0].AirConductionAudiogram[(int)TSide.Left].Stimulus[(int)TFreq10.Freq2000]);
+            Assert.AreEqual(40, lRead[0].BoneConductionAudiogram[(int)TSide.Right].Stimulus[(int)TFreq10.Freq1000]);
+            foreach (int lSide in new[] { (int)TSide.Left, (int)TSide.Right })
+            {
+                CollectionAssert.AreEqual(lRead[0].AirConductionAudiogram[lSide].Stimulus, lRead[1].AirConductionAudiogram[lSide].Stimulus);
+                CollectionAssert.AreEqual(lRead[0].BoneConductionAudiogram[lSide].Stimulus, lRead[1].BoneConductionAudiogram[lSide].Stimulus);
+            }
+        }
+
+        [Test]
         public void AudiogramActionTakesItsDataUpToTheSizeLimit()
         {
             byte[] data = new byte[100];
