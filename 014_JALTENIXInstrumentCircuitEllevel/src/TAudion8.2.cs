@@ -271,6 +271,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
             return (m_CircuitID == (TCircuitID)((int)(TEllevelCircuitID.CIRCUIT_ID_ELLEVEL_AUDION8)));
         }
 
+        /// <summary>
+        /// Rebuilds the memory parameters (and the base's entry when there is none), then the
+        /// configuration and the custom parameters, which read the configuration's.
+        /// </summary>
+        protected override TProductStyleInfo Lib_UpdateProductStyleInfo(TProductStyleInfo a_ProductStyleInfo)
+        {
+            a_ProductStyleInfo = base.Lib_UpdateProductStyleInfo(a_ProductStyleInfo);
+            m_ParametersConfig = (TParameterList)SetConfigParameters(a_ProductStyleInfo).Clone();
+            m_ParametersCustom = (TParameterList)SetCustomParameters(a_ProductStyleInfo).Clone();
+            return a_ProductStyleInfo;
+        }
+
 
         private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = (TParamType.ActiveMemory))
         {
