@@ -79,7 +79,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 data = new TLib_ParameterData()
                 {
-                    rw_Name = TParamName.InstrumentStyleID.ToString(),
+                    rw_Name = TParamName.StyleID.ToString(),
                     rw_DisplayName = Resources.rsStyle,
                     rw_Min = 0,
                     rw_Max = (ushort)(m_InstrumentStyleTitles.Count - 1),

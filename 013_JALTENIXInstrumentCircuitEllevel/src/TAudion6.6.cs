@@ -76,7 +76,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
 				//Hearing Device Style
 				paramData = new TLib_ParameterData();
-				paramData.rw_Name = TParamName.ProductStyle.ToString();
+				paramData.rw_Name = TParamName.StyleID.ToString();
 				paramData.rw_DisplayName = Resources.rsStyle;
 				paramData.m_TestValues = new List<ushort> { 0 };
 				paramData.rw_Min = 0;

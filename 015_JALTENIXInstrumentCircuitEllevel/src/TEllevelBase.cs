@@ -279,7 +279,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 m_ModifiedMemories = new bool[m_MaxMemoriesSupported];
                 m_ActiveMemory = m_FirstMemory;
                 Lib_CreateProductList(ref m_ProductStyleList);
-                m_ProductStyleInfo = Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID);
+                m_ProductStyleInfo = AddStyleID(Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID));
                 if (m_InstrumentStyle == TInstrumentStyle.Undefined)
                     SetInstrumentStyle(m_ProductStyleInfo.m_Style, m_ProductStyleInfo.m_PowerMatrix, false);
                 m_ProgIntfaceState = TProgInterfaceState.Initialized;
@@ -312,7 +312,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 {
                     Lib_GetConfig();
                     LoadScratchData();
-                    m_ProductStyleInfo = Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID);
+                    m_ProductStyleInfo = AddStyleID(Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID));
                 }
                 return TCircuitErrors.None;
             }
@@ -503,7 +503,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         {
             base.SetInstrumentStyle(aStyle, aPowerMatrix, aLoadProductinfo);
             if (aLoadProductinfo)
-                m_ProductStyleInfo = Lib_UpdateProductStyleInfo(m_ProductStyleList[aStyle, m_DetectedProductID, aPowerMatrix]);
+                m_ProductStyleInfo = AddStyleID(Lib_UpdateProductStyleInfo(m_ProductStyleList[aStyle, m_DetectedProductID, aPowerMatrix]));
             return true;
         }
 
@@ -543,7 +543,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 default: return false;
             }
             if (l_Err == TErrorCode.errNone)
-                m_ProductStyleInfo = Lib_UpdateProductStyleInfo(m_ProductStyleInfo);
+                m_ProductStyleInfo = AddStyleID(Lib_UpdateProductStyleInfo(m_ProductStyleInfo));
             return l_Err == TErrorCode.errNone;
         }
 
@@ -825,6 +825,41 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         protected UInt16 GetMaxMemoryCustomParam(TParameter Param_Data, TParamEventArgs e)
         {
             return m_MaxMemories;
+        }
+
+        /// <summary>
+        /// ezFIT's screens read the style as the custom parameter StyleID: the position of the
+        /// entry's style title among the circuit's styles, as TClariDNZ3 builds it. The custom
+        /// parameters just rebuilt for a_ProductStyleInfo get it when the driver's have none;
+        /// a_ProductStyleInfo is returned.
+        /// </summary>
+        private TProductStyleInfo AddStyleID(TProductStyleInfo a_ProductStyleInfo)
+        {
+            if (m_ParametersCustom[TParamName.StyleID] != null)
+                return a_ProductStyleInfo;
+            TLib_ParameterData l_Style = new TLib_ParameterData();
+            l_Style.rw_Name = TParamName.StyleID.ToString();
+            l_Style.rw_DisplayName = Resources.rsStyle;
+            l_Style.m_TestValues = new List<UInt16> { 0 };
+            l_Style.m_ShipValues = new List<UInt16> { 0 };
+            l_Style.rw_Min = 0;
+            l_Style.rw_Max = (UInt16)(m_InstrumentStyleTitles.Count - 1);
+            l_Style.rw_Units = "";
+            l_Style.rw_ParameterType = TParamType.Custom;
+            l_Style.rw_Permission = TParamPermissions.ReadOnly;
+            l_Style.rw_DisplayValues = m_InstrumentStyleTitles;
+            l_Style.rw_Value = (UInt16)m_InstrumentStyleTitles.IndexOf(m_InstrumentStyleAllList[a_ProductStyleInfo.m_Style, a_ProductStyleInfo.m_PowerMatrix]?.Title);
+            AddParameterSettings(l_Style, m_ParametersCustom, SetStyleID);
+            return a_ProductStyleInfo;
+        }
+
+        /// <summary>
+        /// The style chosen by its title: that style and power matrix.
+        /// </summary>
+        private bool SetStyleID(TParameter Param_Data, TParamEventArgs e)
+        {
+            TInstrumentStyleInfo l_StyleInfo = m_InstrumentStyleAllList[Param_Data.DisplayValue];
+            return SetInstrumentStyle(l_StyleInfo.Style, l_StyleInfo.PowerMatrix, false);
         }
 
         #endregion

@@ -60,7 +60,7 @@ namespace Tests.Drivers
             Assert.AreEqual(TInstrumentStyle.BTE2, l_Instrument.Style);
             Assert.AreEqual(TPowerMatrix.P10_H, l_Instrument.PowerMatrix);
 
-            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.InstrumentStyleID];
+            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.StyleID];
             l_Style.Value = (ushort)l_Style.DisplayValues.IndexOf("RICE CIC_H");
 
             Assert.AreEqual(TInstrumentStyle.RICE, l_Instrument.Style);

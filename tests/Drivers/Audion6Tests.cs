@@ -60,7 +60,7 @@ namespace Tests.Drivers
             Assert.AreEqual(TInstrumentStyle.ITCPolaris, l_Instrument.Style);
             Assert.AreEqual(TPowerMatrix.notSet, l_Instrument.PowerMatrix);
 
-            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.ProductStyle];
+            TParameter l_Style = l_Instrument.ParametersCustom[TParamName.StyleID];
             l_Style.Value = (ushort)l_Style.DisplayValues.IndexOf("ITCMonarch");
 
             Assert.AreEqual(TInstrumentStyle.ITCMonarch, l_Instrument.Style);

@@ -56,5 +56,29 @@ namespace Tests.ViewModels
             Assert.AreEqual(l_Type, l_Fitting.InstrumentLeft.PrescriptionType);
             Assert.AreEqual(l_Type, l_Fitting.InstrumentRight.PrescriptionType);
         }
+
+        /// <summary>
+        /// The style as ucFitting.LoadInstrumentStyles lists and selects it, ucInstrumentState and the
+        /// report's style rows (ucReports) show it: the custom parameter StyleID, listing the
+        /// circuit's styles.
+        /// </summary>
+        [TestCase(TProductID.prod_Intuition4)]
+        [TestCase(TProductID.prod_IntuitionRIC6)]
+        [TestCase(TProductID.prod_Intuition8OTE)]
+        [TestCase(TProductID.prod_Octane12)]
+        [TestCase(TProductID.prod_Flx4)]
+        public void SimulatedProductShowsItsStyle(TProductID aProductID)
+        {
+            TFittingModule l_Fitting = Simulated(aProductID);
+
+            foreach (THearingInstrument l_Instrument in l_Fitting.Instruments)
+            {
+                TParameter l_Style = l_Instrument.ParametersCustom["StyleID"];
+                Assert.IsNotNull(l_Style);
+                Assert.IsNotEmpty(l_Style.DisplayValues);
+                Assert.IsNotEmpty(l_Style.DisplayValue);
+                Assert.AreSame(l_Style, l_Instrument.Parameters[TParamName.StyleID]);
+            }
+        }
     }
 }
