@@ -5,11 +5,13 @@
  * blank but for its product style, so that what Set_params/Set_config/Set_MDA write,
  * Get_params/Get_config/Get_MDA read back;
  * Detect reports the chip's platform (21), versions, IDs and first ten MANF_reserve words from
- * its MDA (custom) block. It fits and measures nothing and keeps no passcode.
+ * its MDA (custom) block. It fits nothing and keeps no passcode; its frequency response is a
+ * plain model of the memory parameters (Get_FR_array, stubs/ChipResponse.h).
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box need
  * InitializeDriver first and fail with 1 (errNoProgrammer) after Close.
  * Returns 0 for success (TErrorCode.Success / Successful, errNone). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1     /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001  /* TErrorCode.errMethodNotSupported */
@@ -91,8 +93,19 @@ short Set_Active_VC_Position(short pos) { cur()->config.VC_Pos = pos; return box
 short Set_Autofit_Matrix_gain_ceiling(short c) { ceiling = c; return 0; }
 short Get_Autofit_Matrix_gain_ceiling(short *c) { *c = ceiling; return 0; }
 
-/* A blank chip's response: 0 at every point. */
-short Get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-30..0 dB in 2 dB steps) and four channels of 2 kHz sharing one kneepoint (40..70 dB
+ * SPL in 5 dB steps). */
+static const float ratio4[7] = { 1, 1.14f, 1.33f, 1.6f, 2, 2.56f, 4 };
+static const TResponseModel model = { .memories = 5, .matrix = 21, .eq = 0, .bands = 12, .centre = centre12,
+    .eq_min = -30, .eq_step = 2, .channels = 4, .ratio = 12, .tk = 26, .ratio_next = 1, .tk_next = 0,
+    .ratios = ratio4, .ratio_values = 7, .tk_min = 40, .tk_step = 5 };
+
+short Get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short Set_mic_response(TResponse *r) { return 0; }
 short Set_rec_response(TResponse *r) { return 0; }
 short SetRec_Saturation(float level) { return 0; }

@@ -5,12 +5,14 @@
  * blank but for its product style, so that what Set_params/Set_config/Set_MDA write,
  * Get_params/Get_config/Get_MDA read back;
  * Detect reports the chip's platform (20), versions, IDs and first ten MANF_reserve words from
- * its MDA (custom) block. It fits and measures nothing and keeps no passcode.
+ * its MDA (custom) block. It fits nothing and keeps no passcode; its frequency response is a
+ * plain model of the memory parameters (Get_FR_array, stubs/ChipResponse.h).
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box (including
  * SetValidationMode, the driver's audio on/mute) need InitializeDriver first and fail with
  * 1 (errNoProgrammer) after Close.
  * Returns 0 for success (TErrorCode.Success, TReturn_codes.NO_ERROR). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1     /* TErrorCode.errNoProgrammer */
 #define PLATFORM_AUDION6 20 /* TCircuitID.Audion6: the Platform_ID the driver accepts */
@@ -81,8 +83,18 @@ short Get_active_program(short *p) { *p = program; return box(); }
 short SetProgram(short p) { program = p; return 0; }
 short Set_Active_VC_Position(short pos) { cur()->params.VcPosition = pos; return box(); }
 
-/* A blank chip's response: 0 at every point. */
-short Get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters (the rows after VcPosition),
+ * with the matrix gain, the equalizer (-40..0 dB in 2 dB steps) and six channels (kneepoints
+ * 34..64 dB SPL in 2 dB steps). */
+static const TResponseModel model = { .memories = 5, .matrix = 41, .eq = 0, .bands = 12, .centre = centre12,
+    .eq_min = -40, .eq_step = 2, .channels = 6, .ratio = 24, .tk = 30, .ratio_next = 1, .tk_next = 1,
+    .ratios = ratio16, .ratio_values = 16, .tk_min = 34, .tk_step = 2 };
+
+short Get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short Set_mic_response(TResponse *r) { return 0; }
 short Set_rec_response(TResponse *r) { return 0; }
 

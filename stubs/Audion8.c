@@ -4,12 +4,13 @@
  * and no chip. It keeps a blank Audion8 chip in memory per side (Set_RL_channel value 0, 1, 2),
  * so that what Set_params/Set_config write, Get_params/Get_config read back; Detect reports the
  * chip's platform (23), versions, MANF_ID and MANF_reserve words from its config block. It fits
- * nothing, and its frequency response is a plain model of the memory parameters (Get_FR_array).
+ * nothing, and its frequency response is a plain model of the memory parameters (Get_FR_array,
+ * stubs/ChipResponse.h).
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box need
  * InitializeDriver first and fail with 1 (errNoProgrammer) after Close.
  * Returns 0 for success (HI_LIB_OK / ERRCODE_Success, errNone in TErrorCode). */
-#include <math.h>
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1     /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001  /* TErrorCode.errMethodNotSupported */
@@ -85,27 +86,16 @@ short Set_active_program(short p) { program = p; return box(); }
 short Get_active_program(short *p) { *p = program; return box(); }
 short SetProgram(short p) { program = p; return 0; }
 
-/* The gain in dB at the 65 points 0..8 kHz (125 Hz apart) for input_level dB SPL, in the program
- * played. Not the chip's response but a plain model of its memory parameters: the matrix gain (1 dB
- * a step) plus the equalizer band nearest the point (-40..0 dB in 2 dB steps), less what the
- * point's channel (eight of 1 kHz) compresses above its kneepoint (40..75 dB SPL, 5 dB steps). */
-static const float eq_centre[12] = { 200, 500, 1000, 1500, 2000, 2500, 3000, 3500, 4000, 5100, 6100, 7250 };
-static const float ratio[16] = { 1, 1.05f, 1.11f, 1.18f, 1.25f, 1.33f, 1.43f, 1.54f, 1.67f, 1.82f, 2, 2.22f, 2.5f, 2.86f, 3.33f, 4 };
-enum { C1_RATIO = 3, C1_TK = 11, BEQ1 = 27, MATRIX = 39 }; /* rows of TParameters_Memory */
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-40..0 dB in 2 dB steps) and eight channels of 1 kHz (kneepoints 40..75 dB SPL in
+ * 5 dB steps). */
+static const TResponseModel model = { .memories = 5, .matrix = 39, .eq = 27, .bands = 12, .centre = centre12,
+    .eq_min = -40, .eq_step = 2, .channels = 8, .ratio = 3, .tk = 11, .ratio_next = 1, .tk_next = 1,
+    .ratios = ratio16, .ratio_values = 16, .tk_min = 40, .tk_step = 5 };
 
 short Get_FR_array(short input_level, TResponse *r)
 {
-    short (*v)[5] = cur()->params.v;
-    int p = program >= 0 && program < 5 ? program : 0, i, b, band, ch;
-    for (i = 0; i < 65; i++) {
-        float f = i * 125.0f, over;
-        for (band = 0, b = 1; b < 12; b++)
-            if (fabsf(f - eq_centre[b]) < fabsf(f - eq_centre[band])) band = b;
-        ch = i / 8 < 7 ? i / 8 : 7;
-        over = input_level - (40 + 5 * v[C1_TK + ch][p]);
-        r->element[i] = v[MATRIX][p] + (2 * v[BEQ1 + band][p] - 40)
-                        - (over > 0 ? over * (1 - 1 / ratio[v[C1_RATIO + ch][p] & 15]) : 0);
-    }
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
     return 0;
 }
 short Get_Voice_Prompt_Language(int *language) { *language = 1; return 0; } /* English */

@@ -5,11 +5,13 @@
  * (NZ3_set_RL_channel 0 left, 1 right), so that what NZ3_set_params/NZ3_set_config write,
  * NZ3_get_params/NZ3_get_config read back; NZ3_detect reports the chip's platform
  * (PLATFORM_CLARIDNZ3, or what NZ3_set_platform_id set) and the versions, MANF_ID and
- * MANF_reserve words of its config block. It fits and measures nothing.
+ * MANF_reserve words of its config block. It fits nothing; its frequency response is a plain
+ * model of the memory parameters (NZ3_get_FR_array, stubs/ChipResponse.h).
  * Get/set work on these blocks at any time; the calls that would talk to the box need
  * NZ3_initialize first and fail with 1 (errNoProgrammer) after NZ3_close.
  * Returns 0 for success (TErrorCode.No_Error, errNone). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1      /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001   /* TErrorCode.errMethodNotSupported */
@@ -78,8 +80,19 @@ short NZ3_set_active_program(short p) { program = p; return box(); }
 short NZ3_get_active_program(short *p) { *p = program; return box(); }
 short NZ3_SetProgram(short p) { program = p; return 0; }
 
-/* A blank chip's response: 0 at every point (the _Int form gets a copy, so nothing comes back). */
-short NZ3_get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-39..0 dB in the driver's steps) and four channels of 2 kHz (kneepoints 40..70 dB SPL
+ * in 5 dB steps). The _Int form gets a copy, so nothing comes back. */
+static const float eq_db[16] = { -39, -35, -31, -27, -24, -21, -18, -16, -14, -12, -10, -8, -6, -4, -2, 0 };
+static const TResponseModel model = { .memories = 4, .matrix = 24, .eq = 12, .bands = 12, .centre = centre12,
+    .eq_db = eq_db, .eq_values = 16, .channels = 4, .ratio = 2, .tk = 6, .ratio_next = 1, .tk_next = 1,
+    .ratios = ratio16, .ratio_values = 16, .tk_min = 40, .tk_step = 5 };
+
+short NZ3_get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short NZ3_get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
 short NZ3_set_mic_response(TResponse *r) { return 0; }
 short NZ3_set_mic_response_Int(TResponse_Int *r) { return 0; }

@@ -4,12 +4,14 @@
  * no box and no chip. It keeps a blank Ethos chip in memory per side (Ethos_Set_RL_channel
  * 0 left, 1 right), so that what Ethos_Set_params/Ethos_Set_config write,
  * Ethos_Get_params/Ethos_Get_config read back; Ethos_Detect reports the chip's platform
- * (PLATFORM_ETHOS), versions, MANF_ID and MANF_reserve words from its config block. It fits and
- * measures nothing.
+ * (PLATFORM_ETHOS), versions, MANF_ID and MANF_reserve words from its config block. It fits
+ * nothing; its frequency response is a plain model of the memory parameters (Ethos_Get_FR_array,
+ * stubs/ChipResponse.h).
  * Get/set work on these blocks at any time; the calls that would talk to the box need
  * Ethos_Initialize first and fail with 1 (errNoProgrammer) after Ethos_Close.
  * Returns 0 for success (TErrorCode.NoError / AHIDLL_NoError, errNone). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1    /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001 /* TErrorCode.errMethodNotSupported */
@@ -86,8 +88,18 @@ short Ethos_SetVC_Start(short start) { cur()->vc_start = start; return box(); }
 short Ethos_GetVC_Start(short *start) { *start = cur()->vc_start; return box(); }
 short Ethos_SetValidationMode(short mode) { return 0; }
 
-/* A blank chip's response: 0 at every point (the _Int form gets a copy, so nothing comes back). */
-short Ethos_Get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-40..0 dB in 2 dB steps) and eight channels of 1 kHz (kneepoints 40..75 dB SPL in
+ * 5 dB steps). The _Int form gets a copy, so nothing comes back. */
+static const TResponseModel model = { .memories = 5, .matrix = 39, .eq = 27, .bands = 12, .centre = centre12,
+    .eq_min = -40, .eq_step = 2, .channels = 8, .ratio = 3, .tk = 11, .ratio_next = 1, .tk_next = 1,
+    .ratios = ratio16, .ratio_values = 16, .tk_min = 40, .tk_step = 5 };
+
+short Ethos_Get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short Ethos_Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
 short Ethos_Set_mic_response(TResponse *r) { return 0; }
 short Ethos_Set_mic_response_Int(TResponse_Int *r) { return 0; }

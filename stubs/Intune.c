@@ -5,11 +5,13 @@
  * (InTune_Set_RL_channel 0 left, 1 right), so that what InTune_Set_params/InTune_Set_config
  * write, InTune_Get_params/InTune_Get_config read back; InTune_Detect reports the chip's
  * platform (PLATFORM_INTUNE, or what InTune_Set_platform_id set) and the versions, MANF_ID and
- * MANF_reserve words of its config block. It fits and measures nothing.
+ * MANF_reserve words of its config block. It fits nothing; its frequency response is a plain
+ * model of the memory parameters (InTune_Get_FR_array, stubs/ChipResponse.h).
  * Get/set work on these blocks at any time; the calls that would talk to the box need
  * InTune_Initialize first and fail with 1 (errNoProgrammer) after InTune_Close.
  * Returns 0 for success (TErrorCode.errNoError / NoError, errNone). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1    /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001 /* TErrorCode.errMethodNotSupported */
@@ -80,8 +82,18 @@ short InTune_Get_active_program(short *p) { *p = program; return box(); }
 short Intune_SetProgram(short p) { program = p; return 0; } /* sic: "Intune_" in the wrapper */
 short InTune_SetValidationMode(short mode) { return 0; }
 
-/* A blank chip's response: 0 at every point (the _Int form gets a copy, so nothing comes back). */
-short InTune_Get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-40..0 dB in 2 dB steps) and four channels of 2 kHz (kneepoints 45..75 dB SPL in
+ * 5 dB steps). The _Int form gets a copy, so nothing comes back. */
+static const TResponseModel model = { .memories = 5, .matrix = 24, .eq = 12, .bands = 12, .centre = centre12,
+    .eq_min = -40, .eq_step = 2, .channels = 4, .ratio = 2, .tk = 6, .ratio_next = 1, .tk_next = 1,
+    .ratios = ratio16, .ratio_values = 16, .tk_min = 45, .tk_step = 5 };
+
+short InTune_Get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short InTune_Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
 short InTune_Set_mic_response(TResponse *r) { return 0; }
 short InTune_Set_mic_response_Int(TResponse_Int *r) { return 0; }

@@ -4,12 +4,14 @@
  * drives no box and no chip. It keeps a blank chip in memory per side (NZ_set_RL_channel 0 left,
  * 1 right), so that what NZ_set_params/NZ_set_config write, NZ_get_params/NZ_get_config read
  * back; NZ_detect reports the chip's platform (PLATFORM_NZ, or what NZ_set_platform_id set) and
- * the versions, MANF_ID and four MANF_reserve words of its config block. It fits and measures
- * nothing.
+ * the versions, MANF_ID and four MANF_reserve words of its config block. It fits nothing; its
+ * frequency response is a plain model of the memory parameters (NZ_get_FR_array,
+ * stubs/ChipResponse.h).
  * Get/set work on these blocks at any time; the calls that would talk to the box need
  * NZ_initialize first and fail with 1 (errNoProgrammer) after NZ_close.
  * Returns 0 for success (TErrorCode.Success, errNone). */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1    /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001 /* TErrorCode.errMethodNotSupported */
@@ -80,8 +82,20 @@ short NZ_get_interface_type(short *type) { *type = iface; return 0; }
 short NZ_set_active_program(short p) { program = p; return box(); }
 short NZ_get_active_program(short *p) { *p = program; return box(); }
 
-/* A blank chip's response: 0 at every point (the _Int form gets a copy, so nothing comes back). */
-short NZ_get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, ten
+ * equalizer bands (-10..5 dB in 2.5 dB steps) and two channels, low (LC_ratio, LC_threshold) and
+ * high (HC_ratio, HC_threshold, four rows before them), with kneepoints 40..70 dB SPL in 5 dB
+ * steps. The _Int form gets a copy, so nothing comes back. */
+static const float centre10[10] = { 1000, 1500, 2000, 2500, 3000, 3500, 4000, 4500, 5000, 6500 };
+static const TResponseModel model = { .memories = 4, .matrix = 25, .eq = 15, .bands = 10, .centre = centre10,
+    .eq_min = -10, .eq_step = 2.5f, .channels = 2, .ratio = 11, .tk = 12, .ratio_next = -4, .tk_next = -4,
+    .ratios = ratio7, .ratio_values = 7, .tk_min = 40, .tk_step = 5 };
+
+short NZ_get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short NZ_get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
 short NZ_set_mic_response(TResponse *r) { return 0; }
 short NZ_set_mic_response_Int(TResponse_Int *r) { return 0; }

@@ -4,7 +4,8 @@
  * and no chip. It keeps a blank Spin chip in memory per side (Set_RL_channel 0 left, 1 right),
  * so that what Set_params/Set_config write, Get_params/Get_config read back; Detect reports the
  * chip's platform (9, or what Set_platform_id set) and the MANF_ID and MANF_reserve words of
- * its config block. It fits and measures nothing.
+ * its config block. It fits nothing; its frequency response is a plain model of the memory
+ * parameters (Get_FR_array, stubs/ChipResponse.h).
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box need
  * Initialize first and fail with 1 (errNoProgrammer) after Close.
  * Returns 0 for success (errNone in TErrorCode; the first commit has no driver code for it). */
@@ -12,4 +13,5 @@
 #define CONFIG_BEFORE_MANF_ID 12
 #define CONFIG_AFTER_MANF_ID 16 /* TParameters_Config: 29 shorts */
 #define MEMORY_ARRAYS 25
+#define BEQ1_ARRAY 8
 #include "SpinChip.h"

@@ -1,8 +1,10 @@
 /* The body shared by the stand-ins of Spin.dll, SpinNR.dll and Essential.dll (stubs/Spin.c,
  * SpinNR.c, Essential.c), which export the same entry points over blocks of different sizes:
- * each defines PLATFORM, CONFIG_BEFORE_MANF_ID, CONFIG_AFTER_MANF_ID and MEMORY_ARRAYS, then
- * includes this file. See those files for what the stand-in does. Not the vendors' code. */
+ * each defines PLATFORM, CONFIG_BEFORE_MANF_ID, CONFIG_AFTER_MANF_ID, MEMORY_ARRAYS and
+ * BEQ1_ARRAY (the first equalizer band's; the matrix gain follows the twelve bands), then includes
+ * this file. See those files for what the stand-in does. Not the vendors' code. */
 #include <string.h>
+#include "ChipResponse.h"
 
 #define NO_PROGRAMMER 1    /* TErrorCode.errNoProgrammer */
 #define NOT_SUPPORTED 1001 /* TErrorCode.errMethodNotSupported */
@@ -69,8 +71,19 @@ short Set_active_program(short p) { program = p; return box(); }
 short Get_active_program(short *p) { *p = program; return box(); }
 short SetProgram(short p) { program = p; return 0; }
 
-/* A blank chip's response: 0 at every point (the _Int form gets a copy, so nothing comes back). */
-short Get_FR_array(short input_level, TResponse *r) { memset(r, 0, sizeof *r); return 0; }
+/* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
+ * equalizer (-30..0 dB in 2 dB steps) and two channels (ratios CRL and CRH) sharing one kneepoint
+ * (threshold, 45..75 dB SPL in 5 dB steps), as SpinNR's driver shows them. The _Int form gets a
+ * copy, so nothing comes back. */
+static const TResponseModel model = { .memories = 5, .matrix = BEQ1_ARRAY + 12, .eq = BEQ1_ARRAY, .bands = 12, .centre = centre12,
+    .eq_min = -30, .eq_step = 2, .channels = 2, .ratio = 3, .tk = 5, .ratio_next = 1, .tk_next = 0,
+    .ratios = ratio7, .ratio_values = 7, .tk_min = 45, .tk_step = 5 };
+
+short Get_FR_array(short input_level, TResponse *r)
+{
+    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    return 0;
+}
 short Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
 short Set_mic_response(TResponse *r) { return 0; }
 short Set_mic_response_Int(TResponse_Int *r) { return 0; }
