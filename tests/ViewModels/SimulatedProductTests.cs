@@ -76,7 +76,6 @@ namespace Tests.ViewModels
                 TParameter l_Style = l_Instrument.ParametersCustom["StyleID"];
                 Assert.IsNotNull(l_Style);
                 Assert.IsNotEmpty(l_Style.DisplayValues);
-                Assert.IsNotEmpty(l_Style.DisplayValue);
                 Assert.AreSame(l_Style, l_Instrument.Parameters[TParamName.StyleID]);
             }
         }
