@@ -2,12 +2,14 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;         // For DispatcherUnhandledExceptionEventHandler
 using System.Windows.Markup;
 using JALTENIX.App.Customization;
+using JALTENIX.App.Database;
 using JALTENIX.App.Localization;
 using JALTENIX.App.Logging;
 using JALTENIX.App.Tools;
@@ -235,6 +237,11 @@ namespace ezFIT
         private void Application_Startup(object sender, StartupEventArgs e)
         {
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(NativeCodeExceptionHandler);
+
+            // Before the main window's view models first read the database: the location stored by the Options.
+            string lDatabasePath = Path.Combine(TAppSettings.GetValueFromReadWriteConfigFile("DatabaseDir", "ezFIT"), "ezfit5db.gdb");
+            TFbDatabaseServerType lServerType = (TFbDatabaseServerType)Enum.Parse(typeof(TFbDatabaseServerType), TAppSettings.GetValueFromReadWriteConfigFile("DatabaseServerType", "ezFIT"));
+            TFbDatabase.UpdateConnectionString("ezFIT5DB_localhost", TAppSettings.GetValueFromReadWriteConfigFile("DatabaseServer", "ezFIT"), lDatabasePath, lServerType);
         }
 
     } // App
