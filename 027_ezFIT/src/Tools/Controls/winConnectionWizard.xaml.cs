@@ -267,7 +267,7 @@ namespace ezFIT.Tools.Controls
         private string GetProgBoxCableImg(TProgBoxSpecification aProgBoxSpec)
         {
             string imgPath = "";
-            // IDs not listed here return an empty path.
+            // IDs not listed here take the picture named after the ID (the boxes of 025's list).
             switch (aProgBoxSpec.ID)
             {
                 case TProgBoxID.SERIAL_USB:
@@ -284,6 +284,10 @@ namespace ezFIT.Tools.Controls
 
                 case TProgBoxID.SERIAL_BLUE:
                     imgPath = "/ezFIT;component/images/accessories/cable-progbox-bluetooth.jpg";
+                    break;
+
+                default:
+                    imgPath = string.Format("/ezFIT;component/images/accessories/cable-progbox-{0}.jpg", aProgBoxSpec.ID);
                     break;
             }
             return imgPath;
