@@ -176,7 +176,7 @@ namespace ezFIT.Fitting
                 // IsControlAvailable, true to false as well as false to true, runs UpdateControls
                 // through OnRequireUIRefreshPropertyChanged.
                 BindControlToRequiredUIRefresh(control);
-                TBindingTools.BindControl(control.DataContext, control.sliderGain, "Matrix_gain", TParamType.Custom);
+                TBindingTools.BindControl(control.DataContext, control.sliderGain, "Matrix_gain", TParamType.Memory);
                 control.SetBinauralView();
             }
             catch
@@ -1594,7 +1594,7 @@ namespace ezFIT.Fitting
         /// </summary>
         private void ctrlEnvironments_OnSwapMemories(object sender, MemSwapEventArgs e)
         {
-            TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Custom);
+            TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Memory);
         }
         /// <summary>
         /// After the memory count changes, any instrument with more than one memory gets
@@ -2742,7 +2742,7 @@ namespace ezFIT.Fitting
         {
             tabControlFitting.SelectedItem = tabInstrumentSetup;
             CloseAllOpenPanels();
-            ezFIT.Tools.TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Custom);
+            ezFIT.Tools.TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Memory);
             ctrlEnvironments.SetDataBinding();
             ctrlEnvironments.OnSwapMemories -= new ucEnvironmentManager.OnSwapMemoriesHandler(ctrlEnvironments_OnSwapMemories);
             ctrlEnvironments.OnSwapMemories += new ucEnvironmentManager.OnSwapMemoriesHandler(ctrlEnvironments_OnSwapMemories);
@@ -3060,7 +3060,7 @@ namespace ezFIT.Fitting
         /// </summary>
         private void ctrlSessionHistory_OnImportEvent(object sender, EventArgs e)
         {
-            ezFIT.Tools.TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Custom);
+            ezFIT.Tools.TBindingTools.BindControl(this.DataContext, sliderGain, "Matrix_gain", TParamType.Memory);
             ctrlEnvironments.SetDataBinding();
             ctrlEnvironments.OnSwapMemories -= new ucEnvironmentManager.OnSwapMemoriesHandler(ctrlEnvironments_OnSwapMemories);
             ctrlEnvironments.OnSwapMemories += new ucEnvironmentManager.OnSwapMemoriesHandler(ctrlEnvironments_OnSwapMemories);

@@ -197,10 +197,10 @@ namespace ezFIT.Fitting.Controls
         {
             try
             {
-				TBindingTools.BindControl(this.DataContext, IndicatorFreq, "Tone_Frequency", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, IndicatorIntensity, "Tone_Level", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, ctrlEnableMemSwitchTones, "Switch_Tone", TParamType.REM);
-				TBindingTools.BindControl(this.DataContext, ctrlEnableLowBattTones, "Low_Batt_Warning", TParamType.REM);
+				TBindingTools.BindControl(this.DataContext, IndicatorFreq, "Tone_Frequency", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, IndicatorIntensity, "Tone_Level", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, ctrlEnableMemSwitchTones, "Switch_Tone", TParamType.Config);
+				TBindingTools.BindControl(this.DataContext, ctrlEnableLowBattTones, "Low_Batt_Warning", TParamType.Config);
             }
             catch (Exception e2)
             {
