@@ -216,11 +216,15 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         /// <summary>
-        /// Sets the parameters of the given memory list back to their defaults of that kind.
+        /// Sets the parameters of the given memory list back to the defaults the driver stores
+        /// with each: the shipping value for Shipping, else the test value (the factory settings'
+        /// default buttons). Reference parameters keep their values.
         /// </summary>
         public void DefaultActiveMemory(TParameterList aParameters, TInstrumentDefaultsType aDefaultType)
         {
-            aParameters.SetDefault(aDefaultType);
+            foreach (TParameter l_Param in aParameters)
+                if (!l_Param.IsReferenceParameter)
+                    l_Param.Value = (aDefaultType == TInstrumentDefaultsType.Shipping) ? l_Param.ShippingDefaultValue : l_Param.TestDefaultValue;
         }
 
         public bool SwapMemoryParameters(UInt16 MemoryA, UInt16 MemoryB)
