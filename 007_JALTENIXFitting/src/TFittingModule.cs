@@ -350,14 +350,15 @@ namespace JALTENIX.Fitting
         #region - Session -
 
         /// <summary>
-        /// Saves the session for the patient: a FITTINGSESSION row, and an INSTRUMENTPARAMS row
-        /// for each instrument with its product, memory environments and parameters. Returns the
-        /// session's RecID, -1 when it could not be saved.
+        /// Saves the session for the patient: a FITTINGSESSION row with the session's notes, and an
+        /// INSTRUMENTPARAMS row for each instrument with its product, memory environments and
+        /// parameters. Returns the session's RecID, -1 when it could not be saved.
         /// </summary>
         public int SaveFittingSession(int aPatientRecID)
         {
-            FbCommand l_Insert = new FbCommand("INSERT INTO FittingSession (FitSessionRecID, PatientRecID) VALUES (NULL, @PatientRecID) RETURNING FitSessionRecID");
+            FbCommand l_Insert = new FbCommand("INSERT INTO FittingSession (FitSessionRecID, PatientRecID, Notes) VALUES (NULL, @PatientRecID, @Notes) RETURNING FitSessionRecID");
             l_Insert.Parameters.Add("@PatientRecID", aPatientRecID);
+            l_Insert.Parameters.Add("@Notes", CurrentFittingSession.Notes);
             object l_RecID = new TEzDatabase5().RunScalarQuery(l_Insert);
             if (l_RecID == null)
                 return -1;
@@ -381,7 +382,7 @@ namespace JALTENIX.Fitting
 
         /// <summary>
         /// Loads the patient's last saved session (the session aFitSessionRecID when one is given,
-        /// as ezFIT's session list does): its products become the selected ones and its
+        /// as ezFIT's session list does): its products become the selected ones and its notes and
         /// memory environments the current ones; Simulate(true) then gives the instruments its
         /// parameters. False when the patient has no session.
         /// </summary>
@@ -398,6 +399,9 @@ namespace JALTENIX.Fitting
             DataTable l_Table = l_Db.QueryDataTable(l_Params);
 
             CurrentFittingSession.RecID = Convert.ToInt32(l_RecID);
+            FbCommand l_Notes = new FbCommand("SELECT Notes FROM FittingSession WHERE FitSessionRecID = @FitSessionRecID");
+            l_Notes.Parameters.Add("@FitSessionRecID", CurrentFittingSession.RecID);
+            CurrentFittingSession.Notes = Convert.ToString(l_Db.RunScalarQuery(l_Notes));
             m_SessionParams = new DataRow[2];
             foreach (DataRow l_Row in l_Table.Rows)
             {

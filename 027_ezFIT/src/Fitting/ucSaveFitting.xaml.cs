@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 
 using JALTENIX.Fitting;
 using JALTENIX.App.ViewModel;
@@ -35,6 +36,9 @@ namespace ezFIT.Fitting {
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e) {
             btnProgramAndExit.Visibility = Visibility.Collapsed;
+            // Bound again each time the tab shows: a new session is a new object, and a loaded one
+            // brings its notes, neither of which the fitting module announces.
+            SetSessionNotesDataBinding(txtSessionComment);
         }
 
         private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e) {
@@ -45,7 +49,10 @@ namespace ezFIT.Fitting {
 
         #region Logic
         private static void SetSessionNotesDataBinding(TextBox aTextBox) 
-        { }
+        {
+            // The notes of the fitting view model's current session, which the session save stores.
+            aTextBox.SetBinding(TextBox.TextProperty, new Binding("Fitting.CurrentFittingSession.Notes") { Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+        }
 
         private void btnProgram_Click(object sender, RoutedEventArgs e) {
             FinalizeInstrument(sender, e);
