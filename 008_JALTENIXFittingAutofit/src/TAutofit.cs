@@ -482,7 +482,7 @@ namespace JALTENIX.Fitting.Autofit
 						else if (_Instrument.Channels == 4)
 						{
 							
-							if (_Instrument.CircuitID == TCircuitID.DAC209)
+							if (_Instrument.CircuitID == TCircuitID.Audion4)
 							{
 								
 								Parameters[GroupName].ParameterItems[i, false].Value = ChannelValues[1];
@@ -844,7 +844,7 @@ namespace JALTENIX.Fitting.Autofit
 			if (nAvgLevel <= 35)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 0;
@@ -861,7 +861,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 40)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 2;
@@ -878,7 +878,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 45)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 3;
@@ -895,7 +895,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 50)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 5;
@@ -912,7 +912,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 55)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 6;
@@ -929,7 +929,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 60)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 7;
@@ -946,7 +946,7 @@ namespace JALTENIX.Fitting.Autofit
 			else if (nAvgLevel <= 65)
 			{
 				
-				if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+				if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 				{
 					
 					Parameters["C" + Channel + "_Ratio", false].Value = 8;
@@ -976,7 +976,7 @@ namespace JALTENIX.Fitting.Autofit
 				else
 				{
 					
-					if ((_Instrument.CircuitID != TCircuitID.DAC209) && (_Instrument.Channels >= 4))
+					if ((_Instrument.CircuitID != TCircuitID.Audion4) && (_Instrument.Channels >= 4))
 					{
 						
 						Parameters["C" + Channel + "_Ratio", false].Value = 9;

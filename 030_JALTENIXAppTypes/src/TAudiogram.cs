@@ -191,7 +191,6 @@ namespace JALTENIX.App.Types
         Audion8 = 23,
         [System.ComponentModel.Description("Audion16")]
         Audion16 = 24,
-        DAC209 = 3,
         EllevelClassic = 4,
         ClariDNZ3 = 19,
         NearZero = 22,
