@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -22,13 +23,50 @@ namespace Tests.ViewModels
     {
         private TFittingViewModel m_FittingVM;
 
-        private static TFittingViewModel SimulatedFitting()
+        private static TFittingViewModel SimulatedFitting(TProductID aProduct = TProductID.prod_Intuition8OTE)
         {
             TFittingViewModel l_FittingVM = new TFittingViewModel(new TCompanyInfo(), new ObservableCollection<TAppPermissionType>());
-            l_FittingVM.Fitting.SelectedProductIDLeft = TProductID.prod_Intuition8OTE;
-            l_FittingVM.Fitting.SelectedProductIDRight = TProductID.prod_Intuition8OTE;
+            l_FittingVM.Fitting.SelectedProductIDLeft = aProduct;
+            l_FittingVM.Fitting.SelectedProductIDRight = aProduct;
             l_FittingVM.cmdSimulateInstrument(false);
             return l_FittingVM;
+        }
+
+        /// <summary>
+        /// The DataContext path TBindingTools.GetInstrumentParamBinding builds for a control bound
+        /// to parameter aName of the given list type (ParamProperty "", so it ends in a dot).
+        /// </summary>
+        private static string ParamPath(TParamType aType, string aName, TSide aSide)
+        {
+            string l_List = aType == TParamType.Custom ? "ParametersCustom" : aType == TParamType.Config ? "ParametersConfig" : "ParametersMemory";
+            return String.Format("Fitting.Instruments[{0}].{1}[{2}].", (int)aSide, l_List, aName);
+        }
+
+        /// <summary>
+        /// What a WPF binding path resolves to from aSource, step by step: a property, then an
+        /// array index or the string indexer in brackets.
+        /// </summary>
+        private static object Resolve(object aSource, string aPath)
+        {
+            foreach (string l_Step in aPath.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] l_Parts = l_Step.Split('[', ']');
+                aSource = aSource.GetType().GetProperty(l_Parts[0]).GetValue(aSource);
+                if (l_Parts.Length > 1 && aSource != null)
+                    aSource = aSource is Array ? ((Array)aSource).GetValue(int.Parse(l_Parts[1]))
+                        : aSource.GetType().GetProperty("Item", new[] { typeof(string) }).GetValue(aSource, new object[] { l_Parts[1] });
+            }
+            return aSource;
+        }
+
+        /// <summary>
+        /// Writes aValue where a two-way binding of aPath writes it.
+        /// </summary>
+        private static void WriteThrough(object aSource, string aPath, object aValue)
+        {
+            int l_Last = aPath.LastIndexOf('.');
+            object l_Owner = Resolve(aSource, aPath.Substring(0, l_Last));
+            l_Owner.GetType().GetProperty(aPath.Substring(l_Last + 1)).SetValue(l_Owner, aValue);
         }
 
         private static TParameter MemoryParam(THearingInstrument anInstrument, ushort aMemory, TParamName aName)
@@ -106,16 +144,48 @@ namespace Tests.ViewModels
             Assert.AreEqual(21, l_Right.ParametersMemory[TParamName.MatrixGain].Value);
         }
 
+        /// <summary>
+        /// The factory settings' default button of the right ear (btnDefaultActiveMemRight, no
+        /// "Shipping" in its name): ucFactorySettings.btnDefaultActiveMem_Click gives the right
+        /// instrument's active memory the test values its driver stores; its other memories and
+        /// the left ear keep theirs.
+        /// </summary>
+        [Test]
+        public void DefaultButtonGivesTheActiveMemoryOfItsEarTheTestDefaults()
+        {
+            THearingInstrument[] l_HI = m_FittingVM.Fitting.Instruments;
+            foreach (THearingInstrument l_Instrument in l_HI)
+                l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 30;
+            l_HI[(int)TSide.Right].Circuit.ChangeMemoryTo(1);
+            l_HI[(int)TSide.Right].ParametersMemory[TParamName.Matrix_gain].Value = 30;
+            l_HI[(int)TSide.Right].ParametersMemory[TParamName.BEQ06_gain].Value = 3;
+
+            l_HI[(int)TSide.Right].DefaultActiveMemory(l_HI[(int)TSide.Right].ParametersMemory, TInstrumentDefaultsType.None);
+
+            Assert.That(l_HI[(int)TSide.Right].ParametersMemory.Where(a_Param => a_Param.Value != a_Param.TestDefaultValue).Select(a_Param => a_Param.Name), Is.Empty);
+            // On the Audion8: matrix gain 7 and the equalizers 17 of 20 (shipping 27 and 18).
+            Assert.AreEqual(new[] { 7, 17 }, new[] { TParamName.Matrix_gain, TParamName.BEQ06_gain }.Select(a_Name => (int)l_HI[(int)TSide.Right].ParametersMemory[a_Name].Value));
+            Assert.AreEqual(30, MemoryParam(l_HI[(int)TSide.Right], 0, TParamName.Matrix_gain).Value);
+            Assert.AreEqual(30, l_HI[(int)TSide.Left].ParametersMemory[TParamName.Matrix_gain].Value);
+        }
+
+        /// <summary>
+        /// The setup tab's "Export circuit settings" (btnCircuitParams): ucFitting.SelectScreen
+        /// exports with no file name, to CircuitSettings.xml in the user's documents.
+        /// </summary>
         [Test]
         public void ExportsTheCircuitSettings()
         {
-            string l_FileName = Path.Combine(Path.GetTempPath(), "FittingTests-CircuitSettings.xml");
-            m_FittingVM.Fitting.InstrumentRight.ParametersMemory[TParamName.MatrixGain].Value = 12;
+            string l_FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "CircuitSettings.xml");
+            File.Delete(l_FileName);
+            m_FittingVM.Fitting.InstrumentRight.ParametersMemory[TParamName.Matrix_gain].Value = 12;
 
-            Assert.IsTrue(m_FittingVM.Fitting.ExportCircuitSettings(l_FileName));
+            Assert.IsTrue(m_FittingVM.Fitting.ExportCircuitSettings(""));
 
-            XElement l_Right = XDocument.Load(l_FileName).Root.Elements("Instrument").Single(a_Instrument => (string)a_Instrument.Attribute("Side") == "Right");
-            XElement l_Gain = l_Right.Element("Memories").Elements("Memory").First().Elements("Parameter").Single(a_Param => (string)a_Param.Attribute("Name") == TParamName.MatrixGain.ToString());
+            XDocument l_Settings = XDocument.Load(l_FileName);
+            File.Delete(l_FileName);
+            XElement l_Right = l_Settings.Root.Elements("Instrument").Single(a_Instrument => (string)a_Instrument.Attribute("Side") == "Right");
+            XElement l_Gain = l_Right.Element("Memories").Elements("Memory").First().Elements("Parameter").Single(a_Param => (string)a_Param.Attribute("Name") == TParamName.Matrix_gain.ToString());
             Assert.AreEqual("12", (string)l_Gain.Attribute("Value"));
         }
 
@@ -129,6 +199,28 @@ namespace Tests.ViewModels
             Assert.Less(l_Range[0][(int)TFreq10.Freq1000], l_Range[1][(int)TFreq10.Freq1000]);
             TParameter l_Gain = m_FittingVM.Fitting.InstrumentLeft.ParametersMemory[TParamName.MatrixGain];
             Assert.AreEqual(l_Gain.Max, l_Gain.Value);
+        }
+
+        /// <summary>
+        /// The main gain slider (ucFitting's sliderGain, bound to Matrix_gain in the memory
+        /// parameters): a drag sets the right ear's value and its up button steps it once; the
+        /// right response follows at 1 dB a step, the left ear keeps its gain.
+        /// </summary>
+        [Test]
+        public void GainSliderMovesTheMatrixGainOfItsEar()
+        {
+            string l_Path = ParamPath(TParamType.Memory, "Matrix_gain", TSide.Right);
+            THearingInstrument l_Right = m_FittingVM.Fitting.InstrumentRight, l_Left = m_FittingVM.Fitting.InstrumentLeft;
+            ushort l_LeftGain = l_Left.ParametersMemory[TParamName.Matrix_gain].Value;
+
+            WriteThrough(m_FittingVM, l_Path + "Value", (ushort)20);
+            double l_Before = l_Right.GetFreqResponse((ushort)TCurves.Average, 1000, true, true);
+            TParameter l_Gain = (TParameter)Resolve(m_FittingVM, l_Path);
+            l_Gain.Value = (ushort)(l_Gain.Value + 1);
+
+            Assert.AreEqual(21, l_Right.ParametersMemory[TParamName.Matrix_gain].Value);
+            Assert.AreEqual(l_Before + 1, l_Right.GetFreqResponse((ushort)TCurves.Average, 1000, true, true), 0.01);
+            Assert.AreEqual(l_LeftGain, l_Left.ParametersMemory[TParamName.Matrix_gain].Value);
         }
 
         /// <summary>
@@ -197,56 +289,141 @@ namespace Tests.ViewModels
         }
 
         /// <summary>
-        /// A step of the solutions guide for the simulated product, as ucSolutionsGuide applies
-        /// and undoes it on one ear: the guide counts the step for the ear's active memory and
-        /// moves each of its parameters on that ear's instrument by the step's size
-        /// (DecrementBy/IncrementBy); undo moves them back.
+        /// The right environment panel of ucEnvironmentManager (Side Right) on an Intuition 4
+        /// (Audion4, four channels, compression ratios 1 : 1 to 4.0 : 1 in seven steps): four
+        /// environments set there give the right instrument four memories (IsMaxMemCountChanged),
+        /// and "fit selected" fits each for its own environment within the driver's ratio steps.
+        /// The left ear keeps its memory and settings.
         /// </summary>
         [Test]
-        public void SolutionStepIsAppliedToTheInstrumentAndUndone()
+        public void RightPanelFitsEveryMemoryOfAnAudion4Product()
+        {
+            m_FittingVM.cmdClose();
+            m_FittingVM = SimulatedFitting(TProductID.prod_Intuition4);
+            TFittingModule l_Fitting = m_FittingVM.Fitting;
+            TSide l_Side = TSide.Right;
+            l_Fitting.PrescriptionRight.Type = TPrescriptionType.FIG6WelnedorV2;
+            l_Fitting.CurrentFittingSession.AudiogramAC[(int)l_Side].StimulusUninterpolated = new int[] { 30, 35, 40, 45, 50, 55, 60, 65, 70, 70 };
+            string[] l_Environments = { Resources.rsNormalWDRC, Resources.rsRestaurantParty, Resources.rsTelephone, Resources.rsMusic };
+            string[] l_LeftBefore = l_Fitting.InstrumentLeft.ParametersMemory.Select(a_Param => a_Param.DisplayValue).ToArray();
+
+            l_Fitting.Instruments[(int)l_Side].ParametersCustom["MaxMemories", true].Value = (ushort)l_Environments.Length;
+            for (ushort l_Memory = 0; l_Memory < l_Fitting.Instruments[(int)l_Side].MaxMemories; l_Memory++)
+            {
+                m_FittingVM.SetAutofit(l_Environments[l_Memory], (ushort)l_Side, l_Memory);
+                m_FittingVM.cmdAutofitMemory(l_Environments[l_Memory], l_Side, l_Memory, l_Memory == 2);
+            }
+
+            Assert.AreEqual(new[] { TAutofitEnvironment.NormalWDRC, TAutofitEnvironment.Restaurant, TAutofitEnvironment.Telephone, TAutofitEnvironment.Music },
+                            l_Fitting.AutofitEnvironments[(int)TSide.Right].Take(4));
+            // The channels' averaged thresholds 38, 50, 60 and 68 dB take the ratios the 7-step
+            // scale gives them; the telephone is linear and music at 2 : 1.
+            string[][] l_Ratios = { new[] { "1.14 : 1", "1.33 : 1", "1.6 : 1", "2.0 : 1" }, new[] { "1.14 : 1", "1.33 : 1", "1.6 : 1", "2.0 : 1" },
+                                    new[] { "1 : 1", "1 : 1", "1 : 1", "1 : 1" }, new[] { "2.0 : 1", "2.0 : 1", "2.0 : 1", "2.0 : 1" } };
+            for (ushort l_Memory = 0; l_Memory < 4; l_Memory++)
+                Assert.AreEqual(l_Ratios[l_Memory], MemoryParam(l_Fitting.InstrumentRight, l_Memory, TParamName.Ratio).ParameterItems.Select(a_Item => a_Item.DisplayValue), "memory {0}", l_Memory);
+            Assert.AreEqual(new[] { 1, 2, 1, 0 }, Enumerable.Range(0, 4).Select(a_Memory => (int)MemoryParam(l_Fitting.InstrumentRight, (ushort)a_Memory, TParamName.Noise_Reduction).Value));
+            Assert.AreEqual(Resources.rsTelecoil, MemoryParam(l_Fitting.InstrumentRight, 2, TParamName.Input_mux).DisplayValue);
+            Assert.That(l_Fitting.AutofitEnvironments[(int)TSide.Left], Is.All.EqualTo(TAutofitEnvironment.Undefined));
+            Assert.AreEqual(l_LeftBefore, l_Fitting.InstrumentLeft.ParametersMemory.Select(a_Param => a_Param.DisplayValue));
+        }
+
+        /// <summary>
+        /// The indicator panel (ucIndicators) binds the tone settings in the configuration
+        /// parameters; on an Intuition 4 a choice in the right ear's boxes and switches sets the
+        /// right instrument's setting and leaves the left one's.
+        /// </summary>
+        [Test]
+        public void IndicatorTonesAreSetOnTheirEar()
+        {
+            m_FittingVM.cmdClose();
+            m_FittingVM = SimulatedFitting(TProductID.prod_Intuition4);
+            string[] l_Names = { "Tone_Frequency", "Tone_Level", "Switch_Tone", "Low_Batt_Warning" };
+            TParameterList l_LeftConfig = m_FittingVM.Fitting.InstrumentLeft.ParametersConfig;
+            ushort[] l_LeftBefore = l_Names.Select(a_Name => l_LeftConfig[a_Name].Value).ToArray();
+
+            foreach (string l_Name in l_Names)
+            {
+                TParameter l_Param = (TParameter)Resolve(m_FittingVM, ParamPath(TParamType.Config, l_Name, TSide.Right));
+                l_Param.Value = l_Param.Max;
+            }
+
+            Assert.AreEqual(new[] { "2000", "105" }, new[] { "Tone_Frequency", "Tone_Level" }.Select(a_Name => m_FittingVM.Fitting.InstrumentRight.ParametersConfig[a_Name].DisplayValue));
+            Assert.AreEqual(new[] { 1, 1 }, new[] { "Switch_Tone", "Low_Batt_Warning" }.Select(a_Name => (int)m_FittingVM.Fitting.InstrumentRight.ParametersConfig[a_Name].Value));
+            Assert.AreEqual(l_LeftBefore, l_Names.Select(a_Name => l_LeftConfig[a_Name].Value));
+        }
+
+        /// <summary>
+        /// A step of the solutions guide for the simulated product, applied and then undone on
+        /// each ear as ucSolutionsGuide does with that ear active (its Left and Right step
+        /// buttons): the guide counts the step for the ear's active memory and moves each of its
+        /// parameters on that ear's instrument by the step's size (DecrementBy/IncrementBy); undo
+        /// moves them back.
+        /// </summary>
+        [Test]
+        public void SolutionStepIsAppliedAndUndoneOnEachEar()
         {
             TFittingSolution l_Solution = m_FittingVM.FittingSolution;
             l_Solution.SelectedCategory = TFittingSolutionCategoryType.Feedback;
             l_Solution.IssueList.SolutionCategory = TFittingSolutionCategoryType.Feedback;
             l_Solution.SelectedIssueIndex = 0;
             TFittingSolutionAdjustment l_Row = l_Solution.SelectedIssue.Adjustments.First(a_Row => a_Row.ParamToAdjust.Any(a_Param => a_Param.ParamName == "BEQ06_gain"));
-            THearingInstrument l_Right = m_FittingVM.Fitting.InstrumentRight;
-            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
-                l_Right.ParametersMemory[l_Param.ParamName].Value = 10;
-            double l_Before = l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true);
+            TSide[] l_Sides = { TSide.Left, TSide.Right };
+            THearingInstrument[] l_HI = m_FittingVM.Fitting.Instruments;
+            foreach (THearingInstrument l_Instrument in l_HI)
+                foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                    l_Instrument.ParametersMemory[l_Param.ParamName].Value = 10;
+            double[] l_Before = l_HI.Select(a_HI => a_HI.GetFreqResponse((ushort)TCurves.Average, 3000, true, true)).ToArray();
 
-            Assert.IsTrue(l_Row.Apply(TSide.Right, l_Right.ActiveMemory));
-            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
-                l_Right.ParametersMemory[l_Param.ParamName].DecrementBy(l_Param.ParamValue);
-            Assert.That(l_Row.ParamToAdjust.Select(a_Param => l_Right.ParametersMemory[a_Param.ParamName].Value), Is.All.EqualTo(8));
-            // Two 2 dB equalizer steps less at 3 kHz against the whistling.
-            Assert.AreEqual(l_Before - 4, l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true), 0.01);
+            foreach (TSide l_Side in l_Sides)
+            {
+                m_FittingVM.Fitting.ActiveInstrumentSide = (l_Side == TSide.Left) ? TActiveInstrumentSide.Left : TActiveInstrumentSide.Right;
+                Assert.IsTrue(l_Row.Apply(l_Side, l_HI[(int)l_Side].ActiveMemory));
+                foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                    l_HI[(int)l_Side].ParametersMemory[l_Param.ParamName].DecrementBy(l_Param.ParamValue);
+            }
+            Assert.That(l_Sides.Select(a_Side => l_Row.TotalStepsApplied[(int)a_Side][l_HI[(int)a_Side].ActiveMemory]), Is.All.EqualTo(1));
+            Assert.That(l_HI.SelectMany(a_HI => l_Row.ParamToAdjust.Select(a_Param => a_HI.ParametersMemory[a_Param.ParamName].Value)), Is.All.EqualTo(8));
+            // Two 2 dB equalizer steps less at 3 kHz against the whistling, on each ear.
+            Assert.That(l_HI.Select(a_HI => a_HI.GetFreqResponse((ushort)TCurves.Average, 3000, true, true)), Is.EqualTo(l_Before.Select(a_Before => a_Before - 4)).Within(0.01));
 
-            Assert.IsTrue(l_Row.Undo(TSide.Right, l_Right.ActiveMemory));
-            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
-                l_Right.ParametersMemory[l_Param.ParamName].IncrementBy(l_Param.ParamValue);
-            Assert.AreEqual(l_Before, l_Right.GetFreqResponse((ushort)TCurves.Average, 3000, true, true), 0.01);
+            foreach (TSide l_Side in l_Sides)
+            {
+                m_FittingVM.Fitting.ActiveInstrumentSide = (l_Side == TSide.Left) ? TActiveInstrumentSide.Left : TActiveInstrumentSide.Right;
+                Assert.IsTrue(l_Row.Undo(l_Side, l_HI[(int)l_Side].ActiveMemory));
+                foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                    l_HI[(int)l_Side].ParametersMemory[l_Param.ParamName].IncrementBy(l_Param.ParamValue);
+            }
+            Assert.That(l_HI.Select(a_HI => a_HI.GetFreqResponse((ushort)TCurves.Average, 3000, true, true)), Is.EqualTo(l_Before).Within(0.01));
         }
 
+        /// <summary>
+        /// Program (ucMain.btnSaveAndProg_Click) stores the session with the patient, with the
+        /// notes typed in the finish tab's box (ucSaveFitting binds it to the session's notes);
+        /// loading the session gives them back to the box and to the report.
+        /// </summary>
         [Test]
         public void SavesAndLoadsTheSessionWithThePatient()
         {
+            const string l_NotesPath = "Fitting.CurrentFittingSession.Notes";
             TPatient l_Patient = new TPatient { LastName = "Fitted", FirstName = "Ann" };
             int l_PatientRecID = l_Patient.SaveToDatabase();
             THearingInstrument l_Left = m_FittingVM.Fitting.InstrumentLeft;
             l_Left.Circuit.ChangeMemoryTo(1);
-            l_Left.ParametersMemory[TParamName.NoiseReductionEx].Value = 3;
+            l_Left.ParametersMemory[TParamName.Noise_Reduction].Value = 3;
             m_FittingVM.SetAutofit(Resources.rsMusic, (ushort)TSide.Left, 1);
+            WriteThrough(m_FittingVM, l_NotesPath, "Whistles on the telephone; try the telecoil memory.");
 
             Assert.Greater(m_FittingVM.Fitting.SaveFittingSession(l_PatientRecID), 0);
-            l_Left.ParametersMemory[TParamName.NoiseReductionEx].Value = 0;
+            l_Left.ParametersMemory[TParamName.Noise_Reduction].Value = 0;
 
             TFittingViewModel l_Loaded = new TFittingViewModel(new TCompanyInfo(), new ObservableCollection<TAppPermissionType>());
             Assert.IsTrue(l_Loaded.Fitting.LoadFittingSession(l_PatientRecID));
+            Assert.AreEqual("Whistles on the telephone; try the telecoil memory.", Resolve(l_Loaded, l_NotesPath));
             l_Loaded.cmdSimulateInstrument(true);
             Assert.AreEqual(TInstrumentDetectedResults.Both, l_Loaded.DetectedResults);
             Assert.AreEqual(TAutofitEnvironment.Music, l_Loaded.Fitting.AutofitEnvironments[(int)TSide.Left][1]);
-            Assert.AreEqual(3, MemoryParam(l_Loaded.Fitting.InstrumentLeft, 1, TParamName.NoiseReductionEx).Value);
+            Assert.AreEqual(3, MemoryParam(l_Loaded.Fitting.InstrumentLeft, 1, TParamName.Noise_Reduction).Value);
             l_Loaded.cmdClose();
         }
     }
