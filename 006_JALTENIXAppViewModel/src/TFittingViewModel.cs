@@ -101,7 +101,7 @@ namespace JALTENIX.App.ViewModel
             set
             {
                 m_AutofitAlgorithm = value;
-                foreach (THearingInstrument l_Instrument in Fitting.Instruments.Where(a_Instrument => a_Instrument != null))
+                foreach (THearingInstrument l_Instrument in Fitting.Instruments)
                     l_Instrument.AutofitAlgorithm = value;
             }
         }
@@ -116,7 +116,7 @@ namespace JALTENIX.App.ViewModel
             {
                 if (m_FittingSolution == null)
                     m_FittingSolution = new TFittingSolution(GetProductSpecs(GetValidSide()),
-                        Fitting.ActiveInstrument != null ? Fitting.ActiveInstrument.Style : TInstrumentStyle.Undefined);
+                        Fitting.ActiveInstrument.WasDetected ? Fitting.ActiveInstrument.Style : TInstrumentStyle.Undefined);
                 return m_FittingSolution;
             }
         }
@@ -151,8 +151,7 @@ namespace JALTENIX.App.ViewModel
         /// </summary>
         public TProductSpecification GetProductSpecs(TSide aSide)
         {
-            THearingInstrument l_Instrument = Fitting.Instruments[(int)aSide];
-            return l_Instrument != null ? l_Instrument.Specification : new TProductSpecification();
+            return Fitting.Instruments[(int)aSide].Specification;
         }
 
         /// <summary>

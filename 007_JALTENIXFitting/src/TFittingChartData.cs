@@ -73,14 +73,14 @@ namespace JALTENIX.Fitting
             TChartSeries[] l_Targets = { TargetSoft, TargetAvg, TargetLoud };
             TChartSeries[] l_Targets15 = { TargetSoftFreq15, TargetAvgFreq15, TargetLoudFreq15 };
             TCurves[] l_Curves = { TCurves.Soft, TCurves.Average, TCurves.Loud };
-            if (l_Instrument != null)
+            if (l_Instrument.WasDetected)
                 m_Fitting.PreparePrescription(m_Side, aDetectedResults);
             for (int l_Curve = 0; l_Curve < l_Curves.Length; l_Curve++)
             {
                 l_Targets[l_Curve].Clear();
                 foreach (TFreq10 l_Freq in Enum.GetValues(typeof(TFreq10)))
                     l_Targets[l_Curve].Add(new TChartSeriesPoint(FreqToChartValueX(l_Freq),
-                        l_Instrument == null ? -1 : l_Instrument.GetTargetValue(l_Curves[l_Curve], (UInt16)TTypeTools.GetFreq(l_Freq))));
+                        !l_Instrument.WasDetected ? -1 : l_Instrument.GetTargetValue(l_Curves[l_Curve], (UInt16)TTypeTools.GetFreq(l_Freq))));
                 l_Targets15[l_Curve].Clear();
                 foreach (TFreq15 l_Freq in Enum.GetValues(typeof(TFreq15)))
                 {
@@ -104,7 +104,7 @@ namespace JALTENIX.Fitting
                 l_Responses[l_Curve].Clear();
                 // The instrument is asked for a fresh curve at the first frequency only.
                 foreach (TFreq29 l_Freq in Enum.GetValues(typeof(TFreq29)))
-                    l_Responses[l_Curve].Add(new TChartSeriesPoint(FreqToChartValueX(l_Freq), l_Instrument == null ? -1
+                    l_Responses[l_Curve].Add(new TChartSeriesPoint(FreqToChartValueX(l_Freq), !l_Instrument.WasDetected ? -1
                         : l_Instrument.GetFreqResponse((UInt16)l_Levels[l_Curve], GetFreq(l_Freq), l_Levels[l_Curve] != TCurves.Output90, l_Freq == TFreq29.Freq0125)));
             }
         }

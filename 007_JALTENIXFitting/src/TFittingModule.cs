@@ -57,14 +57,14 @@ namespace JALTENIX.Fitting
 
         private TSupportedCircuitList m_Circuits;
         private TProductSpecificationList m_Products;
-        private THearingInstrument[] m_Instruments = new THearingInstrument[2];
+        private THearingInstrument[] m_Instruments = { new THearingInstrument(TSide.Left), new THearingInstrument(TSide.Right) };
         private TProductID[] m_SelectedProductIDs = { TProductID.Unknown, TProductID.Unknown };
         private TPrescription[] m_Prescriptions = { new TPrescription(), new TPrescription() };
         private TFittingChartData[] m_ChartData;
         private TActiveInstrumentSide m_ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
         /// <summary>
-        /// The INSTRUMENTPARAMS rows of the loaded session, per side, until a simulation takes
-        /// them over.
+        /// The INSTRUMENTPARAMS rows of the loaded session, per side, which each simulation with
+        /// the session's data takes, until a new session starts.
         /// </summary>
         private DataRow[] m_SessionParams = new DataRow[2];
 
@@ -87,7 +87,8 @@ namespace JALTENIX.Fitting
         #region - Properties -
 
         /// <summary>
-        /// Indexed by TSide; a side without an instrument holds null.
+        /// Indexed by TSide; a side without an instrument holds one without a circuit (WasDetected
+        /// false).
         /// </summary>
         public THearingInstrument[] Instruments { get { return m_Instruments; } }
         public THearingInstrument InstrumentLeft { get { return m_Instruments[(int)TSide.Left]; } }
@@ -189,16 +190,15 @@ namespace JALTENIX.Fitting
         {
             Close();
             ProgInterface.Type = TProgInterfaceType.Simulation;
+            ClearInstruments();
             for (int l_Side = 0; l_Side < 2; l_Side++)
             {
-                m_Instruments[l_Side] = null;
                 TProductSpecification l_Product = m_Products[m_SelectedProductIDs[l_Side]];
                 if (l_Product != null && m_Circuits[l_Product.CircuitID] != null)
                     m_Instruments[l_Side] = DetectAndRead(m_Circuits[l_Product.CircuitID], (TSide)l_Side);
                 if (aLoadDataFromSession)
                     LoadSessionParams((TSide)l_Side);
             }
-            m_SessionParams = new DataRow[2];
             AfterInstrumentsChanged();
         }
 
@@ -209,16 +209,14 @@ namespace JALTENIX.Fitting
         public void AutoDetectAndRead()
         {
             Close();
+            ClearInstruments();
             for (int l_Side = 0; l_Side < 2; l_Side++)
-            {
-                m_Instruments[l_Side] = null;
                 foreach (TSupportedCircuit l_Circuit in m_Circuits.AutoDetectList)
                 {
                     m_Instruments[l_Side] = DetectAndRead(l_Circuit, (TSide)l_Side);
-                    if (m_Instruments[l_Side] != null)
+                    if (m_Instruments[l_Side].WasDetected)
                         break;
                 }
-            }
             AfterInstrumentsChanged();
         }
 
@@ -227,7 +225,7 @@ namespace JALTENIX.Fitting
         /// </summary>
         public void Close()
         {
-            foreach (THearingInstrument l_Instrument in m_Instruments.Where(a_Instrument => a_Instrument != null))
+            foreach (THearingInstrument l_Instrument in m_Instruments.Where(a_Instrument => a_Instrument.WasDetected))
                 l_Instrument.Circuit.CloseProgInterface();
             ProgInterface.State = TProgInterfaceState.Closed;
         }
@@ -238,8 +236,7 @@ namespace JALTENIX.Fitting
         public void ResetFittingSession()
         {
             Close();
-            m_Instruments[(int)TSide.Left] = null;
-            m_Instruments[(int)TSide.Right] = null;
+            ClearInstruments();
             DetectedResults = TInstrumentDetectedResults.None;
             CurrentFittingSession = new TFittingSession();
             AutofitEnvironments = new TAutofitEnvironment[][] { NewEnvironments(), NewEnvironments() };
@@ -249,7 +246,7 @@ namespace JALTENIX.Fitting
         public TCircuitErrors SelectMemory(TSide aSide, UInt16 aMemory)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (l_Instrument == null)
+            if (!l_Instrument.WasDetected)
                 return TCircuitErrors.NoInstrument;
             TCircuitErrors l_Result = l_Instrument.Circuit.ChangeMemoryTo(aMemory);
             HookParameters(aSide);
@@ -260,7 +257,7 @@ namespace JALTENIX.Fitting
         public TCircuitErrors Mute(TSide aSide, bool aMute)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            return l_Instrument == null ? TCircuitErrors.NoInstrument : l_Instrument.Circuit.Mute(aMute);
+            return !l_Instrument.WasDetected ? TCircuitErrors.NoInstrument : l_Instrument.Circuit.Mute(aMute);
         }
 
         /// <summary>
@@ -270,7 +267,7 @@ namespace JALTENIX.Fitting
         public TCircuitErrors Autofit(TSide aSide, UInt16 aMemory, TAutofitEnvironment anEnvironment, bool aHasTelecoil)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (l_Instrument == null)
+            if (!l_Instrument.WasDetected)
                 return TCircuitErrors.NoInstrument;
             UInt16 l_ActiveMemory = l_Instrument.ActiveMemory;
             TCircuitErrors l_Result = l_Instrument.Circuit.ChangeMemoryTo(aMemory, true);
@@ -278,11 +275,14 @@ namespace JALTENIX.Fitting
                 return l_Result;
             try
             {
+                // One ear's fitting is not made on the other, linked or not.
+                l_Instrument.TriggerParameterChanges = false;
                 PreparePrescription(aSide, DetectedResults);
                 new TAutofit().Execute(l_Instrument, anEnvironment, aHasTelecoil);
             }
             finally
             {
+                l_Instrument.TriggerParameterChanges = true;
                 l_Instrument.Circuit.ChangeMemoryTo(l_ActiveMemory, true);
                 HookParameters(aSide);
             }
@@ -303,7 +303,7 @@ namespace JALTENIX.Fitting
             for (int l_Row = 0; l_Row < 2; l_Row++)
             {
                 l_Range[l_Row] = new int[l_Freqs.Length];
-                if (l_Instrument == null)
+                if (!l_Instrument.WasDetected)
                     continue;
                 foreach (TParameter l_Param in l_Instrument.ParametersMemory)
                     if (l_Param.Name.IndexOf("gain", StringComparison.OrdinalIgnoreCase) >= 0 && l_Param.IsEnabled && !l_Param.IsReferenceParameter)
@@ -330,7 +330,7 @@ namespace JALTENIX.Fitting
                 for (int l_Side = 0; l_Side < 2; l_Side++)
                 {
                     THearingInstrument l_Instrument = m_Instruments[l_Side];
-                    if (l_Instrument != null)
+                    if (l_Instrument.WasDetected)
                         l_Settings.Add(new XElement("Instrument", new XAttribute("Side", (TSide)l_Side), new XAttribute("Circuit", l_Instrument.CircuitID),
                             new XAttribute("Product", GetDetectedProductID((TSide)l_Side)), new XAttribute("SerialNumber", l_Instrument.Circuit.SerialNumber),
                             GetMemoriesXml(l_Instrument), GetParametersXml("Config", l_Instrument.ParametersConfig), GetParametersXml("Custom", l_Instrument.ParametersCustom)));
@@ -367,7 +367,7 @@ namespace JALTENIX.Fitting
             for (int l_Side = 0; l_Side < 2; l_Side++)
             {
                 THearingInstrument l_Instrument = m_Instruments[l_Side];
-                if (l_Instrument == null)
+                if (!l_Instrument.WasDetected)
                     continue;
                 short[] l_Environments = AutofitEnvironments[l_Side].Select(a_Environment => (short)a_Environment).ToArray();
                 l_Adapter.Insert(TDatabaseModule.GetNextInstrumentParamsRecID(), CurrentFittingSession.RecID, GetDetectedProductID((TSide)l_Side).ToString(),
@@ -410,6 +410,16 @@ namespace JALTENIX.Fitting
             return l_Table.Rows.Count > 0;
         }
 
+        /// <summary>
+        /// Whether the instrument of aSide was read holding an audiogram other than anAudiogram,
+        /// the two compared at the precision the instrument keeps thresholds in.
+        /// </summary>
+        public bool IsOtherAudiogramRead(TSide aSide, JALTENIX.Patient.AudiologicalInfo.TAudiogram anAudiogram)
+        {
+            JALTENIX.Patient.AudiologicalInfo.TAudiogram lRead = InstrumentAudiograms[(int)aSide];
+            return lRead != null && !lRead.IsEmpty() && !lRead.StimulusUninterpolated.SequenceEqual(m_Instruments[(int)aSide].Circuit.GetStoredThresholds(anAudiogram));
+        }
+
         #endregion
 
         #region - Helpers -
@@ -431,28 +441,39 @@ namespace JALTENIX.Fitting
         private TProductID GetDetectedProductID(TSide aSide)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (l_Instrument == null)
-                return TProductID.Unknown;
+            if (!l_Instrument.WasDetected)
+                return TProductID.prod_Unknown;
             return IsSimulation ? m_SelectedProductIDs[(int)aSide] : l_Instrument.DetectedProductID;
         }
 
         /// <summary>
-        /// The instrument of aCircuit on aSide, detected and read; null when it is not there.
+        /// The instrument of aCircuit on aSide, detected and read (in simulation the product
+        /// selected for that side); one without a circuit when it is not there.
         /// </summary>
         private THearingInstrument DetectAndRead(TSupportedCircuit aCircuit, TSide aSide)
         {
             try
             {
                 THearingInstrument l_Instrument = new THearingInstrument(aCircuit.FileName, aCircuit.ClassName, ProgInterface.Type, aSide);
+                l_Instrument.Circuit.SimulatedProductID = m_SelectedProductIDs[(int)aSide];
                 if (l_Instrument.Detect() == TCircuitErrors.None && l_Instrument.Read() == TCircuitErrors.None)
                     return l_Instrument;
-                l_Instrument.Circuit.CloseProgInterface();
+                // Both ears share the library and the programming box: they stay open for an
+                // instrument of the same circuit found on the other ear.
+                if (!m_Instruments.Any(a_Instrument => a_Instrument.WasDetected && a_Instrument.Circuit.GetType() == l_Instrument.Circuit.GetType()))
+                    l_Instrument.Circuit.CloseProgInterface();
             }
             catch (Exception ex)
             {
                 TAppLog.LogException("TFittingModule.DetectAndRead", ex, "JALTENIX.Log.txt");
             }
-            return null;
+            return new THearingInstrument(aSide);
+        }
+
+        private void ClearInstruments()
+        {
+            for (int l_Side = 0; l_Side < 2; l_Side++)
+                m_Instruments[l_Side] = new THearingInstrument((TSide)l_Side);
         }
 
         /// <summary>
@@ -461,21 +482,22 @@ namespace JALTENIX.Fitting
         /// </summary>
         private void AfterInstrumentsChanged()
         {
-            bool l_Left = m_Instruments[(int)TSide.Left] != null, l_Right = m_Instruments[(int)TSide.Right] != null;
+            bool l_Left = m_Instruments[(int)TSide.Left].WasDetected, l_Right = m_Instruments[(int)TSide.Right].WasDetected;
             DetectedResults = (l_Left && l_Right) ? TInstrumentDetectedResults.Both : l_Left ? TInstrumentDetectedResults.Left
                 : l_Right ? TInstrumentDetectedResults.Right : TInstrumentDetectedResults.None;
             ProgInterface.State = (l_Left || l_Right) ? TProgInterfaceState.Initialized : TProgInterfaceState.Closed;
             for (int l_Side = 0; l_Side < 2; l_Side++)
             {
                 THearingInstrument l_Instrument = m_Instruments[l_Side];
-                InstrumentAudiograms[l_Side] = (l_Instrument != null) ? l_Instrument.Audiogram : null;
-                if (l_Instrument == null)
+                InstrumentAudiograms[l_Side] = l_Instrument.WasDetected ? l_Instrument.Audiogram : null;
+                if (!l_Instrument.WasDetected)
                     continue;
                 l_Instrument.Specification = m_Products[GetDetectedProductID((TSide)l_Side)] ?? new TProductSpecification();
                 if (l_Instrument.Circuit.PrescriptionType != TPrescriptionType.Undefined)
                     m_Prescriptions[l_Side].Type = l_Instrument.Circuit.PrescriptionType;
                 PreparePrescription((TSide)l_Side, DetectedResults);
                 HookParameters((TSide)l_Side);
+                l_Instrument.OnParametersRebuilt += Instrument_OnParametersRebuilt;
                 RaiseNotify(OnAfterAutoDetect, (TSide)l_Side);
                 RaiseNotify(OnTargetCurveChange, (TSide)l_Side);
                 RaiseNotify(OnResponseCurveChange, (TSide)l_Side);
@@ -490,7 +512,7 @@ namespace JALTENIX.Fitting
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
             DataRow l_Row = m_SessionParams[(int)aSide];
-            if (l_Instrument == null || l_Row == null)
+            if (!l_Instrument.WasDetected || l_Row == null)
                 return;
             l_Instrument.Circuit.MaxMemories = Convert.ToUInt16(l_Row["MAXMEMORIES"]);
             SetParameterValues(l_Instrument.ParametersConfig, FromBytes(l_Row["PARAMSCONFIG"]));
@@ -561,7 +583,7 @@ namespace JALTENIX.Fitting
         private void HookParameters(TSide aSide)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (l_Instrument == null)
+            if (!l_Instrument.WasDetected)
                 return;
             TParameter.OnNotifyHandler l_Handler = aSide == TSide.Left ? new TParameter.OnNotifyHandler(LeftParameter_OnChanged) : RightParameter_OnChanged;
             foreach (TParameter l_Param in l_Instrument.Parameters)
@@ -569,6 +591,15 @@ namespace JALTENIX.Fitting
                 l_Param.OnChanged -= l_Handler;
                 l_Param.OnChanged += l_Handler;
             }
+        }
+
+        /// <summary>
+        /// A copy, swap or memory change made on the instrument itself built its shown parameters
+        /// anew.
+        /// </summary>
+        private void Instrument_OnParametersRebuilt(object sender, EventArgs e)
+        {
+            HookParameters(((THearingInstrument)sender).EarSide);
         }
 
         private bool LeftParameter_OnChanged(TParameter sender, TParamEventArgs e)
@@ -581,14 +612,35 @@ namespace JALTENIX.Fitting
             return Parameter_OnChanged(TSide.Right, sender);
         }
 
+        /// <summary>
+        /// With the ears linked a change of one ear's memory parameter (unless made without
+        /// linking) is made on the other ear's parameter of that name too.
+        /// </summary>
         private bool Parameter_OnChanged(TSide aSide, TParameter aParam)
         {
             THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (l_Instrument != null && l_Instrument.TriggerResponseCurveChanges)
+            if (InstrumentsLinked && aParam.ParamLinking && l_Instrument.TriggerParameterChanges && l_Instrument.ParametersMemory.Contains(aParam))
+                LinkParameter(m_Instruments[1 - (int)aSide], aParam);
+            if (l_Instrument.TriggerResponseCurveChanges)
                 RaiseNotify(OnResponseCurveChange, aSide);
-            if (l_Instrument != null && l_Instrument.TriggerTargetCurveChanges && aParam.UpdatePrescriptionCurves)
+            if (l_Instrument.TriggerTargetCurveChanges && aParam.UpdatePrescriptionCurves)
                 RaiseNotify(OnTargetCurveChange, aSide);
             return true;
+        }
+
+        /// <summary>
+        /// Moves anInstrument's parameter named as aParam by the step aParam made (to aParam's
+        /// value for an absolute link), within its range and without linking it back.
+        /// </summary>
+        private static void LinkParameter(THearingInstrument anInstrument, TParameter aParam)
+        {
+            TParameter lLinked = anInstrument.ParametersMemory[aParam.Name];
+            if (lLinked == null)
+                return;
+            int lValue = aParam.LinkingType == TParamLinkType.Absolute ? aParam.Value : lLinked.Value + aParam.Value - aParam.PreviousValue;
+            lValue = Math.Max(lLinked.Min, Math.Min(lLinked.Max, lValue));
+            if (lValue != lLinked.Value)
+                anInstrument.ParametersMemory[aParam.Name, false].Value = (UInt16)lValue;
         }
 
         private void RaiseNotify(OnNotifyHandler aHandler, TSide aSide, TCircuitErrors aCircuitError = TCircuitErrors.None)

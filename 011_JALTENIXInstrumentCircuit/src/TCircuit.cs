@@ -176,6 +176,11 @@ namespace JALTENIX.Instrument.Circuit
             set { m_Audiogram = value ?? new TAudiogram(); }
         }
 
+        /// <summary>
+        /// The product a simulated instrument is, set before Detect.
+        /// </summary>
+        public TProductID SimulatedProductID { get; set; }
+
         public bool IsMuted { get { return m_IsMuted; } }
         public bool ExternalVC { get { return m_ExternalVC; } }
         public bool IsDatalogSupported { get { return m_IsDatalogSupported; } }
@@ -286,6 +291,14 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         public virtual bool LoadImportedProductInformation() { return false; }
+
+        /// <summary>
+        /// The thresholds of anAudiogram as the instrument keeps them; here as they are.
+        /// </summary>
+        public virtual int[] GetStoredThresholds(TAudiogram anAudiogram)
+        {
+            return anAudiogram.StimulusUninterpolated;
+        }
 
         /// <summary>
         /// Here, for a driver without a copy of its own, the values are set parameter by
@@ -443,8 +456,9 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         /// <summary>
-        /// Sets the parameters of memory a_MemoryNo to the values of a_Values, matched by name,
-        /// that memory being shown meanwhile; false when it cannot be shown or a value is refused.
+        /// Sets the parameters of memory a_MemoryNo to the values of a_Values, matched by name and
+        /// not linked to another instrument, that memory being shown meanwhile; false when it
+        /// cannot be shown or a value is refused.
         /// </summary>
         protected bool SetMemoryValues(TParameterList a_Values, UInt16 a_MemoryNo)
         {
@@ -457,7 +471,7 @@ namespace JALTENIX.Instrument.Circuit
                 {
                     TParameter l_Param = m_ParametersMemory[l_Value.Name];
                     if (l_Param != null && !l_Param.IsReferenceParameter && l_Param.Value != l_Value.Value)
-                        l_Param.Value = l_Value.Value;
+                        m_ParametersMemory[l_Value.Name, false].Value = l_Value.Value;
                 }
                 return true;
             }

@@ -44,21 +44,43 @@ namespace JALTENIX.Instrument.Circuit
             TriggerTargetCurveChanges = true;
         }
 
+        /// <summary>
+        /// The side aEarSide without an instrument: no circuit, no parameter lists, not detected.
+        /// </summary>
+        public THearingInstrument(TSide aEarSide)
+        {
+            m_EarSide = aEarSide;
+            Specification = new TProductSpecification();
+        }
+
+        #endregion
+
+        #region - Events -
+
+        /// <summary>
+        /// Raised after a memory change, copy or swap made here has built the shown memory's
+        /// parameters anew.
+        /// </summary>
+        public event EventHandler OnParametersRebuilt;
+
         #endregion
 
         #region - Properties -
 
+        /// <summary>
+        /// Null on a side without an instrument.
+        /// </summary>
         public TCircuit Circuit { get { return m_Circuit; } }
         public TSide EarSide { get { return m_EarSide; } }
 
-        public TParameterList Parameters { get { return m_Circuit.Parameters; } }
-        public TParameterList ParametersMemory { get { return m_Circuit.ParametersMemory; } }
-        public TParameterList ParametersConfig { get { return m_Circuit.ParametersConfig; } }
-        public TParameterList ParametersCustom { get { return m_Circuit.ParametersCustom; } }
+        public TParameterList Parameters { get { return m_Circuit?.Parameters; } }
+        public TParameterList ParametersMemory { get { return m_Circuit?.ParametersMemory; } }
+        public TParameterList ParametersConfig { get { return m_Circuit?.ParametersConfig; } }
+        public TParameterList ParametersCustom { get { return m_Circuit?.ParametersCustom; } }
 
         public UInt16 Channels { get { return m_Circuit.Channels; } }
-        public TCircuitID CircuitID { get { return m_Circuit.CircuitID; } }
-        public TProductID DetectedProductID { get { return m_Circuit.DetectedProductID; } }
+        public TCircuitID CircuitID { get { return m_Circuit?.CircuitID ?? TCircuitID.Unknown; } }
+        public TProductID DetectedProductID { get { return m_Circuit?.DetectedProductID ?? TProductID.prod_Unknown; } }
         public TInstrumentStyle Style { get { return m_Circuit.Style; } }
         public TTubingType TubingType { get { return m_Circuit.TubingType; } }
         public TPowerMatrix PowerMatrix { get { return m_Circuit.PowerMatrix; } }
@@ -85,8 +107,8 @@ namespace JALTENIX.Instrument.Circuit
         /// </summary>
         public UInt16 ActiveMemory
         {
-            get { return m_Circuit.ActiveMemory; }
-            set { m_Circuit.ChangeMemoryTo(value); }
+            get { return m_Circuit?.ActiveMemory ?? 0; }
+            set { AfterRebuild(m_Circuit.ChangeMemoryTo(value)); }
         }
 
         /// <summary>
@@ -95,10 +117,10 @@ namespace JALTENIX.Instrument.Circuit
         public UInt16 SimulatedActiveMemory
         {
             get { return m_Circuit.ActiveMemory; }
-            set { m_Circuit.ChangeMemoryTo(value, true); }
+            set { AfterRebuild(m_Circuit.ChangeMemoryTo(value, true)); }
         }
 
-        public UInt16 MaxMemories { get { return m_Circuit.MaxMemories; } set { m_Circuit.MaxMemories = value; } }
+        public UInt16 MaxMemories { get { return m_Circuit?.MaxMemories ?? 0; } set { m_Circuit.MaxMemories = value; } }
 
         /// <summary>
         /// The number of the last memory in use (memories count from 0).
@@ -109,7 +131,7 @@ namespace JALTENIX.Instrument.Circuit
         public bool HasBuiltInAutoTelecoil { get { return m_Circuit.HasBuiltInAutoTelecoil; } }
         public bool HasBuiltInDigitalVC { get { return m_Circuit.HasBuiltInDigitalVC; } }
         public bool HasBuiltInDirectionalMic { get { return m_Circuit.HasBuiltInDirectionalMic; } }
-        public bool IsMuted { get { return m_Circuit.IsMuted; } }
+        public bool IsMuted { get { return m_Circuit != null && m_Circuit.IsMuted; } }
         public bool IsDatalogSupported { get { return m_Circuit.IsDatalogSupported; } }
         public TPrescriptionType PrescriptionType { get { return m_Circuit.PrescriptionType; } }
         public string SerialNumber { get { return m_Circuit.SerialNumber; } }
@@ -212,7 +234,7 @@ namespace JALTENIX.Instrument.Circuit
         /// </summary>
         public bool CopyMemorySettings(object ParametersObjFrom, short MemoryFrom = -1, short MemoryTo = -1)
         {
-            return m_Circuit.CopyMemorySettings(ParametersObjFrom, MemoryFrom, MemoryTo);
+            return AfterRebuild(m_Circuit.CopyMemorySettings(ParametersObjFrom, MemoryFrom, MemoryTo));
         }
 
         /// <summary>
@@ -225,12 +247,19 @@ namespace JALTENIX.Instrument.Circuit
 
         public bool SwapMemoryParameters(UInt16 MemoryA, UInt16 MemoryB)
         {
-            return m_Circuit.SwapMemoryParameters(MemoryA, MemoryB);
+            return AfterRebuild(m_Circuit.SwapMemoryParameters(MemoryA, MemoryB));
         }
 
         public TCircuitErrors ChangeMemoryTo(UInt16 a_MemoryNo, bool SimulateMemoryChange = false)
         {
-            return m_Circuit.ChangeMemoryTo(a_MemoryNo, SimulateMemoryChange);
+            return AfterRebuild(m_Circuit.ChangeMemoryTo(a_MemoryNo, SimulateMemoryChange));
+        }
+
+        private T AfterRebuild<T>(T aResult)
+        {
+            if (OnParametersRebuilt != null)
+                OnParametersRebuilt(this, EventArgs.Empty);
+            return aResult;
         }
 
         public bool IsPlayToneSupported()

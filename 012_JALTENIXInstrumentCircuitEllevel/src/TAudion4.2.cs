@@ -271,6 +271,24 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4 {
       l_ProductInfo.m_ReceiverModel = TMicReceiverModels.AUDION_TWIN_REC_OPEN_VENT;
       l_ProductInfo.m_PowerMatrix = TPowerMatrix.P10_H;
       a_ProductStyleList.Add((TProductStyleInfo)l_ProductInfo.Clone());
+
+      // The products of the catalogue on this chip, Cue and Intuition 4, each in the first of its
+      // styles the prescriptions know.
+      l_ProductInfo = new TProductStyleInfo();
+      l_ProductInfo.m_StyleIDs = new List<ushort>() { 47 };
+      l_ProductInfo.m_ProductID = TProductID.prod_Cue;
+      l_ProductInfo.m_ManID = 14;
+      l_ProductInfo.m_BrandID = 0;
+      l_ProductInfo.m_Style = TInstrumentStyle.MiniCIC;
+      l_ProductInfo.m_MicModel = TMicReceiverModels.AUDION_TWIN_BTE;
+      l_ProductInfo.m_ReceiverModel = TMicReceiverModels.AUDION_TWIN_REC_POK;
+      l_ProductInfo.m_PowerMatrix = TPowerMatrix.CIC_H;
+      a_ProductStyleList.Add((TProductStyleInfo)l_ProductInfo.Clone());
+
+      l_ProductInfo.m_StyleIDs = new List<ushort>() { 48 };
+      l_ProductInfo.m_ProductID = TProductID.prod_Intuition4;
+      l_ProductInfo.m_Style = TInstrumentStyle.CIC;
+      a_ProductStyleList.Add((TProductStyleInfo)l_ProductInfo.Clone());
     }
 
     /// <summary>

@@ -124,6 +124,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             // Aero9-RIC CZ 2.1
             aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 36 }, m_ProductID = TProductID.AERO9_RIC_CZ21, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC_Aero, m_MicModel = TMicReceiverModels.TMicReceiverModelR, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelM, m_PowerMatrix = TPowerMatrix.TPowerMatrixNone };
             a_ProductStyleList.Add(aProductStyleInfo.Clone());
+
+            // Intuition RIC 6, the product of the catalogue on this chip (receiver as the Aero7-RIC)
+            aProductStyleInfo = new TProductStyleInfo { m_StyleIDs = new List<ushort> { 37 }, m_ProductID = TProductID.prod_IntuitionRIC6, m_ManID = 14, m_BrandID = 0, m_Style = TInstrumentStyle.RIC, m_MicModel = TMicReceiverModels.TMicReceiverModelO, m_ReceiverModel = TMicReceiverModels.TMicReceiverModelV, m_PowerMatrix = TPowerMatrix.notSet };
+            a_ProductStyleList.Add(aProductStyleInfo.Clone());
         }
 
         /// <summary>

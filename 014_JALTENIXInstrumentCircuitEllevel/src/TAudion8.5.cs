@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using JALTENIX.App.Types;
 using JALTENIX.Instrument.Circuit.Ellevel.Base;
 using JALTENIX.App.Localization;
 
@@ -43,6 +45,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         } ;
 
         #endregion Enumerations
+
+        /// <summary>
+        /// The chip's catalogue: Intuition 8 OTE, the product of the catalogue on this chip, as an
+        /// open fitting with a thin tube (the OTE style is not one the prescriptions know).
+        /// </summary>
+        protected override void Lib_CreateProductList(ref TProductStyleList a_ProductStyleList)
+        {
+            a_ProductStyleList = new TProductStyleList();
+            CreateParametersAndHistoryList();
+            a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort> { (ushort)TCircuitProdStyle.Arro12_OTE }, m_ProductID = TProductID.prod_Intuition8OTE, m_ManID = 14, m_BrandID = 0,
+                m_Style = TInstrumentStyle.Open, m_MicModel = TMicReceiverModels.Undefined, m_ReceiverModel = TMicReceiverModels.OTE_ThinTube, m_Tubing = TTubingType.ThinTube });
+        }
 
 
     }

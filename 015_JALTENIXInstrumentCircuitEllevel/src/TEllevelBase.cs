@@ -279,6 +279,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 m_ModifiedMemories = new bool[m_MaxMemoriesSupported];
                 m_ActiveMemory = m_FirstMemory;
                 Lib_CreateProductList(ref m_ProductStyleList);
+                LoadSimulatedProduct();
                 m_ProductStyleInfo = Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID);
                 if (m_InstrumentStyle == TInstrumentStyle.Undefined)
                     SetInstrumentStyle(m_ProductStyleInfo.m_Style, m_ProductStyleInfo.m_PowerMatrix, false);
@@ -475,20 +476,31 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         }
 
         /// <summary>
-        /// The memory parameters of srcMem, built apart from the active memory's list.
+        /// The memory parameters of srcMem, loaded as the active memory's are (their values are
+        /// positions in the same filtered lists) and kept apart from the active memory's list.
         /// </summary>
         public override TParameterList GetParamMemory(UInt16 srcMem)
         {
             UInt16 l_ActiveMemory = m_ActiveMemory;
+            TParameterList l_Shown = m_ParametersMemory;
             try
             {
                 m_ActiveMemory = srcMem;
-                return SetMemoryParameters(m_ProductStyleInfo);
+                return Lib_LoadMemoryParameters(m_ProductStyleInfo);
             }
             finally
             {
                 m_ActiveMemory = l_ActiveMemory;
+                m_ParametersMemory = l_Shown;
             }
+        }
+
+        /// <summary>
+        /// The chip keeps each threshold in 10 dB steps, as SetScratchMemAudiogram packs it.
+        /// </summary>
+        public override int[] GetStoredThresholds(TAudiogram anAudiogram)
+        {
+            return Enumerable.Range(0, 10).Select(a_Band => FromScratchThreshold(ToScratchThreshold(anAudiogram[a_Band]))).ToArray();
         }
 
         /// <summary>
@@ -888,10 +900,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         {
             uint[] l_Words = new uint[] { a_Word5, a_Word6, a_Word7 };
             for (int Index = 0; Index < 10; Index++)
-            {
-                int l_Value = a_Audiogram[Index];
-                SetBits(ref l_Words[Index / 4], (Index % 4) * 4, 4, (l_Value < 0 || l_Value > 120) ? 15u : (uint)Math.Round(l_Value / 10.0));
-            }
+                SetBits(ref l_Words[Index / 4], (Index % 4) * 4, 4, ToScratchThreshold(a_Audiogram[Index]));
             a_Word5 = l_Words[0];
             a_Word6 = l_Words[1];
             a_Word7 = l_Words[2];
@@ -983,10 +992,35 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             ClearAudiogram();
             if (GetBits(w[0], 15, 1) == 1)
                 for (int Index = 0; Index < 10; Index++)
-                {
-                    uint l_Value = GetBits(w[4 + Index / 4], (Index % 4) * 4, 4);
-                    m_Audiogram[Index] = l_Value == 15 ? -1 : (int)l_Value * 10;
-                }
+                    m_Audiogram[Index] = FromScratchThreshold(GetBits(w[4 + Index / 4], (Index % 4) * 4, 4));
+            LoadSimulatedProduct();
+        }
+
+        /// <summary>
+        /// A threshold in 10 dB steps, 15 when it is not measured (outside 0..120 dB HL).
+        /// </summary>
+        private static uint ToScratchThreshold(int a_Value)
+        {
+            return (a_Value < 0 || a_Value > 120) ? 15u : (uint)Math.Round(a_Value / 10.0);
+        }
+
+        private static int FromScratchThreshold(uint a_Value)
+        {
+            return a_Value == 15 ? -1 : (int)a_Value * 10;
+        }
+
+        /// <summary>
+        /// A simulated instrument is the product chosen (SimulatedProductID): the product, style
+        /// ID and style of its entry in the chip's catalogue, when the catalogue has one.
+        /// </summary>
+        private void LoadSimulatedProduct()
+        {
+            TProductStyleInfo l_Entry = m_ProductStyleList.Find(a_Entry => a_Entry.m_ProductID == SimulatedProductID);
+            if (!IsSimulation || l_Entry == null)
+                return;
+            m_DetectedProductID = l_Entry.m_ProductID;
+            m_ProductStyleID = l_Entry.m_StyleIDs[0];
+            SetInstrumentStyle(l_Entry.m_Style, l_Entry.m_PowerMatrix, false);
         }
 
         #endregion

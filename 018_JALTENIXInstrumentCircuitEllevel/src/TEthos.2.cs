@@ -329,6 +329,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 			// This is the only entry with a Linear power matrix. All others use Low or MM13Low.
 			l_ProductStyleInfo.m_PowerMatrix = TPowerMatrix.Linear;
 			a_ProductStyleList.Add( (TProductStyleInfo)l_ProductStyleInfo.Clone() );
+
+			// Octane 12, the product of the catalogue on this chip (microphone and receiver as style 20)
+			l_ProductStyleInfo = new TProductStyleInfo();
+			l_ProductStyleInfo.m_StyleIDs = new List<UInt16> { 30 };
+			l_ProductStyleInfo.m_ProductID = TProductID.prod_Octane12;
+			l_ProductStyleInfo.m_ManID = 14;
+			l_ProductStyleInfo.m_BrandID = 0;
+			l_ProductStyleInfo.m_Style = TInstrumentStyle.BTE;
+			l_ProductStyleInfo.m_MicModel = TMicReceiverModels.Ethos_Mic_Memory_Symmetric;
+			l_ProductStyleInfo.m_ReceiverModel = TMicReceiverModels.TrueSeries_R70;
+			l_ProductStyleInfo.m_PowerMatrix = TPowerMatrix.Low;
+			a_ProductStyleList.Add( (TProductStyleInfo)l_ProductStyleInfo.Clone() );
 		
 		}	//	Lib_CreateProductList()
 

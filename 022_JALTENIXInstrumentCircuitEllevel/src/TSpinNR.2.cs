@@ -124,6 +124,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 			// The open-fit entry sets no m_Tubing, unlike the tube and closed rows that share its
 			// retainer family. Its tubing is whatever the type's default is.
 			a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort>() { 55}, m_ProductID = TProductID.ToyBox4, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.Open, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels.TP6_002_Retainer_Open, m_PowerMatrix = TPowerMatrix.Power1} );
+			// Flx 4, the product of the catalogue on this chip, in the first of its styles the
+			// prescriptions know (hardware of the BTE rows)
+			a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort>() { 56 }, m_ProductID = TProductID.prod_Flx4, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.BTE, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels._270G, m_PowerMatrix = TPowerMatrix.Power1 });
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using JALTENIX.App.Customization;
@@ -8,7 +7,6 @@ using JALTENIX.App.Tools;
 using JALTENIX.App.Types;
 using JALTENIX.App.ViewModel;
 using JALTENIX.Fitting;
-using JALTENIX.Instrument.Circuit;
 using JALTENIX.Patient.AudiologicalInfo;
 using ezFIT.Fitting;
 using ezFIT.Products;
@@ -65,20 +63,14 @@ namespace ezFIT
         }
 
         /// <summary>
-        /// Program (ucSaveFitting): writes the fitting into connected instruments (not in
-        /// simulation), stores the patient with its audiometry and, when stored, the fitting
-        /// session.
+        /// Program (ucSaveFitting): writes the fitting into the instruments and stores it with the
+        /// patient, as its two check boxes ask.
         /// </summary>
         public void btnSaveAndProg_Click(object sender, RoutedEventArgs e)
         {
             TAppLog.LogMessage("ucMain.btnSaveAndProg_Click", "Start.");
-            TFittingModule l_Fitting = AppVM.FittingViewModel.Fitting;
-            if (!l_Fitting.IsSimulation)
-                foreach (THearingInstrument l_Instrument in l_Fitting.Instruments)
-                    if (l_Instrument != null)
-                        l_Instrument.Circuit.Save();
-            if (AppVM.IsAllowedToSave() && AppVM.SavePatient(false))
-                l_Fitting.SaveFittingSession(AppVM.Patient.RecID);
+            ucSaveFitting lSaveFitting = ctrlFitting.SaveFittingScreen;
+            AppVM.SaveAndProgram(lSaveFitting.chkSaveToInstrument.IsChecked == true, lSaveFitting.chkSaveToDatabase.IsChecked == true);
             ctrlFitting.UpdateUIAfterInstrumentProgrammed();
             TAppLog.LogMessage("ucMain.btnSaveAndProg_Click", "End.");
         }
@@ -124,7 +116,7 @@ namespace ezFIT
             {
                 TAudiogram l_Read = AppVM.FittingViewModel.Fitting.InstrumentAudiograms[l_Side];
                 TAudiogram l_Patient = AppVM.Audiometry.AirConductionAudiogram[l_Side];
-                if (l_Read == null || l_Read.IsEmpty() || l_Read.StimulusUninterpolated.SequenceEqual(l_Patient.StimulusUninterpolated))
+                if (!AppVM.FittingViewModel.Fitting.IsOtherAudiogramRead((TSide)l_Side, l_Patient))
                     continue;
                 winAudiogramMismatch l_Window = new winAudiogramMismatch() { Owner = Window.GetWindow(this) };
                 l_Window.ctrlAudiogramDB.SetAudiogramValues(l_Patient.StimulusUninterpolated, l_Side, TAudiogramContentType.AirConduction);

@@ -92,8 +92,8 @@ namespace ezFIT.Fitting.Controls
         }
 
         /// <summary>
-        /// Loads the selected session, or the newest, and simulates its products with its
-        /// parameters. False when the patient has no session.
+        /// Loads the selected session, or the newest, with the patient's audiograms and simulates
+        /// its products with its parameters. False when the patient has no session.
         /// </summary>
         private bool LoadSelectedSession()
         {
@@ -106,6 +106,7 @@ namespace ezFIT.Fitting.Controls
             if (!AppVM.FittingViewModel.Fitting.LoadFittingSession(AppVM.Patient.RecID, lFitSessionRecID))
                 return false;
 
+            AppVM.SetCurrentSessionAudiogram();
             AppVM.FittingViewModel.cmdSimulateInstrument(true);
             return true;
         }
