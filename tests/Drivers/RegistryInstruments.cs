@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Runtime.InteropServices;
 using JALTENIX.App.Customization;
 using JALTENIX.App.Types;
 using JALTENIX.Fitting;
@@ -21,6 +22,20 @@ namespace Tests.Drivers
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Detect());
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
             return l_Instrument;
+        }
+
+        // The Audion8.dll stand-in (bin/native, as the driver's dllmap loads it).
+        [DllImport("libAudion8.so")] private static extern short Set_RL_channel(short aChannel);
+        [DllImport("libAudion8.so")] private static extern short Set_platform_id(short anID);
+
+        /// <summary>
+        /// Takes the Audion8 chip off the ear aSide of the programming box (the chip there answers
+        /// as another platform) or puts it back.
+        /// </summary>
+        internal static void SetAudion8Chip(TSide aSide, bool aPresent)
+        {
+            Set_RL_channel((short)aSide);
+            Set_platform_id((short)(aPresent ? TCircuitID.Audion8 : TCircuitID.Unknown));
         }
     }
 }

@@ -4,7 +4,9 @@ using System.Linq;
 using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
 using JALTENIX.App.ViewModel;
+using JALTENIX.Fitting;
 using JALTENIX.Instrument.Circuit;
+using JALTENIX.Patient.AudiologicalInfo;
 using NUnit.Framework;
 
 namespace Tests.ViewModels
@@ -59,9 +61,11 @@ namespace Tests.ViewModels
 
         /// <summary>
         /// ucMain's chain: the product chosen and simulated on both ears (ucFitting.SimulateInstrument),
-        /// a memory autofitted and copied to the other ear, Program (btnSaveAndProg_Click) storing
-        /// patient and session; a fresh view model reviews the session as ucSessionList does and
-        /// ucMain's OnReviewSessionLoaded simulates it once more on the fitting screen.
+        /// the left ear given four memories, a memory autofitted and copied to the other ear,
+        /// Program (btnSaveAndProg_Click) storing patient and session; a fresh view model opens the
+        /// patient and reviews the session as ucSessionList does, and ucMain's
+        /// OnReviewSessionLoaded simulates it once more on the fitting screen: memories, values and
+        /// the patient's audiogram come back.
         /// </summary>
         [Test]
         public void SimulatedFitting_SavedByProgram_ComesBackForReview()
@@ -73,14 +77,14 @@ namespace Tests.ViewModels
             lFittingVM.ResetFittingSession();
             lVM.SetCurrentSessionAudiogram();
             lFittingVM.cmdSimulateInstrument(false);
+            lFittingVM.Fitting.InstrumentLeft.MaxMemories = 4;
             lFittingVM.SetAutofit(Resources.rsRestaurantParty, (ushort)TSide.Left, 2);
             lFittingVM.cmdAutofitMemory(Resources.rsRestaurantParty, TSide.Left, 2, false);
             THearingInstrument lLeft = lFittingVM.Fitting.InstrumentLeft;
             Assert.IsTrue(lFittingVM.Fitting.InstrumentRight.CopyMemorySettings(lLeft.ParametersMemoryObj, 2, 2));
             int lGain = lLeft.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value;
 
-            Assert.IsTrue(lVM.IsAllowedToSave() && lVM.SavePatient(false));
-            Assert.Greater(lFittingVM.Fitting.SaveFittingSession(lVM.Patient.RecID), 0);
+            lVM.SaveAndProgram(true, true);
             // What the (simulated) chips hold afterwards is not the session's.
             foreach (THearingInstrument lInstrument in lFittingVM.Fitting.Instruments)
             {
@@ -91,15 +95,66 @@ namespace Tests.ViewModels
 
             TAppViewModel lReview = new TAppViewModel(TCustomCompany.JALTENIX);
             lReview.Patient = lReview.PatientList.Single(p => p.RecID == lVM.Patient.RecID);
+            lReview.Audiometry.LoadFromDatabaseCurAudiometry(lReview.Patient.RecID);
             Assert.IsTrue(lReview.FittingVM.Fitting.LoadFittingSession(lReview.Patient.RecID));
+            lReview.SetCurrentSessionAudiogram();
             lReview.FittingVM.cmdSimulateInstrument(true);
             lReview.FittingVM.cmdSimulateInstrument(true);
 
             Assert.AreEqual(TInstrumentDetectedResults.Both, lReview.FittingVM.DetectedResults);
+            Assert.AreEqual(4, lReview.FittingVM.Fitting.InstrumentLeft.MaxMemories);
+            CollectionAssert.AreEqual(lVM.Audiometry.Audiogram[(int)TSide.Left].StimulusUninterpolated, lReview.FittingVM.Fitting.InstrumentLeft.Audiogram.StimulusUninterpolated);
             Assert.AreEqual(TAutofitEnvironment.Restaurant, lReview.FittingVM.Fitting.AutofitEnvironments[(int)TSide.Left][2]);
             Assert.That(lReview.FittingVM.Fitting.Instruments.Select(i => i.Circuit.GetParamMemory(2)[TParamName.MatrixGain].Value), Is.All.EqualTo(lGain));
             Assert.AreEqual(2, lReview.FittingVM.Fitting.InstrumentRight.Circuit.GetParamMemory(2)[TParamName.NoiseReduction].Value);
             lReview.FittingVM.cmdClose();
+        }
+
+        /// <summary>
+        /// ucFitting.ConnectInstrument through a HiPro box (Audion8.dll stand-in): a new session
+        /// with the patient's audiograms, detection, both ears unmuted.
+        /// </summary>
+        private static void Connect(TAppViewModel aVM)
+        {
+            aVM.FittingVM.ResetFittingSession();
+            aVM.SetCurrentSessionAudiogram();
+            aVM.FittingVM.cmdSetProgrammer(TProgInterfaceType.HiPro);
+            aVM.FittingVM.cmdAutoDetectAndReadInstrument();
+            aVM.FittingVM.cmdMuteInstrument(TSide.Left, false);
+            aVM.FittingVM.cmdMuteInstrument(TSide.Right, false);
+        }
+
+        /// <summary>
+        /// Program with ucSaveFitting's "save to instrument" alone writes the instruments and no
+        /// session; reconnecting the same patient then finds no other audiogram (ucMain's
+        /// mismatch check), though the chips keep thresholds in 10 dB steps, while another
+        /// audiogram is found other. With "save to database" alone the session is stored and the
+        /// instruments keep what they hold.
+        /// </summary>
+        [Test]
+        public void Program_HonoursItsCheckBoxes_AndReconnectFindsTheAudiogramItWrote()
+        {
+            TAppViewModel lVM = NewSavedPatient("Programmed");
+            TAudiogram[] lPatient = lVM.Audiometry.AirConductionAudiogram;
+            lPatient[(int)TSide.Right].StimulusUninterpolated = new int[] { 25, 25, 35, 45, 45, 55, 65, 65, 75, 85 };
+            TFittingModule lFitting = lVM.FittingVM.Fitting;
+            Connect(lVM);
+            Assert.AreEqual(TInstrumentDetectedResults.Both, lFitting.DetectedResults);
+
+            lVM.SaveAndProgram(true, false);
+            Assert.IsFalse(lFitting.LoadFittingSession(lVM.Patient.RecID));
+            Connect(lVM);
+            Assert.IsFalse(lFitting.IsOtherAudiogramRead(TSide.Left, lPatient[(int)TSide.Left]));
+            Assert.IsFalse(lFitting.IsOtherAudiogramRead(TSide.Right, lPatient[(int)TSide.Right]));
+            Assert.IsTrue(lFitting.IsOtherAudiogramRead(TSide.Left, lPatient[(int)TSide.Right]));
+
+            lPatient[(int)TSide.Left][(int)TFreq10.Freq1000] = 60;
+            lVM.SetCurrentSessionAudiogram();
+            lVM.SaveAndProgram(false, true);
+            Assert.IsTrue(lFitting.LoadFittingSession(lVM.Patient.RecID));
+            Connect(lVM);
+            Assert.IsTrue(lFitting.IsOtherAudiogramRead(TSide.Left, lPatient[(int)TSide.Left]));
+            lVM.FittingVM.cmdClose();
         }
 
         [Test]

@@ -10,6 +10,7 @@ using JALTENIX.Fitting;
 using JALTENIX.Instrument.Circuit;
 using JALTENIX.Patient.PatientInfo;
 using NUnit.Framework;
+using Tests.Drivers;
 
 namespace Tests.ViewModels
 {
@@ -22,13 +23,42 @@ namespace Tests.ViewModels
     {
         private TFittingViewModel m_FittingVM;
 
-        private static TFittingViewModel SimulatedFitting()
+        private static TFittingViewModel SimulatedFitting(TProductID aProduct = TProductID.prod_Intuition8OTE)
         {
             TFittingViewModel l_FittingVM = new TFittingViewModel(new TCompanyInfo(), new ObservableCollection<TAppPermissionType>());
-            l_FittingVM.Fitting.SelectedProductIDLeft = TProductID.prod_Intuition8OTE;
-            l_FittingVM.Fitting.SelectedProductIDRight = TProductID.prod_Intuition8OTE;
+            l_FittingVM.Fitting.SelectedProductIDLeft = aProduct;
+            l_FittingVM.Fitting.SelectedProductIDRight = aProduct;
             l_FittingVM.cmdSimulateInstrument(false);
             return l_FittingVM;
+        }
+
+        /// <summary>
+        /// ucFitting.ConnectInstrument: a new session, the stored programming box (a HiPro here),
+        /// detection, and both ears unmuted.
+        /// </summary>
+        private static void Connect(TFittingViewModel aFittingVM)
+        {
+            aFittingVM.ResetFittingSession();
+            aFittingVM.cmdSetProgrammer(TProgInterfaceType.HiPro);
+            aFittingVM.cmdAutoDetectAndReadInstrument();
+            aFittingVM.cmdMuteInstrument(TSide.Left, false);
+            aFittingVM.cmdMuteInstrument(TSide.Right, false);
+        }
+
+        /// <summary>
+        /// A side without an instrument as the screens read it (ucFitting's memory tabs, mute
+        /// image and buttons, ucIndicators, ucReports' gates): an instrument object without circuit.
+        /// </summary>
+        private static void AssertNoInstrument(THearingInstrument anInstrument)
+        {
+            Assert.IsFalse(anInstrument.WasDetected);
+            Assert.IsNull(anInstrument.Circuit);
+            Assert.IsNull(anInstrument.Parameters);
+            Assert.IsNull(anInstrument.ParametersMemory);
+            Assert.AreEqual(0, anInstrument.ActiveMemory);
+            Assert.IsFalse(anInstrument.IsMuted);
+            Assert.AreEqual(TCircuitID.Unknown, anInstrument.CircuitID);
+            Assert.AreEqual(TProductID.prod_Unknown, anInstrument.DetectedProductID);
         }
 
         private static TParameter MemoryParam(THearingInstrument anInstrument, ushort aMemory, TParamName aName)
@@ -66,6 +96,72 @@ namespace Tests.ViewModels
             Assert.AreEqual(10, l_Fitting.ChartDataLeft.TargetAvg.Count);
             Assert.AreEqual(15, l_Fitting.ChartDataLeft.TargetAvgFreq15.Count);
             Assert.AreEqual(29, l_Fitting.ChartDataLeft.OutputResponse90Freq29.Count);
+        }
+
+        /// <summary>
+        /// Every side holds an instrument: before anything is simulated, with one product simulated
+        /// and with none, connected with one ear's chip missing and with none. The ear found
+        /// stays programmable when the other ear fails (they share the library and the box).
+        /// </summary>
+        [Test]
+        public void EachSideHoldsAnInstrumentWithOneOrNoInstrumentThere()
+        {
+            TFittingViewModel l_FittingVM = new TFittingViewModel(new TCompanyInfo(), new ObservableCollection<TAppPermissionType>());
+            TFittingModule l_Fitting = l_FittingVM.Fitting;
+            try
+            {
+                AssertNoInstrument(l_Fitting.InstrumentLeft);
+                AssertNoInstrument(l_Fitting.InstrumentRight);
+
+                l_Fitting.SelectedProductIDLeft = TProductID.prod_Intuition8OTE;
+                l_FittingVM.cmdSimulateInstrument(false);
+                Assert.AreEqual(TInstrumentDetectedResults.Left, l_FittingVM.DetectedResults);
+                AssertNoInstrument(l_Fitting.InstrumentRight);
+                l_Fitting.SelectedProductIDLeft = TProductID.prod_Unknown;
+                l_FittingVM.cmdSimulateInstrument(false);
+                Assert.IsFalse(l_FittingVM.IsControlAvailable);
+                AssertNoInstrument(l_Fitting.InstrumentLeft);
+
+                RegistryInstruments.SetAudion8Chip(TSide.Right, false);
+                Connect(l_FittingVM);
+                Assert.AreEqual(TInstrumentDetectedResults.Left, l_FittingVM.DetectedResults);
+                AssertNoInstrument(l_Fitting.InstrumentRight);
+                Assert.AreEqual(TCircuitErrors.None, l_Fitting.InstrumentLeft.Circuit.Save());
+
+                RegistryInstruments.SetAudion8Chip(TSide.Left, false);
+                Connect(l_FittingVM);
+                Assert.AreEqual(TInstrumentDetectedResults.None, l_FittingVM.DetectedResults);
+                AssertNoInstrument(l_Fitting.InstrumentLeft);
+                AssertNoInstrument(l_Fitting.InstrumentRight);
+            }
+            finally
+            {
+                RegistryInstruments.SetAudion8Chip(TSide.Left, true);
+                RegistryInstruments.SetAudion8Chip(TSide.Right, true);
+                l_FittingVM.cmdClose();
+            }
+        }
+
+        /// <summary>
+        /// A simulated instrument is the product of the catalogue chosen (what ucReports' gates
+        /// read), in the style of its chip's catalogue entry: one FIG6 has targets for.
+        /// </summary>
+        [Test]
+        public void SimulatedInstrumentIsTheProductChosen()
+        {
+            TProductID[] l_Products = { TProductID.prod_Cue, TProductID.prod_Intuition4, TProductID.prod_Flx4, TProductID.prod_IntuitionRIC6, TProductID.prod_Octane12, TProductID.prod_Intuition8OTE };
+            foreach (TProductID l_Product in l_Products)
+            {
+                TFittingViewModel l_FittingVM = SimulatedFitting(l_Product);
+                TFittingModule l_Fitting = l_FittingVM.Fitting;
+                l_Fitting.PrescriptionRight.Type = TPrescriptionType.FIG6WelnedorV2;
+                l_Fitting.CurrentFittingSession.AudiogramAC[(int)TSide.Right].StimulusUninterpolated = new int[] { 30, 35, 40, 45, 50, 55, 60, 65, 70, 70 };
+                l_Fitting.ChartDataRight.UpdateTargetCurves(l_Fitting.DetectedResults);
+
+                Assert.AreEqual(l_Product, l_Fitting.InstrumentRight.DetectedProductID);
+                Assert.Greater(l_Fitting.ChartDataRight.TargetAvg[(int)TFreq10.Freq1000].Y, 0, "{0} in style {1}", (int)l_Product, l_Fitting.InstrumentRight.Style);
+                l_FittingVM.cmdClose();
+            }
         }
 
         [Test]
@@ -106,6 +202,33 @@ namespace Tests.ViewModels
             Assert.AreEqual(21, l_Right.ParametersMemory[TParamName.MatrixGain].Value);
         }
 
+        /// <summary>
+        /// ucMemoryCopy and ucEnvironmentSelection on an Audion4 product: a memory copied, then
+        /// swapped, keeps its input (the microphone stays the microphone), and a slider moved
+        /// after the copy still redraws the ear's response curve.
+        /// </summary>
+        [Test]
+        public void CopyAndSwapOnAnAudion4ProductKeepTheInputAndRedraw()
+        {
+            TFittingViewModel l_FittingVM = SimulatedFitting(TProductID.prod_Cue);
+            THearingInstrument l_Left = l_FittingVM.Fitting.InstrumentLeft;
+            int l_Redraws = 0;
+            l_FittingVM.Fitting.OnResponseCurveChange += (sender, e) => { if (e.EarSideArgs == TProgInterfaceSide.Left) l_Redraws++; };
+            l_Left.ParametersMemory[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
+            string l_Memory2 = MemoryParam(l_Left, 2, TParamName.Input_mux).DisplayValue;
+
+            Assert.IsTrue(l_Left.CopyMemorySettings(l_Left.ParametersMemoryObj, 0, 1));
+            Assert.AreEqual(Resources.rsMicrophoneAbbrev, MemoryParam(l_Left, 1, TParamName.Input_mux).DisplayValue);
+            Assert.IsTrue(l_Left.SwapMemoryParameters(1, 2));
+            Assert.AreEqual(Resources.rsMicrophoneAbbrev, MemoryParam(l_Left, 2, TParamName.Input_mux).DisplayValue);
+            Assert.AreEqual(l_Memory2, MemoryParam(l_Left, 1, TParamName.Input_mux).DisplayValue);
+
+            l_Redraws = 0;
+            l_Left.ParametersMemory[TParamName.Matrix_gain].IncrementBy(1);
+            Assert.AreEqual(1, l_Redraws);
+            l_FittingVM.cmdClose();
+        }
+
         [Test]
         public void ExportsTheCircuitSettings()
         {
@@ -134,8 +257,9 @@ namespace Tests.ViewModels
         /// <summary>
         /// The equalizer panel: a slider writes the path the panels bind (TBindingTools:
         /// Fitting.Instruments[side].ParametersMemory[BEQnn_gain].Value), and a group's + button
-        /// steps each band once (ucEqualizersGain.AdjustEQGroup). ucFitting redraws the side's
-        /// response curves on each notice.
+        /// steps each band once (ucEqualizersGain.AdjustEQGroup), on the left ear only while the
+        /// ears are linked (the default): the right ear takes the same step from its own gains.
+        /// ucFitting redraws the side's response curves on each notice.
         /// </summary>
         [Test]
         public void EqualizerGainsSetAndSteppedAsThePanelDoesMoveTheResponseCurve()
@@ -146,6 +270,9 @@ namespace Tests.ViewModels
             foreach (string l_Name in l_Group2)
                 l_Fitting.Instruments[(int)TSide.Left].ParametersMemory[l_Name].Value = 10;
             double l_Before = ResponseAt1kHz(l_Fitting.ChartDataLeft);
+            THearingInstrument l_Right = l_Fitting.Instruments[(int)TSide.Right];
+            foreach (string l_Name in l_Group2)
+                l_Right.ParametersMemory[l_Name, false].Value = 14;
 
             // Only the last band of the group is written to the instrument's RAM at once.
             THearingInstrument l_Left = l_Fitting.Instruments[(int)TSide.Left];
@@ -158,8 +285,14 @@ namespace Tests.ViewModels
             }
 
             Assert.That(l_Group2.Select(a_Name => l_Left.ParametersMemory[a_Name].Value), Is.All.EqualTo(11));
+            Assert.That(l_Group2.Select(a_Name => l_Right.ParametersMemory[a_Name].Value), Is.All.EqualTo(15));
             // One 2 dB equalizer step at the 1 kHz band.
             Assert.AreEqual(l_Before + 2, ResponseAt1kHz(l_Fitting.ChartDataLeft), 0.01);
+
+            // The left ear alone (ucFitting's left tab): the right ear keeps its gains.
+            l_Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Left;
+            l_Left.ParametersMemory[l_Group2[0]].IncrementBy(1);
+            Assert.AreEqual(15, l_Right.ParametersMemory[l_Group2[0]].Value);
         }
 
         private static double ResponseAt1kHz(TFittingChartData aChartData)
