@@ -520,14 +520,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         }
 
         /// <summary>
-        /// The styles of the chip's catalogue, or the current style when it has none.
+        /// The styles of the chip's catalogue, and the current style when the catalogue lacks it.
         /// </summary>
         protected override void SetInstrumentStyleList()
         {
             m_InstrumentStyleAllList.Clear();
             foreach (TProductStyleInfo l_ProductStyleInfo in m_ProductStyleList)
                 AddInstrumentStyle(l_ProductStyleInfo.m_Style, l_ProductStyleInfo.m_PowerMatrix);
-            if (m_InstrumentStyleAllList.Count == 0)
+            if (m_InstrumentStyleAllList[m_InstrumentStyle, m_PowerMatrix] == null)
                 AddInstrumentStyle(m_InstrumentStyle, m_PowerMatrix);
         }
 

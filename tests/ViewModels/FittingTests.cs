@@ -277,6 +277,7 @@ namespace Tests.ViewModels
         public void DefaultButtonGivesTheActiveMemoryOfItsEarTheTestDefaults()
         {
             THearingInstrument[] l_HI = m_FittingVM.Fitting.Instruments;
+            m_FittingVM.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Right;
             foreach (THearingInstrument l_Instrument in l_HI)
                 l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 30;
             l_HI[(int)TSide.Right].Circuit.ChangeMemoryTo(1);
@@ -334,6 +335,7 @@ namespace Tests.ViewModels
         {
             string l_Path = ParamPath(TParamType.Memory, "Matrix_gain", TSide.Right);
             THearingInstrument l_Right = m_FittingVM.Fitting.InstrumentRight, l_Left = m_FittingVM.Fitting.InstrumentLeft;
+            m_FittingVM.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Right;
             ushort l_LeftGain = l_Left.ParametersMemory[TParamName.Matrix_gain].Value;
 
             WriteThrough(m_FittingVM, l_Path + "Value", (ushort)20);
@@ -503,6 +505,7 @@ namespace Tests.ViewModels
             TFittingSolutionAdjustment l_Row = l_Solution.SelectedIssue.Adjustments.First(a_Row => a_Row.ParamToAdjust.Any(a_Param => a_Param.ParamName == "BEQ06_gain"));
             TSide[] l_Sides = { TSide.Left, TSide.Right };
             THearingInstrument[] l_HI = m_FittingVM.Fitting.Instruments;
+            m_FittingVM.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Right;
             foreach (THearingInstrument l_Instrument in l_HI)
                 foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
                     l_Instrument.ParametersMemory[l_Param.ParamName].Value = 10;
