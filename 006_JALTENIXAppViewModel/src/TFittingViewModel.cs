@@ -41,12 +41,12 @@ namespace JALTENIX.App.ViewModel
             PermissionTypeList = aPermissionTypeList;
             Fitting = new TFittingModule(aCustomCompanyInfo.Code, aPermissionTypeList);
             UIElements = new TUIElementStateList();
-            foreach (string l_Name in ELEMENTS)
-                UIElements.Add(new TUIElementState(l_Name));
+            foreach (string lName in ELEMENTS)
+                UIElements.Add(new TUIElementState(lName));
             UIElementsMultiMem = new TUIElementStateMultiMemoryList[] { new TUIElementStateMultiMemoryList(), new TUIElementStateMultiMemoryList() };
-            foreach (TUIElementStateMultiMemoryList l_List in UIElementsMultiMem)
-                foreach (string l_Name in MULTI_MEMORY_ELEMENTS)
-                    l_List.Add(new TUIElementStateMultiMemory(l_Name, MEMORIES));
+            foreach (TUIElementStateMultiMemoryList lList in UIElementsMultiMem)
+                foreach (string lName in MULTI_MEMORY_ELEMENTS)
+                    lList.Add(new TUIElementStateMultiMemory(lName, MEMORIES));
             MustLoadEnvironmentsFromDevice = new bool[2];
             DefaultToAutoAdaptEnvironment = new bool?[2];
             ResetUIControlsStates();
@@ -101,8 +101,8 @@ namespace JALTENIX.App.ViewModel
             set
             {
                 m_AutofitAlgorithm = value;
-                foreach (THearingInstrument l_Instrument in Fitting.Instruments)
-                    l_Instrument.AutofitAlgorithm = value;
+                foreach (THearingInstrument lInstrument in Fitting.Instruments)
+                    lInstrument.AutofitAlgorithm = value;
             }
         }
 
@@ -128,9 +128,9 @@ namespace JALTENIX.App.ViewModel
         {
             get
             {
-                List<string> l_Descriptions = TTypeTools.GetPrescriptionTypeList();
-                l_Descriptions.Sort();
-                return l_Descriptions;
+                List<string> lDescriptions = TTypeTools.GetPrescriptionTypeList();
+                lDescriptions.Sort();
+                return lDescriptions;
             }
         }
 
@@ -226,8 +226,8 @@ namespace JALTENIX.App.ViewModel
         public void ResetUIControlsStates()
         {
             UIElements.Reset();
-            foreach (TUIElementStateMultiMemoryList l_List in UIElementsMultiMem)
-                l_List.Reset(0.0);
+            foreach (TUIElementStateMultiMemoryList lList in UIElementsMultiMem)
+                lList.Reset(0.0);
         }
 
         /// <summary>
@@ -249,9 +249,9 @@ namespace JALTENIX.App.ViewModel
 
         private void OnPropertyChanged(string aName)
         {
-            PropertyChangedEventHandler l_Handler = PropertyChanged;
-            if (l_Handler != null)
-                l_Handler(this, new PropertyChangedEventArgs(aName));
+            PropertyChangedEventHandler lHandler = PropertyChanged;
+            if (lHandler != null)
+                lHandler(this, new PropertyChangedEventArgs(aName));
         }
 
         #endregion

@@ -69,23 +69,23 @@ namespace JALTENIX.Fitting
         /// </summary>
         public void UpdateTargetCurves(TInstrumentDetectedResults aDetectedResults)
         {
-            THearingInstrument l_Instrument = m_Fitting.Instruments[(int)m_Side];
-            TChartSeries[] l_Targets = { TargetSoft, TargetAvg, TargetLoud };
-            TChartSeries[] l_Targets15 = { TargetSoftFreq15, TargetAvgFreq15, TargetLoudFreq15 };
-            TCurves[] l_Curves = { TCurves.Soft, TCurves.Average, TCurves.Loud };
-            if (l_Instrument.WasDetected)
+            THearingInstrument lInstrument = m_Fitting.Instruments[(int)m_Side];
+            TChartSeries[] lTargets = { TargetSoft, TargetAvg, TargetLoud };
+            TChartSeries[] lTargets15 = { TargetSoftFreq15, TargetAvgFreq15, TargetLoudFreq15 };
+            TCurves[] lCurves = { TCurves.Soft, TCurves.Average, TCurves.Loud };
+            if (lInstrument.WasDetected)
                 m_Fitting.PreparePrescription(m_Side, aDetectedResults);
-            for (int l_Curve = 0; l_Curve < l_Curves.Length; l_Curve++)
+            for (int lCurve = 0; lCurve < lCurves.Length; lCurve++)
             {
-                l_Targets[l_Curve].Clear();
-                foreach (TFreq10 l_Freq in Enum.GetValues(typeof(TFreq10)))
-                    l_Targets[l_Curve].Add(new TChartSeriesPoint(FreqToChartValueX(l_Freq),
-                        !l_Instrument.WasDetected ? -1 : l_Instrument.GetTargetValue(l_Curves[l_Curve], (UInt16)TTypeTools.GetFreq(l_Freq))));
-                l_Targets15[l_Curve].Clear();
-                foreach (TFreq15 l_Freq in Enum.GetValues(typeof(TFreq15)))
+                lTargets[lCurve].Clear();
+                foreach (TFreq10 lFreq in Enum.GetValues(typeof(TFreq10)))
+                    lTargets[lCurve].Add(new TChartSeriesPoint(FreqToChartValueX(lFreq),
+                        !lInstrument.WasDetected ? -1 : lInstrument.GetTargetValue(lCurves[lCurve], (UInt16)TTypeTools.GetFreq(lFreq))));
+                lTargets15[lCurve].Clear();
+                foreach (TFreq15 lFreq in Enum.GetValues(typeof(TFreq15)))
                 {
-                    double l_X = GetFreq(l_Freq) / 1000.0;
-                    l_Targets15[l_Curve].Add(new TChartSeriesPoint(l_X, Interpolate(l_Targets[l_Curve], l_X)));
+                    double lX = GetFreq(lFreq) / 1000.0;
+                    lTargets15[lCurve].Add(new TChartSeriesPoint(lX, Interpolate(lTargets[lCurve], lX)));
                 }
             }
         }
@@ -96,16 +96,16 @@ namespace JALTENIX.Fitting
         /// </summary>
         public void UpdateResponseCurves()
         {
-            THearingInstrument l_Instrument = m_Fitting.Instruments[(int)m_Side];
-            TChartSeries[] l_Responses = { InputResponseSoftFreq29, InputResponseAvgFreq29, InputResponseLoudFreq29, OutputResponse90Freq29 };
-            TCurves[] l_Levels = { TCurves.Soft, TCurves.Average, TCurves.Loud, TCurves.Output90 };
-            for (int l_Curve = 0; l_Curve < l_Levels.Length; l_Curve++)
+            THearingInstrument lInstrument = m_Fitting.Instruments[(int)m_Side];
+            TChartSeries[] lResponses = { InputResponseSoftFreq29, InputResponseAvgFreq29, InputResponseLoudFreq29, OutputResponse90Freq29 };
+            TCurves[] lLevels = { TCurves.Soft, TCurves.Average, TCurves.Loud, TCurves.Output90 };
+            for (int lCurve = 0; lCurve < lLevels.Length; lCurve++)
             {
-                l_Responses[l_Curve].Clear();
+                lResponses[lCurve].Clear();
                 // The instrument is asked for a fresh curve at the first frequency only.
-                foreach (TFreq29 l_Freq in Enum.GetValues(typeof(TFreq29)))
-                    l_Responses[l_Curve].Add(new TChartSeriesPoint(FreqToChartValueX(l_Freq), !l_Instrument.WasDetected ? -1
-                        : l_Instrument.GetFreqResponse((UInt16)l_Levels[l_Curve], GetFreq(l_Freq), l_Levels[l_Curve] != TCurves.Output90, l_Freq == TFreq29.Freq0125)));
+                foreach (TFreq29 lFreq in Enum.GetValues(typeof(TFreq29)))
+                    lResponses[lCurve].Add(new TChartSeriesPoint(FreqToChartValueX(lFreq), !lInstrument.WasDetected ? -1
+                        : lInstrument.GetFreqResponse((UInt16)lLevels[lCurve], GetFreq(lFreq), lLevels[lCurve] != TCurves.Output90, lFreq == TFreq29.Freq0125)));
             }
         }
 

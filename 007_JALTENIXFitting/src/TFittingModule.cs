@@ -107,8 +107,8 @@ namespace JALTENIX.Fitting
         {
             get
             {
-                bool l_Right = m_ActiveInstrumentSide == TActiveInstrumentSide.Right || DetectedResults == TInstrumentDetectedResults.Right;
-                return m_Instruments[(int)(l_Right ? TSide.Right : TSide.Left)];
+                bool lRight = m_ActiveInstrumentSide == TActiveInstrumentSide.Right || DetectedResults == TInstrumentDetectedResults.Right;
+                return m_Instruments[(int)(lRight ? TSide.Right : TSide.Left)];
             }
         }
 
@@ -191,13 +191,13 @@ namespace JALTENIX.Fitting
             Close();
             ProgInterface.Type = TProgInterfaceType.Simulation;
             ClearInstruments();
-            for (int l_Side = 0; l_Side < 2; l_Side++)
+            for (int lSide = 0; lSide < 2; lSide++)
             {
-                TProductSpecification l_Product = m_Products[m_SelectedProductIDs[l_Side]];
-                if (l_Product != null && m_Circuits[l_Product.CircuitID] != null)
-                    m_Instruments[l_Side] = DetectAndRead(m_Circuits[l_Product.CircuitID], (TSide)l_Side);
+                TProductSpecification lProduct = m_Products[m_SelectedProductIDs[lSide]];
+                if (lProduct != null && m_Circuits[lProduct.CircuitID] != null)
+                    m_Instruments[lSide] = DetectAndRead(m_Circuits[lProduct.CircuitID], (TSide)lSide);
                 if (aLoadDataFromSession)
-                    LoadSessionParams((TSide)l_Side);
+                    LoadSessionParams((TSide)lSide);
             }
             AfterInstrumentsChanged();
         }
@@ -210,11 +210,11 @@ namespace JALTENIX.Fitting
         {
             Close();
             ClearInstruments();
-            for (int l_Side = 0; l_Side < 2; l_Side++)
-                foreach (TSupportedCircuit l_Circuit in m_Circuits.AutoDetectList)
+            for (int lSide = 0; lSide < 2; lSide++)
+                foreach (TSupportedCircuit lCircuit in m_Circuits.AutoDetectList)
                 {
-                    m_Instruments[l_Side] = DetectAndRead(l_Circuit, (TSide)l_Side);
-                    if (m_Instruments[l_Side].WasDetected)
+                    m_Instruments[lSide] = DetectAndRead(lCircuit, (TSide)lSide);
+                    if (m_Instruments[lSide].WasDetected)
                         break;
                 }
             AfterInstrumentsChanged();
@@ -225,8 +225,8 @@ namespace JALTENIX.Fitting
         /// </summary>
         public void Close()
         {
-            foreach (THearingInstrument l_Instrument in m_Instruments.Where(a_Instrument => a_Instrument.WasDetected))
-                l_Instrument.Circuit.CloseProgInterface();
+            foreach (THearingInstrument lInstrument in m_Instruments.Where(a_Instrument => a_Instrument.WasDetected))
+                lInstrument.Circuit.CloseProgInterface();
             ProgInterface.State = TProgInterfaceState.Closed;
         }
 
@@ -245,19 +245,19 @@ namespace JALTENIX.Fitting
 
         public TCircuitErrors SelectMemory(TSide aSide, UInt16 aMemory)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (!l_Instrument.WasDetected)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            if (!lInstrument.WasDetected)
                 return TCircuitErrors.NoInstrument;
-            TCircuitErrors l_Result = l_Instrument.Circuit.ChangeMemoryTo(aMemory);
+            TCircuitErrors lResult = lInstrument.Circuit.ChangeMemoryTo(aMemory);
             HookParameters(aSide);
-            RaiseNotify(OnMemoryChange, aSide, l_Result);
-            return l_Result;
+            RaiseNotify(OnMemoryChange, aSide, lResult);
+            return lResult;
         }
 
         public TCircuitErrors Mute(TSide aSide, bool aMute)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            return !l_Instrument.WasDetected ? TCircuitErrors.NoInstrument : l_Instrument.Circuit.Mute(aMute);
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            return !lInstrument.WasDetected ? TCircuitErrors.NoInstrument : lInstrument.Circuit.Mute(aMute);
         }
 
         /// <summary>
@@ -266,24 +266,24 @@ namespace JALTENIX.Fitting
         /// </summary>
         public TCircuitErrors Autofit(TSide aSide, UInt16 aMemory, TAutofitEnvironment anEnvironment, bool aHasTelecoil)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (!l_Instrument.WasDetected)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            if (!lInstrument.WasDetected)
                 return TCircuitErrors.NoInstrument;
-            UInt16 l_ActiveMemory = l_Instrument.ActiveMemory;
-            TCircuitErrors l_Result = l_Instrument.Circuit.ChangeMemoryTo(aMemory, true);
-            if (l_Result != TCircuitErrors.None)
-                return l_Result;
+            UInt16 lActiveMemory = lInstrument.ActiveMemory;
+            TCircuitErrors lResult = lInstrument.Circuit.ChangeMemoryTo(aMemory, true);
+            if (lResult != TCircuitErrors.None)
+                return lResult;
             try
             {
                 // One ear's fitting is not made on the other, linked or not.
-                l_Instrument.TriggerParameterChanges = false;
+                lInstrument.TriggerParameterChanges = false;
                 PreparePrescription(aSide, DetectedResults);
-                new TAutofit().Execute(l_Instrument, anEnvironment, aHasTelecoil);
+                new TAutofit().Execute(lInstrument, anEnvironment, aHasTelecoil);
             }
             finally
             {
-                l_Instrument.TriggerParameterChanges = true;
-                l_Instrument.Circuit.ChangeMemoryTo(l_ActiveMemory, true);
+                lInstrument.TriggerParameterChanges = true;
+                lInstrument.Circuit.ChangeMemoryTo(lActiveMemory, true);
                 HookParameters(aSide);
             }
             RaiseNotify(OnResponseCurveChange, aSide);
@@ -297,21 +297,21 @@ namespace JALTENIX.Fitting
         /// </summary>
         public int[][] GetFittingRange(TSide aSide)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            TFreq10[] l_Freqs = (TFreq10[])Enum.GetValues(typeof(TFreq10));
-            int[][] l_Range = new int[2][];
-            for (int l_Row = 0; l_Row < 2; l_Row++)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            TFreq10[] lFreqs = (TFreq10[])Enum.GetValues(typeof(TFreq10));
+            int[][] lRange = new int[2][];
+            for (int lRow = 0; lRow < 2; lRow++)
             {
-                l_Range[l_Row] = new int[l_Freqs.Length];
-                if (!l_Instrument.WasDetected)
+                lRange[lRow] = new int[lFreqs.Length];
+                if (!lInstrument.WasDetected)
                     continue;
-                foreach (TParameter l_Param in l_Instrument.ParametersMemory)
-                    if (l_Param.Name.IndexOf("gain", StringComparison.OrdinalIgnoreCase) >= 0 && l_Param.IsEnabled && !l_Param.IsReferenceParameter)
-                        l_Param.Value = l_Row == 0 ? l_Param.Min : l_Param.Max;
-                for (int l_Freq = 0; l_Freq < l_Freqs.Length; l_Freq++)
-                    l_Range[l_Row][l_Freq] = (int)Math.Round(l_Instrument.GetFreqResponse((UInt16)TCurves.Average, (UInt16)TTypeTools.GetFreq(l_Freqs[l_Freq]), true, l_Freq == 0));
+                foreach (TParameter lParam in lInstrument.ParametersMemory)
+                    if (lParam.Name.IndexOf("gain", StringComparison.OrdinalIgnoreCase) >= 0 && lParam.IsEnabled && !lParam.IsReferenceParameter)
+                        lParam.Value = lRow == 0 ? lParam.Min : lParam.Max;
+                for (int lFreq = 0; lFreq < lFreqs.Length; lFreq++)
+                    lRange[lRow][lFreq] = (int)Math.Round(lInstrument.GetFreqResponse((UInt16)TCurves.Average, (UInt16)TTypeTools.GetFreq(lFreqs[lFreq]), true, lFreq == 0));
             }
-            return l_Range;
+            return lRange;
         }
 
         /// <summary>
@@ -326,17 +326,17 @@ namespace JALTENIX.Fitting
             {
                 if (String.IsNullOrEmpty(aFileName))
                     aFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "CircuitSettings.xml");
-                XElement l_Settings = new XElement("CircuitSettings");
-                for (int l_Side = 0; l_Side < 2; l_Side++)
+                XElement lSettings = new XElement("CircuitSettings");
+                for (int lSide = 0; lSide < 2; lSide++)
                 {
-                    THearingInstrument l_Instrument = m_Instruments[l_Side];
-                    if (l_Instrument.WasDetected)
-                        l_Settings.Add(new XElement("Instrument", new XAttribute("Side", (TSide)l_Side), new XAttribute("Circuit", l_Instrument.CircuitID),
-                            new XAttribute("Product", GetDetectedProductID((TSide)l_Side)), new XAttribute("SerialNumber", l_Instrument.Circuit.SerialNumber),
-                            GetMemoriesXml(l_Instrument), GetParametersXml("Config", l_Instrument.ParametersConfig), GetParametersXml("Custom", l_Instrument.ParametersCustom)));
+                    THearingInstrument lInstrument = m_Instruments[lSide];
+                    if (lInstrument.WasDetected)
+                        lSettings.Add(new XElement("Instrument", new XAttribute("Side", (TSide)lSide), new XAttribute("Circuit", lInstrument.CircuitID),
+                            new XAttribute("Product", GetDetectedProductID((TSide)lSide)), new XAttribute("SerialNumber", lInstrument.Circuit.SerialNumber),
+                            GetMemoriesXml(lInstrument), GetParametersXml("Config", lInstrument.ParametersConfig), GetParametersXml("Custom", lInstrument.ParametersCustom)));
                 }
-                new XDocument(l_Settings).Save(aFileName);
-                return l_Settings.HasElements;
+                new XDocument(lSettings).Save(aFileName);
+                return lSettings.HasElements;
             }
             catch (Exception ex)
             {
@@ -356,26 +356,26 @@ namespace JALTENIX.Fitting
         /// </summary>
         public int SaveFittingSession(int aPatientRecID)
         {
-            FbCommand l_Insert = new FbCommand("INSERT INTO FittingSession (FitSessionRecID, PatientRecID, Notes) VALUES (NULL, @PatientRecID, @Notes) RETURNING FitSessionRecID");
-            l_Insert.Parameters.Add("@PatientRecID", aPatientRecID);
-            l_Insert.Parameters.Add("@Notes", CurrentFittingSession.Notes);
-            object l_RecID = new TEzDatabase5().RunScalarQuery(l_Insert);
-            if (l_RecID == null)
+            FbCommand lInsert = new FbCommand("INSERT INTO FittingSession (FitSessionRecID, PatientRecID, Notes) VALUES (NULL, @PatientRecID, @Notes) RETURNING FitSessionRecID");
+            lInsert.Parameters.Add("@PatientRecID", aPatientRecID);
+            lInsert.Parameters.Add("@Notes", CurrentFittingSession.Notes);
+            object lRecID = new TEzDatabase5().RunScalarQuery(lInsert);
+            if (lRecID == null)
                 return -1;
-            CurrentFittingSession.RecID = Convert.ToInt32(l_RecID);
+            CurrentFittingSession.RecID = Convert.ToInt32(lRecID);
 
-            INSTRUMENTPARAMSTableAdapter l_Adapter = new INSTRUMENTPARAMSTableAdapter();
-            for (int l_Side = 0; l_Side < 2; l_Side++)
+            INSTRUMENTPARAMSTableAdapter lAdapter = new INSTRUMENTPARAMSTableAdapter();
+            for (int lSide = 0; lSide < 2; lSide++)
             {
-                THearingInstrument l_Instrument = m_Instruments[l_Side];
-                if (!l_Instrument.WasDetected)
+                THearingInstrument lInstrument = m_Instruments[lSide];
+                if (!lInstrument.WasDetected)
                     continue;
-                short[] l_Environments = AutofitEnvironments[l_Side].Select(a_Environment => (short)a_Environment).ToArray();
-                l_Adapter.Insert(TDatabaseModule.GetNextInstrumentParamsRecID(), CurrentFittingSession.RecID, GetDetectedProductID((TSide)l_Side).ToString(),
-                    (short)l_Side, Truncate(l_Instrument.Specification.Name, 25), Truncate(l_Instrument.Circuit.SerialNumber, 12), (short)l_Instrument.MaxMemories,
-                    l_Environments[0], l_Environments[1], l_Environments[2], l_Environments[3], l_Environments[4], PARAMS_DATA_FORMAT,
-                    ToBytes(GetParametersXml("Config", l_Instrument.ParametersConfig)), ToBytes(GetParametersXml("Custom", l_Instrument.ParametersCustom)),
-                    ToBytes(GetMemoriesXml(l_Instrument)));
+                short[] lEnvironments = AutofitEnvironments[lSide].Select(a_Environment => (short)a_Environment).ToArray();
+                lAdapter.Insert(TDatabaseModule.GetNextInstrumentParamsRecID(), CurrentFittingSession.RecID, GetDetectedProductID((TSide)lSide).ToString(),
+                    (short)lSide, Truncate(lInstrument.Specification.Name, 25), Truncate(lInstrument.Circuit.SerialNumber, 12), (short)lInstrument.MaxMemories,
+                    lEnvironments[0], lEnvironments[1], lEnvironments[2], lEnvironments[3], lEnvironments[4], PARAMS_DATA_FORMAT,
+                    ToBytes(GetParametersXml("Config", lInstrument.ParametersConfig)), ToBytes(GetParametersXml("Custom", lInstrument.ParametersCustom)),
+                    ToBytes(GetMemoriesXml(lInstrument)));
             }
             return CurrentFittingSession.RecID;
         }
@@ -388,30 +388,30 @@ namespace JALTENIX.Fitting
         /// </summary>
         public bool LoadFittingSession(int aPatientRecID, int aFitSessionRecID = -1)
         {
-            TEzDatabase5 l_Db = new TEzDatabase5();
-            FbCommand l_Last = new FbCommand("SELECT MAX(FitSessionRecID) FROM FittingSession WHERE PatientRecID = @PatientRecID");
-            l_Last.Parameters.Add("@PatientRecID", aPatientRecID);
-            object l_RecID = (aFitSessionRecID >= 0) ? aFitSessionRecID : l_Db.RunScalarQuery(l_Last);
-            if (l_RecID == null || l_RecID is DBNull)
+            TEzDatabase5 lDb = new TEzDatabase5();
+            FbCommand lLast = new FbCommand("SELECT MAX(FitSessionRecID) FROM FittingSession WHERE PatientRecID = @PatientRecID");
+            lLast.Parameters.Add("@PatientRecID", aPatientRecID);
+            object lRecID = (aFitSessionRecID >= 0) ? aFitSessionRecID : lDb.RunScalarQuery(lLast);
+            if (lRecID == null || lRecID is DBNull)
                 return false;
-            FbCommand l_Params = new FbCommand("SELECT * FROM InstrumentParams WHERE FitSessionRecID = @FitSessionRecID");
-            l_Params.Parameters.Add("@FitSessionRecID", Convert.ToInt32(l_RecID));
-            DataTable l_Table = l_Db.QueryDataTable(l_Params);
+            FbCommand lParams = new FbCommand("SELECT * FROM InstrumentParams WHERE FitSessionRecID = @FitSessionRecID");
+            lParams.Parameters.Add("@FitSessionRecID", Convert.ToInt32(lRecID));
+            DataTable lTable = lDb.QueryDataTable(lParams);
 
-            CurrentFittingSession.RecID = Convert.ToInt32(l_RecID);
-            FbCommand l_Notes = new FbCommand("SELECT Notes FROM FittingSession WHERE FitSessionRecID = @FitSessionRecID");
-            l_Notes.Parameters.Add("@FitSessionRecID", CurrentFittingSession.RecID);
-            CurrentFittingSession.Notes = Convert.ToString(l_Db.RunScalarQuery(l_Notes));
+            CurrentFittingSession.RecID = Convert.ToInt32(lRecID);
+            FbCommand lNotes = new FbCommand("SELECT Notes FROM FittingSession WHERE FitSessionRecID = @FitSessionRecID");
+            lNotes.Parameters.Add("@FitSessionRecID", CurrentFittingSession.RecID);
+            CurrentFittingSession.Notes = Convert.ToString(lDb.RunScalarQuery(lNotes));
             m_SessionParams = new DataRow[2];
-            foreach (DataRow l_Row in l_Table.Rows)
+            foreach (DataRow lRow in lTable.Rows)
             {
-                int l_Side = Convert.ToInt32(l_Row["EARSIDE"]);
-                m_SessionParams[l_Side] = l_Row;
-                m_SelectedProductIDs[l_Side] = (TProductID)Enum.Parse(typeof(TProductID), l_Row["PRODUCTCODE"].ToString());
-                for (int l_Memory = 0; l_Memory < SESSION_MEMORIES; l_Memory++)
-                    AutofitEnvironments[l_Side][l_Memory] = (TAutofitEnvironment)Convert.ToInt32(l_Row["AUTOFITENV" + (l_Memory + 1)]);
+                int lSide = Convert.ToInt32(lRow["EARSIDE"]);
+                m_SessionParams[lSide] = lRow;
+                m_SelectedProductIDs[lSide] = (TProductID)Enum.Parse(typeof(TProductID), lRow["PRODUCTCODE"].ToString());
+                for (int lMemory = 0; lMemory < SESSION_MEMORIES; lMemory++)
+                    AutofitEnvironments[lSide][lMemory] = (TAutofitEnvironment)Convert.ToInt32(lRow["AUTOFITENV" + (lMemory + 1)]);
             }
-            return l_Table.Rows.Count > 0;
+            return lTable.Rows.Count > 0;
         }
 
         /// <summary>
@@ -434,20 +434,20 @@ namespace JALTENIX.Fitting
         /// </summary>
         internal void PreparePrescription(TSide aSide, TInstrumentDetectedResults aDetectedResults)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            TPrescription l_Prescription = m_Prescriptions[(int)aSide];
-            l_Instrument.Circuit.Audiogram = CurrentFittingSession.AudiogramAC[(int)aSide];
-            l_Instrument.Prescription = l_Prescription;
-            l_Prescription.DetectedSide = aDetectedResults;
-            l_Prescription.SetPrescriptionData(l_Instrument.Style, l_Instrument.Audiogram.StimulusInterpolated, l_Instrument.Channels, l_Instrument.AutofitAlgorithm);
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            TPrescription lPrescription = m_Prescriptions[(int)aSide];
+            lInstrument.Circuit.Audiogram = CurrentFittingSession.AudiogramAC[(int)aSide];
+            lInstrument.Prescription = lPrescription;
+            lPrescription.DetectedSide = aDetectedResults;
+            lPrescription.SetPrescriptionData(lInstrument.Style, lInstrument.Audiogram.StimulusInterpolated, lInstrument.Channels, lInstrument.AutofitAlgorithm);
         }
 
         private TProductID GetDetectedProductID(TSide aSide)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (!l_Instrument.WasDetected)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            if (!lInstrument.WasDetected)
                 return TProductID.prod_Unknown;
-            return IsSimulation ? m_SelectedProductIDs[(int)aSide] : l_Instrument.DetectedProductID;
+            return IsSimulation ? m_SelectedProductIDs[(int)aSide] : lInstrument.DetectedProductID;
         }
 
         /// <summary>
@@ -458,14 +458,14 @@ namespace JALTENIX.Fitting
         {
             try
             {
-                THearingInstrument l_Instrument = new THearingInstrument(aCircuit.FileName, aCircuit.ClassName, ProgInterface.Type, aSide);
-                l_Instrument.Circuit.SimulatedProductID = m_SelectedProductIDs[(int)aSide];
-                if (l_Instrument.Detect() == TCircuitErrors.None && l_Instrument.Read() == TCircuitErrors.None)
-                    return l_Instrument;
+                THearingInstrument lInstrument = new THearingInstrument(aCircuit.FileName, aCircuit.ClassName, ProgInterface.Type, aSide);
+                lInstrument.Circuit.SimulatedProductID = m_SelectedProductIDs[(int)aSide];
+                if (lInstrument.Detect() == TCircuitErrors.None && lInstrument.Read() == TCircuitErrors.None)
+                    return lInstrument;
                 // Both ears share the library and the programming box: they stay open for an
                 // instrument of the same circuit found on the other ear.
-                if (!m_Instruments.Any(a_Instrument => a_Instrument.WasDetected && a_Instrument.Circuit.GetType() == l_Instrument.Circuit.GetType()))
-                    l_Instrument.Circuit.CloseProgInterface();
+                if (!m_Instruments.Any(a_Instrument => a_Instrument.WasDetected && a_Instrument.Circuit.GetType() == lInstrument.Circuit.GetType()))
+                    lInstrument.Circuit.CloseProgInterface();
             }
             catch (Exception ex)
             {
@@ -476,8 +476,8 @@ namespace JALTENIX.Fitting
 
         private void ClearInstruments()
         {
-            for (int l_Side = 0; l_Side < 2; l_Side++)
-                m_Instruments[l_Side] = new THearingInstrument((TSide)l_Side);
+            for (int lSide = 0; lSide < 2; lSide++)
+                m_Instruments[lSide] = new THearingInstrument((TSide)lSide);
         }
 
         /// <summary>
@@ -486,25 +486,25 @@ namespace JALTENIX.Fitting
         /// </summary>
         private void AfterInstrumentsChanged()
         {
-            bool l_Left = m_Instruments[(int)TSide.Left].WasDetected, l_Right = m_Instruments[(int)TSide.Right].WasDetected;
-            DetectedResults = (l_Left && l_Right) ? TInstrumentDetectedResults.Both : l_Left ? TInstrumentDetectedResults.Left
-                : l_Right ? TInstrumentDetectedResults.Right : TInstrumentDetectedResults.None;
-            ProgInterface.State = (l_Left || l_Right) ? TProgInterfaceState.Initialized : TProgInterfaceState.Closed;
-            for (int l_Side = 0; l_Side < 2; l_Side++)
+            bool lLeft = m_Instruments[(int)TSide.Left].WasDetected, lRight = m_Instruments[(int)TSide.Right].WasDetected;
+            DetectedResults = (lLeft && lRight) ? TInstrumentDetectedResults.Both : lLeft ? TInstrumentDetectedResults.Left
+                : lRight ? TInstrumentDetectedResults.Right : TInstrumentDetectedResults.None;
+            ProgInterface.State = (lLeft || lRight) ? TProgInterfaceState.Initialized : TProgInterfaceState.Closed;
+            for (int lSide = 0; lSide < 2; lSide++)
             {
-                THearingInstrument l_Instrument = m_Instruments[l_Side];
-                InstrumentAudiograms[l_Side] = l_Instrument.WasDetected ? l_Instrument.Audiogram : null;
-                if (!l_Instrument.WasDetected)
+                THearingInstrument lInstrument = m_Instruments[lSide];
+                InstrumentAudiograms[lSide] = lInstrument.WasDetected ? lInstrument.Audiogram : null;
+                if (!lInstrument.WasDetected)
                     continue;
-                l_Instrument.Specification = m_Products[GetDetectedProductID((TSide)l_Side)] ?? new TProductSpecification();
-                if (l_Instrument.Circuit.PrescriptionType != TPrescriptionType.Undefined)
-                    m_Prescriptions[l_Side].Type = l_Instrument.Circuit.PrescriptionType;
-                PreparePrescription((TSide)l_Side, DetectedResults);
-                HookParameters((TSide)l_Side);
-                l_Instrument.OnParametersRebuilt += Instrument_OnParametersRebuilt;
-                RaiseNotify(OnAfterAutoDetect, (TSide)l_Side);
-                RaiseNotify(OnTargetCurveChange, (TSide)l_Side);
-                RaiseNotify(OnResponseCurveChange, (TSide)l_Side);
+                lInstrument.Specification = m_Products[GetDetectedProductID((TSide)lSide)] ?? new TProductSpecification();
+                if (lInstrument.Circuit.PrescriptionType != TPrescriptionType.Undefined)
+                    m_Prescriptions[lSide].Type = lInstrument.Circuit.PrescriptionType;
+                PreparePrescription((TSide)lSide, DetectedResults);
+                HookParameters((TSide)lSide);
+                lInstrument.OnParametersRebuilt += Instrument_OnParametersRebuilt;
+                RaiseNotify(OnAfterAutoDetect, (TSide)lSide);
+                RaiseNotify(OnTargetCurveChange, (TSide)lSide);
+                RaiseNotify(OnResponseCurveChange, (TSide)lSide);
             }
         }
 
@@ -514,28 +514,28 @@ namespace JALTENIX.Fitting
         /// </summary>
         private void LoadSessionParams(TSide aSide)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            DataRow l_Row = m_SessionParams[(int)aSide];
-            if (!l_Instrument.WasDetected || l_Row == null)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            DataRow lRow = m_SessionParams[(int)aSide];
+            if (!lInstrument.WasDetected || lRow == null)
                 return;
-            l_Instrument.Circuit.MaxMemories = Convert.ToUInt16(l_Row["MAXMEMORIES"]);
-            SetParameterValues(l_Instrument.ParametersConfig, FromBytes(l_Row["PARAMSCONFIG"]));
-            SetParameterValues(l_Instrument.ParametersCustom, FromBytes(l_Row["PARAMSCUSTOM"]));
-            UInt16 l_ActiveMemory = l_Instrument.ActiveMemory;
-            foreach (XElement l_Memory in FromBytes(l_Row["PARAMSMEMORY"]).Elements("Memory"))
-                if (l_Instrument.Circuit.ChangeMemoryTo((UInt16)(int)l_Memory.Attribute("Number"), true) == TCircuitErrors.None)
-                    SetParameterValues(l_Instrument.ParametersMemory, l_Memory);
-            l_Instrument.Circuit.ChangeMemoryTo(l_ActiveMemory, true);
+            lInstrument.Circuit.MaxMemories = Convert.ToUInt16(lRow["MAXMEMORIES"]);
+            SetParameterValues(lInstrument.ParametersConfig, FromBytes(lRow["PARAMSCONFIG"]));
+            SetParameterValues(lInstrument.ParametersCustom, FromBytes(lRow["PARAMSCUSTOM"]));
+            UInt16 lActiveMemory = lInstrument.ActiveMemory;
+            foreach (XElement lMemory in FromBytes(lRow["PARAMSMEMORY"]).Elements("Memory"))
+                if (lInstrument.Circuit.ChangeMemoryTo((UInt16)(int)lMemory.Attribute("Number"), true) == TCircuitErrors.None)
+                    SetParameterValues(lInstrument.ParametersMemory, lMemory);
+            lInstrument.Circuit.ChangeMemoryTo(lActiveMemory, true);
         }
 
         private static void SetParameterValues(TParameterList aParameters, XElement aValues)
         {
-            foreach (XElement l_Value in aValues.Elements("Parameter"))
+            foreach (XElement lValue in aValues.Elements("Parameter"))
             {
-                TParameter l_Param = aParameters[(string)l_Value.Attribute("Name")];
-                UInt16 l_NewValue = (UInt16)(int)l_Value.Attribute("Value");
-                if (l_Param != null && l_Param.Value != l_NewValue)
-                    l_Param.Value = l_NewValue;
+                TParameter lParam = aParameters[(string)lValue.Attribute("Name")];
+                UInt16 lNewValue = (UInt16)(int)lValue.Attribute("Value");
+                if (lParam != null && lParam.Value != lNewValue)
+                    lParam.Value = lNewValue;
             }
         }
 
@@ -552,9 +552,9 @@ namespace JALTENIX.Fitting
         {
             return new XElement("Memories", Enumerable.Range(0, anInstrument.Circuit.MaxMemoriesSupported).Select(a_Memory =>
             {
-                XElement l_Memory = GetParametersXml("Memory", anInstrument.Circuit.GetParamMemory((UInt16)a_Memory));
-                l_Memory.SetAttributeValue("Number", a_Memory);
-                return l_Memory;
+                XElement lMemory = GetParametersXml("Memory", anInstrument.Circuit.GetParamMemory((UInt16)a_Memory));
+                lMemory.SetAttributeValue("Number", a_Memory);
+                return lMemory;
             }));
         }
 
@@ -586,14 +586,14 @@ namespace JALTENIX.Fitting
         /// </summary>
         private void HookParameters(TSide aSide)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (!l_Instrument.WasDetected)
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            if (!lInstrument.WasDetected)
                 return;
-            TParameter.OnNotifyHandler l_Handler = aSide == TSide.Left ? new TParameter.OnNotifyHandler(LeftParameter_OnChanged) : RightParameter_OnChanged;
-            foreach (TParameter l_Param in l_Instrument.Parameters)
+            TParameter.OnNotifyHandler lHandler = aSide == TSide.Left ? new TParameter.OnNotifyHandler(LeftParameter_OnChanged) : RightParameter_OnChanged;
+            foreach (TParameter lParam in lInstrument.Parameters)
             {
-                l_Param.OnChanged -= l_Handler;
-                l_Param.OnChanged += l_Handler;
+                lParam.OnChanged -= lHandler;
+                lParam.OnChanged += lHandler;
             }
         }
 
@@ -622,12 +622,12 @@ namespace JALTENIX.Fitting
         /// </summary>
         private bool Parameter_OnChanged(TSide aSide, TParameter aParam)
         {
-            THearingInstrument l_Instrument = m_Instruments[(int)aSide];
-            if (InstrumentsLinked && aParam.ParamLinking && l_Instrument.TriggerParameterChanges && l_Instrument.ParametersMemory.Contains(aParam))
+            THearingInstrument lInstrument = m_Instruments[(int)aSide];
+            if (InstrumentsLinked && aParam.ParamLinking && lInstrument.TriggerParameterChanges && lInstrument.ParametersMemory.Contains(aParam))
                 LinkParameter(m_Instruments[1 - (int)aSide], aParam);
-            if (l_Instrument.TriggerResponseCurveChanges)
+            if (lInstrument.TriggerResponseCurveChanges)
                 RaiseNotify(OnResponseCurveChange, aSide);
-            if (l_Instrument.TriggerTargetCurveChanges && aParam.UpdatePrescriptionCurves)
+            if (lInstrument.TriggerTargetCurveChanges && aParam.UpdatePrescriptionCurves)
                 RaiseNotify(OnTargetCurveChange, aSide);
             return true;
         }

@@ -30,9 +30,9 @@ namespace ezFIT
             TAppLog.LogMessage("ucMain.ctor", "Start.");
             InitializeComponent();
 
-            TAppCustomization l_Customization = new TAppCustomization();
-            l_Customization.RetrieveCompany(ezFIT.Properties.Settings.Default.AppCustomCompany);
-            AppVM = new TAppViewModel(l_Customization.Company.Code);
+            TAppCustomization lCustomization = new TAppCustomization();
+            lCustomization.RetrieveCompany(ezFIT.Properties.Settings.Default.AppCustomCompany);
+            AppVM = new TAppViewModel(lCustomization.Company.Code);
 
             ctrlPatientInfo.AppViewModel = AppVM;
             ctrlProducts.DataContext = AppVM;
@@ -91,9 +91,9 @@ namespace ezFIT
             ConnectInstrument(true);
             if ((int)AppVM.FittingViewModel.DetectedResults < 0)
             {
-                winConnectionWizard l_Wizard = new winConnectionWizard() { DataContext = AppVM, Owner = Window.GetWindow(this) };
-                l_Wizard.OnFinished += ConnectionWizard_OnFinished;
-                l_Wizard.ShowDialog();
+                winConnectionWizard lWizard = new winConnectionWizard() { DataContext = AppVM, Owner = Window.GetWindow(this) };
+                lWizard.OnFinished += ConnectionWizard_OnFinished;
+                lWizard.ShowDialog();
             }
         }
 
@@ -111,24 +111,24 @@ namespace ezFIT
         private void ConnectInstrument(bool ResetSession)
         {
             ctrlFitting.ConnectInstrument(ResetSession);
-            bool l_Changed = false;
-            for (int l_Side = 0; l_Side < 2; l_Side++)
+            bool lChanged = false;
+            for (int lSide = 0; lSide < 2; lSide++)
             {
-                TAudiogram l_Read = AppVM.FittingViewModel.Fitting.InstrumentAudiograms[l_Side];
-                TAudiogram l_Patient = AppVM.Audiometry.AirConductionAudiogram[l_Side];
-                if (!AppVM.FittingViewModel.Fitting.IsOtherAudiogramRead((TSide)l_Side, l_Patient))
+                TAudiogram lRead = AppVM.FittingViewModel.Fitting.InstrumentAudiograms[lSide];
+                TAudiogram lPatient = AppVM.Audiometry.AirConductionAudiogram[lSide];
+                if (!AppVM.FittingViewModel.Fitting.IsOtherAudiogramRead((TSide)lSide, lPatient))
                     continue;
-                winAudiogramMismatch l_Window = new winAudiogramMismatch() { Owner = Window.GetWindow(this) };
-                l_Window.ctrlAudiogramDB.SetAudiogramValues(l_Patient.StimulusUninterpolated, l_Side, TAudiogramContentType.AirConduction);
-                l_Window.ctrlAudiogramHI.SetAudiogramValues(l_Read.StimulusUninterpolated, l_Side, TAudiogramContentType.AirConduction);
-                l_Window.ShowDialog();
-                if (l_Window.AudiogramSource == TAudiogramSource.Instrument)
+                winAudiogramMismatch lWindow = new winAudiogramMismatch() { Owner = Window.GetWindow(this) };
+                lWindow.ctrlAudiogramDB.SetAudiogramValues(lPatient.StimulusUninterpolated, lSide, TAudiogramContentType.AirConduction);
+                lWindow.ctrlAudiogramHI.SetAudiogramValues(lRead.StimulusUninterpolated, lSide, TAudiogramContentType.AirConduction);
+                lWindow.ShowDialog();
+                if (lWindow.AudiogramSource == TAudiogramSource.Instrument)
                 {
-                    l_Patient.StimulusUninterpolated = (int[])l_Read.StimulusUninterpolated.Clone();
-                    l_Changed = true;
+                    lPatient.StimulusUninterpolated = (int[])lRead.StimulusUninterpolated.Clone();
+                    lChanged = true;
                 }
             }
-            if (l_Changed)
+            if (lChanged)
             {
                 AppVM.SetCurrentSessionAudiogram();
                 ctrlFitting.ConnectInstrument(false);

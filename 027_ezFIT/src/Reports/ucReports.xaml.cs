@@ -225,9 +225,9 @@ namespace ezFIT.Reports
             // The company's website opens in the application's own browser window.
             if (this.DataContext != null)
             {
-                ezFIT.Tools.winWebBrowser l_Browser = new ezFIT.Tools.winWebBrowser() { Owner = Window.GetWindow(this) };
-                l_Browser.URL = ((TAppViewModel)this.DataContext).AppCustomization.Company.Website;
-                l_Browser.Show();
+                ezFIT.Tools.winWebBrowser lBrowser = new ezFIT.Tools.winWebBrowser() { Owner = Window.GetWindow(this) };
+                lBrowser.URL = ((TAppViewModel)this.DataContext).AppCustomization.Company.Website;
+                lBrowser.Show();
             }
         }
 
