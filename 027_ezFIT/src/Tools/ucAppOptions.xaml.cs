@@ -251,10 +251,6 @@ namespace ezFIT.Tools {
       this.LaunchSupportToolsApp();
     }
 
-    private void btnSoundLib_Click( object sender, RoutedEventArgs e ) {
-      new winSoundLib() { Owner = Window.GetWindow( this ) }.Show();
-    }
-
     /// <summary>
     /// Writes the whole settings set every time and does nothing before initialization. A null
     /// selection in any combo throws when its property is read. The exception is caught, logged and
