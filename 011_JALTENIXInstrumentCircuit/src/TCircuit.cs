@@ -127,7 +127,6 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         public TProgInterfaceSide ProgIntfaceSide { get { return m_ProgIntfaceSide; } }
-        public TProgInterfaceState ProgIntfaceState { get { return m_ProgIntfaceState; } }
 
         public UInt16 ActiveMemory { get { return m_ActiveMemory; } }
 

@@ -118,7 +118,7 @@ namespace JALTENIX.Products.Specifications
         Unavailable,        // Product does not have the option at all
         Optional,           // Product has the option, but it is optional
         Standard,           // Product always has the option
-        NotAvailable = Unavailable, Installed = Standard
+        NotAvailable = Unavailable
     }
 
     /// <summary>
