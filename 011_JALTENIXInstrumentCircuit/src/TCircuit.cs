@@ -388,21 +388,32 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         /// <summary>
-        /// Wires a parameter's handlers and adds it to a_ParamList. Without a_OnChanging the change
-        /// goes to OnParameterChanging, the driver's own write of the value.
+        /// Wires a parameter's handlers and adds it to a_ParamList. Without OnNotifyHandler the
+        /// change goes to OnParameterChanging, the driver's own write of the value.
         /// </summary>
         protected void AddParameterSettings(TLib_ParameterData a_ParamData, TParameterList a_ParamList,
-            TParameter.OnNotifyHandler a_OnChanging = null, TParameter.OnGetHandler a_OnGet = null,
-            TParameter.OnPreConditionHandler a_OnPreCondition = null, TParameter.OnPostConditionHandler a_OnPostCondition = null)
+            TParameter.OnNotifyHandler OnNotifyHandler = null, TParameter.OnGetHandler OnGetHandler = null,
+            TParameter.OnPreConditionHandler OnPreConditionHandler = null, TParameter.OnPostConditionHandler OnPostConditionHandler = null)
         {
-            a_ParamData.OnChanging += a_OnChanging ?? OnParameterChanging;
-            if (a_OnGet != null)
-                a_ParamData.OnGetMethod += a_OnGet;
-            if (a_OnPreCondition != null)
-                a_ParamData.OnPreCondition += a_OnPreCondition;
-            if (a_OnPostCondition != null)
-                a_ParamData.OnPostCondition += a_OnPostCondition;
+            a_ParamData.OnChanging += OnNotifyHandler ?? OnParameterChanging;
+            if (OnGetHandler != null)
+                a_ParamData.OnGetMethod += OnGetHandler;
+            if (OnPreConditionHandler != null)
+                a_ParamData.OnPreCondition += OnPreConditionHandler;
+            if (OnPostConditionHandler != null)
+                a_ParamData.OnPostCondition += OnPostConditionHandler;
             a_ParamList.Add(a_ParamData);
+        }
+
+        /// <summary>
+        /// The same under the parameter names that TAudion4's configuration list uses. It is generic
+        /// only so that a call naming no handler takes the method above.
+        /// </summary>
+        protected void AddParameterSettings<T>(T a_ParamData, TParameterList a_ParamList,
+            TParameter.OnNotifyHandler notifyHandler = null, TParameter.OnGetHandler getDataHandler = null,
+            TParameter.OnPreConditionHandler preConditionHandler = null, TParameter.OnPostConditionHandler postConditionHandler = null) where T : TLib_ParameterData
+        {
+            AddParameterSettings((TLib_ParameterData)a_ParamData, a_ParamList, notifyHandler, getDataHandler, preConditionHandler, postConditionHandler);
         }
 
         /// <summary>

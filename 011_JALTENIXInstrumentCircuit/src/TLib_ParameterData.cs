@@ -63,17 +63,18 @@ namespace JALTENIX.Instrument.Circuit
         }
 
         /// <summary>
-        /// Same field as DefaultValue and rw_ShippingDefaultValue.
+        /// The default value is kept in m_TestValue, so this property and the test value share one
+        /// field.
         /// </summary>
         public ushort rw_DefaultValue
         {
             get
             {
-                return m_ShipValue;
+                return m_TestValue;
             }
             set
             {
-                m_ShipValue = value;
+                m_TestValue = value;
             }
         }
 
@@ -116,13 +117,8 @@ namespace JALTENIX.Instrument.Circuit
                 base.OnPropertyChanged("Min");
             }
         }
-        /// <summary>
-        /// The drivers give the defaults as lists (one per memory, or one for all); the single
-        /// test and shipping values that TParameter reads take the first entry.
-        /// </summary>
-        public List<ushort> m_TestValues { get { return _TestValues; } set { _TestValues = value; m_TestValue = value[0]; } }
-        public List<ushort> m_ShipValues { get { return _ShipValues; } set { _ShipValues = value; m_ShipValue = value[0]; } }
-        private List<ushort> _TestValues, _ShipValues;
+        public List<ushort> m_TestValues = new List<ushort>();
+        public List<ushort> m_ShipValues = new List<ushort>();
 
         public List<string> rw_DisplayValues
         {

@@ -87,7 +87,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 // The display text comes from m_Cal_InputLst, and GetCalInput supplies the value
                 // when this setting is read.
-                AddParameterSettings(paramData, retParameters, a_OnGet: GetCalInput);
+                AddParameterSettings(paramData, retParameters, getDataHandler: GetCalInput);
 
 
                 paramData = new TLib_ParameterData
@@ -108,7 +108,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
                 // The range 0 to 7 must match the entries in m_Dir_SpacingLst. GetDirSpacing
                 // supplies the value when this setting is read.
-                AddParameterSettings(paramData, retParameters, a_OnGet: GetDirSpacing);
+                AddParameterSettings(paramData, retParameters, getDataHandler: GetDirSpacing);
 
 
                 // Test and ship values are 1, so the warning is On by default.
@@ -228,7 +228,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Value = (ushort)m_ParamConfig_Struct.Mic_Cal,
                 };
 
-                AddParameterSettings(paramData, retParameters, a_OnGet: GetMicCal);
+                AddParameterSettings(paramData, retParameters, getDataHandler: GetMicCal);
 
 
                 // Stored values run from 0 to m_MaxMemoriesSupported - 1 and are displayed one
@@ -267,8 +267,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // post-condition handler is the same one used for maximum memory. The change
                 // handlers run around any edit of the program count.
                 AddParameterSettings(paramData, retParameters,
-                    a_OnPreCondition: BeforeSettingNumberOfPrograms,
-                    a_OnPostCondition: AfterSettingMaxMemory);
+                    preConditionHandler: BeforeSettingNumberOfPrograms,
+                    postConditionHandler: AfterSettingMaxMemory);
 
 
                 paramData = new TLib_ParameterData
@@ -546,7 +546,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // AfterSettingVCRange runs after the range changes. Raw values 0 to 4 index
                 // m_VC_RangeLst.
                 AddParameterSettings(paramData, retParameters,
-                    a_OnPostCondition: AfterSettingVCRange);
+                    postConditionHandler: AfterSettingVCRange);
 
 
                 paramData = new TLib_ParameterData
@@ -589,7 +589,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    a_OnPostCondition: AfterSettingVCNumSteps);
+                    postConditionHandler: AfterSettingVCNumSteps);
 
 
                 // The raw value is an index from 0 to 5, displayed one higher as the step size in
@@ -639,7 +639,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    a_OnPostCondition: AfterSettingExternalVC);
+                    postConditionHandler: AfterSettingExternalVC);
 
 
                 paramData = new TLib_ParameterData
@@ -768,7 +768,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 };
 
                 AddParameterSettings(paramData, retParameters,
-                    a_OnChanging: SetActiveVCPosition);
+                    notifyHandler: SetActiveVCPosition);
 
                 return retParameters;
             }

@@ -42,19 +42,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 {
                     rw_Name = TParamName.ManufacturerId.ToString(),
                     rw_DisplayName = Resources.rsManufacturerID,
-                    m_TestValues = new List<ushort> { 14 },
+                    m_TestValues = { 14 },
                     rw_Min = 0,
                     rw_Max = 0xFFF,
                     rw_Units = "",
                     rw_Index = 3,    // Field Manufacturer ID
-                    m_ShipValues = new List<ushort> { 14 },
+                    m_ShipValues = { 14 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.ManufacturerID
                 };
                 // Manufacturer ID has no notify handler, only the post-condition
                 // AfterSettingManf_ID. Its range 0 to 0xFFF is 12 bits, and test and ship value 14
                 // lie inside it.
-                AddParameterSettings(data, list, a_OnChanging: null, a_OnGet: null, a_OnPreCondition: null, a_OnPostCondition: AfterSettingManf_ID);
+                AddParameterSettings(data, list, OnNotifyHandler: null, OnGetHandler: null, OnPreConditionHandler: null, OnPostConditionHandler: AfterSettingManf_ID);
                 data.rw_IsReferenceParameter = true;
                 // The entry just added to list is also registered in m_ParametersConfig, fetched
                 // back by rw_Name. AddParameterSettings must therefore have stored it in list
@@ -65,12 +65,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 {
                     rw_Name = TParamName.PlatformID.ToString(),
                     rw_DisplayName = Resources.rsCircuitID,
-                    m_TestValues = new List<ushort> { 21 },   // Audion4
+                    m_TestValues = { 21 },   // Audion4
                     rw_Min = 0,
                     rw_Max = 0,
                     rw_Units = "",
                     rw_Index = 4,    // Circuit Platform ID (read only)
-                    m_ShipValues = new List<ushort> { 21 },   // Audion4
+                    m_ShipValues = { 21 },   // Audion4
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.R____,
                     rw_Value = (ushort)m_ParamCustom_Struct.Platform_ID
@@ -85,8 +85,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = (ushort)(m_InstrumentStyleTitles.Count - 1),
                     rw_Units = "",
                     rw_Index = 8,    // Style
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_DisplayValues = m_InstrumentStyleTitles,
@@ -94,7 +94,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // Assigned after the initializer because GetCustomFieldStyleID takes the finished
                 // data object together with the product style info.
                 data.rw_Value = GetCustomFieldStyleID(data, a_ProductStyleInfo);
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetCustomFieldStyleID));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetCustomFieldStyleID));
 
                 data = new TLib_ParameterData()
                 {
@@ -106,8 +106,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Index = 9,    // Volume Range Control
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.R____,
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_Value = GetVCRangeinDb((short)GetVCRange(m_ParamConfig_Struct.VC_AnalogRange))
                 };
                 AddParameterSettings(data, list);
@@ -120,15 +120,15 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 18,
                     rw_Units = "",
                     rw_Index = 10,    // Product style
-                    m_TestValues = new List<ushort> { m_Default_ProductStyleID },
-                    m_ShipValues = new List<ushort> { m_Default_ProductStyleID },
+                    m_TestValues = { m_Default_ProductStyleID },
+                    m_ShipValues = { m_Default_ProductStyleID },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = m_ProductStyleID,
                 };
                 // The product style has its own handler, SetProdAndStyleID. Its test and ship
                 // values come from m_Default_ProductStyleID rather than a literal.
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetProdAndStyleID));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetProdAndStyleID));
 
                 data = new TLib_ParameterData()
                 {
@@ -147,33 +147,33 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // the same {0, 1, 3} index list. This keeps them in one numbering, so they are
                 // filled in after the initializer.
                 ushort i = GetParameterValue((ushort)m_Default_TubingType, data.rw_DisplayValuesIndex);
-                data.m_TestValues = new List<ushort> { i };
-                data.m_ShipValues = new List<ushort> { i };
+                data.m_TestValues.Add(i);
+                data.m_ShipValues.Add(i);
                 data.rw_DisplayValues = _TubingTypesLst;
                 // Tubing type is the only setting in this list that sets
                 // rw_UpdatePrescriptionCurves.
                 data.rw_UpdatePrescriptionCurves = true;
                 data.rw_Value = GetParameterValue((ushort)m_TubingType, data.rw_DisplayValuesIndex);
                 // Besides the notify handler, AfterSettingTubingType runs as the post-condition.
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetTubingType), a_OnPostCondition: AfterSettingTubingType);
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetTubingType), OnPostConditionHandler: AfterSettingTubingType);
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.BrandID.ToString(),
                     rw_DisplayName = Resources.rsBrandID,
-                    m_TestValues = new List<ushort> { m_Default_BrandID },   // Brand ID 
+                    m_TestValues = { m_Default_BrandID },   // Brand ID 
                     rw_Min = 0,
                     rw_Max = 126,
                     rw_Units = "",
                     rw_Index = 12,    // Brand ID 
-                    m_ShipValues = new List<ushort> { m_Default_BrandID },   // Brand ID 
+                    m_ShipValues = { m_Default_BrandID },   // Brand ID 
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = m_BrandID
                 };
                 // Brand ID is limited to 0 to 126. Test and ship use m_Default_BrandID, and the
                 // current value comes from m_BrandID.
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetBrandID));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetBrandID));
 
                 data = new TLib_ParameterData()
                 {
@@ -186,74 +186,74 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = (ushort)(m_HasBuiltInDirectionalMic ? 1 : 0),
-                    m_TestValues = new List<ushort> { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) },
-                    m_ShipValues = new List<ushort> { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) }
+                    m_TestValues = { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) },
+                    m_ShipValues = { (ushort)(m_Default_BuiltinDirectionalMic ? 1 : 0) }
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetDirectionalMic));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetDirectionalMic));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.HasBuiltInExternalVC.ToString(),
                     rw_DisplayName = Resources.rsHasBuiltInExternalVolumeControlAbbrev,
-                    m_TestValues = new List<ushort> { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) },
+                    m_TestValues = { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) },
                     rw_Min = 0,
                     rw_Max = 1,
                     rw_Units = "",
                     rw_Index = 14,    // Has External VC
-                    m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) },
+                    m_ShipValues = { (ushort)(m_Default_HasBuiltInExternalVC ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = (ushort)(m_HasBuiltInExternalVC ? 1 : 0),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasExternalVC));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetHasExternalVC));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.HasBuiltInDigitalVC.ToString(),
                     rw_DisplayName = Resources.rsHasBuiltInDigitalVolumeControlAbbrev,
-                    m_TestValues = new List<ushort> { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) },
+                    m_TestValues = { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) },
                     rw_Min = 0,
                     rw_Max = 1,
                     rw_Units = "",
                     rw_Index = 15,    // Has Digital VC
-                    m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) },
+                    m_ShipValues = { (ushort)(m_Default_HasBuiltInDigitalVC ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = (ushort)(m_HasBuiltInDigitalVC ? 1 : 0),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasDigitalVC));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetHasDigitalVC));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.HasBuiltInTelecoil.ToString(),
                     rw_DisplayName = Resources.rsHasBuiltInTelecoil,
-                    m_TestValues = new List<ushort> { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) },
+                    m_TestValues = { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) },
                     rw_Min = 0,
                     rw_Max = 1,
                     rw_Units = "",
                     rw_Index = 16,    // Has TCoil
-                    m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) },
+                    m_ShipValues = { (ushort)(m_Default_HasBuiltInTelecoil ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = (ushort)(m_HasBuiltInTelecoil ? 1 : 0),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasTCoil));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetHasTCoil));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.HasBuiltInAutoTelecoil.ToString(),
                     rw_DisplayName = Resources.rsHasBuiltInAutoTelecoil,
-                    m_TestValues = new List<ushort> { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) },
+                    m_TestValues = { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) },
                     rw_Min = 0,
                     rw_Max = 1,
                     rw_Units = "",
                     rw_Index = 17,    // Has auto TCoil
-                    m_ShipValues = new List<ushort> { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) },
+                    m_ShipValues = { (ushort)(m_Default_HasBuiltInAutoTelecoil ? 1 : 0) },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_Value = GetHasBuiltInAutoTelecoil(),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetHasAutoTCoil));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetHasAutoTCoil));
 
                 data = new TLib_ParameterData()
                 {
@@ -263,42 +263,42 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 2,
                     rw_Units = "",
                     rw_Index = 18,    // Memory access type
-                    m_TestValues = new List<ushort> { (ushort)m_Default_MemoryAccessType },
-                    m_ShipValues = new List<ushort> { (ushort)m_Default_MemoryAccessType },
+                    m_TestValues = { (ushort)m_Default_MemoryAccessType },
+                    m_ShipValues = { (ushort)m_Default_MemoryAccessType },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_DisplayValues = new List<string>() { Resources.rsNone, Resources.rsPushButton, Resources.rsToggleSwitch },
                     rw_Value = GetMemoryAccessType(),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetMemoryAccessType));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetMemoryAccessType));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.TubingLength.ToString(),
                     rw_DisplayName = String.Format("{0} ({1})", Resources.rsTubingSize, Resources.rsLength),
-                    m_TestValues = new List<ushort> { m_Default_TubingLength },
+                    m_TestValues = { m_Default_TubingLength },
                     rw_Min = 0,
                     rw_Max = 2,
                     rw_Units = "",
                     rw_Index = 19,    // Tubing Size (length)
-                    m_ShipValues = new List<ushort> { m_Default_TubingLength },
+                    m_ShipValues = { m_Default_TubingLength },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_DisplayValues = _TubingSizeLst,
                     rw_Value = m_TubingLength,
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetTubingLength));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetTubingLength));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.DomeSize.ToString(),
                     rw_DisplayName = Resources.rsDomeSize,
-                    m_TestValues = new List<ushort> { m_Default_DomeSize },
+                    m_TestValues = { m_Default_DomeSize },
                     rw_Min = 0,
                     rw_Max = 4,
                     rw_Units = "",
                     rw_Index = 20,    // Dome Size
-                    m_ShipValues = new List<ushort> { m_Default_DomeSize },
+                    m_ShipValues = { m_Default_DomeSize },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_DisplayValues = new List<string> { 
@@ -310,18 +310,18 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     },
                     rw_Value = m_DomeSize,
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetDomeSize));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetDomeSize));
 
                 data = new TLib_ParameterData()
                 {
                     rw_Name = TParamName.VentSize.ToString(),
                     rw_DisplayName = Resources.rsVentSize,
-                    m_TestValues = new List<ushort> { m_Default_VentSize },
+                    m_TestValues = { m_Default_VentSize },
                     rw_Min = 0,
                     rw_Max = 12,
                     rw_Units = "",
                     rw_Index = 21,    // Vent Size
-                    m_ShipValues = new List<ushort> { m_Default_VentSize },
+                    m_ShipValues = { m_Default_VentSize },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                     rw_DisplayValues = new List<string>() { 
@@ -341,7 +341,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     },
                     rw_Value = m_VentSize,
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetVentSize));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetVentSize));
 
 
                 // The four environment memories share one layout. They differ only in name, device
@@ -354,8 +354,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
                     rw_Units = "",
                     rw_Index = 22,    // Autfit environment mem 1
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                 };
@@ -364,7 +364,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 // memory number and this entry's ship value are passed in. The ship value is read
                 // after the initializer has filled m_ShipValues.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 1, data.m_ShipValues[0]);
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem1));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem1));
 
                 data = new TLib_ParameterData()
                 {
@@ -374,14 +374,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
                     rw_Units = "",
                     rw_Index = 23,    // Autfit environment mem 2
-                    m_TestValues = new List<ushort> { 3 },
-                    m_ShipValues = new List<ushort> { 3 },
+                    m_TestValues = { 3 },
+                    m_ShipValues = { 3 },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                 };
                 // Same decode as memory 1, with memory number 2 and ship default 3.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 2, data.m_ShipValues[0]);
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem2));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem2));
 
                 data = new TLib_ParameterData()
                 {
@@ -391,14 +391,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
                     rw_Units = "",
                     rw_Index = 24,    // Autfit environment mem 3
-                    m_TestValues = new List<ushort> { 4 },
-                    m_ShipValues = new List<ushort> { 4 },
+                    m_TestValues = { 4 },
+                    m_ShipValues = { 4 },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                 };
                 // Same decode as memory 1, with memory number 3 and ship default 4.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 3, data.m_ShipValues[0]);
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem3));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem3));
 
                 data = new TLib_ParameterData()
                 {
@@ -408,14 +408,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = (ushort)Enum.GetValues(typeof(TAutofitEnvironment)).Cast<TAutofitEnvironment>().Max(),
                     rw_Units = "",
                     rw_Index = 25,    // Autfit environment mem 4
-                    m_TestValues = new List<ushort> { 5 },
-                    m_ShipValues = new List<ushort> { 5 },
+                    m_TestValues = { 5 },
+                    m_ShipValues = { 5 },
                     rw_ParameterType = TParamType.System,
                     rw_Permission = TParamPermissions.RW___,
                 };
                 // Same decode as memory 1, with memory number 4 and ship default 5.
                 data.rw_Value = GetFieldAutofitSettings(m_ParamCustom_Struct.MANF_reserve[0], m_ParamCustom_Struct.MANF_reserve[2], 4, data.m_ShipValues[0]);
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem4));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetCustomFieldEnvironmentMem4));
 
                 data = new TLib_ParameterData()
                 {
@@ -425,13 +425,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 1,
                     rw_Units = "",
                     rw_Index = 26,    // Memory button
-                    m_TestValues = new List<ushort> { 1 },
-                    m_ShipValues = new List<ushort> { 1 },
+                    m_TestValues = { 1 },
+                    m_ShipValues = { 1 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)(m_MaxMemories > 1 ? 1 : 0),
                     rw_DisplayValues = m_Boollst,
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetMemoryButton));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetMemoryButton));
 
                 // The allowed range is 1 to 5 memories, and 0 is not accepted. The entry is linked
                 // to the client.
@@ -444,14 +444,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Units = "",
                     rw_Index = 27,    // Maximum memories
                     rw_LinkingType = TParamLinkType.Client,
-                    m_TestValues = new List<ushort> { 4 },
-                    m_ShipValues = new List<ushort> { 4 },
+                    m_TestValues = { 4 },
+                    m_ShipValues = { 4 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = m_MaxMemories,
                 };
                 // Both a notify handler and a get handler are attached, so reading the value goes
                 // through GetMaxMemoryCustomParam as well.
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetMaxMemoryCustomParam), a_OnGet: new TParameter.OnGetHandler(GetMaxMemoryCustomParam));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetMaxMemoryCustomParam), OnGetHandler: new TParameter.OnGetHandler(GetMaxMemoryCustomParam));
 
                 data = new TLib_ParameterData()
                 {
@@ -462,12 +462,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Units = "",
                     rw_Index = 28,
                     rw_ParameterType = TParamType.System,
-                    m_TestValues = new List<ushort> { 2 },
-                    m_ShipValues = new List<ushort> { 2 },
+                    m_TestValues = { 2 },
+                    m_ShipValues = { 2 },
                     rw_Value = (ushort)m_PrescriptionType,
                     rw_DisplayValues = _PrescriptionTypesLst,
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetPrescriptionType));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetPrescriptionType));
 
                 // VC_Mode is taken from the config list as a clone. The reference flag is set on
                 // the copy before it is added here.
@@ -491,14 +491,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 2,
                     rw_Units = "",
                     rw_Index = 24,    // Autfit Trimmer 1
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_DisplayValues = m_TrimmerDescrLst,
                     rw_Value = GetTrimmerType(1),
                 };
                 // SetTrimmerType is shared by trimmer 1 and trimmer 2.
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetTrimmerType));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetTrimmerType));
 
                 data = new TLib_ParameterData()
                 {
@@ -508,13 +508,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 2,
                     rw_Units = "",
                     rw_Index = 25,    // Autfit Trimmer 2
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_DisplayValues = m_TrimmerDescrLst,
                     rw_Value = GetTrimmerType(2),
                 };
-                AddParameterSettings(data, list, a_OnChanging: new TParameter.OnNotifyHandler(SetTrimmerType));
+                AddParameterSettings(data, list, OnNotifyHandler: new TParameter.OnNotifyHandler(SetTrimmerType));
 
                 // Manufacturer Reserve 1 to 10 expose MANF_reserve[0] to [9] as raw 16-bit words,
                 // device indexes 32 to 41, with no handlers. Words 1 and 3 are the same ones the
@@ -527,8 +527,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 32,    // Manufacturer Reserve 1
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[0],
                 };
@@ -542,8 +542,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 33,    // Manufacturer Reserve 2
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[1],
                 };
@@ -557,8 +557,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 34,    // Manufacturer Reserve 3
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[2],
                 };
@@ -572,8 +572,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 35,    // Manufacturer Reserve 4
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[3],
                 };
@@ -587,8 +587,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 36,    // Manufacturer Reserve 5
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[4],
                 };
@@ -602,8 +602,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 37,    // Manufacturer Reserve 6
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[5],
                 };
@@ -617,8 +617,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 38,    // Manufacturer Reserve 7
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[6],
                 };
@@ -632,8 +632,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 39,    // Manufacturer Reserve 8
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[7],
                 };
@@ -647,8 +647,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 40,    // Manufacturer Reserve 9
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[8],
                 };
@@ -662,8 +662,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                     rw_Max = 0xFFFF,
                     rw_Units = "",
                     rw_Index = 41,    // Manufacturer Reserve 10
-                    m_TestValues = new List<ushort> { 0 },
-                    m_ShipValues = new List<ushort> { 0 },
+                    m_TestValues = { 0 },
+                    m_ShipValues = { 0 },
                     rw_ParameterType = TParamType.System,
                     rw_Value = (ushort)m_ParamCustom_Struct.MANF_reserve[9],
                 };

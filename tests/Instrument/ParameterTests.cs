@@ -73,10 +73,10 @@ namespace Tests.Instrument
         {
             TLib_ParameterData l_Manufacturing = NewParameter(null, true);
             l_Manufacturing.rw_Permission = TParamPermissions.Manufacturing;
-            l_Manufacturing.m_ShipValues = new List<ushort> { 2 };
-            l_Manufacturing.m_TestValues = new List<ushort> { 1 };
+            l_Manufacturing.rw_ShippingDefaultValue = 2;
+            l_Manufacturing.rw_DefaultValue = 1;
             TLib_ParameterData l_ReadOnly = NewParameter(null, true);
-            l_ReadOnly.m_ShipValues = new List<ushort> { 2 };
+            l_ReadOnly.rw_ShippingDefaultValue = 2;
             TParameterList l_List = new TParameterList { l_Manufacturing, l_ReadOnly };
             TParameter l_Last = null;
             l_List.OnAfterDefault += a_Last => l_Last = a_Last;
