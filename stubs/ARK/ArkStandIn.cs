@@ -1,6 +1,7 @@
 // Stand-in for the ARK COM library (ARK.dll, class 4689781D-6EFD-41BC-950B-E6983890FA5C), the
-// chip vendor's programming library. There is no COM here, so TOnSemiBase.InitArkLibrary creates
-// this managed ArkCore where no COM class is registered for ARK. It implements only the members
+// chip vendor's programming library. There is no COM here: this is its own assembly (ARK.dll),
+// put beside the tests, and TOnSemiBase.InitArkLibrary creates its ArkCore by name where no COM
+// class is registered for ARK. It implements only the members
 // the project calls and holds everything in memory: a library holds one product, whose audio and
 // control parameters take the memories given to it; each ear has one chip, kept for the life of
 // the process, with five audio memories (0..4), the control memory (5) and the scratch memory (-1).

@@ -9,7 +9,6 @@ namespace ARK
 	/// Embedded COM type matched to the component by GUID, so members and DispIds must stay as
 	/// declared.
 	/// </summary>
-	[TypeIdentifier]
 	[Guid("64409629-A36A-11D3-B796-00104B6EFA25")]
 	[ComImport]
 	public interface ITextList : IEnumerable

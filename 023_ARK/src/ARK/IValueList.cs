@@ -9,7 +9,6 @@ namespace ARK
 	/// Embedded COM type matched by GUID; member order and DispIds must match the component's
 	/// interface.
 	/// </summary>
-	[TypeIdentifier]
 	[Guid("197F8739-2329-4004-B80E-55435CED9095")]
 	[ComImport]
 	public interface IValueList : IEnumerable

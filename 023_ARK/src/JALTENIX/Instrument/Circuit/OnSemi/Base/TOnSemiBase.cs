@@ -168,12 +168,13 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         /// </summary>
         protected void InitArkLibrary()
         {
-            Guid arkClsid = new Guid("4689781D-6EFD-41BC-950B-E6983890FA5C");
-            // Where no COM class is registered for ARK (as off Windows), its managed stand-in (stubs/ARK) is used.
-            if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + arkClsid + "}") == null)
-                m_ARKCore = new ArkCore();
+            // Where COM has no class for ARK, a managed ARK found beside the program serves instead
+            // (the tests put their stand-in there: stubs/ARK).
+            Type arkStandIn = (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\{4689781D-6EFD-41BC-950B-E6983890FA5C}") == null) ? Type.GetType("ARK.ArkCore, ARK") : null;
+            if (arkStandIn != null)
+                m_ARKCore = (Core2)Activator.CreateInstance(arkStandIn);
             else
-                m_ARKCore = (Core2)Activator.CreateInstance(Type.GetTypeFromCLSID(arkClsid));
+                m_ARKCore = (Core2)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("4689781D-6EFD-41BC-950B-E6983890FA5C")));
             Lib_CreateLibraryList(ref m_LibraryInfoList);
         }
 
