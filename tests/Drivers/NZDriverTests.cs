@@ -6,7 +6,8 @@ namespace Tests.Drivers
 {
     /// <summary>
     /// The NZDriver (NearZero) instrument as the fitting uses it: its driver created through the circuit
-    /// registry, over the NZDriver.dll stand-in (the programming box and a blank chip per side).
+    /// registry, over the NZDriver.dll stand-in (the programming box and a blank chip per side). Its
+    /// detect, read, change and save are cases of RegistryDriverTests.
     /// </summary>
     [TestFixture]
     public class NZDriverTests
@@ -25,20 +26,6 @@ namespace Tests.Drivers
             if (m_Instrument != null)
                 m_Instrument.Circuit.CloseProgInterface();
             m_Instrument = null;
-        }
-
-        [Test]
-        public void DetectReadChangeAndSave()
-        {
-            THearingInstrument l_Instrument = DetectedNZDriver(TProgInterfaceSide.Left);
-            Assert.AreEqual("TNZDriver", l_Instrument.Circuit.GetType().Name);
-            Assert.AreEqual(TCircuitID.NearZero, l_Instrument.CircuitID);
-            Assert.AreEqual(2, l_Instrument.Channels);
-
-            l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 20;
-            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
-            Assert.AreEqual(20, l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value);
-            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
         }
 
         /// <summary>

@@ -8,16 +8,21 @@ using NUnit.Framework;
 namespace Tests.Drivers
 {
     /// <summary>
-    /// An instrument as the fitting makes it: its driver created through the circuit registry, then
-    /// the programming interface opened and the chip detected and read.
+    /// An instrument as the fitting makes it (TFittingModule.DetectAndRead): its driver created
+    /// through the circuit registry, then the chip detected (which opens the programming interface)
+    /// and read.
     /// </summary>
     internal static class RegistryInstruments
     {
-        internal static THearingInstrument Detected(TCircuitID aCircuitID, TSide aSide)
+        internal static THearingInstrument Created(TCircuitID aCircuitID, TProgInterfaceType aProgInterfaceType, TSide aSide)
         {
             TSupportedCircuit l_Circuit = new TSupportedCircuitList(TCustomCompany.Welnedor, new ObservableCollection<TAppPermissionType>())[aCircuitID];
-            THearingInstrument l_Instrument = new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, TProgInterfaceType.HiPro, aSide);
-            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.OpenProgInterface());
+            return new THearingInstrument(l_Circuit.FileName, l_Circuit.ClassName, aProgInterfaceType, aSide);
+        }
+
+        internal static THearingInstrument Detected(TCircuitID aCircuitID, TSide aSide)
+        {
+            THearingInstrument l_Instrument = Created(aCircuitID, TProgInterfaceType.HiPro, aSide);
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Detect());
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Read());
             return l_Instrument;
