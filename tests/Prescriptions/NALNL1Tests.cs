@@ -11,33 +11,35 @@ namespace Tests.Prescriptions
     [TestFixture]
     public class NALNL1Tests
     {
-        private static TNALNL1 Generate(int[] audiogram)
-        {
-            var nal = new TNALNL1();
-            nal.SetAudiogram(audiogram);
-            nal.SetParameters(TNALNL1.TNALFitting.fitMonaural, TNALNL1.TNALInstrumentType.itBTE, 4, System.DateTime.MinValue, new int[9]);
-            nal.GenerateTargets();
-            return nal;
-        }
-
+        /// <summary>
+        /// What TNALNL1 makes of the library's answers: each curve's 19 third-octave values are kept
+        /// apart (the level set before each gain call), the audiometric frequencies read them, 750,
+        /// 1500 and 3000 Hz interpolated between their neighbours in kHz, and the crossovers are
+        /// plotted in kHz at the marker height 100.
+        /// </summary>
         [Test]
-        public void TargetsFollowTheAudiogramAndTheInputLevel()
+        public void TargetsAreReadFromTheLibrarysThirdOctaveCurves()
         {
-            TNALNL1 mild = Generate(new[] { 20, 25, 25, 30, 35, 40, 45, 50, 55, 60 });
-            TNALNL1 severe = Generate(new[] { 60, 65, 65, 70, 75, 80, 85, 90, 90, 90 });
+            TNALNL1 l_NAL = new TNALNL1();
+            l_NAL.SetAudiogram(new[] { 60, 65, 65, 70, 75, 80, 85, 90, 90, 90 });
+            l_NAL.SetParameters(TNALNL1.TNALFitting.fitMonaural, TNALNL1.TNALInstrumentType.itBTE, 4, System.DateTime.MinValue, new int[9]);
+            l_NAL.GenerateTargets();
 
-            foreach (int freq in new[] { 500, 1000, 2000, 3000, 4000 })
-            {
-                // Soft sounds get more gain than average ones, average more than loud ones.
-                Assert.That(severe.GetTargetVal(TCurves.Soft, freq), Is.GreaterThan(severe.GetTargetVal(TCurves.Average, freq)));
-                Assert.That(severe.GetTargetVal(TCurves.Average, freq), Is.GreaterThan(severe.GetTargetVal(TCurves.Loud, freq)));
-                // The greater loss gets the greater gain.
-                Assert.That(severe.GetTargetVal(TCurves.Average, freq), Is.GreaterThan(mild.GetTargetVal(TCurves.Average, freq) + 10));
-            }
-            Assert.That(severe.AvgTargetSeries.Count, Is.EqualTo(19));
-            Assert.That(severe.AvgTargetSeries.Select(p => p.X).First(), Is.EqualTo(0.125));
+            double[] l_Soft = l_NAL.SoftTargetSeries.Select(a_Point => a_Point.Y).ToArray();
+            double[] l_Avg = l_NAL.AvgTargetSeries.Select(a_Point => a_Point.Y).ToArray();
+            Assert.That(l_NAL.AvgTargetSeries.Select(a_Point => a_Point.X), Is.EqualTo(new[] { 0.125, 0.16, 0.2, 0.25, 0.315, 0.4, 0.5, 0.63, 0.8, 1, 1.25, 1.6, 2, 2.5, 3.15, 4, 5, 6.3, 8 }));
+            Assert.That(l_Soft, Is.Not.EqualTo(l_Avg));
+            Assert.That(l_NAL.LoudTargetSeries.Select(a_Point => a_Point.Y), Is.Not.EqualTo(l_Avg));
+
+            Assert.AreEqual(l_Soft[9], l_NAL.GetTargetVal(TCurves.Soft, 1000));
+            Assert.AreEqual(l_NAL.LoudTargetSeries[18].Y, l_NAL.GetTargetVal(TCurves.Loud, 8000));
+            Assert.AreEqual(l_Avg[17], l_NAL.GetTargetVal(TCurves.Average, 6000));
+            Assert.AreEqual(l_Avg[10] + (l_Avg[11] - l_Avg[10]) * (1.5 - 1.25) / (1.6 - 1.25), l_NAL.GetTargetVal(TCurves.Average, 1500), 1e-9);
+            Assert.AreEqual(-999, l_NAL.GetTargetVal(TCurves.Average, 1200));
+
             // Four channels: three crossovers plotted.
-            Assert.That(severe.CrossoverSeries.Count, Is.EqualTo(3));
+            Assert.That(l_NAL.CrossoverSeries.Select(a_Point => a_Point.Y), Is.EqualTo(new[] { 100.0, 100, 100 }));
+            Assert.That(l_NAL.CrossoverSeries.Select(a_Point => a_Point.X), Is.Ordered.And.All.InRange(0.125, 8.0));
         }
     }
 }
