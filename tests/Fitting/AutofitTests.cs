@@ -64,37 +64,34 @@ namespace Tests.Fitting
             Assert.That(m_Instrument.Parameters[TParamName.BEQ07_gain].Value, Is.GreaterThan(m_Instrument.Parameters[TParamName.BEQ03_gain].Value));
         }
 
-        [TestCase(TAutofitEnvironment.RestaurantParty, false, 2, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
-        [TestCase(TAutofitEnvironment.TelephoneInductionLoop, true, 1, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
-        [TestCase(TAutofitEnvironment.Loop, true, 0, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 })]
-        [TestCase(TAutofitEnvironment.Music, false, 0, "rsMicrophoneAbbrev", new[] { 7, 7, 7, 7, 7, 7, 7, 7 })]
-        [TestCase(TAutofitEnvironment.HomeOfficeTV, false, 0, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
-        [TestCase(TAutofitEnvironment.TheatreWorshipHall, false, 1, "rsMicrophoneAbbrev", new[] { 0, 0, 0, 1, 4, 5, 7, 8 })]
-        [TestCase(TAutofitEnvironment.IntenseNoise, false, 3, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 })]
-        public void EachEnvironmentSetsInputNoiseReductionAndCompression(TAutofitEnvironment environment, bool hasTelecoil, int noiseReduction, string input, int[] ratios)
+        /// <summary>
+        /// Each environment as the memory's autofit runs it after Normal: its input, noise reduction,
+        /// compression ratios and MPO (every channel), the gain taken off what Normal gave, and the
+        /// equalizer bands it turns off.
+        /// </summary>
+        [TestCase(TAutofitEnvironment.RestaurantParty, false, 2, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 }, "-2", 2, new TParamName[0])]
+        [TestCase(TAutofitEnvironment.TelephoneInductionLoop, true, 1, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 }, "-2", 5,
+                  new[] { TParamName.BEQ01_gain, TParamName.BEQ02_gain, TParamName.BEQ09_gain, TParamName.BEQ10_gain, TParamName.BEQ11_gain, TParamName.BEQ12_gain })]
+        [TestCase(TAutofitEnvironment.Loop, true, 0, "rsTelecoil", new[] { 0, 0, 0, 0, 0, 0, 0, 0 }, "-2", 5, new TParamName[0])]
+        [TestCase(TAutofitEnvironment.Music, false, 0, "rsMicrophoneAbbrev", new[] { 7, 7, 7, 7, 7, 7, 7, 7 }, "-2", 4, new TParamName[0])]
+        [TestCase(TAutofitEnvironment.HomeOfficeTV, false, 0, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 }, "-2", 0, new TParamName[0])]
+        [TestCase(TAutofitEnvironment.TheatreWorshipHall, false, 1, "rsMicrophoneAbbrev", new[] { 0, 0, 0, 1, 4, 5, 7, 8 }, "-2", 0, new TParamName[0])]
+        [TestCase(TAutofitEnvironment.IntenseNoise, false, 3, "rsMicrophoneAbbrev", new[] { 0, 0, 2, 3, 6, 7, 7, 8 }, "-12", 4, new TParamName[0])]
+        public void EachEnvironmentSetsInputNoiseReductionCompressionLimitAndGain(TAutofitEnvironment environment, bool hasTelecoil, int noiseReduction, string input, int[] ratios,
+                                                                                  string mpo, int gainBelowNormal, TParamName[] bandsOff)
         {
-            new TAutofit().Execute(m_Instrument, environment, hasTelecoil);
+            TAutofit l_Autofit = new TAutofit();
+            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.NormalWDRC, false);
+            int l_NormalGain = m_Instrument.Parameters[TParamName.Matrix_gain].Value;
+
+            l_Autofit.Execute(m_Instrument, environment, hasTelecoil);
 
             Assert.AreEqual(noiseReduction, m_Instrument.Parameters[TParamName.Noise_Reduction].Value);
             Assert.AreEqual(Resources.ResourceManager.GetString(input), m_Instrument.Parameters[TParamName.Input_mux].DisplayValue);
             Assert.That(Ratios(), Is.EqualTo(ratios));
-        }
-
-        [Test]
-        public void EnvironmentsShapeTheGainFromNormal()
-        {
-            TAutofit l_Autofit = new TAutofit();
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.NormalWDRC, false);
-            int l_Matrix = m_Instrument.Parameters[TParamName.Matrix_gain].Value;
-
-            // Noise: every MPO 12 dB down. Telephone: no lows and no highs.
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.IntenseNoise, false);
-            Assert.That(m_Instrument.Parameters[TParamName.MPO].ParameterItems.Select(a_Item => a_Item.DisplayValue), Is.All.EqualTo("-12"));
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.TelephoneInductionLoop, true);
-            Assert.That(new[] { TParamName.BEQ01_gain, TParamName.BEQ02_gain, TParamName.BEQ09_gain, TParamName.BEQ12_gain }.Select(a_Band => m_Instrument.Parameters[a_Band].Value), Is.All.EqualTo(0));
-            // Music: less overall gain than Normal gave.
-            l_Autofit.Execute(m_Instrument, TAutofitEnvironment.Music, false);
-            Assert.That(m_Instrument.Parameters[TParamName.Matrix_gain].Value, Is.LessThan(l_Matrix));
+            Assert.That(m_Instrument.Parameters[TParamName.MPO].ParameterItems.Select(a_Item => a_Item.DisplayValue), Is.All.EqualTo(mpo));
+            Assert.AreEqual(l_NormalGain - gainBelowNormal, m_Instrument.Parameters[TParamName.Matrix_gain].Value);
+            Assert.That(bandsOff.Select(a_Band => m_Instrument.Parameters[a_Band].Value), Is.All.EqualTo(0));
         }
     }
 }
