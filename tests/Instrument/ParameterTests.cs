@@ -61,9 +61,12 @@ namespace Tests.Instrument
             bool l_Changed = false;
             l_Param.OnChanged += (sender, e) => l_Changed = true;
 
-            // The refusal is also shown in a message box, which throws where there is no display.
-            try { l_Param.Value = 1; } catch (Exception) { }
+            // The refusal is shown in the connection error message box, which throws where there is
+            // no display.
+            TypeInitializationException l_Shown = Assert.Throws<TypeInitializationException>(() => l_Param.Value = 1);
 
+            StringAssert.Contains("MessageBox.Show", l_Shown.StackTrace);
+            Assert.AreEqual(new List<ushort> { 1 }, m_Sent);
             Assert.AreEqual(0, l_Param.Value);
             Assert.IsFalse(l_Changed);
         }

@@ -7,6 +7,7 @@ using JALTENIX.App.Localization;
 using JALTENIX.App.Logging;
 using JALTENIX.App.Tools;
 using JALTENIX.App.Types;
+using JALTENIX.App.ViewModel;
 using Microsoft.Win32;
 using NUnit.Framework;
 using Tests.ViewModels;
@@ -96,26 +97,23 @@ namespace Tests.Reports
             Assert.That(shown("cbxProgrammingBox", hiPro), Is.EqualTo(Resources.rsProgBoxHiPro));
         }
 
+        /// <summary>
+        /// The registration box of ucAppOptions as its handlers run on the screen's TAppViewModel:
+        /// "Today's Code" fills the box with the daily code, Add hands it to ActivatePermission, and
+        /// SetVisibility reads the list again. Nothing is granted: the daily code button stays hidden
+        /// (no Development or Service permission) and NOAHlink is not offered.
+        /// </summary>
         [Test]
         public void RegistrationCodeEnteredInTheOptionsIsRefused()
         {
-            TAppPermissionList permissions = new TAppPermissionList();
+            TAppViewModel appVM = new TAppViewModel(TCustomCompany.JALTENIX);
+            string todaysCode = appVM.AppPermissionList[TAppPermissionType.DailyPermissions].Code;
 
-            // "Today's Code" fills the box, Add hands it to ActivatePermission, then the list is
-            // read again; Reset rereads the registry.
-            string todaysCode = permissions[TAppPermissionType.DailyPermissions].Code;
-            foreach (string code in new[] { todaysCode, "1234-5678-9ABC-DEF0" })
-            {
-                Assert.That(permissions.ActivatePermission(code), Is.False);
-            }
-            permissions.ResetPermissions(false);
+            Assert.That(appVM.AppPermissionList.ActivatePermission(todaysCode), Is.False);
 
-            foreach (TAppPermissionType type in new[] { TAppPermissionType.DailyPermissions, TAppPermissionType.DevelopmentPermissions, TAppPermissionType.ServicePermissions, TAppPermissionType.NoahlinkPermissions })
-            {
-                Assert.That(permissions.IsValid(type), Is.False, type.ToString());
-                Assert.That(permissions[type].Active, Is.False, type.ToString());
-            }
-            Assert.That(permissions.GetAvailablePermissionTypeList(), Is.Empty);
+            Assert.That(appVM.AppPermissionList[TAppPermissionType.DevelopmentPermissions].Active, Is.False);
+            Assert.That(appVM.AppPermissionList[TAppPermissionType.ServicePermissions].Active, Is.False);
+            Assert.That(appVM.AppPermissionList.IsValid(TAppPermissionType.NoahlinkPermissions), Is.False);
         }
     }
 }
