@@ -409,6 +409,11 @@ namespace JALTENIX.Instrument.Circuit
             TParameter.OnPreConditionHandler OnPreConditionHandler = null, TParameter.OnPostConditionHandler OnPostConditionHandler = null)
         {
             a_ParamData.OnChanging += OnNotifyHandler ?? OnParameterChanging;
+            // The first of the driver's test and shipping values is the parameter's default.
+            if (a_ParamData.m_TestValues.Count > 0)
+                a_ParamData.rw_DefaultValue = a_ParamData.m_TestValues[0];
+            if (a_ParamData.m_ShipValues.Count > 0)
+                a_ParamData.rw_ShippingDefaultValue = a_ParamData.m_ShipValues[0];
             if (OnGetHandler != null)
                 a_ParamData.OnGetMethod += OnGetHandler;
             if (OnPreConditionHandler != null)

@@ -36,8 +36,8 @@ namespace Tests.EzFIT
                 Directory.CreateDirectory(Path.GetDirectoryName(lTarget));
                 File.Copy(lFile, lTarget);
             }
-            // Beside them this assembly, and Mono's WPF stand-ins (on Windows the real ones are installed).
-            foreach (string lFile in new[] { "Tests.dll", "PresentationFramework.dll", "PresentationCore.dll" })
+            // Beside them this assembly, Mono's WPF stand-ins and the ARK stand-in (on Windows the real ones are installed).
+            foreach (string lFile in new[] { "Tests.dll", "PresentationFramework.dll", "PresentationCore.dll", "ARK.dll" })
                 File.Copy(Path.Combine(aTestDirectory, lFile), Path.Combine(lCopy, lFile));
             return StartIn(lCopy, out aDomain);
         }
