@@ -491,7 +491,7 @@ namespace Tests.ViewModels
         /// <summary>
         /// A step of the solutions guide for the simulated product, applied and then undone on
         /// each ear as ucSolutionsGuide does with that ear active (its Left and Right step
-        /// buttons): the guide counts the step for the ear's active memory and moves each of its
+        /// buttons), then on both (its Both buttons): the guide counts the step for the ear's active memory and moves each of its
         /// parameters on that ear's instrument by the step's size (DecrementBy/IncrementBy); undo
         /// moves them back.
         /// </summary>
@@ -531,6 +531,17 @@ namespace Tests.ViewModels
                     l_HI[(int)l_Side].ParametersMemory[l_Param.ParamName].IncrementBy(l_Param.ParamValue);
             }
             Assert.That(l_HI.Select(a_HI => a_HI.GetFreqResponse((ushort)TCurves.Average, 3000, true, true)), Is.EqualTo(l_Before).Within(0.01));
+
+            // The Both buttons (binaural, the ears linked): the step written on the left ear is made on the right one too.
+            m_FittingVM.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
+            Assert.IsTrue(l_Row.Apply());
+            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                l_HI[(int)TSide.Left].ParametersMemory[l_Param.ParamName].DecrementBy(l_Param.ParamValue);
+            Assert.That(l_HI.SelectMany(a_HI => l_Row.ParamToAdjust.Select(a_Param => a_HI.ParametersMemory[a_Param.ParamName].Value)), Is.All.EqualTo(8));
+            Assert.IsTrue(l_Row.Undo());
+            foreach (TSolutionParamToAdjust l_Param in l_Row.ParamToAdjust)
+                l_HI[(int)TSide.Left].ParametersMemory[l_Param.ParamName].IncrementBy(l_Param.ParamValue);
+            Assert.That(l_HI.SelectMany(a_HI => l_Row.ParamToAdjust.Select(a_Param => a_HI.ParametersMemory[a_Param.ParamName].Value)), Is.All.EqualTo(10));
         }
 
         /// <summary>
