@@ -91,7 +91,7 @@ namespace JALTENIX.Fitting.Defaults
          // this is checked before the omni/cardioid rule.
          bool isAtTelecoilMemory = (_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == _Instrument.AutoTelecoilMemory);
 
-         if (this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && isAtTelecoilMemory)
+         if (this.Parameters[TParamName.HasBuiltInTelecoil].Value == 1 && isAtTelecoilMemory)
             SetTelecoilDefaults();
          else if (this.Parameters[TParamName.OmniCardioSwitchable]?.Value == 1)
          {
@@ -102,7 +102,7 @@ namespace JALTENIX.Fitting.Defaults
                this.Parameters[TParamName.AmplificationMode].Value = (ushort)1;
                this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsCardioid);
             }
-            else if ((this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
+            else if ((this.Parameters[TParamName.HasBuiltInTelecoil].Value == 1 && !_Instrument.HasAutoTelecoil) && _Instrument.ActiveMemory == 2)
                SetTelecoilDefaults();
             else
             {
@@ -111,7 +111,7 @@ namespace JALTENIX.Fitting.Defaults
                this.Parameters[TParamName.Input_mux].SetParamValueByDisplay(Resources.rsMicrophoneAbbrev);
             }
          }
-         else if (this.Parameters[TParamName.HasBuiltInTelecoil]?.Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
+         else if (this.Parameters[TParamName.HasBuiltInTelecoil].Value == 1 && (!_Instrument.HasAutoTelecoil && _Instrument.ActiveMemory == 1))
             SetTelecoilDefaults();
          else
          {
