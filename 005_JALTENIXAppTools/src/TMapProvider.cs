@@ -6,7 +6,6 @@ namespace JALTENIX.App.Tools
     public enum TMapProvider
     {
         Google,
-        GoogleMaps = Google,
         OpenStreeMap
     }
 }

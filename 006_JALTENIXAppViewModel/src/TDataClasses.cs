@@ -249,7 +249,7 @@ namespace JALTENIX.App.ViewModel
                     return false;
                 case TActiveInstrumentSide.Right:
                     return true;
-                case TActiveInstrumentSide.Both:
+                case TActiveInstrumentSide.Binaural:
                     // Both maps to false, the same as Left, so a control bound here is only on for
                     // Right alone.
                     return false;

@@ -15,10 +15,7 @@ namespace JALTENIX.Fitting
 		/// <summary>
 		/// Binaural means both instruments are active together, beside the single-sided values.
 		/// </summary>
-		Binaural,
-
-		Both = Binaural,
-		BilateralLinked = Binaural
+		Binaural
 	};
 
 	/// <summary>

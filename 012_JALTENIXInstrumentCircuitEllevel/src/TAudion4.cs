@@ -88,7 +88,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 if (a_ParamType == TParamType.Custom)
                 {
                     // Custom data sends no Load command here and reports success directly.
-                    return TErrorCode.Successful;
+                    return TErrorCode.errNone;
                 }
                 else if ((a_ParamType == TParamType.Memory) || (a_ParamType == (TParamType)(-1)))
                 {
@@ -160,7 +160,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
 
         protected override TErrorCode Lib_GetFreqResponse(ushort a_inputlevel, ref float[] a_FreqResponse)
         {
-            TErrorCode retVal = TErrorCode.Successful;
+            TErrorCode retVal = TErrorCode.errNone;
 
             retVal = (TErrorCode)TCircuit_DLL_Wrapper.Get_FR_array((short)a_inputlevel, ref m_FreqResponse);
             // The clone gives the caller its own array, so later Get_FR_array calls into
@@ -269,7 +269,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         protected override TErrorCode Lib_Initialize()
         {
             TErrorCode retVal = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(1, ref m_ParamConfig_Struct);
-            if (retVal == TErrorCode.Successful)
+            if (retVal == TErrorCode.errNone)
             {
                 // For recipes, setting Platform_ID here makes m_CircuitID below equal Audion4, so
                 // Lib_ValidCircuit passes with no device attached.
@@ -383,7 +383,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
             }
 
 
-            if (CircuitAnsTelegram == JALTENIX.Instrument.Circuit.Ellevel.Base.TErrorCode.Successful)
+            if (CircuitAnsTelegram == JALTENIX.Instrument.Circuit.Ellevel.Base.TErrorCode.errNone)
             {
                 retVal = TCircuitErrors.None;
             }

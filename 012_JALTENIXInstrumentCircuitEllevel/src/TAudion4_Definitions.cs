@@ -836,7 +836,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         protected override TErrorCode Lib_GetSide(ref TRL_Channel a_Channel)
         {
             Int16 a_TmpChan;
-            TErrorCode l_TmpErr = TErrorCode.Success;
+            TErrorCode l_TmpErr = TErrorCode.errNone;
 
             // The current value is passed in because the wrapper takes the channel by ref. On
             // return, the enum is set from whatever the wrapper left there.
@@ -870,13 +870,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         /// </summary>
         protected override TErrorCode Lib_ReloadCalibrationParameters()
         {
-            TErrorCode l_Error = TErrorCode.Success;
+            TErrorCode l_Error = TErrorCode.errNone;
             TCircuit_DLL_Wrapper.TParameters_Config l_NewConfigStruct = new TCircuit_DLL_Wrapper.TParameters_Config();
             // The temporary struct keeps the read from overwriting local fields that are not
             // copied below.
             l_Error = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(TEllevel_ProgInterfaceSide.Left, ref l_NewConfigStruct);
 
-            if (l_Error == TErrorCode.Success)
+            if (l_Error == TErrorCode.errNone)
             {
                 m_ParamConfig_Struct.Dir_Spacing = l_NewConfigStruct.Dir_Spacing;
                 m_ParamConfig_Struct.Mic_Cal = l_NewConfigStruct.Mic_Cal;
@@ -980,12 +980,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 }
                 else
                 {
-                    return TErrorCode.XMLParsingFailed;
+                    return TErrorCode.DeserializationError;
                 }
             }
             catch
             {
-                return TErrorCode.XMLParsingFailed;
+                return TErrorCode.DeserializationError;
             }
         }
 
@@ -1004,12 +1004,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 }
                 else
                 {
-                    return TErrorCode.XMLParsingFailed;
+                    return TErrorCode.DeserializationError;
                 }
             }
             catch
             {
-                return TErrorCode.XMLParsingFailed;
+                return TErrorCode.DeserializationError;
             }
         }
 

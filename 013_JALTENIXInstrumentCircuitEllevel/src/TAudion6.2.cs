@@ -21,7 +21,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         protected override TErrorCode Lib_GetSide(ref TRL_Channel a_Channel)
         {
             Int16 temp_rl_channel;
-            TErrorCode Result = TErrorCode.Success;
+            TErrorCode Result = TErrorCode.errNone;
             // The current value is passed in by reference; if the call fails, a_Channel gets back
             // whatever the library left in it.
             temp_rl_channel = (Int16)a_Channel;
@@ -49,7 +49,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             // fields of m_ParamConfig_Struct keep their cached values and are written back with
             // them.
             Result = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((Int16)1, ref temp_paramConfig);
-            if (Result == TErrorCode.Success)
+            if (Result == TErrorCode.errNone)
             {
                 m_ParamConfig_Struct.Dir_Spacing = temp_paramConfig.Dir_Spacing;
                 m_ParamConfig_Struct.Mic_Cal = temp_paramConfig.Mic_Cal;
@@ -209,7 +209,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             // for custom parameters from failing.
             if (a_ParamType == TParamType.Custom)
             {
-                return TErrorCode.Success;
+                return TErrorCode.errNone;
             }
             if ((a_ParamType == TParamType.Memory) || (a_ParamType == TParamType.Undefined))
             {
@@ -280,7 +280,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
 
         protected override TErrorCode Lib_GetFreqResponse(UInt16 a_inputlevel, ref float[] a_FreqResponse)
         {
-            TErrorCode Result = TErrorCode.Success;
+            TErrorCode Result = TErrorCode.errNone;
             Result = (TErrorCode)TCircuit_DLL_Wrapper.Get_FR_array((Int16)a_inputlevel, ref m_FreqResponse);
             // The array is cloned so callers cannot change the shared m_FreqResponse buffer; the
             // clone is made even when Get_FR_array fails, so the caller then gets the previous
@@ -392,7 +392,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         {
             TErrorCode ResultCode = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((Int16)1, ref m_ParamConfig_Struct);
 
-            if (ResultCode == TErrorCode.Success)						                                //0====>No Errors.
+            if (ResultCode == TErrorCode.errNone)						                                //0====>No Errors.
             {
                 // Over USB the platform ID is forced to Audion6 whatever was detected; over other
                 // interfaces the detected value is kept, so Lib_ValidCircuit can still reject it.
@@ -495,7 +495,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             {
                 ErrorCode = (TErrorCode)TCircuit_DLL_Wrapper.Set_Custom((Int16)1, ref m_ParamCustom_Struct);
             }
-            if (ErrorCode == TErrorCode.Success)						    //0====>No Errors.
+            if (ErrorCode == TErrorCode.errNone)						    //0====>No Errors.
             {
                 Result = TCircuitErrors.None;
             }

@@ -60,7 +60,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
             // Reads are refused on the wireless interface without calling the library, and
             // HI_LIB_NO_COMMS is returned.
             if (m_ProgIntfaceType == TProgInterfaceType.WirelessProgInterface)
-                return TErrorCode.HI_LIB_NO_COMMS;
+                return TErrorCode.errNoInstrument;
             else
                 return (TErrorCode)TCircuit_DLL_Wrapper.Read(ReadType);
         }
@@ -195,7 +195,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         protected override TErrorCode Lib_Initialize()
         {
             TErrorCode result = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(1, ref m_ParamConfig_Struct);
-            if (result == TErrorCode.HI_LIB_OK) //if success
+            if (result == TErrorCode.errNone) //if success
             {
                 if (m_ProgIntfaceType == TProgInterfaceType.DiagInterface)
                 {
@@ -287,7 +287,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = (TParamType.Memory))
         {
             TCircuitErrors Result = TCircuitErrors.Setting;
-            TErrorCode CResult = TErrorCode.HI_LIB_ERROR;
+            TErrorCode CResult = TErrorCode.ERRCODE_Failed;
 
             SetProgInterfaceSide(m_ProgIntfaceSide); // added this to ensure the right DLL function for Fit/Diag
 
@@ -303,7 +303,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                     CResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_config(1, ref m_ParamConfig_Struct);
 
 
-            if (CResult == TErrorCode.HI_LIB_OK)
+            if (CResult == TErrorCode.errNone)
             {
                 Result = TCircuitErrors.None;
             }

@@ -606,7 +606,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 			// Get calibration parameters from the config struct
 			TCircuit_DLL_Wrapper.TParameters_Config paramConfig_Struct = new TCircuit_DLL_Wrapper.TParameters_Config();
 			eRetErr = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((short)1, ref paramConfig_Struct);
-			if (eRetErr == TErrorCode.ERRCODE_Success)
+			if (eRetErr == TErrorCode.errNone)
 				{
 				m_ParamConfig_Struct.Dir_Spacing = paramConfig_Struct.Dir_Spacing;
 				m_ParamConfig_Struct.Mic_Cal = paramConfig_Struct.Mic_Cal;

@@ -85,19 +85,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         IDLE_MODE_NASA = 1007,
         DeviceNACK = 1004,
         DeserializationError = 1005,
-        ERRCODE_Failed = -1,
-        ERRCODE_Success = errNone,
-        Success = errNone,
-        Successful = errNone,
-        OK = errNone,
-        No_Error = errNone,
-        NoError = errNone,
-        errNoError = errNone,
-        AHIDLL_NoError = errNone,
-        HI_LIB_OK = errNone,
-        HI_LIB_ERROR = ERRCODE_Failed,
-        HI_LIB_NO_COMMS = errNoInstrument,
-        XMLParsingFailed = DeserializationError
+        ERRCODE_Failed = -1
     }
 
     /// <summary>

@@ -147,7 +147,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
             TCircuit_DLL_Wrapper.TParameters_Config calibrationParameters = new TCircuit_DLL_Wrapper.TParameters_Config();
             errorCode = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((UInt16)1, ref calibrationParameters);
 
-            if (errorCode == TErrorCode.No_Error)
+            if (errorCode == TErrorCode.errNone)
             {
                 m_ParamConfig_Struct.Dir_Spacing = calibrationParameters.Dir_Spacing;
                 m_ParamConfig_Struct.Mic_Cal = calibrationParameters.Mic_Cal;
@@ -339,7 +339,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ReadType = -1;
             
             if (m_ProgIntfaceType == TProgInterfaceType.Noah3) //Noah 3 doesn't perform reads
-                return TErrorCode.No_Error;
+                return TErrorCode.errNone;
 
             return (TErrorCode)TCircuit_DLL_Wrapper.Read(ReadType);
         }
@@ -489,7 +489,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         protected override TErrorCode Lib_Initialize()
         {
             TErrorCode err = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((UInt16)1, ref m_ParamConfig_Struct);            
-            if (err == TErrorCode.No_Error)
+            if (err == TErrorCode.errNone)
             {
                 // Noah3 gets the library's own platform ID. m_CircuitID then becomes ClariDNZ3 and
                 // Lib_ValidCircuit passes without a detection.
@@ -590,7 +590,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 tmp_err = (TErrorCode)TCircuit_DLL_Wrapper.Set_config((UInt16)1, ref m_ParamConfig_Struct);
             }
 
-            if (tmp_err == TErrorCode.No_Error)
+            if (tmp_err == TErrorCode.errNone)
             {
                 ret = TCircuitErrors.None;
             }

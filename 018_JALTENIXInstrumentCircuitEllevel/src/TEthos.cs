@@ -39,7 +39,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             // The percentage value is converted to a device position before sending; audio is
             // turned back on for the active memory only after the write succeeds.
             ret = (TErrorCode)TCircuit_DLL_Wrapper.SetVC_Start((Int16)GetDigitalVCStartPos(Param_Data.Value));
-            if (ret == TErrorCode.AHIDLL_NoError)
+            if (ret == TErrorCode.errNone)
             {
 
                 ret = (TErrorCode)TCircuit_DLL_Wrapper.Audio_on((Int16)m_ActiveMemory);
@@ -47,7 +47,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             }
 
             // Any error from either call makes the whole set fail.
-            return ret == TErrorCode.AHIDLL_NoError ? true : false;
+            return ret == TErrorCode.errNone ? true : false;
         }
 
         private UInt16 GetVCStart()
@@ -56,7 +56,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
 
             TErrorCode ret = (TErrorCode)TCircuit_DLL_Wrapper.GetVC_Start(ref vcStartPos);
 
-            if (ret == TErrorCode.AHIDLL_NoError)
+            if (ret == TErrorCode.errNone)
             {
                 // The raw device position is converted back into a percentage index, the inverse
                 // of the conversion used when setting.

@@ -177,7 +177,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             // are taken from the device. All other cached config fields keep their current values.
             _ERROR_CODE = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((short)TChannel.MainCh, ref _ParamConfigTemp);
 
-            if (_ERROR_CODE == TErrorCode.NoError)
+            if (_ERROR_CODE == TErrorCode.errNone)
             {
                 //Tranfer calibration parameters
                 m_ParamConfig_Struct.Dir_Spacing = _ParamConfigTemp.Dir_Spacing;
@@ -344,7 +344,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             // On the acoustic interface nothing is read from the device and NoError is returned.
             if (m_ProgIntfaceType == TProgInterfaceType.Acoustic)
             {
-                return TErrorCode.NoError;
+                return TErrorCode.errNone;
             }
             else
             {
@@ -489,7 +489,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             // All circuit fields below are set only when this config read succeeds. On failure,
             // the error is returned and the previous values stay.
             TErrorCode _errorCode = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((short)TChannel.MainCh, ref m_ParamConfig_Struct);
-            if (_errorCode == TErrorCode.NoError)
+            if (_errorCode == TErrorCode.errNone)
             {
                 //DetectedDataStruct doesn't have detect data with this interface type
                 if (m_ProgIntfaceType == TProgInterfaceType.Acoustic)                    
@@ -588,7 +588,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _errRealTime = TErrorCode.DeserialParamFail;
             }
 
-            if (_errRealTime == TErrorCode.NoError)
+            if (_errRealTime == TErrorCode.errNone)
             {
                 _Err = TCircuitErrors.None;
             }

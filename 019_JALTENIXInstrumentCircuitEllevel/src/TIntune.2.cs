@@ -83,7 +83,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
             // straight away.
             if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
             {
-                return TErrorCode.errNoError;
+                return TErrorCode.errNone;
             }
 
             return (TErrorCode)TCircuit_DLL_Wrapper.Read(ReadType);
@@ -239,7 +239,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
 
             #region Define details based on Circuit
 
-            if (Result == TErrorCode.errNoError)
+            if (Result == TErrorCode.errNone)
             {
                 if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
                 {
@@ -351,7 +351,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 ErrorCode = (TErrorCode)TCircuit_DLL_Wrapper.Set_config((int)Param_ReadType.read, ref m_ParamConfig_Struct);
             }
 
-            if (ErrorCode == TErrorCode.errNoError)
+            if (ErrorCode == TErrorCode.errNone)
             {
                 Result = TCircuitErrors.None;
             }

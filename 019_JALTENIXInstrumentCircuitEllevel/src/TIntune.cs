@@ -557,7 +557,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
     {
       // This circuit has no separate EEPROM read here, so it reports success without touching the
       // device.
-      return TErrorCode.NoError;
+      return TErrorCode.errNone;
     }
 
     protected override TErrorCode Lib_ReloadCalibrationParameters()
@@ -567,7 +567,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
       // Config is always read from and written to MemoryI.
       Result = (TErrorCode)TCircuit_DLL_Wrapper.Get_config((UInt16)TMem.MemoryI, ref CalibrationData);
       // If the read fails the held config is left unchanged and nothing is written.
-      if (Result == TErrorCode.NoError)
+      if (Result == TErrorCode.errNone)
       {
         // Only the three calibration fields are replaced. All other fields of the held config are
         // kept and written back with them.

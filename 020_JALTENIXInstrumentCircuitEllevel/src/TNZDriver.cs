@@ -712,7 +712,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         protected override TErrorCode Lib_GetEEPROMData()
         {
             // Nothing is read; success is reported so callers proceed.
-            return TErrorCode.Success;
+            return TErrorCode.errNone;
         }
 
 
@@ -722,7 +722,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         protected override TErrorCode Lib_ReloadCalibrationParameters()
         {
             // Nothing is reloaded; success is reported so callers proceed.
-            return TErrorCode.Success;
+            return TErrorCode.errNone;
         }
 
         /// <summary>
@@ -925,7 +925,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
             // A missing EEPROM chip is only a warning from the library and is reported as success.
             if (Result == TErrorCode.WarnNoEEChip)
-                Result = TErrorCode.Success;
+                Result = TErrorCode.errNone;
 
             return (Result);
         }
@@ -944,7 +944,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
             // Over USB nothing is read, so the cached structs keep their earlier contents.
             if (m_ProgIntfaceType == TProgInterfaceType.USB)
-                return (TErrorCode.Success); // This is to disregard a read only
+                return (TErrorCode.errNone); // This is to disregard a read only
             else
                 return ((TErrorCode)TCircuit_DLL_Wrapper.Read(ReadType));
         }
@@ -1134,7 +1134,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             // On failure the driver keeps its previous values and the error is returned.
             TErrorCode Status = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(1, ref m_ParamConfig_Struct);
 
-            if (Status == TErrorCode.Success)
+            if (Status == TErrorCode.errNone)
             {
                 if (m_ProgIntfaceType == TProgInterfaceType.USB)
                     m_Detect_Data_Struct.Platform_ID = (short)TCircuit_DLL_Wrapper.TCircuitPlatform.INTUITION2CU;
@@ -1226,7 +1226,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 WriteResult = ((TErrorCode)TCircuit_DLL_Wrapper.Set_config(1, ref m_ParamConfig_Struct));
             }
 
-            if (WriteResult == TErrorCode.Success)
+            if (WriteResult == TErrorCode.errNone)
                 Status = TCircuitErrors.None;
             Status = SaveToRAM(a_ParamType);
 

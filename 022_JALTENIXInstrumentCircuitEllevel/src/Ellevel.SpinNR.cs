@@ -17,7 +17,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             if (ReadType != TCircuit_DLL_Wrapper.READ_FROM_FLASH)
                               ReadType = TConstants.READ_FROM_RAM;
             if (m_ProgIntfaceType == TProgInterfaceType.Simulation)
-                       return TErrorCode.OK;
+                       return TErrorCode.errNone;
             else            
             return (TErrorCode)(TCircuit_DLL_Wrapper.Read(ReadType));
         }
@@ -161,7 +161,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             // Config is fetched first; every field below is set only when that fetch returns OK,
             // and the error code is passed back unchanged otherwise.
             errorCode = (TErrorCode)TCircuit_DLL_Wrapper.Get_config(TCircuit_DLL_Wrapper.COPY_2_SCRATCH, ref m_ParamConfig_Struct);
-            if (errorCode == TErrorCode.OK)
+            if (errorCode == TErrorCode.errNone)
             {
                 // In simulation the platform ID is forced to 16 instead of setting the
                 // detected product ID, so the circuit ID taken from it below comes from that
@@ -241,7 +241,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             {
                 libResult = (TErrorCode)TCircuit_DLL_Wrapper.Set_config(TCircuit_DLL_Wrapper.COMBINE_PARAMS_2_SCRATCH, ref m_ParamConfig_Struct);
             }
-            if (libResult == TErrorCode.OK)
+            if (libResult == TErrorCode.errNone)
                 Return = TCircuitErrors.None;
 
             // This overwrites the result from the library step, so the returned code reflects only

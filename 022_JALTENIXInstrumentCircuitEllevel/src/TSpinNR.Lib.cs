@@ -86,19 +86,19 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
     /// <returns> NoError. </returns>
     protected override TErrorCode Lib_GetEEPROMData()
     {
-      return TErrorCode.NoError;
+      return TErrorCode.errNone;
     }
 
     protected override TErrorCode Lib_ReloadCalibrationParameters()
     {
-      TErrorCode Error = TErrorCode.NoError;
+      TErrorCode Error = TErrorCode.errNone;
       TCircuit_DLL_Wrapper.TParameters_Memory Temp_Mem_Struct = new TCircuit_DLL_Wrapper.TParameters_Memory();
 
       // We need to preserve the Cal_Input field which is stored in RAM in the circuit and thus is no
       // longer valid DO this as we are currently inside of the cal function
       Error = ( TErrorCode )TCircuit_DLL_Wrapper.Get_params( ( ushort )TCacheOption.FromCircuit, ref Temp_Mem_Struct );
 
-      if ( Error == TErrorCode.NoError )
+      if ( Error == TErrorCode.errNone )
       {
         m_ParamMemory_Struct.Mic_Cal = Temp_Mem_Struct.Mic_Cal;
         m_ParamMemory_Struct.Cal_Input = Temp_Mem_Struct.Cal_Input;

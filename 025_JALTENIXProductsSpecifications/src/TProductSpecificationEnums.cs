@@ -117,8 +117,7 @@ namespace JALTENIX.Products.Specifications
     {
         Unavailable,        // Product does not have the option at all
         Optional,           // Product has the option, but it is optional
-        Standard,           // Product always has the option
-        NotAvailable = Unavailable
+        Standard            // Product always has the option
     }
 
     /// <summary>

@@ -20,12 +20,7 @@ namespace JALTENIX.Patient.PatientInfo
         Add,
         Edit,
         View,
-        Delete,
-        // The names the ezFIT screens use.
-        opInsertRecord = Add,
-        opDataChanged = Edit,
-        otOldAndModified = Edit,
-        opNone = View
+        Delete
     }
 
     public enum TProductOrigin

@@ -350,7 +350,7 @@ namespace ezFIT.Fitting
         private void tabQuickAdjustments_Loaded(object sender, RoutedEventArgs e)
         {
             if (AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both)
-                AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+                AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
         }
         /// <summary>
         /// Each handler is removed before it is added, so repeated Connect or Simulate calls leave
@@ -1335,7 +1335,7 @@ namespace ezFIT.Fitting
         /// </summary>
         private void SetFormControlsVisibility()
         {
-            bool validActiveInstrument = AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Both;
+            bool validActiveInstrument = AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural;
             if (validActiveInstrument)
                 imgInstrumentLink.Visibility = System.Windows.Visibility.Visible;
             else
@@ -1628,7 +1628,7 @@ namespace ezFIT.Fitting
                     AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Right;
                     break;
                 default:
-                    AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+                    AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
                     break;
             }
         }
@@ -1688,7 +1688,7 @@ namespace ezFIT.Fitting
                         tcMemorySelectionLeft.SelectedIndex = iSelectedTabIndex;
                         tcMemorySelectionRight.SelectedIndex = iSelectedTabIndex;
                         DrawInstrumentLinksGrid(iSelectedTabIndex);
-                        AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+                        AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
                         break;
                     // Declining leaves both tabs and ActiveInstrumentSide unchanged.
                     case MessageBoxResult.No:
@@ -1700,7 +1700,7 @@ namespace ezFIT.Fitting
             {                
                 TAppLog.LogMessage("ucFitting.LinkInstruments", "Memories are synchronized.", TAppLog.LOG_FILENAME);
                 DrawInstrumentLinksGrid(iSelectedTabIndex);
-                AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+                AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
             }
             TAppLog.LogMessage("ucFitting.LinkInstruments", "End.", TAppLog.LOG_FILENAME);
         }
@@ -1724,13 +1724,13 @@ namespace ezFIT.Fitting
         private void btnSelectLeftFitting_Unchecked(object sender, RoutedEventArgs e)
         {
             TAppLog.LogMessage("ucFitting.btnSelectLeftFitting_Unchecked", "Start.", TAppLog.LOG_FILENAME);
-            AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+            AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
             TAppLog.LogMessage("ucFitting.btnSelectLeftFitting_Unchecked", "End.", TAppLog.LOG_FILENAME);
         }
         private void btnSelectRightFitting_Unchecked(object sender, RoutedEventArgs e)
         {
             TAppLog.LogMessage("ucFitting.btnSelectRightFitting_Unchecked", "Start.", TAppLog.LOG_FILENAME);
-            AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Both;
+            AppVM.FittingViewModel.Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Binaural;
             TAppLog.LogMessage("ucFitting.btnSelectRightFitting_Unchecked", "End.", TAppLog.LOG_FILENAME);
         }
         private void btnSelectFittingSide_Click(object sender, RoutedEventArgs e)
@@ -1883,7 +1883,7 @@ namespace ezFIT.Fitting
         }
         private void UpdateUIBinauralLink(int aMem)
         {
-            if (AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Both)
+            if (AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
             {
                 if(DetectedResults == TInstrumentDetectedResults.Both || DetectedResults == TInstrumentDetectedResults.None)
                 {
@@ -1915,7 +1915,7 @@ namespace ezFIT.Fitting
                 if (null != ctrlActiveInstrumentSide)
                 {                            
                     // If we are sync and we have two instruments.
-                    if (activeInstrumentSide == TActiveInstrumentSide.Both
+                    if (activeInstrumentSide == TActiveInstrumentSide.Binaural
                         && (DetectedResults == TInstrumentDetectedResults.Both || DetectedResults == TInstrumentDetectedResults.None))
                     {
                         TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Sync memories.", TAppLog.LOG_FILENAME);
@@ -1956,13 +1956,13 @@ namespace ezFIT.Fitting
                         // is effectively "anything but right-only". With ActiveInstrumentSide Both
                         // and a single detected device, neither this branch nor the next selects a
                         // memory.
-                        if (sname == "tcMemorySelectionLeft" && activeInstrumentSide != TActiveInstrumentSide.Both
+                        if (sname == "tcMemorySelectionLeft" && activeInstrumentSide != TActiveInstrumentSide.Binaural
                             && (DetectedResults != TInstrumentDetectedResults.Right || DetectedResults == TInstrumentDetectedResults.None))
                         {
                             TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Select Left mem.", TAppLog.LOG_FILENAME);
                             AppViewModel.FittingViewModel.cmdSelectMemory((ushort)index, TFittingSide.Left);
                         }
-                        else if (sname == "tcMemorySelectionRight" && activeInstrumentSide != TActiveInstrumentSide.Both
+                        else if (sname == "tcMemorySelectionRight" && activeInstrumentSide != TActiveInstrumentSide.Binaural
                             && (DetectedResults != TInstrumentDetectedResults.Left || DetectedResults == TInstrumentDetectedResults.None))
                         {
                             TAppLog.LogMessage("ucFitting.tcMemorySelection_SelectionChanged", "Select Right mem.", TAppLog.LOG_FILENAME);
@@ -2986,7 +2986,7 @@ namespace ezFIT.Fitting
             TSide senderSide = sSenderName.Contains("Left") ? TSide.Left : TSide.Right;
             ToggleMute(senderSide);
             if ( AppVM.FittingViewModel.Fitting.DetectedResults == TInstrumentDetectedResults.Both 
-                && AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Both )
+                && AppVM.FittingViewModel.Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural )
                 ToggleMute(GetOppositeSide(senderSide));
         }
         private void ToggleMute(TSide Side)

@@ -328,7 +328,7 @@ namespace ezFIT.Patient
             //CHECK IF patient record is incomplete i.e. required fields missing
             bool incompletePatientRecord = false;
             
-            if (AppVM.Patient.RecordState == TOperationType.opDataChanged)
+            if (AppVM.Patient.RecordState == TOperationType.Edit)
             {
                 // A separate TPatient is read from the database, so the edits are compared against
                 // the stored values without being overwritten.
@@ -414,7 +414,7 @@ namespace ezFIT.Patient
                 if (_pnlPatientList.IsOpen)
                 {
                     //for creating patient - without save
-                    if (AppVM.Patient.RecordState != TOperationType.opInsertRecord && AppVM.Patient.RecordState != TOperationType.opNone)
+                    if (AppVM.Patient.RecordState != TOperationType.Add && AppVM.Patient.RecordState != TOperationType.View)
                     {
                         //when edit patient existing, or create new and save
                         ((ucPatientList)_pnlPatientList.MainControl).CurPatientSelected = AppVM.Patient;
@@ -434,13 +434,13 @@ namespace ezFIT.Patient
         {
             if (_pnlPatientRecord != null)
             {
-                if (AppVM.Patient.RecordState == TOperationType.opInsertRecord) //create New was clicked
+                if (AppVM.Patient.RecordState == TOperationType.Add) //create New was clicked
                 {
                     AppVM.PatientList.Remove(AppVM.Patient);
                     SelectValidPatient();
                     _pnlPatientRecord.CanClose = true;
                 }
-                else if(AppVM.Patient.RecordState == TOperationType.opNone) //No Changes to Record.
+                else if(AppVM.Patient.RecordState == TOperationType.View) //No Changes to Record.
                 {
                     _pnlPatientRecord.CanClose = true;    
                 }
@@ -476,11 +476,11 @@ namespace ezFIT.Patient
                     }
 
 		            //reloads only if patient is saved to database. otherwise, just removes the patient from list
-                    if (AppVM.Patient.RecordState == TOperationType.opDataChanged)
+                    if (AppVM.Patient.RecordState == TOperationType.Edit)
                     {
                         AppVM.Patient.LoadFromDatabase_EzDB5(AppVM.Patient.RecID);
                     }
-                    else if (AppVM.Patient.RecordState == TOperationType.opInsertRecord) //Patient was just created, so remove from patient list (1 record)
+                    else if (AppVM.Patient.RecordState == TOperationType.Add) //Patient was just created, so remove from patient list (1 record)
                     {
                         AppVM.PatientList.Remove(AppVM.Patient);
                         SelectValidPatient(); //next available
@@ -557,8 +557,8 @@ namespace ezFIT.Patient
         private void ctrlPatientList_OnPatientSelected(object sender, RoutedEventArgs e)
         {
             //if current patient record has not been modified, or has been handled
-            if (AppVM.Patient.RecordState == TOperationType.opInsertRecord ||
-		        AppVM.Patient.RecordState == TOperationType.opNone ||
+            if (AppVM.Patient.RecordState == TOperationType.Add ||
+		        AppVM.Patient.RecordState == TOperationType.View ||
                 SuccessfullyHandledLastPatient(true))
             {
                 TAppLog.LogMessage("ucPatientInfo.ctrlPatientList_OnPatientSelected", "Call LoadSelectedPatient()...", "JALTENIX.Log.txt");
@@ -713,14 +713,14 @@ namespace ezFIT.Patient
             // returns false when IsAllowedToSave refuses, and true when there was nothing to save.
             TOperationType RecordState = AppVM.Patient.RecordState;
 
-            if ((RecordState == TOperationType.opInsertRecord) || (RecordState == TOperationType.opDataChanged))
+            if ((RecordState == TOperationType.Add) || (RecordState == TOperationType.Edit))
             {
                 if (AppVM.IsAllowedToSave()) //non Comlete Patient entities are not allowed for saving
                 {
                     TAppLog.LogMessage("ucPatientInfo.SavePatient", "Calling AppVM.SavePatient()...", "JALTENIX.Log.txt");
                     WriteOperationSuccessful = AppVM.SavePatient(false);
 
-                    if ((WriteOperationSuccessful) && (RecordState == TOperationType.opDataChanged))
+                    if ((WriteOperationSuccessful) && (RecordState == TOperationType.Edit))
                     {
                         AppVM.PatientList.Sort();
                         
@@ -793,7 +793,7 @@ namespace ezFIT.Patient
                     PerformRequestedOperation(TPatientInfoAction.EditContact);
                     // RecordState is set only after EditContact has opened the record panel. Code
                     // run while the panel opens still sees the state that CreatePatient left.
-                    AppVM.Patient.RecordState = TOperationType.opInsertRecord;
+                    AppVM.Patient.RecordState = TOperationType.Add;
                     break;
                 case TPatientInfoAction.EditContact:
                     if (AppVM.Patient == null) 
@@ -1433,9 +1433,9 @@ namespace ezFIT.Patient
 
         private void GetMap()
         {
-            TAppLog.LogMessage("ucPatientInfo.GetMap", String.Format("Getting address {0}, using Provider {1}...", AppViewModel.Patient.ContactInfo.Address.FullAddress, TMapProvider.GoogleMaps), "JALTENIX.Log.txt");
+            TAppLog.LogMessage("ucPatientInfo.GetMap", String.Format("Getting address {0}, using Provider {1}...", AppViewModel.Patient.ContactInfo.Address.FullAddress, TMapProvider.Google), "JALTENIX.Log.txt");
 
-            if (!TSystemUtils.GetMap(AppViewModel.Patient.ContactInfo.Address.FullAddress, TMapProvider.GoogleMaps))
+            if (!TSystemUtils.GetMap(AppViewModel.Patient.ContactInfo.Address.FullAddress, TMapProvider.Google))
             {
                 msgUserNotification.SendUserNotification(
                             Localization.Resources.rsThereIsNoAddressAvailableForPatient + "\n" +

@@ -300,7 +300,7 @@ namespace ezFIT.Fitting.Autofit
         {
             // Memory has been added or set to a an environment. Update the opposite side.
             if (DataContext != null)
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     if (ctrlEnvironmentSelectionLeft.GetEnvironmentStringFromMem(e.Mem) != e.EnvironmentPrevious && ctrlEnvironmentSelectionLeft.GetEnvironmentStringFromMem(e.Mem) != string.Empty && !e.IsGlobalOperation)
                     {
@@ -322,7 +322,7 @@ namespace ezFIT.Fitting.Autofit
         {
             // Memory has been added or set to a an environment. Update the opposite side.
             if (DataContext != null)
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     if (ctrlEnvironmentSelectionRight.GetEnvironmentStringFromMem(e.Mem) != e.EnvironmentPrevious && ctrlEnvironmentSelectionRight.GetEnvironmentStringFromMem(e.Mem) != string.Empty && !e.IsGlobalOperation)
                     {
@@ -343,7 +343,7 @@ namespace ezFIT.Fitting.Autofit
         {
             // Draw centered lines between opposite sides.
             if (DataContext != null)
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     if (e.Environment != String.Empty && ctrlEnvironmentSelectionRight.GetEnvironmentStringFromMem(e.Mem) != String.Empty)
                     {
@@ -363,7 +363,7 @@ namespace ezFIT.Fitting.Autofit
         {
             // Draw centered lines between opposite sides.
             if (DataContext != null)
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     if (e.Environment != String.Empty && ctrlEnvironmentSelectionLeft.GetEnvironmentStringFromMem(e.Mem) != String.Empty)
                     {
@@ -412,7 +412,7 @@ namespace ezFIT.Fitting.Autofit
                     ChangedActiveMemoryAnySideEvent();
                 }
 
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     // In linked mode the opposite side loses the same index only when it holds the
                     // same environment there, or when the deletion is a global operation. The flag
@@ -450,7 +450,7 @@ namespace ezFIT.Fitting.Autofit
                     ChangedActiveMemoryAnySideEvent();
                 }
 
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                 {
                     // The left side loses the same index only when it holds the same environment
                     // there, or when the operation is global. The flag on the right side is set
@@ -479,7 +479,7 @@ namespace ezFIT.Fitting.Autofit
             // Swap memory occurred.
             if (DataContext != null)
             {
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                     ctrlEnvironmentSelectionRight.SwapMemories(e.MemA, e.MemB, false);
                 SwapMemoriesEvent(e.Side, e.MemA, e.MemB);
             }
@@ -494,7 +494,7 @@ namespace ezFIT.Fitting.Autofit
             // Swap memory occurred.
             if (DataContext != null)
             {
-                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                     ctrlEnvironmentSelectionLeft.SwapMemories(e.MemA, e.MemB, false);
                 SwapMemoriesEvent(e.Side, e.MemA, e.MemB);
             }
@@ -902,7 +902,7 @@ namespace ezFIT.Fitting.Autofit
                             {
                                 // Linked instruments fit the right side with the left side's
                                 // DefaultToAutoAdaptEnvironment; unlinked sides keep their own.
-                                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.BilateralLinked)
+                                if (((TFittingViewModel)DataContext).Fitting.ActiveInstrumentSide == TActiveInstrumentSide.Binaural)
                                     ctrlEnvironmentSelectionRight.DefaultToAutoAdaptEnvironment = ctrlEnvironmentSelectionLeft.DefaultToAutoAdaptEnvironment;
 
                                 ctrlEnvironmentSelectionRight.ReorderEnvironmentButtons(null, false);

@@ -630,7 +630,7 @@ namespace ezFIT.Fitting.Autofit
                         switch (TTypeTools.GetAutofitTypeFromString(_EnvironmentStr))
                         {
                             case TAutofitEnvironment.AutoAdapt:                          
-                                if (_ProdSpecs.AdaptiveDirectionality != TOptionType.NotAvailable && !IsAutoAdaptEnvironmentPresentInAnyMem() && (int)HI[(int)Side].Style >= 5)
+                                if (_ProdSpecs.AdaptiveDirectionality != TOptionType.Unavailable && !IsAutoAdaptEnvironmentPresentInAnyMem() && (int)HI[(int)Side].Style >= 5)
                                 {
                                     // DefaultToAutoAdaptEnvironment is a tri-state kept per side.
                                     // True switches the memory to AutoAdapt without asking, and
@@ -743,7 +743,7 @@ namespace ezFIT.Fitting.Autofit
                     switch (TTypeTools.GetAutofitTypeFromString(_MemoryString))
                     {
                         case TAutofitEnvironment.AutoAdapt:                            
-                            if (_ProdSpecs.AdaptiveDirectionality != TOptionType.NotAvailable && !IsAutoAdaptEnvironmentPresentInAnyMem() && (int)HI[(int)Side].Style >= 5)
+                            if (_ProdSpecs.AdaptiveDirectionality != TOptionType.Unavailable && !IsAutoAdaptEnvironmentPresentInAnyMem() && (int)HI[(int)Side].Style >= 5)
                             {
                                 if (DefaultToAutoAdaptEnvironment == true)
                                 {
@@ -809,7 +809,7 @@ namespace ezFIT.Fitting.Autofit
             switch (_ProdSpecs.Telecoil)
             {
                 case TOptionType.Standard: return TStatusType.True;
-                case TOptionType.NotAvailable: return TStatusType.False;                
+                case TOptionType.Unavailable: return TStatusType.False;                
                 default:
                     TStatusType _st = TStatusType.Info;
                     DisplayPromptMsg(ref _st,
@@ -1411,7 +1411,7 @@ namespace ezFIT.Fitting.Autofit
             bool _isautoadaptiveavail = false;
             switch (_specs.AdaptiveDirectionality)
             {
-                case TOptionType.NotAvailable:
+                case TOptionType.Unavailable:
                     _isautoadaptiveavail = false;       //  No autoadaptive option
                     break;
                 case TOptionType.Standard:
@@ -1437,7 +1437,7 @@ namespace ezFIT.Fitting.Autofit
             }
             
             // Add loop system, if a telecoil is available
-            if (!_specs.Telecoil.Equals(TOptionType.NotAvailable))            
+            if (!_specs.Telecoil.Equals(TOptionType.Unavailable))            
                 _source.Items.Add(Localization.Resources.rsLoopSystem);
         }
         

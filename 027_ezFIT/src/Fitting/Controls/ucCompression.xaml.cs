@@ -117,7 +117,7 @@ namespace ezFIT.Fitting.Controls
             }
 
         }
-        TActiveInstrumentSide _ActiveHI = TActiveInstrumentSide.Both;
+        TActiveInstrumentSide _ActiveHI = TActiveInstrumentSide.Binaural;
         /// <summary>
         /// Sample values shown when no instrument is detected. The list order is the order the
         /// simulated spinner steps through.
@@ -685,7 +685,7 @@ namespace ezFIT.Fitting.Controls
                     }
                     break;
                 default:
-                case TActiveInstrumentSide.Both:
+                case TActiveInstrumentSide.Binaural:
                     if (HI[(int)TSide.Left].ParametersMemory != null)
                     {
                         AdjustChannelGroup((int)TSide.Left, GetParamCategoryName(), IsIncrement,
@@ -904,11 +904,11 @@ namespace ezFIT.Fitting.Controls
                 {
                     default: // not in the CR or MPO
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             HI[(int)TSide.Left].ParametersMemory[pName].IncrementBy(1);
                         }
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             HI[(int)TSide.Right].ParametersMemory[pName].IncrementBy(1);
                         }
@@ -919,22 +919,22 @@ namespace ezFIT.Fitting.Controls
 
                         if (IsSpinnerAffectingCurvesDirectly)
                         {
-                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Left].ParametersMemory[pName].DecrementBy(1);
                             }
-                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Right].ParametersMemory[pName].DecrementBy(1);
                             }
                         }
                         else
                         {
-                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Left].ParametersMemory[pName].IncrementBy(1);
                             }
-                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Right].ParametersMemory[pName].IncrementBy(1);
                             }
@@ -952,12 +952,12 @@ namespace ezFIT.Fitting.Controls
                 {
                     default:
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedCR.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedCR.DecrementBy(1);
                         }
@@ -965,12 +965,12 @@ namespace ezFIT.Fitting.Controls
 
                     case "MPO":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedMPO.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedMPO.DecrementBy(1);
                         }
@@ -978,48 +978,48 @@ namespace ezFIT.Fitting.Controls
 
                     case "TK":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedTK.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedTK.IncrementBy(1);
                         }
                         break;
                     case "ExpTK":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpTK.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpTK.IncrementBy(1);
                         }
                         break;
                     case "ExpRatio":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpRatio.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpRatio.IncrementBy(1);
                         }
                         break;
                     case "LLGain":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedLLGain.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedLLGain.IncrementBy(1);
                         }
@@ -1040,11 +1040,11 @@ namespace ezFIT.Fitting.Controls
                 {
                     default: // not in the CR or MPO
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             HI[(int)TSide.Left].ParametersMemory[pName].DecrementBy(1);
                         }
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             HI[(int)TSide.Right].ParametersMemory[pName].DecrementBy(1);
                         }
@@ -1055,22 +1055,22 @@ namespace ezFIT.Fitting.Controls
 
                         if (IsSpinnerAffectingCurvesDirectly)
                         {
-                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Left].ParametersMemory[pName].IncrementBy(1);
                             }
-                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Right].ParametersMemory[pName].IncrementBy(1);
                             }
                         }
                         else
                         {
-                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Left].ParametersMemory[pName].DecrementBy(1);
                             }
-                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                            if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                             {
                                 HI[(int)TSide.Right].ParametersMemory[pName].DecrementBy(1);
                             }
@@ -1085,12 +1085,12 @@ namespace ezFIT.Fitting.Controls
                 {
                     default:
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedCR.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedCR.IncrementBy(1);
                         }
@@ -1098,12 +1098,12 @@ namespace ezFIT.Fitting.Controls
 
                     case "MPO":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedMPO.IncrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedMPO.IncrementBy(1);
                         }
@@ -1111,48 +1111,48 @@ namespace ezFIT.Fitting.Controls
 
                     case "TK":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedTK.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedTK.DecrementBy(1);
                         }
                         break;
                     case "ExpTK":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpTK.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpTK.DecrementBy(1);
                         }
                         break;
                     case "ExpRatio":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpRatio.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedExpRatio.DecrementBy(1);
                         }
                         break;
                     case "LLGain":
 
-                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Left || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedLLGain.DecrementBy(1);
                         }
 
-                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Both)
+                        if (ActiveHI == TActiveInstrumentSide.Right || ActiveHI == TActiveInstrumentSide.Binaural)
                         {
                             this.SimulatedLLGain.DecrementBy(1);
                         }

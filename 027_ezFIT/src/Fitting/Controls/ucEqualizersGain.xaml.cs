@@ -344,7 +344,7 @@ namespace ezFIT.Fitting.Controls
                             break;
                         // With both ears active, the left ear is always adjusted. The right ear is
                         // adjusted here only when the instruments are not linked.
-                        case TActiveInstrumentSide.Both:
+                        case TActiveInstrumentSide.Binaural:
                         default:
                             if (HI[(int)TSide.Left].ParametersMemory != null)
                             {

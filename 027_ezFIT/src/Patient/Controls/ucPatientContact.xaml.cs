@@ -277,7 +277,7 @@ namespace ezFIT.Patient.Controls
             // TAppViewModel, or the cast throws.
             if (this.DataContext != null)
             {
-                ((JALTENIX.App.ViewModel.TAppViewModel)this.DataContext).Patient.RecordState = JALTENIX.Patient.PatientInfo.TOperationType.otOldAndModified;
+                ((JALTENIX.App.ViewModel.TAppViewModel)this.DataContext).Patient.RecordState = JALTENIX.Patient.PatientInfo.TOperationType.Edit;
             }
 
             // Validate fields that have input validation
