@@ -189,5 +189,26 @@ namespace Tests.Drivers
             Assert.AreEqual(60, l_ReadBack.Audiogram[3]);
             Assert.AreEqual(l_ProductStyle, l_ReadBack.ParametersCustom[aStyleParameter].Value);
         }
+
+        /// <summary>
+        /// NZDriver (NearZero): saving packs the product style into the configuration's reserve
+        /// words; the next detection picks the product style's entry of the catalogue (style 4: the
+        /// Intuition 2 FSS, an ITE). The brand is not taken from the saved word but from the
+        /// detected manufacturer ID (14: brand 1).
+        /// </summary>
+        [Test]
+        public void NZDriverTakesTheBrandFromTheManufacturerID()
+        {
+            THearingInstrument l_Instrument = Detected(TCircuitID.NearZero, TSide.Right);
+            l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value = 4;
+            l_Instrument.ParametersCustom[TParamName.BrandID].Value = 5;
+            l_Instrument.ParametersConfig[TParamName.MANF_ID].Value = 14;
+            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+
+            l_Instrument = Detected(TCircuitID.NearZero, TSide.Right);
+            Assert.AreEqual(TInstrumentStyle.ITE, l_Instrument.Style);
+            Assert.AreEqual(4, l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value);
+            Assert.AreEqual(1, l_Instrument.ParametersCustom[TParamName.BrandID].Value);
+        }
     }
 }
