@@ -249,8 +249,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
 
         /// <summary>
         /// Detects the instrument on the open interface, then initializes the circuit: checks it
-        /// is this driver's chip and builds the parameter lists. In simulation nothing is detected
-        /// and the circuit is the driver's own.
+        /// is this driver's chip and builds the parameter lists. In simulation nothing is detected,
+        /// the circuit is the driver's own and the library computes the first memory.
         /// </summary>
         public override TCircuitErrors Detect()
         {
@@ -278,8 +278,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                     m_MaxMemories = m_MaxMemoriesSupported;
                 m_ModifiedMemories = new bool[m_MaxMemoriesSupported];
                 m_ActiveMemory = m_FirstMemory;
+                if (IsSimulation)
+                    Lib_SetSimulatedActiveMemory(m_ActiveMemory);
                 Lib_CreateProductList(ref m_ProductStyleList);
-                LoadSimulatedProduct();
+                LoadSimulatedProduct(true);
                 m_ProductStyleInfo = AddStyleID(Lib_UpdateProductStyleInfo(m_ProductStyleList, m_ProductStyleID));
                 if (m_InstrumentStyle == TInstrumentStyle.Undefined)
                     SetInstrumentStyle(m_ProductStyleInfo.m_Style, m_ProductStyleInfo.m_PowerMatrix, false);
@@ -325,8 +327,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         }
 
         /// <summary>
-        /// Switches the instrument to a_MemoryNo (only the library's view of it when simulated) and
-        /// loads that memory's parameters.
+        /// Switches the instrument to a_MemoryNo (only the library's view of it when simulated: the
+        /// library computes that memory's response) and loads that memory's parameters.
         /// </summary>
         public override TCircuitErrors ChangeMemoryTo(UInt16 a_MemoryNo, bool SimulateMemoryChange = false)
         {
@@ -334,12 +336,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 return TCircuitErrors.InvalidMemory;
             try
             {
-                if (!IsSimulation)
-                {
-                    TErrorCode l_Err = SimulateMemoryChange ? Lib_SetSimulatedActiveMemory(a_MemoryNo) : Lib_SetActiveMemory(a_MemoryNo);
-                    if (l_Err != TErrorCode.errNone)
-                        return TCircuitErrors.ChangingMemoryError;
-                }
+                TErrorCode l_Err = SimulateMemoryChange || IsSimulation ? Lib_SetSimulatedActiveMemory(a_MemoryNo) : Lib_SetActiveMemory(a_MemoryNo);
+                if (l_Err != TErrorCode.errNone)
+                    return TCircuitErrors.ChangingMemoryError;
                 m_ActiveMemory = a_MemoryNo;
                 Lib_LoadMemoryParameters(m_ProductStyleInfo);
                 return TCircuitErrors.None;
@@ -563,12 +562,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
         /// Writes a parameter without a handler of its own into its field of the driver's block
         /// (the element of the active memory for an array field), sends the block to the library
         /// and, when WriteImmediately asks for it, to the instrument's RAM. A parameter of a block
-        /// the chip does not have is accepted as it is.
+        /// the chip does not have is accepted as it is. A configuration parameter that the driver
+        /// also lists among the memory parameters (TimeConstants) goes to the configuration block.
         /// </summary>
         protected override bool OnParameterChanging(TParameter a_Param, TParamEventArgs e)
         {
-            TParamType l_ParamType = m_ParametersMemory.Contains(a_Param) ? TParamType.Memory
-                : m_ParametersConfig.Contains(a_Param) ? TParamType.Config : TParamType.Custom;
+            TParamType l_ParamType = m_ParametersConfig.Contains(a_Param) ? TParamType.Config
+                : m_ParametersMemory.Contains(a_Param) ? TParamType.Memory : TParamType.Custom;
             object l_Struct = GetParamStruct(l_ParamType);
             if (l_Struct == null)
                 return true;
@@ -1028,7 +1028,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
             if (GetBits(w[0], 15, 1) == 1)
                 for (int Index = 0; Index < 10; Index++)
                     m_Audiogram[Index] = FromScratchThreshold(GetBits(w[4 + Index / 4], (Index % 4) * 4, 4));
-            LoadSimulatedProduct();
+            LoadSimulatedProduct(false);
         }
 
         /// <summary>
@@ -1046,16 +1046,21 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
 
         /// <summary>
         /// A simulated instrument is the product chosen (SimulatedProductID): the product, style
-        /// ID and style of its entry in the chip's catalogue, when the catalogue has one.
+        /// ID and, when a_SetStyle (at detection), style of its entry in the chip's catalogue, when
+        /// the catalogue has one. A style chosen afterwards holds: the style ID is then that of
+        /// the catalogue's entry in the style, and the product stays.
         /// </summary>
-        private void LoadSimulatedProduct()
+        private void LoadSimulatedProduct(bool a_SetStyle)
         {
             TProductStyleInfo l_Entry = m_ProductStyleList.Find(a_Entry => a_Entry.m_ProductID == SimulatedProductID);
             if (!IsSimulation || l_Entry == null)
                 return;
             m_DetectedProductID = l_Entry.m_ProductID;
+            if (a_SetStyle)
+                SetInstrumentStyle(l_Entry.m_Style, l_Entry.m_PowerMatrix, false);
+            else if (l_Entry.m_Style != m_InstrumentStyle || l_Entry.m_PowerMatrix != m_PowerMatrix)
+                l_Entry = m_ProductStyleList.Find(a_Entry => a_Entry.m_Style == m_InstrumentStyle && a_Entry.m_PowerMatrix == m_PowerMatrix) ?? l_Entry;
             m_ProductStyleID = l_Entry.m_StyleIDs[0];
-            SetInstrumentStyle(l_Entry.m_Style, l_Entry.m_PowerMatrix, false);
         }
 
         #endregion

@@ -435,10 +435,6 @@ namespace JALTENIX.App.Types
         [Description("SoftTouch")]
         Acoustap,
         stock,
-        /// <summary>
-        /// The OnSemi drivers' names: a push button steps round the memories, a toggle switch
-        /// (three positions) picks one.
-        /// </summary>
     }
 
     //---------------------------------------------

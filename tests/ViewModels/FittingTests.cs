@@ -268,6 +268,70 @@ namespace Tests.ViewModels
         }
 
         /// <summary>
+        /// ucFactorySettings' default button on an Intuition 4 (Audion4, which lists its
+        /// configuration parameter TimeConstants among the memory parameters): the time constant
+        /// goes to the configuration block, the memory's MPO stays in range, and ucMemoryCopy's
+        /// copy afterwards is exact.
+        /// </summary>
+        [Test]
+        public void DefaultsOnAnIntuition4StoreTheTimeConstantAndCopyExactly()
+        {
+            TFittingViewModel l_FittingVM = SimulatedFitting(TProductID.prod_Intuition4);
+            THearingInstrument l_Left = l_FittingVM.Fitting.InstrumentLeft;
+            l_Left.ParametersConfig[TParamName.TimeConstants].Value = 0;
+
+            l_Left.DefaultActiveMemory(l_Left.ParametersMemory, TInstrumentDefaultsType.None);
+            Assert.IsTrue(l_Left.CopyMemorySettings(l_Left.ParametersMemoryObj, 0, 1));
+
+            l_Left.Read(true, true);
+            Assert.AreEqual(l_Left.ParametersConfig[TParamName.TimeConstants].TestDefaultValue, l_Left.ParametersConfig[TParamName.TimeConstants].Value);
+            Assert.That(l_Left.Circuit.GetParamMemory(0).Where(a_Param => a_Param.Value > a_Param.Max || a_Param.Value != MemoryParam(l_Left, 1, (TParamName)Enum.Parse(typeof(TParamName), a_Param.Name)).Value).Select(a_Param => a_Param.Name), Is.Empty);
+            l_FittingVM.cmdClose();
+        }
+
+        /// <summary>
+        /// ucFitting's memory tabs on a simulated instrument: each memory selected draws its own
+        /// response curve (memory 2, a copy of memory 1 with less gain, draws lower).
+        /// </summary>
+        [Test]
+        public void EachMemoryOfASimulatedInstrumentDrawsItsOwnCurve()
+        {
+            THearingInstrument l_Right = m_FittingVM.Fitting.InstrumentRight;
+            l_Right.ParametersMemory[TParamName.Matrix_gain].Value = 20;
+            Assert.IsTrue(l_Right.CopyMemorySettings(l_Right.ParametersMemoryObj, 0, 1));
+            m_FittingVM.cmdSelectMemory(1, TFittingSide.Right);
+            l_Right.ParametersMemory[TParamName.Matrix_gain].Value = 10;
+
+            double[] l_Responses = new double[2];
+            for (ushort l_Memory = 0; l_Memory < 2; l_Memory++)
+            {
+                m_FittingVM.cmdSelectMemory(l_Memory, TFittingSide.Right);
+                m_FittingVM.Fitting.ChartDataRight.UpdateResponseCurves();
+                l_Responses[l_Memory] = ResponseAt1kHz(m_FittingVM.Fitting.ChartDataRight);
+            }
+            Assert.Greater(l_Responses[0], l_Responses[1]);
+        }
+
+        /// <summary>
+        /// ucFitting.cbxProductStyle_SelectionChanged on a simulated Intuition RIC 6: the style
+        /// chosen holds through the handler's Read, and the product stays the one simulated.
+        /// </summary>
+        [Test]
+        public void StyleChosenForASimulatedProductHoldsThroughTheRead()
+        {
+            TFittingViewModel l_FittingVM = SimulatedFitting(TProductID.prod_IntuitionRIC6);
+            THearingInstrument l_Right = l_FittingVM.Fitting.InstrumentRight;
+            TParameter l_StyleID = l_Right.ParametersCustom["StyleID"];
+            l_StyleID.Value = (ushort)l_StyleID.DisplayValues.IndexOf("ITCPolaris");
+
+            l_Right.Read(true, true);
+            Assert.AreEqual(TInstrumentStyle.ITCPolaris, l_Right.Style);
+            Assert.AreEqual("ITCPolaris", l_Right.ParametersCustom["StyleID"].DisplayValue);
+            Assert.AreEqual(TProductID.prod_IntuitionRIC6, l_Right.DetectedProductID);
+            l_FittingVM.cmdClose();
+        }
+
+        /// <summary>
         /// The factory settings' default button of the right ear (btnDefaultActiveMemRight, no
         /// "Shipping" in its name): ucFactorySettings.btnDefaultActiveMem_Click gives the right
         /// instrument's active memory the test values its driver stores; its other memories and

@@ -1630,9 +1630,9 @@ namespace ezFIT.Reports
             List<String> headers = new List<string>() { string.Format("{0} Hz", Localized.rsFrequencyAbbrev) };
             for (int i = 1; i <= AnInstrument.Parameters[TParamName.EQ].ParameterItems.Count; i++)
             {
-                // Band frequency labels are taken from memory slot 1's parameters and used over
-                // all memory rows.
-                headers.Add(string.Format("{0}", GetParamMemory(AnInstrument.EarSide, 1, string.Format("BEQ{0:00}_gain", i)).DisplayName));
+                // Band frequency labels are taken from memory slot 0's parameters (every
+                // instrument has it) and used over all memory rows.
+                headers.Add(string.Format("{0}", GetParamMemory(AnInstrument.EarSide, 0, string.Format("BEQ{0:00}_gain", i)).DisplayName));
             }
 
             headers.Add(Localized.rsGain);
