@@ -285,7 +285,7 @@ namespace Tests.ViewModels
 
             l_Left.Read(true, true);
             Assert.AreEqual(l_Left.ParametersConfig[TParamName.TimeConstants].TestDefaultValue, l_Left.ParametersConfig[TParamName.TimeConstants].Value);
-            Assert.That(l_Left.Circuit.GetParamMemory(0).Where(a_Param => a_Param.Value > a_Param.Max || a_Param.Value != MemoryParam(l_Left, 1, (TParamName)Enum.Parse(typeof(TParamName), a_Param.Name)).Value).Select(a_Param => a_Param.Name), Is.Empty);
+            Assert.That(l_Left.Circuit.GetParamMemory(0).Where(a_Param => a_Param.Value > a_Param.Max || a_Param.Value != l_Left.Circuit.GetParamMemory(1)[a_Param.Name].Value).Select(a_Param => a_Param.Name), Is.Empty);
             l_FittingVM.cmdClose();
         }
 
