@@ -36,11 +36,11 @@ typedef struct __attribute__((packed)) { /* TTarget, Pack=1, 114 bytes */
     short TK, MPO, ResGain, useCR, isNL2;
 } TTarget;
 
-typedef struct { TParameters_Config config; TParameters_Custom custom; TParameters_Memory params; } Chip;
+typedef struct { TParameters_Config config; TParameters_Custom custom; TParameters_Memory params; short program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, ceiling, last_error;
+static short side, iface, ceiling, last_error;
 
 static void blank(void)
 {
@@ -86,9 +86,9 @@ short Set_RL_channel(short channel) { side = channel; return 0; }
 short Get_RL_channel(short *channel) { *channel = side; return 0; }
 short Set_interface_type(short type) { iface = type; return 0; }
 short Get_interface_type(short *type) { *type = iface; return 0; }
-short Set_active_program(short p) { program = p; return box(); }
-short Get_active_program(short *p) { *p = program; return box(); }
-short SetProgram(short p) { program = p; return 0; }
+short Set_active_program(short p) { cur()->program = p; return box(); }
+short Get_active_program(short *p) { *p = cur()->program; return box(); }
+short SetProgram(short p) { cur()->program = p; return 0; }
 short Set_Active_VC_Position(short pos) { cur()->config.VC_Pos = pos; return box(); }
 short Set_Autofit_Matrix_gain_ceiling(short c) { ceiling = c; return 0; }
 short Get_Autofit_Matrix_gain_ceiling(short *c) { *c = ceiling; return 0; }
@@ -103,7 +103,7 @@ static const TResponseModel model = { .memories = 5, .matrix = 21, .eq = 0, .ban
 
 short Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short Set_mic_response(TResponse *r) { return 0; }

@@ -32,11 +32,11 @@ typedef struct {           /* TParameters_Custom, 202 bytes */
 typedef struct { short VcPosition, v[53][5]; } TParameters_Memory; /* Pack=1, 532 bytes */
 typedef struct { float element[65]; } TResponse;
 
-typedef struct { TParameters_Config config; TParameters_Custom custom; TParameters_Memory params; } Chip;
+typedef struct { TParameters_Config config; TParameters_Custom custom; TParameters_Memory params; short program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program;
+static short side, iface;
 
 static void blank(void)
 {
@@ -78,9 +78,9 @@ short Set_MDA(short version, TParameters_Custom *c) { cur()->custom = *c; return
 short Set_RL_channel(short channel) { side = channel; return 0; }
 short Get_RL_channel(short *channel) { *channel = side; return 0; }
 short Set_interface_type(short type) { iface = type; return 0; }
-short Set_active_program(short p) { program = p; return box(); }
-short Get_active_program(short *p) { *p = program; return box(); }
-short SetProgram(short p) { program = p; return 0; }
+short Set_active_program(short p) { cur()->program = p; return box(); }
+short Get_active_program(short *p) { *p = cur()->program; return box(); }
+short SetProgram(short p) { cur()->program = p; return 0; }
 short Set_Active_VC_Position(short pos) { cur()->params.VcPosition = pos; return box(); }
 
 /* The response: ChipResponse.h's model of the memory parameters (the rows after VcPosition),
@@ -92,7 +92,7 @@ static const TResponseModel model = { .memories = 5, .matrix = 41, .eq = 0, .ban
 
 short Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short Set_mic_response(TResponse *r) { return 0; }

@@ -30,11 +30,11 @@ typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget;
 typedef struct { float sng50[11], sng80[11], CR[8]; short SpeechTK, MPO[8], ResGain, Use_CR; } TTarget2;
 typedef struct { unsigned WorkOrder, Clock, NumEvents, EventPtr, Events[512]; } TDataLog;
 
-typedef struct { TParameters_Config config; TParameters_Memory params; TDataLog datalog; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; TDataLog datalog; short program; } Chip;
 
 static Chip chips[3];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -82,9 +82,9 @@ short Set_RL_channel(short channel) { side = channel; return 0; }
 short Get_RL_channel(short *channel) { *channel = side; return 0; }
 short Set_interface_type(short type) { iface = type; return 0; }
 short Get_interface_type(short *type) { *type = iface; return 0; }
-short Set_active_program(short p) { program = p; return box(); }
-short Get_active_program(short *p) { *p = program; return box(); }
-short SetProgram(short p) { program = p; return 0; }
+short Set_active_program(short p) { cur()->program = p; return box(); }
+short Get_active_program(short *p) { *p = cur()->program; return box(); }
+short SetProgram(short p) { cur()->program = p; return 0; }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
  * equalizer (-40..0 dB in 2 dB steps) and eight channels of 1 kHz (kneepoints 40..75 dB SPL in
@@ -95,7 +95,7 @@ static const TResponseModel model = { .memories = 5, .matrix = 39, .eq = 27, .ba
 
 short Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short Get_Voice_Prompt_Language(int *language) { *language = 1; return 0; } /* English */

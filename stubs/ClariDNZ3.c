@@ -30,11 +30,11 @@ typedef struct { float element[65]; } TResponse;
 typedef struct { short element[65]; } TResponse_Int;
 typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget; /* 92 bytes */
 
-typedef struct { TParameters_Config config; TParameters_Memory params; short platform; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; short platform, program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -76,9 +76,9 @@ short NZ3_set_RL_channel(short channel) { side = channel; return 0; }
 short NZ3_get_RL_channel(short *channel) { *channel = side; return 0; }
 short NZ3_set_interface_type(short type) { iface = type; return 0; }
 short NZ3_get_interface_type(short *type) { *type = iface; return 0; }
-short NZ3_set_active_program(short p) { program = p; return box(); }
-short NZ3_get_active_program(short *p) { *p = program; return box(); }
-short NZ3_SetProgram(short p) { program = p; return 0; }
+short NZ3_set_active_program(short p) { cur()->program = p; return box(); }
+short NZ3_get_active_program(short *p) { *p = cur()->program; return box(); }
+short NZ3_SetProgram(short p) { cur()->program = p; return 0; }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
  * equalizer (-39..0 dB in the driver's steps) and four channels of 2 kHz (kneepoints 40..70 dB SPL
@@ -90,7 +90,7 @@ static const TResponseModel model = { .memories = 4, .matrix = 24, .eq = 12, .ba
 
 short NZ3_get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short NZ3_get_IntFR_array(short input_level, TResponse_Int r) { return 0; }

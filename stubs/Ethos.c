@@ -31,11 +31,11 @@ typedef struct { short element[65]; } TResponse_Int;
 typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget; /* 92 bytes */
 typedef struct { unsigned WorkOrder, Clock, NumEvents, EventPtr, Events[512]; } TDataLog;
 
-typedef struct { TParameters_Config config; TParameters_Memory params; TDataLog datalog; short vc_start; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; TDataLog datalog; short vc_start, program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -81,9 +81,9 @@ short Ethos_Set_RL_channel(short channel) { side = channel; return 0; }
 short Ethos_Get_RL_channel(short *channel) { *channel = side; return 0; }
 short Ethos_Set_interface_type(short type) { iface = type; return 0; }
 short Ethos_Get_interface_type(short *type) { *type = iface; return 0; }
-short Ethos_Set_active_program(short p) { program = p; return box(); }
-short Ethos_Get_active_program(short *p) { *p = program; return box(); }
-short Ethos_SetProgram(short p) { program = p; return 0; }
+short Ethos_Set_active_program(short p) { cur()->program = p; return box(); }
+short Ethos_Get_active_program(short *p) { *p = cur()->program; return box(); }
+short Ethos_SetProgram(short p) { cur()->program = p; return 0; }
 short Ethos_SetVC_Start(short start) { cur()->vc_start = start; return box(); }
 short Ethos_GetVC_Start(short *start) { *start = cur()->vc_start; return box(); }
 short Ethos_SetValidationMode(short mode) { return 0; }
@@ -97,7 +97,7 @@ static const TResponseModel model = { .memories = 5, .matrix = 39, .eq = 27, .ba
 
 short Ethos_Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short Ethos_Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }

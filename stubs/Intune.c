@@ -31,11 +31,11 @@ typedef struct { short element[65]; } TResponse_Int;
 typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget; /* 92 bytes */
 typedef struct { short element[33]; } TVC_Array;
 
-typedef struct { TParameters_Config config; TParameters_Memory params; short platform; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; short platform, program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -77,9 +77,9 @@ short InTune_Set_RL_channel(short channel) { side = channel; return 0; }
 short InTune_Get_RL_channel(short *channel) { *channel = side; return 0; }
 short InTune_Set_interface_type(short type) { iface = type; return 0; }
 short InTune_Get_interface_type(short *type) { *type = iface; return 0; }
-short InTune_Set_active_program(short p) { program = p; return box(); }
-short InTune_Get_active_program(short *p) { *p = program; return box(); }
-short Intune_SetProgram(short p) { program = p; return 0; } /* sic: "Intune_" in the wrapper */
+short InTune_Set_active_program(short p) { cur()->program = p; return box(); }
+short InTune_Get_active_program(short *p) { *p = cur()->program; return box(); }
+short Intune_SetProgram(short p) { cur()->program = p; return 0; } /* sic: "Intune_" in the wrapper */
 short InTune_SetValidationMode(short mode) { return 0; }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
@@ -91,7 +91,7 @@ static const TResponseModel model = { .memories = 5, .matrix = 24, .eq = 12, .ba
 
 short InTune_Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short InTune_Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }

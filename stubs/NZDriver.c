@@ -33,11 +33,11 @@ typedef struct { float element[65]; } TResponse;
 typedef struct { short element[65]; } TResponse_Int;
 typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget; /* 92 bytes */
 
-typedef struct { TParameters_Config config; TParameters_Memory params; short platform; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; short platform, program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -79,8 +79,8 @@ short NZ_set_RL_channel(short channel) { side = channel; return 0; }
 short NZ_get_RL_channel(short *channel) { *channel = side; return 0; }
 short NZ_set_interface_type(short type) { iface = type; return 0; }
 short NZ_get_interface_type(short *type) { *type = iface; return 0; }
-short NZ_set_active_program(short p) { program = p; return box(); }
-short NZ_get_active_program(short *p) { *p = program; return box(); }
+short NZ_set_active_program(short p) { cur()->program = p; return box(); }
+short NZ_get_active_program(short *p) { *p = cur()->program; return box(); }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, ten
  * equalizer bands (-10..5 dB in 2.5 dB steps) and two channels, low (LC_ratio, LC_threshold) and
@@ -93,7 +93,7 @@ static const TResponseModel model = { .memories = 4, .matrix = 25, .eq = 15, .ba
 
 short NZ_get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short NZ_get_IntFR_array(short input_level, TResponse_Int r) { return 0; }

@@ -22,11 +22,11 @@ typedef struct { float element[65]; } TResponse;
 typedef struct { short element[65]; } TResponse_Int;
 typedef struct { float sng50[11], sng80[11]; short MPO, ResGain; } TTarget; /* 92 bytes */
 
-typedef struct { TParameters_Config config; TParameters_Memory params; short platform; } Chip;
+typedef struct { TParameters_Config config; TParameters_Memory params; short platform, program; } Chip;
 
 static Chip chips[2];
 static int open_, blank_done;
-static short side, iface, program, last_error;
+static short side, iface, last_error;
 
 static void blank(void)
 {
@@ -67,9 +67,9 @@ short Set_RL_channel(short channel) { side = channel; return 0; }
 short Get_RL_channel(short *channel) { *channel = side; return 0; }
 short Set_interface_type(short type) { iface = type; return 0; }
 short Get_interface_type(short *type) { *type = iface; return 0; }
-short Set_active_program(short p) { program = p; return box(); }
-short Get_active_program(short *p) { *p = program; return box(); }
-short SetProgram(short p) { program = p; return 0; }
+short Set_active_program(short p) { cur()->program = p; return box(); }
+short Get_active_program(short *p) { *p = cur()->program; return box(); }
+short SetProgram(short p) { cur()->program = p; return 0; }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
  * equalizer (-30..0 dB in 2 dB steps) and two channels (ratios CRL and CRH) sharing one kneepoint
@@ -81,7 +81,7 @@ static const TResponseModel model = { .memories = 5, .matrix = BEQ1_ARRAY + 12, 
 
 short Get_FR_array(short input_level, TResponse *r)
 {
-    model_response(&model, cur()->params.v[0], program, input_level, r->element);
+    model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
 short Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }

@@ -336,6 +336,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Base
                 return TCircuitErrors.InvalidMemory;
             try
             {
+                SetProgInterfaceSide(m_ProgIntfaceSide);
                 TErrorCode l_Err = SimulateMemoryChange || IsSimulation ? Lib_SetSimulatedActiveMemory(a_MemoryNo) : Lib_SetActiveMemory(a_MemoryNo);
                 if (l_Err != TErrorCode.errNone)
                     return TCircuitErrors.ChangingMemoryError;

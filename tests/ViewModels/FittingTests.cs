@@ -313,6 +313,28 @@ namespace Tests.ViewModels
         }
 
         /// <summary>
+        /// The memory tabs of two unlinked ears: the left ear on memory 2 (less gain than its
+        /// memory 1) keeps drawing memory 2 after the right ear's tab selects memory 1.
+        /// </summary>
+        [Test]
+        public void EachEarKeepsItsOwnMemoryWhenTheOtherEarsTabChanges()
+        {
+            TFittingModule l_Fitting = m_FittingVM.Fitting;
+            THearingInstrument l_Left = l_Fitting.InstrumentLeft;
+            l_Fitting.ActiveInstrumentSide = TActiveInstrumentSide.Left;
+            l_Left.ParametersMemory[TParamName.Matrix_gain].Value = 20;
+            Assert.IsTrue(l_Left.CopyMemorySettings(l_Left.ParametersMemoryObj, 0, 1));
+            m_FittingVM.cmdSelectMemory(1, TFittingSide.Left);
+            l_Left.ParametersMemory[TParamName.Matrix_gain].Value = 12;
+            l_Fitting.ChartDataLeft.UpdateResponseCurves();
+            double l_Memory2 = ResponseAt1kHz(l_Fitting.ChartDataLeft);
+
+            m_FittingVM.cmdSelectMemory(0, TFittingSide.Right);
+            l_Fitting.ChartDataLeft.UpdateResponseCurves();
+            Assert.AreEqual(l_Memory2, ResponseAt1kHz(l_Fitting.ChartDataLeft));
+        }
+
+        /// <summary>
         /// ucFitting.cbxProductStyle_SelectionChanged on a simulated Intuition RIC 6: the style
         /// chosen holds through the handler's Read, and the product stays the one simulated.
         /// </summary>
