@@ -57,14 +57,14 @@ namespace JALTENIX.App.Customization
         }
 
         /// <summary>
-        /// Parsed with the current culture, so the result depends on that culture's decimal
+        /// Parsed with the invariant culture, so the dot is always read as the decimal
         /// separator.
         /// </summary>
         public double VersionNumber
         {
             get
             {
-                return double.Parse(string.Format("{0}.{1}", this.Major, this.Minor));
+                return double.Parse(string.Format("{0}.{1}", this.Major, this.Minor), System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }
