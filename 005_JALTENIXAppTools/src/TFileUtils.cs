@@ -35,20 +35,26 @@ namespace JALTENIX.App.Tools
             string sFileNameWithoutExt = Path.GetFileNameWithoutExtension(Filename);
             string sExt = Path.GetExtension(Filename);
 
-            // The name without extension must be non-empty, or indexing here throws. Only the
-            // final character is examined, so "report3.txt" gives "report_4.txt" and "report.txt"
-            // gives "report_2.txt".
+            // The name without extension must be non-empty, or indexing here throws. The whole
+            // trailing number is examined, so "report3.txt" gives "report_4.txt", "report_12.txt"
+            // gives "report_13.txt" and "report.txt" gives "report_2.txt".
             char LastChar = sFileNameWithoutExt[sFileNameWithoutExt.Length - 1];
             int newVersion = 2;
             string sBaseName = sFileNameWithoutExt;
-            if (Char.IsDigit(LastChar))
+            int digitStart = sFileNameWithoutExt.Length;
+            while (digitStart > 0 && Char.IsDigit(sFileNameWithoutExt[digitStart - 1]))
+                digitStart--;
+            int oldVersion;
+            if (digitStart < sFileNameWithoutExt.Length
+                && int.TryParse(sFileNameWithoutExt.Substring(digitStart), out oldVersion)
+                && oldVersion < int.MaxValue)
             {
-                // '9' plus one is the character after it, and subtracting '0' gives 10, so
-                // "report9.txt" becomes "report_10.txt".
-                ushort u = (ushort)(LastChar + 1);
-                LastChar = (char)u;
-                newVersion = u - '0';
-                sBaseName = sFileNameWithoutExt.Substring(0, sFileNameWithoutExt.Length - 1);
+                // The number is incremented as a whole, so "report9.txt" becomes "report_10.txt";
+                // an underscore before it is dropped so it is not doubled.
+                newVersion = oldVersion + 1;
+                sBaseName = sFileNameWithoutExt.Substring(0, digitStart);
+                if (sBaseName.EndsWith("_"))
+                    sBaseName = sBaseName.Substring(0, sBaseName.Length - 1);
             }            
 
             string newFileName = string.Format("{0}_{1}{2}", sBaseName, newVersion, sExt);
