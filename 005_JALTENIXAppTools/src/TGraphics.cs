@@ -38,6 +38,7 @@ namespace JALTENIX.App.Tools
             // Fractional sizes are truncated, so a width of 100.7 gives a 100-pixel bitmap.
             var renderBitmap = new RenderTargetBitmap((int)size.Width, (int)size.Height, 96, 96, PixelFormats.Pbgra32);
             renderBitmap.Render(surface);
+            surface.LayoutTransform = transform;
 
             PngBitmapEncoder pngImage = new PngBitmapEncoder();
             pngImage.Frames.Add(BitmapFrame.Create(renderBitmap));
@@ -70,6 +71,7 @@ namespace JALTENIX.App.Tools
 
             var renderBitmap = new RenderTargetBitmap((int)size.Width, (int)size.Height, 96, 96, PixelFormats.Pbgra32);
             renderBitmap.Render(surface);
+            surface.LayoutTransform = transform;
 
             PngBitmapEncoder pngImage = new PngBitmapEncoder();
             pngImage.Frames.Add(BitmapFrame.Create(renderBitmap));
@@ -99,6 +101,7 @@ namespace JALTENIX.App.Tools
 
             var renderBitmap = new RenderTargetBitmap((int)(size.Width), (int)(size.Height), 96, 96, PixelFormats.Pbgra32);
             renderBitmap.Render(surface);
+            surface.LayoutTransform = transform;
 
             PngBitmapEncoder pngImage = new PngBitmapEncoder();
             pngImage.Frames.Add(BitmapFrame.Create(renderBitmap));
@@ -121,8 +124,8 @@ namespace JALTENIX.App.Tools
         /// </summary>
         public static void ExportToClipboard(ImageSource anImageSource)
         {
-            // Only a BitmapImage passes through; any other ImageSource becomes null here.
-            BitmapImage bitmap = anImageSource as BitmapImage;// create the destination bmp image
+            // Only a BitmapSource passes through; any other ImageSource becomes null here.
+            BitmapSource bitmap = anImageSource as BitmapSource;// create the destination bmp image
             System.Windows.Clipboard.SetImage(bitmap);        // then export to clipboard
         }
 
@@ -132,11 +135,11 @@ namespace JALTENIX.App.Tools
             // fails.
             BitmapSource bmp = System.Windows.Clipboard.GetImage();
 
+            BitmapEncoder enc = new PngBitmapEncoder();
+            enc.Frames.Add(BitmapFrame.Create(bmp));
             // FileMode.Create overwrites an existing file.
             using (FileStream Stream = new FileStream(anOutputFilename, FileMode.Create))
             {
-                BitmapEncoder enc = new PngBitmapEncoder();
-                enc.Frames.Add(BitmapFrame.Create(bmp));
                 enc.Save(Stream);
             }   
         }
@@ -146,8 +149,10 @@ namespace JALTENIX.App.Tools
         /// </summary>
         public static void LoadFileToClipboard( string aFileName)
         {
-            System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(aFileName);
-            System.Windows.Forms.Clipboard.SetImage(imgTemp);
+            using (System.Drawing.Image imgTemp = System.Drawing.Image.FromFile(aFileName))
+            {
+                System.Windows.Forms.Clipboard.SetImage(imgTemp);
+            }
         }
 
         /// <summary>
@@ -253,6 +258,7 @@ namespace JALTENIX.App.Tools
                 // Any content type containing "image", such as image/png, is decoded as a bitmap.
                 BitmapImage imageTemp = new BitmapImage();
                 imageTemp.BeginInit();
+                imageTemp.CacheOption = BitmapCacheOption.OnLoad;
                 imageTemp.StreamSource = info.Stream;
                 imageTemp.EndInit();
 
