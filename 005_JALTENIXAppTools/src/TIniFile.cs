@@ -16,6 +16,9 @@ namespace JALTENIX.App.Tools
         [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
         private static extern int GetPrivateProfileString(string section, string key, string defaultVal, string retVal, int size, string filePath);
 
+        [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode)]
+        private static extern int GetPrivateProfileString(string section, string key, string defaultVal, [In, Out] char[] retVal, int size, string filePath);
+
         /// <summary>
         /// Property to get/set the filepath for the INI file
         /// </summary>
@@ -43,11 +46,11 @@ namespace JALTENIX.App.Tools
         /// </summary>
         public string IniReadValue(string Section, string Key)
         {
-            string temp = new string(' ', 65536);
+            char[] temp = new string(' ', 65536).ToCharArray();
             // At most 255 characters, terminator included, are requested, whatever the buffer
             // size.
             int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.m_Path);
-            return temp.ToString();
+            return new string(temp, 0, i);
         }
 
         /// <summary>
@@ -55,9 +58,9 @@ namespace JALTENIX.App.Tools
         /// </summary>
         private static List<string> GetCategories(string iniFile)
         {  // allocates a memory space of 64k to store all categories and keys
-            string returnString = new string(' ', 65536);
-            GetPrivateProfileString("", "", "", returnString, 65536, iniFile);
-            List<string> result = new List<string>(returnString.Split('\0'));
+            char[] returnString = new string(' ', 65536).ToCharArray();
+            GetPrivateProfileString(null, null, "", returnString, 65536, iniFile);
+            List<string> result = new List<string>(new string(returnString).Split('\0'));
             // This drops the last two split entries: the empty piece from the closing double null
             // and the unused padding after it. A buffer with no null character splits into one
             // entry, and RemoveRange then throws.

@@ -30,8 +30,7 @@ namespace JALTENIX.App.Tools.ProgrammerUtils
             if (!File.Exists(iniPath))
                 return 0;
 
-            // IniReadValue returns the value padded with the rest of its buffer.
-            string value = new TIniFile(iniPath).IniReadValue(HiProIniSection, HiProIniComPortKey).Trim('\0', ' ');
+            string value = new TIniFile(iniPath).IniReadValue(HiProIniSection, HiProIniComPortKey);
             int comPort;
             return int.TryParse(value, out comPort) ? comPort : 0;
         }
