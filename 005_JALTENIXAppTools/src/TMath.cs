@@ -44,7 +44,7 @@ namespace JALTENIX.App.Tools
         /// </summary>
         public static int GetBinaryMaskFromMaxValue( this int MaxValueBase10 )
         {
-            string binaryMask = new String('1', MaxValueBase10 / 2);
+            string binaryMask = new String('1', Convert.ToString(MaxValueBase10, 2).Length);
             return Convert.ToInt32(binaryMask, 2);
         }
 
@@ -100,7 +100,7 @@ namespace JALTENIX.App.Tools
 
             PointList.ForEach(x => PointsProduct *= x);
 
-            double gm = PointsProduct.ArbitraryRoot(3);
+            double gm = PointsProduct.ArbitraryRoot(PointList.Count);
 
             return gm;
         }
