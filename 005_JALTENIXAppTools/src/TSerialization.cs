@@ -173,9 +173,10 @@ namespace JALTENIX.App.Tools
             }
             catch (Exception exc)
             {
-                // After a failure the stream may already hold part of the output, so the returned
-                // array can be partial or empty rather than null.
+                // After a failure the stream may already hold part of the output, so null is
+                // returned instead of a partial or empty array.
                 DumpException(exc);
+                return null;
             }
 
             return SourceByteStream.ToArray();
