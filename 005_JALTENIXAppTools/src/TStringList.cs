@@ -98,7 +98,7 @@ namespace JALTENIX.App.Tools
         public int IndexOf(string Name)
         {
             int result = -1;
-            for (int i = 0; i < m_Names.Length; i++)
+            for (int i = 0; i < Math.Min(m_Names.Length, m_Strings.Length); i++)
                 if (m_Names[i] == Name) result = i;
             return result;
         }
@@ -219,8 +219,9 @@ namespace JALTENIX.App.Tools
         // Implement IEnumerable
         public IEnumerator GetEnumerator()
         {
-            // The list acts as its own enumerator and GetEnumerator does not reset the position,
-            // so a second foreach yields nothing until Reset is called.
+            // The list acts as its own enumerator and GetEnumerator resets the position,
+            // so each foreach starts from the first line.
+            this.Reset();
             return (IEnumerator)this;
         }
 
