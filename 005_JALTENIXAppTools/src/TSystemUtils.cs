@@ -256,7 +256,7 @@ namespace JALTENIX.App.Tools
             // The bare executable name is resolved by the shell's app paths lookup; an unquoted
             // file name containing spaces splits into several arguments.
             startInfo.FileName = "WINWORD.EXE";
-            startInfo.Arguments = WordFileName;
+            startInfo.Arguments = string.Format("\"{0}\"", WordFileName);
             Process.Start(startInfo);
         }
 
