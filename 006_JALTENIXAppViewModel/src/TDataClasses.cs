@@ -158,14 +158,14 @@ namespace JALTENIX.App.ViewModel
             object parameter, System.Globalization.CultureInfo culture)
         {
             string strValue = (string)value;
-            // Text that cannot be parsed falls back to today's date instead of failing the
-            // binding. Parsing uses the current thread culture, not the culture argument.
+            // Text that cannot be parsed gives UnsetValue, so the binding reports a conversion
+            // error. Parsing uses the current thread culture, not the culture argument.
             DateTime resultDateTime = DateTime.Today;
             try
             {
                 resultDateTime = DateTime.Parse(strValue);
             }
-            catch { }
+            catch { return System.Windows.DependencyProperty.UnsetValue; }
             return resultDateTime;
         }
     }
@@ -183,10 +183,9 @@ namespace JALTENIX.App.ViewModel
 
             if (DateTime.TryParse(dob, out date))
             {
-                // Whole years use a fixed 365-day year and ignore leap days, so the result can be
-                // one too high near a birthday after many years. Example: 40 * 365 + 10 = 14610
-                // days gives 40 years.
-                Years = (DateTime.Today - date).Days / 365;
+                // Whole years are counted up to the last birthday on or before today.
+                Years = DateTime.Today.Year - date.Year;
+                if (date > DateTime.Today.AddYears(-Years)) Years--;
                 // Months are worked out from the remaining days but never used in the output.
                 // Example: 100 leftover days give 3 months.
                 Months = ((DateTime.Today - date).Days % 365) / 30;
