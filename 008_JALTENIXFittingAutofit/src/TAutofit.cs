@@ -1145,7 +1145,8 @@ namespace JALTENIX.Fitting.Autofit
 					//		 (What is the max setpoint I can set to achieve 10 dB?)
 					
 					if ((this.Parameters[TParamName.VC_MaximumGain] != null) &&
-					    (this.Parameters["VC_DigitalStepSize"] != null))
+					    (this.Parameters["VC_DigitalStepSize"] != null) &&
+					    (this.Parameters[TParamName.VC_StepSizeIndex] != null))
 					{
 						
 						int MaxGain = Convert.ToInt16(this.Parameters[TParamName.VC_MaximumGain].DisplayValue);
@@ -1169,7 +1170,7 @@ namespace JALTENIX.Fitting.Autofit
 					else
 					{
 						
-						// Without both VC gain parameters, TK max comes from the tick count;
+						// Without the VC gain and step parameters, TK max comes from the tick count;
 						// unlisted counts take the 50-tick value of 2.
 						switch (Parameters[TParamName.VC_TotalTicks].Value)
 						{
