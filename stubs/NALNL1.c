@@ -13,7 +13,7 @@
  *    and octave below 1 kHz; ear-simulator gain = coupler gain + 3 dB;
  *  - REUR, RECD and REDD are the individual values last set (user data) or else predicted
  *    by simple curves (REUR: 12 dB resonance at 2.7 kHz, RECD: 4 + 4 log2(f/500) in 0..14 dB);
- *  - crossovers (Hz) are spaced evenly on log frequency between 500 and 4000 Hz, channel
+ *  - crossovers (kHz) are spaced evenly on log frequency between 0.5 and 4 kHz, channel
  *    centres are the geometric means of their edges, compression thresholds are the wideband
  *    value (52 dB if 0) less 5 dB for narrow band, channel CR follows the rule above.
  * Returns 0 for success, 7 for a channel count outside 1..18. */
@@ -107,11 +107,11 @@ int CrossOverFrequencies(double *CFArray, int channels, int *AC, int *BC, int *F
     int i;
     if (channels < 1 || channels > 18) return 7;
     for (i = 0; i < 18; i++)
-        CFArray[i] = (i >= 1 && i < channels) ? 500 * pow(8, (double)(i - 1) / (channels > 2 ? channels - 2 : 1)) : 0;
-    if (channels == 2) CFArray[1] = 1500;
+        CFArray[i] = (i >= 1 && i < channels) ? 0.5 * pow(8, (double)(i - 1) / (channels > 2 ? channels - 2 : 1)) : 0;
+    if (channels == 2) CFArray[1] = 1.5;
     for (i = 0; i < 19; i++) { /* channel of each third-octave point */
         int c = 0;
-        while (c + 1 < channels && F19[i] >= CFArray[c + 1]) c++;
+        while (c + 1 < channels && F19[i] >= 1000 * CFArray[c + 1]) c++;
         FreqInCh[i] = c;
     }
     return 0;
@@ -130,7 +130,7 @@ int CenterFrequencies(int *centerF, double *CFArray, int channels)
     int i;
     if (channels < 1 || channels > 18) return 7;
     for (i = 0; i < 19; i++) {
-        double lo = i == 0 ? 125 : CFArray[i], hi = i + 1 < channels ? CFArray[i + 1] : 8000;
+        double lo = i == 0 ? 125 : 1000 * CFArray[i], hi = i + 1 < channels ? 1000 * CFArray[i + 1] : 8000;
         centerF[i] = i < channels ? (int)sqrt(lo * hi) : 0;
     }
     return 0;

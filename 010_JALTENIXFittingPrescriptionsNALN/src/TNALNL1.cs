@@ -1439,15 +1439,15 @@ namespace JALTENIX.Fitting.Prescriptions.NALNL1
 
                 CrossoverSeries.Clear();
                 int cnt = CrossoverFreq.Length;
-                // Index 0 is skipped and only positive crossovers are plotted. The division puts
-                // them on the same axis as the target series. For example, a value of 1750 would
-                // plot at 1.75.
+                // Index 0 is skipped and only positive crossovers are plotted. They are already in
+                // kHz, the same axis as the target series. For example, a value of 1.75 plots at
+                // 1.75.
                 for (int i = 1; i < cnt; i++)
                 {
                     if (CrossoverFreq[i] > 0)
                     {
                         // The y value of 100 is a fixed height for the marker line.
-                        CrossoverSeries.Add(new TChartSeriesPoint((CrossoverFreq[i] / 1000), 100));
+                        CrossoverSeries.Add(new TChartSeriesPoint(CrossoverFreq[i], 100));
                     }
                 }
             }
