@@ -170,7 +170,12 @@ namespace JALTENIX.Instrument.Circuit
         {
             // The copy shares the same parameter objects. Changing a value through either list
             // shows in both.
-            return MemberwiseClone();
+            TParameterList Copy = new TParameterList();
+            Copy.OnBeforeDefault = OnBeforeDefault;
+            Copy.OnAfterDefault = OnAfterDefault;
+            for (int i = 0; i < this.Count; i++)
+                Copy.Add(this[i]);
+            return Copy;
         }
 
         public object ShallowCopy()
