@@ -411,7 +411,14 @@ namespace JALTENIX.Instrument.Circuit
                 if ((value != m_UseUnfilteredDisplayValues) && (this.m_DisplayValuesUnfiltered != null)  & value) // set to use unfiltered
                 {
                     m_TempDisplayValues = new List<string>(m_DisplayValues);
-                    m_TempDisplayValuesIndex = new List<ushort>(m_DisplayValuesIndex);
+                    m_TempDisplayValuesIndex = (m_DisplayValuesIndex != null) ? new List<ushort>(m_DisplayValuesIndex) : null;
+                    if (m_Direction == TParamDirection.Reverse || m_Direction == TParamDirection.ReverseFlipped)
+                    {
+                        // Save in the order given so that UpdateDisplayValues reverses them only once.
+                        m_TempDisplayValues.Reverse();
+                        if (m_TempDisplayValuesIndex != null)
+                            m_TempDisplayValuesIndex.Reverse();
+                    }
                     UpdateDisplayValues(m_DisplayValuesUnfiltered);
                     OnPropertyChanged("DisplayValue");
                     OnPropertyChanged("DisplayValues");
@@ -952,7 +959,7 @@ namespace JALTENIX.Instrument.Circuit
                 {
                     CurrentValueIndex = NewDisplayValuesIndex.FindIndex(delegate(ushort a_FilterValue)
                     {
-                        return a_FilterValue == m_Value;
+                        return a_FilterValue == FilterIndexValue;
                     }
                     );
                 }
@@ -963,14 +970,19 @@ namespace JALTENIX.Instrument.Circuit
                     CurrentValueIndex = NewDisplayValues.IndexOf(this.m_DisplayValues[m_Value]);
                 }
 
+                if (CurrentValueIndex >= 0 && (m_Direction == TParamDirection.Reverse || m_Direction == TParamDirection.ReverseFlipped))
+                {
+                    // Mirror the position found in the list as given to match the reversed list.
+                    CurrentValueIndex = ((NewDisplayValuesIndex != null && UseManufacturerIndexValue) ? NewDisplayValuesIndex.Count : NewDisplayValues.Count) - 1 - CurrentValueIndex;
+                }
+
                 if (CurrentValueIndex < 0)
                 {
                     // the default Value = 0.
                     CurrentValueIndex = NewDefaultValue;
 				}
 
-                // The position found above is taken from the new list in the order given, before
-                // this reversal.
+                // The position found above has already been mirrored to match this reversal.
                 if (m_Direction == TParamDirection.Reverse || m_Direction == TParamDirection.ReverseFlipped)
                 {
                     List<string> TempDisplayValues = new List<string>(NewDisplayValues);
