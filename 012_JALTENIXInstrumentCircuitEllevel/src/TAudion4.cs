@@ -174,7 +174,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
         {
             short memory = 0;
 
-            memory = TCircuit_DLL_Wrapper.Get_active_program(ref memory);
+            TCircuit_DLL_Wrapper.Get_active_program(ref memory);
             return (UInt16)memory;
         }
 
@@ -388,8 +388,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 retVal = TCircuitErrors.None;
             }
 
-            // The status returned is the one from SaveToRAM.
-            retVal = SaveToRAM(a_ParamType);
+            // When the write succeeded, the status returned is the one from SaveToRAM.
+            if (retVal == TCircuitErrors.None)
+                retVal = SaveToRAM(a_ParamType);
 
             // The cached parameter data is updated only after a successful save and only when it
             // was supplied.
