@@ -748,7 +748,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
             // Every map still pointing at this trimmer is cleared before a new one is assigned,
             // and the search runs again after each clear because it only ever returns the first
             // match.
-            while (l_CurrentlyAssociatedMap != null)
+            while (l_TrimmerNumber != 0 && l_CurrentlyAssociatedMap != null)
             {
                 m_ParametersConfig[l_CurrentlyAssociatedMap.Value].Value = 0;
                 l_CurrentlyAssociatedMap = GetAssociatedTrimmerMap(l_TrimmerNumber);
