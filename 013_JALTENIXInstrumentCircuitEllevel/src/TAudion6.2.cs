@@ -292,10 +292,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
         protected override UInt16 Lib_GetActiveMemory()
         {
             Int16 ActiveMemory = 0;
-            // The return code of Get_active_program is stored over the value that was read by
-            // reference, so what is returned is that code cast to UInt16, not necessarily the
-            // memory number.
-            ActiveMemory = TCircuit_DLL_Wrapper.Get_active_program(ref ActiveMemory);
+            // The memory number is read by reference and returned cast to UInt16.
+            TCircuit_DLL_Wrapper.Get_active_program(ref ActiveMemory);
             return (UInt16)ActiveMemory;
         }
 
@@ -482,7 +480,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             // reference changes nothing on the device.
             a_Param = a_Value;
             // When a_ParamType is none of Memory, Config or Custom, nothing is sent, ErrorCode
-            // stays DeviceNACK, and only the RAM save below runs.
+            // stays DeviceNACK, and the RAM save below is skipped.
             if (a_ParamType == TParamType.Memory)
             {
                 ErrorCode = (TErrorCode)TCircuit_DLL_Wrapper.Set_params((Int16)1, ref m_ParamMemory_Struct);
@@ -502,7 +500,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion6
             /****************************************************
              * APPLY THE NEW PARAMTER VALUE THE CIRCUIT'S MEMORY*
              ****************************************************/
-            Result = this.SaveToRAM(a_ParamType);
+            if (Result == TCircuitErrors.None)
+                Result = this.SaveToRAM(a_ParamType);
             // The parameter object is refreshed only after a successful RAM save, so a failed save
             // leaves it showing the old value.
             if (Result == TCircuitErrors.None && a_ParamData != null)
