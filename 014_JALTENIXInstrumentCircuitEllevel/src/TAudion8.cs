@@ -526,7 +526,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
 		/// input_mux codes offered for this variant. There are eight, the same count as
 		/// m_OctaneInputLst.
 		/// </summary>
-		private List<ushort>  m_OctaneInputFilterLst = new List<ushort>() {0, 1, 4, 5, 6, 10, 11, 13};
+		private List<ushort>  m_OctaneInputFilterLst = new List<ushort>() {0, 2, 4, 5, 6, 10, 11, 13};
 		/// <summary>
 		/// The index here is the value returned by GetAdaptiveDirectionality: 0 is Off (Fixed), 1
 		/// to 3 are the three patterns.
