@@ -339,11 +339,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         internal static extern Int16 Set_platform_id(Int16 ID);
 
         /// <summary>
-        /// response is passed without ref, so values written by the native side are not copied back
-        /// into the caller's array through a ref parameter.
+        /// response is passed by ref, so values written by the native side are copied back
+        /// into the caller's struct.
         /// </summary>
         [DllImport(DLL_NAME, EntryPoint = "NZ3_get_IntFR_array")]
-        internal static extern Int16 Get_IntFR_array(Int16 input_level, TResponse_Int response);
+        internal static extern Int16 Get_IntFR_array(Int16 input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "NZ3_mute")]
         internal static extern Int16 Mute();
