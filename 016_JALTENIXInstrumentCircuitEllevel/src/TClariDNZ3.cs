@@ -403,7 +403,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
         protected override ushort Lib_GetActiveMemory()
         {
             short program = 0;
-            program = TCircuit_DLL_Wrapper.Get_active_program(ref program);
+            TCircuit_DLL_Wrapper.Get_active_program(ref program);
 
             return (ushort)program;
         }
