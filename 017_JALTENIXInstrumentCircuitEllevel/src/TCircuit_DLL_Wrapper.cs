@@ -123,11 +123,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Essential
         internal static extern Int16 Set_platform_id(Int16 ID);
 
         /// <summary>
-        /// The response is passed by value here, unlike Get_FR_array, so values the native side
-        /// writes into it are not copied back to the caller's struct.
+        /// The response is passed by ref here, like Get_FR_array, so values the native side
+        /// writes into it are copied back to the caller's struct.
         /// </summary>
         [DllImport(DLL_NAME)]
-        internal static extern Int16 Get_IntFR_array(Int16 input_level, [MarshalAs(UnmanagedType.Struct)] TResponse_Int response);
+        internal static extern Int16 Get_IntFR_array(Int16 input_level, [MarshalAs(UnmanagedType.Struct)] ref TResponse_Int response);
 
         [DllImport(DLL_NAME)]
         internal static extern Int16 Mute();
