@@ -149,11 +149,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         internal static extern Int16 Set_platform_id(Int16 ID);
 
         /// <summary>
-        /// TResponse_Int is a struct passed by value, not by ref, so the library's output does not
-        /// reach the caller's copy.
+        /// TResponse_Int is passed by ref, so the library fills the caller's struct in place.
         /// </summary>
         [DllImport(DLL_NAME, EntryPoint = "Ethos_Get_IntFR_array")]
-        internal static extern Int16 Get_IntFR_array(Int16 input_level, TResponse_Int response);
+        internal static extern Int16 Get_IntFR_array(Int16 input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "Ethos_Mute")]
         internal static extern Int16 Mute();
