@@ -359,7 +359,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
         unsafe internal static extern short Set_platform_id(short ID);
 
         [DllImport(DLL_NAME, EntryPoint = "InTune_Get_IntFR_array")]
-        unsafe internal static extern short Get_IntFR_array(short input_level, TResponse_Int response);
+        unsafe internal static extern short Get_IntFR_array(short input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "InTune_Mute")]
         unsafe internal static extern short Mute();
