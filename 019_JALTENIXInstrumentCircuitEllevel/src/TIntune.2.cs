@@ -356,7 +356,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Intune
                 Result = TCircuitErrors.None;
             }
 
-            Result = (TCircuitErrors)SaveToRAM(a_ParamType);
+            if ((ErrorCode == TErrorCode.errNone) || ((a_ParamType != TParamType.Memory) && (a_ParamType != TParamType.Config)))
+            {
+                Result = (TCircuitErrors)SaveToRAM(a_ParamType);
+            }
 
             // The parameter object is updated only when the save reports no error.
             if ((Result == TCircuitErrors.None) && (a_ParamData != null))
