@@ -137,11 +137,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         internal static extern short Set_platform_id(short ID);
 
         /// <summary>
-        /// The response is passed by value, without ref or [Out]. The array contents may not be
-        /// copied back to the caller, so results written by the native side can be lost.
+        /// The response is passed by ref, so the array contents written by the native side are
+        /// copied back to the caller.
         /// </summary>
         [DllImport(DLL_NAME, EntryPoint = "NZ_get_IntFR_array")]
-        internal static extern short Get_IntFR_array(short input_level, TResponse_Int response);
+        internal static extern short Get_IntFR_array(short input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "NZ_mute")]
         internal static extern short Mute();
