@@ -348,7 +348,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Spin
         internal static extern Int16 Set_platform_id(Int16 ID);
 
         [DllImport(DLL_NAME, EntryPoint = "Get_IntFR_array")]
-        internal static extern Int16 Get_IntFR_array(Int16 input_level, TResponse_Int response);
+        internal static extern Int16 Get_IntFR_array(Int16 input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "Mute")]
         internal static extern Int16 Mute();
