@@ -244,9 +244,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
             if (libResult == TErrorCode.errNone)
                 Return = TCircuitErrors.None;
 
-            // This overwrites the result from the library step, so the returned code reflects only
-            // SaveToRAM.
-            Return = SaveToRAM(a_ParamType);
+            // SaveToRAM runs only when the library step succeeded or was skipped, and then its
+            // result is returned.
+            if (Return == TCircuitErrors.None || (a_ParamType != TParamType.Memory && a_ParamType != TParamType.Config))
+                Return = SaveToRAM(a_ParamType);
             // The parameter object is updated only when the save succeeded and a parameter was
             // supplied.
             if (Return == TCircuitErrors.None && a_ParamData != null)
