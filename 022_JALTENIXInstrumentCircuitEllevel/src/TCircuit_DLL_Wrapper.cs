@@ -115,11 +115,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         internal static extern Int16 Set_platform_id(Int16 ID);
         
          /// <summary>
-         /// Unlike the other response calls, this passes the struct by value, not by ref. Any
-         /// values the library writes into it may not come back to the caller.
+         /// Like the other response calls, this passes the struct by ref. Values the library
+         /// writes into it come back to the caller.
          /// </summary>
          [DllImport(DLL_NAME, EntryPoint = "Get_IntFR_array")]
-        internal static extern Int16 Get_IntFR_array(Int16 input_level, TResponse_Int response);
+        internal static extern Int16 Get_IntFR_array(Int16 input_level, ref TResponse_Int response);
 
         [DllImport(DLL_NAME, EntryPoint = "Mute")]
         internal static extern Int16 Mute();
