@@ -51,7 +51,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
 			// and 16, 17 and 49 are not listed. A new entry should take a number that is not
 			// already used.
 			a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort>() { 33 }, m_ProductID = TProductID.ToyBox1, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.CIC, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels._296_502_5H_RIC_III_MR9_FE, m_PowerMatrix = TPowerMatrix.Power1 });
-			a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort>() { 19 }, m_ProductID = TProductID.TwinkleField1, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.CIC, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels._296_502_5H_RIC_III_MR9_FE, m_PowerMatrix = TPowerMatrix.Power1 });
+			a_ProductStyleList.Add(new TProductStyleInfo { m_StyleIDs = new List<ushort>() { 19 }, m_ProductID = TProductID.ToyBox2, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.CIC, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels._296_502_5H_RIC_III_MR9_FE, m_PowerMatrix = TPowerMatrix.Power1 });
 			// From here the rows no longer follow the section headings above. Trust m_Style, not
 			// the nearest heading comment, when you look for the wearing style of an entry.
 			a_ProductStyleList.Add(new TProductStyleInfo{m_StyleIDs = new List<ushort>(){09}, m_ProductID = TProductID.TwinkleField1, m_ManID = 14, m_BrandID = 00, m_Style = TInstrumentStyle.HalfShell, m_MicModel = TMicReceiverModels.HA9000P1AC, m_ReceiverModel = TMicReceiverModels._296_502_5H_RIC_III_MR9_FE, m_PowerMatrix = TPowerMatrix.Power1});
