@@ -58,8 +58,8 @@ namespace ezFIT.Fitting.Autofit
         #endregion
         #region Display
         /// <summary>
-        /// Each call builds a new border and adds it to grdLayoutRoot. The recorded child index is
-        /// what the close animation later removes.
+        /// Each call builds a new border and adds it to grdLayoutRoot. The close animation later
+        /// removes that border.
         /// </summary>
         public void Display(Grid grdLayoutRoot, UIElement Element, string Title, int Col = 0, int Row = 0, int ColSpan = 1, int RowSpan = 1, int Margin = 0)
         {
@@ -157,9 +157,12 @@ namespace ezFIT.Fitting.Autofit
             Grid.SetColumn(btnCloseX, 0);
             #endregion
 
-            grdMainControl.Children.Add(Element);
-            Grid.SetRow(Element, 1);
-            Grid.SetColumn(Element, 0);
+            if (Element != null)
+            {
+                grdMainControl.Children.Add(Element);
+                Grid.SetRow(Element, 1);
+                Grid.SetColumn(Element, 0);
+            }
             m_borderMain.Child = grdMainControl;
 
             m_grdLayoutRoot = grdLayoutRoot;
@@ -246,9 +249,8 @@ namespace ezFIT.Fitting.Autofit
                     CloseXAnimation.Duration = new Duration(new TimeSpan(0, 0, 0, 0, 100));
                     // HoldEnd keeps the height at 0 after the 100 ms run.
                     CloseXAnimation.FillBehavior = FillBehavior.HoldEnd;
-                    m_grdLayoutRoot.Children[m_pnlChildIdx].BeginAnimation(Grid.HeightProperty, CloseXAnimation);
-
                     CloseXAnimation.Completed += new EventHandler(animationCloseX_Completed);
+                    m_borderMain.BeginAnimation(Grid.HeightProperty, CloseXAnimation);
                     IsOpen = false;
 
                     if (OnClosePanel != null)
@@ -266,8 +268,12 @@ namespace ezFIT.Fitting.Autofit
 
         void animationCloseX_Completed(object sender, EventArgs e)
         {
-            // Assumes the border still sits at the index recorded when Display added it.
-            m_grdLayoutRoot.Children.RemoveAt(m_pnlChildIdx);
+            // Removes the border from whichever panel currently holds it.
+            Panel parent = m_borderMain.Parent as Panel;
+            if (parent != null)
+            {
+                parent.Children.Remove(m_borderMain);
+            }
         }
 
         public void ClosePanel()
