@@ -1453,7 +1453,7 @@ namespace ezFIT.Fitting.Autofit
                 {
                     // A second click on the same side's copy button only closes the panel. A
                     // request for the other side rebuilds it.
-                    if (((ucMemoryCopy)_pnl.MainControl).PanelActiveSide == aSourceSide)
+                    if (_pnl.MainControl is ucMemoryCopy && ((ucMemoryCopy)_pnl.MainControl).PanelActiveSide == aSourceSide)
                     {                        
                         _pnl.ClosePanel();
                         _pnl.Close();
