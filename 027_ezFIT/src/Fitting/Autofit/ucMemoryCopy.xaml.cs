@@ -349,8 +349,8 @@ namespace ezFIT.Fitting.Autofit
             #region Copy Mem
             if (DataContext != null)
             {
-                // GetMemButton maps only indices 0–3. A destination of index 4 returns null, and
-                // nothing is copied.
+                // GetMemButton maps indices 0–4. Any other destination returns null, and nothing
+                // is copied.
                 var destButton = GetMemButton(DestinationSide, DestinationMem);
                 if (destButton != null)
                 {
@@ -365,7 +365,10 @@ namespace ezFIT.Fitting.Autofit
                             // Keys are 1-based while memory indices are 0-based. Index 2 reads
                             // "EnvironmentMemory3".
                             string fromKey = string.Format("EnvironmentMemory{0}", SourceMem + 1);
-                            HI[(int)DestinationSide].ParametersCustom[toKey].Value = HI[(int)SourceSide].ParametersCustom[fromKey].Value;
+                            // Only memories 1-4 carry an environment; memory 5 has no
+                            // EnvironmentMemory5, so its settings are copied without one.
+                            if (HI[(int)DestinationSide].ParametersCustom[toKey] != null && HI[(int)SourceSide].ParametersCustom[fromKey] != null)
+                                HI[(int)DestinationSide].ParametersCustom[toKey].Value = HI[(int)SourceSide].ParametersCustom[fromKey].Value;
 
                             // The event receives the selection before ClearAndResetLinks below
                             // resets the destination to the source.
@@ -464,7 +467,7 @@ namespace ezFIT.Fitting.Autofit
             }
         }
         /// <summary>
-        /// Returns null for indices above 3 or for an unknown side, so callers must check the
+        /// Returns null for indices above 4 or for an unknown side, so callers must check the
         /// result.
         /// </summary>
         private ToggleButton GetMemButton(TSide aSide, UInt16 aMem)
@@ -487,6 +490,9 @@ namespace ezFIT.Fitting.Autofit
                         case 3:
                             btn = btnMem4Left;
                             break;
+                        case 4:
+                            btn = btnMem5Left;
+                            break;
                     }
                     break;
                 case TSide.Right:
@@ -503,6 +509,9 @@ namespace ezFIT.Fitting.Autofit
                             break;
                         case 3:
                             btn = btnMem4Right;
+                            break;
+                        case 4:
+                            btn = btnMem5Right;
                             break;
                     }
                     break;
