@@ -812,7 +812,7 @@ namespace ezFIT.Fitting.Controls
                     {
                         if (aLineSeries.Points[i].X < x)
                         {
-                            indexToInsert = i;
+                            indexToInsert = i + 1;
                         }
                         else
                         {
