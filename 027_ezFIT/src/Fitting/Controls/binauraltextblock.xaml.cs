@@ -27,15 +27,19 @@ namespace ezFIT.Fitting.Controls
                 case TSide.Left:
                     // The slot is picked by the enum's numeric value, so a TSide outside 0..1
                     // throws IndexOutOfRangeException.
-                    this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[1].Width;
+                    if (this.txtLeft.Visibility != Visibility.Hidden)
+                        this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[1].Width;
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width  = this._OriginalColumnWidth[1];
+                    this.txtRight.Visibility = Visibility.Visible;
 
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(0.1, GridUnitType.Pixel);
                     this.txtLeft.Visibility = Visibility.Hidden;
                     break;
                 case TSide.Right:
-                    this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
+                    if (this.txtRight.Visibility != Visibility.Hidden)
+                        this._OriginalColumnWidth[((int)aSide)] = this.grdControlLayoutRoot.ColumnDefinitions[0].Width;
                     this.grdControlLayoutRoot.ColumnDefinitions[1].Width = this._OriginalColumnWidth[0];
+                    this.txtLeft.Visibility = Visibility.Visible;
 
                     this.grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(0.1, GridUnitType.Pixel);
                     this.txtRight.Visibility = Visibility.Hidden;
