@@ -291,7 +291,7 @@ namespace ezFIT.Fitting.Controls
                         // With both instruments detected, the instrument chosen by ValidSide
                         // decides whether the feedback canceller is shown. TSide is cast to int to
                         // index HI, so Left must map to 0 and Right to 1.
-                        if (HI[(int)ValidSide].ParametersMemory["FBC_Enable"].IsVisible)
+                        if (HI[(int)ValidSide].ParametersMemory["FBC_Enable"] != null && HI[(int)ValidSide].ParametersMemory["FBC_Enable"].IsVisible)
                         {
                             ctrlAdaptFeedbackCanceller.SetVisibility(TInstrumentDetectedResults.Both, Visibility.Visible);
                             lblAdaptiveFeedbackCanceller.Visibility = Visibility.Visible;
@@ -339,7 +339,7 @@ namespace ezFIT.Fitting.Controls
                     { 
                         // With both instruments detected, only the left instrument (HI[0]) decides
                         // whether the directionality controls are shown.
-                        if (HI[0].ParametersCustom["AdaptiveDir"].IsVisible)
+                        if (HI[0].ParametersCustom["AdaptiveDir"] != null && HI[0].ParametersCustom["AdaptiveDir"].IsVisible)
                         { 
                            SetAdaptiveDirectionalityVisibility(Visibility.Visible);
                         }
