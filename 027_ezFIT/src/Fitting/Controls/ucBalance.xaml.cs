@@ -121,7 +121,7 @@ public partial class ucBalance : UserControl
     /// <summary>Restore control's elements values</summary>
     private void SetupUIElementsState()
     {
-        if (this.DataContext != null)
+        if (this.DataContext is TFittingViewModel)
         {
             // Restoring Value raises sliderBalance_ValueChanged. The flag stops that handler from
             // sending a gain change for a value that is already on the devices.
@@ -150,7 +150,7 @@ public partial class ucBalance : UserControl
     /// <summary>Store control's elements values'</summary>
     private void StoreUIElementsState()
     {
-        if (this.DataContext != null)
+        if (this.DataContext is TFittingViewModel)
         {
             ((TFittingViewModel)this.DataContext).UIElements["sliderBalance"].Min = sliderBalance.Minimum;
             ((TFittingViewModel)this.DataContext).UIElements["sliderBalance"].Max = sliderBalance.Maximum;
@@ -258,9 +258,9 @@ public partial class ucBalance : UserControl
     {
         int Value = (int)e.NewValue;
         int OldValue = (int)e.OldValue;
-        // Direction uses truncated ints, but Amount uses the raw difference. For example, going
+        // Direction and Amount both use truncated ints. For example, going
         // from 2.4 to 2.9 gives no direction, so nothing is sent. Going from 2.0 to 3.7 sends 1.
-        ushort Amount = (ushort)Math.Abs(e.NewValue - e.OldValue);
+        ushort Amount = (ushort)Math.Abs(Value - OldValue);
 
         bool SliderMovedRight = Value > OldValue;
         bool SliderMovedLeft = Value < OldValue;
