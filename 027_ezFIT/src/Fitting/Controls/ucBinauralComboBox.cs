@@ -127,8 +127,8 @@ namespace ezFIT.Fitting.Controls
             switch(aSide)
             {
                 // Save the left column's width, then give column 0 back the width stored for the
-                // right side. This undoes the grid part of an earlier right collapse. Only the
-                // column width comes back; cbxRight's Visibility is not changed here.
+                // right side. This undoes an earlier right collapse: the column width comes back
+                // and cbxRight is made visible again.
                 case TSide.Left:
                     // Save current width
                     this._OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[1].Width;
@@ -137,6 +137,7 @@ namespace ezFIT.Fitting.Controls
                     // The hidden column is narrowed to 1 pixel, not zero.
                     grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(1, GridUnitType.Pixel);
                     cbxLeft.Visibility = Visibility.Collapsed;
+                    cbxRight.Visibility = Visibility.Visible;
                     break;
                 case TSide.Right:
                     // Same as above.
@@ -145,6 +146,7 @@ namespace ezFIT.Fitting.Controls
                     grdControlLayoutRoot.ColumnDefinitions[1].Width = _OriginalColumnWidth[(int)TSide.Left];
                     grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Pixel);
                     cbxRight.Visibility = Visibility.Collapsed;
+                    cbxLeft.Visibility = Visibility.Visible;
                     break;
             }
         }
