@@ -250,7 +250,7 @@ namespace ezFIT.Fitting.Controls
             OnReachLimitsEvent();
 
             if (OnChanged != null)
-                OnChanged(this, new OnChangeEventArgs(prgbarEQRight.Value, Side));
+                OnChanged(this, new OnChangeEventArgs(Side == 0 ? prgbarEQLeft.Value : prgbarEQRight.Value, Side));
         }
 
         //resize the value label font of the changed side
