@@ -118,6 +118,7 @@ namespace ezFIT.Fitting.Controls
         {
             SetupUIElementState(ctrlBackgroundNoiseReduction);
             SetupUIElementState(ctrlLoudSounds);
+            PopulateElements();
         }
         /// <summary>
         /// The SetupUIElementState method configures the state of the UI Element corresponding to the instrument.
@@ -367,7 +368,7 @@ namespace ezFIT.Fitting.Controls
                     }
                 }
 
-                _BackgroundNRLastValue[index] = CurrentValues[index];
+                _BackgroundNRLastValue[index] = (RequiredValueManipulation == TControlValueManipulation.Decrease) ? CurrentValues[index] - 1 : CurrentValues[index];
             }
         }
         /// <summary>
