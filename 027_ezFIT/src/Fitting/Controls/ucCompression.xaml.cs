@@ -739,7 +739,7 @@ namespace ezFIT.Fitting.Controls
                     if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     HI[side].ParametersMemory["C2_" + ParamCategoryName].IncrementBy(1);
                 }
-                if (IsChGroup2 | IsChGroupAll)
+                if ((IsChGroup2 | IsChGroupAll) && ctrlList.Count > 2)
                 {
                     HI[side].ParametersMemory["C3_" + ParamCategoryName].IncrementBy(1);
                     
@@ -794,7 +794,7 @@ namespace ezFIT.Fitting.Controls
                     if (IsChGroup1) HI[side].WriteImmediately = TWriteImmediately.ToInstrumentRAM;
                     HI[side].ParametersMemory["C2_" + ParamCategoryName].DecrementBy(1);
                 }
-                if (IsChGroup2 | IsChGroupAll)
+                if ((IsChGroup2 | IsChGroupAll) && ctrlList.Count > 2)
                 {
                     HI[side].ParametersMemory["C3_" + ParamCategoryName].DecrementBy(1);
 
