@@ -132,9 +132,8 @@ namespace ezFIT.Fitting.Controls
         }
 
         /// <summary>
-        /// Charts and receiver images start hidden here. If DataContext was set before loading,
-        /// this overrides the chart visibility chosen by SetBinauralView until the next DataContext
-        /// change.
+        /// Receiver images start hidden here. The charts follow the detected side, so a chart
+        /// visibility chosen by SetBinauralView before loading is kept.
         /// </summary>
         void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
@@ -143,8 +142,7 @@ namespace ezFIT.Fitting.Controls
             // binding do not change enabled states.
             IsUserControlInitialized = true;
             #region Fitting Receiver Charts / Receiver Unit Image
-            chartFittingRangeLeft.Visibility = Visibility.Collapsed;
-            chartFittingRangeRight.Visibility = Visibility.Collapsed;
+            FittingRangeChartsCollapseSide();
             imgReceiverUnitRight.Visibility = Visibility.Collapsed;
             imgReceiverUnitLeft.Visibility = Visibility.Collapsed;   
             #endregion
