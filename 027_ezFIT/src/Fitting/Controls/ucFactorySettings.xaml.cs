@@ -260,6 +260,7 @@ namespace ezFIT.Fitting.Controls
 
                 TBindingTools.BindControl(DataContext , ctrlVCRange, "VC_Range", TParamType.Config);
                 TBindingTools.BindControl(DataContext , ctrlToneReference, "Tone_Reference", TParamType.Config);
+                TBindingTools.BindControl(DataContext , ctrlSoftTouchSensitivity, "MemoryTap", TParamType.Config);
 
                 // The parameter's collection is found at run time, on ValidSide only. If it is in
                 // none of them, the Time Constants box keeps the simulated list bound in the
