@@ -648,15 +648,15 @@ namespace ezFIT.Fitting.Controls
                 {
                     if (DisplayInputResponseSoft && _TargetSoft != null)
                         if (_TargetSoft.Length > i)
-                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[6]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetSoft[i]));
+                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[2]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetSoft[i]));
 
                     if (DisplayInputResponseAvg && _TargetAvg != null)
                         if (_TargetAvg.Length > i)
-                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[5]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetAvg[i]));
+                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[1]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetAvg[i]));
 
                     if (DisplayInputResponseLoud && _TargetLoud != null)
                         if (_TargetLoud.Length > i)
-                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[4]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetLoud[i]));
+                            ((OxyPlot.Series.LineSeries)this.FittingChart.Model.Series[0]).Points.Add(new DataPoint(TFittingChartData.FreqToChartValueX((TFreq10)i), _TargetLoud[i]));
                 }
             }
             catch (Exception aException)
