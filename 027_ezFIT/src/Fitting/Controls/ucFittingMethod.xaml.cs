@@ -94,8 +94,8 @@ namespace ezFIT.Fitting.Controls
                     case TInstrumentDetectedResults.Right:
                         lstPrescription.SelectedValue = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.PrescriptionType);
 
-                        txtFittingMethodDetectedLeft.Text = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.PrescriptionType);
-                        txtFittingMethodDetectedRight.Text = JALTENIX.App.Localization.Resources.rsNotAvailableAbbrev;
+                        txtFittingMethodDetectedLeft.Text = JALTENIX.App.Localization.Resources.rsNotAvailableAbbrev;
+                        txtFittingMethodDetectedRight.Text = TTypeTools.GetPrescriptionStringFromType(((TAppViewModel)this.DataContext).FittingViewModel.Fitting.InstrumentRight.PrescriptionType);
 
                         txtFittingMethodDetectedLeft.Visibility = Visibility.Collapsed;
                         txtFittingMethodDetectedRight.Visibility = Visibility.Visible;
