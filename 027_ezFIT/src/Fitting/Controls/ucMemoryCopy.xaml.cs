@@ -470,7 +470,7 @@ namespace ezFIT.Fitting.Controls
 				#endregion
 
 				// Broadcast message to update Memory lists
-				OnCopyMemoryAllEvent(this.SourceSide, this.DestinationSide);
+				OnCopyMemoryAllEvent(srcSide, dstSide);
 
 				// GetMemButton maps any index it does not know to the memory 1 button of that
 				// side, so a button is always returned for Left or Right.
