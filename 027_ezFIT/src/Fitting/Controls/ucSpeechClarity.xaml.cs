@@ -28,7 +28,7 @@ namespace ezFIT.Fitting.Controls
         private void PopulateElements()
         {
             // Baseline for the step calculation in the Adjust methods, taken from the sliders as
-            // they stand after InitializeComponent.
+            // they stand after InitializeComponent and after stored values are loaded.
             _OcclusionLastIndex = new int[] { (int)ctrlOcclusion.ValueLeft, (int)ctrlOcclusion.ValueRight };
             _NasalLastIndex = new int[] { (int)ctrlNasal.ValueLeft, (int)ctrlNasal.ValueRight };
             _SibilantLastIndex = new int[] { (int)ctrlSibilant.ValueLeft, (int)ctrlSibilant.ValueRight };
@@ -176,11 +176,15 @@ namespace ezFIT.Fitting.Controls
                 if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Max != null)
                     anElement.MaximumRight = (double)((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Max;
 
-                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Values != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Values != null
+                    && ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Values)[mL] != null)
                     anElement.ValueLeft = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.LeftInstrumentIndex][CtrlName].Values)[mL];
 
-                if (((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Values)[mR] != null)
+                if (((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Values != null
+                    && ((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Values)[mR] != null)
                     anElement.ValueRight = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[TParameter.RightInstrumentIndex][CtrlName].Values)[mR];
+
+                PopulateElements();
             }
 
             _IsInitializingElements = false;
