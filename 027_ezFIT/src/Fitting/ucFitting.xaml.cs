@@ -1204,6 +1204,8 @@ namespace ezFIT.Fitting
         {
             TAppLog.LogMessage("ucFitting.UpdateProductView", "Start.", TAppLog.LOG_FILENAME);
             ezFIT.Products.Controls.ucProductPreview imgProdPreviewLeft;
+            foreach (ezFIT.Products.Controls.ucProductPreview oldPreview in grdLayoutRoot.Children.OfType<ezFIT.Products.Controls.ucProductPreview>().ToList())
+                grdLayoutRoot.Children.Remove(oldPreview);
             switch (aSide)
             {
                 #region Left
@@ -1791,9 +1793,10 @@ namespace ezFIT.Fitting
         {
             TAppLog.LogMessage("ucFitting.btnInstrumentLinking_Unchecked", "Start.", TAppLog.LOG_FILENAME);
             TAppLog.LogMessage("ucFitting.btnInstrumentLinking_Unchecked", "Clear memory links.", TAppLog.LOG_FILENAME);
-            // Clear also removes the three images declared inside canvasMemLinks in XAML,
-            // including imgInstrumentLink.
-            canvasMemLinks.Children.Clear();
+            // Only the drawn link paths are removed; the images declared inside canvasMemLinks in
+            // XAML, including imgInstrumentLink, stay in place.
+            foreach (System.Windows.Shapes.Path linkPath in canvasMemLinks.Children.OfType<System.Windows.Shapes.Path>().ToList())
+                canvasMemLinks.Children.Remove(linkPath);
             TAppLog.LogMessage("ucFitting.btnInstrumentLinking_Unchecked", "End.", TAppLog.LOG_FILENAME);
         }
         #endregion
@@ -1993,8 +1996,9 @@ namespace ezFIT.Fitting
                             HI[x].ParametersCustom["MemoryButtonEnabled"].Value = 1;
         }
         /// <summary>
-        /// Resets an out-of-range active memory to 0 after the memory count changes, then aligns
-        /// both tabs when two devices are present. An undetected side keeps active 0 and max
+        /// Resets an out-of-range active memory (index at or above the memory count) to 0 after the
+        /// memory count changes, except the auto telecoil memory while the auto telecoil is fitted,
+        /// then aligns both tabs when two devices are present. An undetected side keeps active 0 and max
         /// MAX_MEMORIES, so it is never reset. With DeviceNotFound, nothing is reset or aligned.
         /// </summary>
         private void ChangeToValidMemory()
@@ -2019,11 +2023,11 @@ namespace ezFIT.Fitting
                     break;
             }
             // Make sure that only valid memories are displayed.
-            if (memactiveleft > memmaxleft)
+            if (memactiveleft >= memmaxleft && !(HI[0].HasBuiltInAutoTelecoil && memactiveleft == HI[0].AutoTelecoilMemory))
             {
                 HI[0].ChangeMemoryTo(0, false);
             }
-            if (memactiveright > memmaxright)
+            if (memactiveright >= memmaxright && !(HI[1].HasBuiltInAutoTelecoil && memactiveright == HI[1].AutoTelecoilMemory))
             {
                 HI[1].ChangeMemoryTo(0, false);
             }
