@@ -101,6 +101,10 @@ namespace ezFIT.Patient.Controls
         {
           MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToStimulusValue, (sender as TextBox).Text));
         }
+        catch (System.OverflowException)
+        {
+          MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToStimulusValue, (sender as TextBox).Text));
+        }
       }
 
       // Without a DataContext nothing is stored and no event is raised.
