@@ -68,6 +68,10 @@ namespace ezFIT.Patient.Controls
                 {
                     MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text)); ;
                 }
+                catch (OverflowException)
+                {
+                    MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text)); ;
+                }
             }
 
             // The four characters after the prefix must be the zero-padded frequency, so
@@ -131,6 +135,10 @@ namespace ezFIT.Patient.Controls
                         testValue = int.Parse(((TextBox)sender).Text);
                     }
                     catch (FormatException)
+                    {
+                        MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text)); ;
+                    }
+                    catch (OverflowException)
                     {
                         MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text)); ;
                     }
