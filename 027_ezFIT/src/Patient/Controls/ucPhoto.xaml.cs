@@ -212,11 +212,19 @@ namespace ezFIT.Patient.Controls
       Image img = new Image();
       BitmapImage bmp = new BitmapImage();
 
-      bmp.BeginInit();
-      // RelativeOrAbsolute lets one method take the relative pack paths of the generic images as
-      // well as absolute file paths and web addresses.
-      bmp.UriSource = new Uri(aFilename, UriKind.RelativeOrAbsolute);
-      bmp.EndInit();
+      try
+      {
+        bmp.BeginInit();
+        // RelativeOrAbsolute lets one method take the relative pack paths of the generic images as
+        // well as absolute file paths and web addresses.
+        bmp.UriSource = new Uri(aFilename, UriKind.RelativeOrAbsolute);
+        bmp.EndInit();
+      }
+      catch (Exception)
+      {
+        // An address or file that cannot be loaded leaves the preview empty.
+        return null;
+      }
 
       img.Source = bmp;
       img.Stretch = System.Windows.Media.Stretch.Uniform;
