@@ -62,6 +62,10 @@ namespace ezFIT.Patient.Controls
 					// so " 35 " is read as 35.
 					testResult = int.Parse(((TextBox)sender).Text); // Retrieve result.
 				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
+				}
 				catch (FormatException)
 				{
 					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
@@ -124,6 +128,10 @@ namespace ezFIT.Patient.Controls
 				{
 					testResult = int.Parse(((TextBox)sender).Text);
 				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
+				}
 				catch (FormatException)
 				{
 					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
@@ -182,6 +190,10 @@ namespace ezFIT.Patient.Controls
 				try
 				{
 					testResult = int.Parse(((TextBox)sender).Text);
+				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
 				}
 				catch (FormatException)
 				{
@@ -246,6 +258,10 @@ namespace ezFIT.Patient.Controls
 				{
 					testResult = int.Parse(((TextBox)sender).Text);
 				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
+				}
 				catch (FormatException)
 				{
 					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
@@ -300,6 +316,10 @@ namespace ezFIT.Patient.Controls
 				try
 				{
 					testResult = int.Parse(((TextBox)sender).Text);
+				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
 				}
 				catch (FormatException)
 				{
@@ -367,6 +387,10 @@ namespace ezFIT.Patient.Controls
 				try
 				{
 					testResult = int.Parse(((TextBox)sender).Text);
+				}
+				catch (OverflowException)
+				{
+					MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToValue, ((TextBox)sender).Text));
 				}
 				catch (FormatException)
 				{
