@@ -320,8 +320,8 @@ namespace ezFIT.Patient
         /// <summary>
         /// Called when leaving a patient, when the record panel asks to close, and on Save. For a
         /// record marked opDataChanged, the stored copy is read and its names and birth date parts
-        /// are compared with the edited ones. Returns true once SavePatient has been called (when
-        /// IsAllowedToSave passes). Otherwise it returns the result of PromptAbandonPatientChanges.
+        /// are compared with the edited ones. Returns the result of SavePatient when
+        /// IsAllowedToSave passes. Otherwise it returns the result of PromptAbandonPatientChanges.
         /// </summary>
         private bool SuccessfullyHandledLastPatient(bool SetPanelToRequiredFields = false)
         {
@@ -348,8 +348,7 @@ namespace ezFIT.Patient
             {             
                 if (AppVM.IsAllowedToSave()) //Complete
                 {
-                    SavePatient();
-                    return true;
+                    return SavePatient();
                 }
                 else
                 {
@@ -367,8 +366,7 @@ namespace ezFIT.Patient
             {
                 if (AppVM.IsAllowedToSave())
                 {
-                    SavePatient();
-                    return true;
+                    return SavePatient();
                 }
                 else
                 {
@@ -1010,8 +1008,10 @@ namespace ezFIT.Patient
             }
 
             //2. Copy the bitmap to the clipboard
-            var CopiedAudiogram = DrawingImage.FromFile(filepath);
-            WindowsClipboard.SetImage(CopiedAudiogram);
+            using (var CopiedAudiogram = DrawingImage.FromFile(filepath))
+            {
+                WindowsClipboard.SetImage(CopiedAudiogram);
+            }
         }
 
         private void chartAudiogramMonaural_OnInternalAudiogramUpdate(object sender, EventArgs e)
