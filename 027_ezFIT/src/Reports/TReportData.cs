@@ -120,7 +120,7 @@ namespace ezFIT.Reports
             // The Side attribute is the TSide name. The reader treats "Right" as right and any
             // other value as left.
             xml += String.Format("<Audiogram Side=\"{0}\">", (TSide)iCounter_Side);
-            xml += "  <Chart>" + EscapeText(this.AudiologicalInfo[String.Format("Chart_{0}", (TSide)iCounter_Side)]) + " </Chart>";
+            xml += "  <Chart>" + EscapeText(this.AudiologicalInfo[String.Format("Chart_{0}", (TSide)iCounter_Side)]) + "</Chart>";
             // Writes one TonePoint per TFreq10 member, in declaration order.
             for (Int32 iCounter_Freq = 0; iCounter_Freq < Enum.GetNames(typeof(TFreq10)).Length; iCounter_Freq++)
             {
@@ -613,7 +613,7 @@ namespace ezFIT.Reports
                {
                   Instruments[(Int32)side].Add("FittingType", xNode.Value);
                }
-               if (xNode.Name.Contains("Style"))
+               if (xNode.Name == "Style")
                {
                   Instruments[(Int32)side].Add("Style", xNode.Value);
                }
@@ -666,7 +666,7 @@ namespace ezFIT.Reports
                {
                   this.GetInputs(xNode, Instruments[(Int32)side]);
                }
-               if (xNode.Name.Contains("Adaptive"))
+               if (xNode.Name == "Adaptive")
                {
                   if (xNode.MoveToFollowing("Memory1", ""))
                   {
@@ -765,9 +765,8 @@ namespace ezFIT.Reports
          }
       }
       /// <summary>
-      /// Pairs the n-th element under Input with memory n. It relies on the elements appearing as
-      /// Memory1, Memory2 and so on, in order. The key puts the memory first, "Memory1_Input",
-      /// matching the writer.
+      /// Takes the memory from each element's own name under Input, so memories without a value
+      /// may be absent. The key puts the memory first, "Memory1_Input", matching the writer.
       /// </summary>
       private void GetInputs(XPathNavigator aRootNode, Dictionary<String, String> aDict)
       {
@@ -776,9 +775,9 @@ namespace ezFIT.Reports
          Int32 memory = 1;
          foreach (XPathNavigator xNode in xNodes)
          {
-            if (xNode.Name.Contains(String.Format("Memory{0}", memory)))
+            if (xNode.Name.StartsWith("Memory"))
             {
-               aDict.Add(String.Format("Memory{0}_{1}", memory, prefix), xNode.Value);
+               aDict.Add(String.Format("{0}_{1}", xNode.Name, prefix), xNode.Value);
             }
             memory++;
          }
