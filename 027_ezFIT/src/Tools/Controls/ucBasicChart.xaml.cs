@@ -192,7 +192,8 @@ namespace ezFIT.Tools.Controls
             set { SetValue(AudiogramLeftListProperty, value); }
         }
         /// <summary>
-        /// Copies element by element into the array held by AudiogramLeft rather than replacing it.
+        /// Copies element by element into the array held by AudiogramLeft rather than replacing it,
+        /// except that the shared registered default is first replaced by a copy of its own.
         /// The list must have no more entries than that array or the copy throws. A shorter list
         /// leaves the remaining entries unchanged.
         /// </summary>
@@ -201,6 +202,10 @@ namespace ezFIT.Tools.Controls
             ucBasicChart uccc = source as ucBasicChart;
             if (e.NewValue != null)
             {
+                if (ReferenceEquals(uccc.AudiogramLeft, AudiogramLeftProperty.DefaultMetadata.DefaultValue))
+                {
+                    uccc.AudiogramLeft = (int[])uccc.AudiogramLeft.Clone();
+                }
                 for (int i = 0; i < uccc.AudiogramLeftList.Count; i++)
                 {
                     uccc.AudiogramLeft[i] = uccc.AudiogramLeftList[i];
@@ -234,6 +239,10 @@ namespace ezFIT.Tools.Controls
             ucBasicChart uccc = source as ucBasicChart;
             if (e.NewValue != null)
             {
+                if (ReferenceEquals(uccc.AudiogramRight, AudiogramRightProperty.DefaultMetadata.DefaultValue))
+                {
+                    uccc.AudiogramRight = (int[])uccc.AudiogramRight.Clone();
+                }
                 for (int i = 0; i < uccc.AudiogramRightList.Count; i++)
                 {
                     uccc.AudiogramRight[i] = uccc.AudiogramRightList[i];
@@ -378,6 +387,10 @@ namespace ezFIT.Tools.Controls
             ucBasicChart uccc = source as ucBasicChart;
             if (e.NewValue != null)
             {
+                if (ReferenceEquals(uccc.FittingRangeMin, FittingRangeMinProperty.DefaultMetadata.DefaultValue))
+                {
+                    uccc.FittingRangeMin = (int[])uccc.FittingRangeMin.Clone();
+                }
                 for (int i = 0; i < uccc.FittingRangeMinList.Count; i++)
                 {
                     uccc.FittingRangeMin[i] = uccc.FittingRangeMinList[i];
@@ -402,6 +415,10 @@ namespace ezFIT.Tools.Controls
             ucBasicChart uccc = source as ucBasicChart;
             if (e.NewValue != null)
             {
+                if (ReferenceEquals(uccc.FittingRangeMax, FittingRangeMaxProperty.DefaultMetadata.DefaultValue))
+                {
+                    uccc.FittingRangeMax = (int[])uccc.FittingRangeMax.Clone();
+                }
                 for (int i = 0; i < uccc.FittingRangeMaxList.Count; i++)
                 {
                     uccc.FittingRangeMax[i] = uccc.FittingRangeMaxList[i];
@@ -521,9 +538,14 @@ namespace ezFIT.Tools.Controls
                     Point = new Point(140, this.FittingRangeMax[last])
                 });
 
-                // Walks x from 140 down to 20 while f counts down from 9 to 3, so FittingRangeMin
-                // must hold ten entries.
-                for (int x = 140, f = 9; x > 0; x -= 20, f--)
+                pf.Segments.Add(new LineSegment()
+                {
+                    Point = new Point(140, this.FittingRangeMin[last])
+                });
+
+                // Walks x from 120 down to 20 while f counts down from 5 to 0, matching the max
+                // edge.
+                for (int x = 120, f = 5; x > 0; x -= 20, f--)
                 {
                     switch ((TFreq10)f)
                     {
