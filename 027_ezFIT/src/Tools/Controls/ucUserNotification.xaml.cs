@@ -71,13 +71,18 @@ namespace ezFIT.Tools.Controls
             set { _VerticalAlignmentRequested = value; }
         }
 
-        public bool IsNotificationAreaVisible { get; set; }
+        private bool _IsNotificationAreaVisible;
+        public bool IsNotificationAreaVisible
+        {
+            get { return _IsNotificationAreaVisible; }
+            set { _IsNotificationAreaVisible = value; RefreshUserNotificationVisibility(); }
+        }
 
         public ucUserNotification()
         {
             InitializeComponent();
             // Runs before any caller or XAML attribute can set IsNotificationAreaVisible, so the
-            // text block always starts collapsed; setting the property later does not change it.
+            // text block starts collapsed; setting the property later refreshes it.
             RefreshUserNotificationVisibility();
         }
 
