@@ -95,6 +95,7 @@ namespace ezFIT.Tools.Controls
 
             this.Visibility = Visibility.Visible;
 
+            _Timer.Stop();
             // Zero or negative starts no timer, so the panel stays until it is closed or, with
             // AutoHideOnMouseMove, the mouse moves over it.
             if (aTimeSpanInSeconds > 0)
@@ -164,6 +165,7 @@ namespace ezFIT.Tools.Controls
         private void ActivateDelay(double aDelayInSeconds = 1)
         {
             _DelayTimer.Interval = TimeSpan.FromSeconds(aDelayInSeconds);
+            _DelayTimer.Tick -= new EventHandler(DelayTimer_Tick);
             _DelayTimer.Tick += new EventHandler(DelayTimer_Tick);
             _DelayTimer.Start();
         }
