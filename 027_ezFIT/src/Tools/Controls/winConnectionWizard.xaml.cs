@@ -163,7 +163,7 @@ namespace ezFIT.Tools.Controls
         {
             // Only the box's interface type is passed on; the housing choice is not part of the
             // event.
-            OnFinishedEvent(this.SelectedProgBoxSpec.ProgInterfaceType);
+            OnFinishedEvent(this.SelectedProgBoxSpec != null ? this.SelectedProgBoxSpec.ProgInterfaceType : TProgInterfaceType.PROG_BOX);
         }
 
         /// <summary>
