@@ -107,7 +107,7 @@ namespace ezFIT.Tools
         #region Constructors
 
         public TAdjustmentsPanel()
-            : this(new Grid(), null, "")
+            : this(new Grid(), new Grid(), "")
         {
             return;
         }
@@ -127,7 +127,7 @@ namespace ezFIT.Tools
         /// </summary>
         public void Display(Grid grdLayoutRoot, UIElement Element, string Title, int Col = 0, int Row = 0, int ColSpan = 1, int RowSpan = 1, int Margin = 0)
         {
-            // Each call builds and adds a new border, and m_pnlChildIdx then refers to that new
+            // Each call builds and adds a new border, and m_borderMain then refers to that new
             // one.
             m_Col = Col;
             m_Row = Row;
@@ -237,7 +237,7 @@ namespace ezFIT.Tools
 
             // Place the Panel on top of the main layout grid
             m_grdLayoutRoot = grdLayoutRoot;
-            // ClosePanel animates and removes the child at this index, not m_borderMain directly.
+            // ClosePanel animates and removes m_borderMain itself, wherever it then sits.
             m_pnlChildIdx = m_grdLayoutRoot.Children.Add(m_borderMain);
             Grid.SetRow(m_borderMain, m_Row);
             Grid.SetColumn(m_borderMain, m_Col);
@@ -313,7 +313,11 @@ namespace ezFIT.Tools
 
         void animationCloseX_Completed(object sender, EventArgs e)
         {
-            m_grdLayoutRoot.Children.RemoveAt(m_pnlChildIdx);
+            // Close() may already have cleared m_grdLayoutRoot, so the border is removed from
+            // whichever panel holds it.
+            Panel parent = m_borderMain.Parent as Panel;
+            if (parent != null)
+                parent.Children.Remove(m_borderMain);
         }
 
         public void ClosePanel()
@@ -340,10 +344,10 @@ namespace ezFIT.Tools
                     // Holds the height at 0 until the completed handler removes the element.
                     animationCloseX.FillBehavior = System.Windows.Media.Animation.FillBehavior.HoldEnd;
 
-                    m_grdLayoutRoot.Children[m_pnlChildIdx].BeginAnimation(Border.HeightProperty, animationCloseX);
-
                     // Take it out of the parent
                     animationCloseX.Completed += new EventHandler(animationCloseX_Completed);
+
+                    m_borderMain.BeginAnimation(Border.HeightProperty, animationCloseX);
 
                     // Subscribers learn of the close right away, before the 100 ms animation ends
                     // and before removal.
@@ -367,12 +371,15 @@ namespace ezFIT.Tools
         /// </summary>
         public void Close()
         {
-            // Checked before OnCanClosePanel is raised, so only a CanClose value set earlier stops
-            // this method.
+            // Checked before OnCanClosePanel is raised. A close refused during ClosePanel leaves
+            // the panel open and its references kept.
             if (m_CanClose)
             {
                 if (IsOpen)
                     ClosePanel();
+
+                if (IsOpen)
+                    return;
 
                 // Remove references
                 btnCloseX = null;
