@@ -58,9 +58,9 @@ namespace ezFIT.Tools
         /// </summary>
         public static bool LaunchEzFIT4(string PatientLastNameToSelect, string PatientFirstNameToSelect, string ProgBoxToSelect = "hipro")
         {
-            // Values are inserted without quotes, unlike the overloads below that wrap text values
+            // Name values are wrapped in single quotes, like the overloads below that wrap text values
             // in single quotes.
-            return LaunchEzFIT4(String.Format("/lastname={0} /firstname={1} /progbox={2}", PatientLastNameToSelect, PatientFirstNameToSelect, ProgBoxToSelect));
+            return LaunchEzFIT4(String.Format("/lastname='{0}' /firstname='{1}' /progbox={2}", PatientLastNameToSelect, PatientFirstNameToSelect, ProgBoxToSelect));
         }
 
         /// <summary>
