@@ -224,7 +224,7 @@ namespace ezSupport
                         string ExecutableCurDir = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
                         // The driver setup is given the application folder as its target so the
                         // drivers are installed beside the executables that load them.
-                        LaunchApp("Programming Box Drivers", "drivers\\ProgBox-Drivers-setup.exe", String.Format("/TargetPath='{0}'", ExecutableCurDir), String.Format("/TargetPath='{0}'", ExecutableCurDir));
+                        LaunchApp("Programming Box Drivers", "drivers\\ProgBox-Drivers-setup.exe", String.Format("/TargetPath='{0}'", ExecutableCurDir), ExecutableCurDir);
                         break;
                     }
                 case 3: //Application Settings Config File
