@@ -384,6 +384,10 @@ namespace JALTENIX.App.Types
             {
                 _InstrumentStyle = TInstrumentStyle.Super60;
             }
+            else if (aStyle == Localization.Resources.rsSuper70)
+            {
+                _InstrumentStyle = TInstrumentStyle.Super70;
+            }
             else if (aStyle == Localization.Resources.rsBTE)
             {
                 _InstrumentStyle = TInstrumentStyle.BTE;
@@ -399,6 +403,10 @@ namespace JALTENIX.App.Types
             else if (aStyle == Localization.Resources.rsStock)
             {
                 _InstrumentStyle = TInstrumentStyle.Stock;
+            }
+            else if (aStyle == Localization.Resources.rsInstafit)
+            {
+                _InstrumentStyle = TInstrumentStyle.Instafit;
             }
             else if (aStyle == Localization.Resources.rsOTE)
             {
