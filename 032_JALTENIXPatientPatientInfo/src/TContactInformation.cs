@@ -3,6 +3,7 @@ namespace JALTENIX.Patient.PatientInfo
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Security;
     using System.Windows.Forms;
     using JALTENIX.App.Localization;
     using JALTENIX.App.Tools;
@@ -546,22 +547,22 @@ namespace JALTENIX.Patient.PatientInfo
             // The fragment is indented four spaces deep. Address.ToXml writes its own lines at six
             // and eight spaces so that they nest inside ContactInfo.
             xml.Add(string.Format("    <ContactInfo>", new object[0]));
-            xml.Add(string.Format("      <LastName>{0}</LastName>", LastName));
-            xml.Add(string.Format("      <FirstName>{0}</FirstName>", FirstName));
-            xml.Add(string.Format("      <MiddleName>{0}</MiddleName>", MiddleName));
-            xml.Add(string.Format("      <Prefix>{0}</Prefix>", Prefix));
+            xml.Add(string.Format("      <LastName>{0}</LastName>", SecurityElement.Escape(LastName)));
+            xml.Add(string.Format("      <FirstName>{0}</FirstName>", SecurityElement.Escape(FirstName)));
+            xml.Add(string.Format("      <MiddleName>{0}</MiddleName>", SecurityElement.Escape(MiddleName)));
+            xml.Add(string.Format("      <Prefix>{0}</Prefix>", SecurityElement.Escape(Prefix)));
             // address ...
             Address.ToXml(xml);
             // Phone values are written as their stored digits, not masked.
             xml.Add(string.Format("      <PhoneHome>{0}</PhoneHome>", PhoneHome));
             xml.Add(string.Format("      <PhoneWork>{0}</PhoneWork>", PhoneWork));
             xml.Add(string.Format("      <PhoneMobile>{0}</PhoneMobile>", PhoneMobile));
-            xml.Add(string.Format("      <Fax>{0}</Fax>", Fax));
-            xml.Add(string.Format("      <Email>{0}</Email>", Email));
-            xml.Add(string.Format("      <Website>{0}</Website>", Website));
+            xml.Add(string.Format("      <Fax>{0}</Fax>", SecurityElement.Escape(Fax)));
+            xml.Add(string.Format("      <Email>{0}</Email>", SecurityElement.Escape(Email)));
+            xml.Add(string.Format("      <Website>{0}</Website>", SecurityElement.Escape(Website)));
             // This is whichever mask was stored last, either through the setter or by the most
             // recent read of PhonesMasked.
-            xml.Add(string.Format("      <PhoneMask>{0}</PhoneMask>", PhoneMask));
+            xml.Add(string.Format("      <PhoneMask>{0}</PhoneMask>", SecurityElement.Escape(PhoneMask)));
             xml.Add(string.Format("      <Tag>{0}</Tag>", Tag));
             xml.Add(string.Format("    </ContactInfo>", new object[0]));
         }
@@ -884,13 +885,13 @@ namespace JALTENIX.Patient.PatientInfo
             // The lines are indented six and eight spaces so that they nest inside the four-space
             // ContactInfo element written by TContactInfo.ToXml.
             xml.Add(string.Format("      <Address>", new object[0]));
-            xml.Add(string.Format("        <AddressLn1>{0}</AddressLn1>", AddressLn1));
-            xml.Add(string.Format("        <AddressLn2>{0}</AddressLn2>", AddressLn2));
-            xml.Add(string.Format("        <AddressLn3>{0}</AddressLn3>", AddressLn3));
-            xml.Add(string.Format("        <City>{0}</City>", City));
-            xml.Add(string.Format("        <StateProv>{0}</StateProv>", StateProv));
-            xml.Add(string.Format("        <PostalCode>{0}</PostalCode>", PostalCode));
-            xml.Add(string.Format("        <Country>{0}</Country>", Country));
+            xml.Add(string.Format("        <AddressLn1>{0}</AddressLn1>", SecurityElement.Escape(AddressLn1)));
+            xml.Add(string.Format("        <AddressLn2>{0}</AddressLn2>", SecurityElement.Escape(AddressLn2)));
+            xml.Add(string.Format("        <AddressLn3>{0}</AddressLn3>", SecurityElement.Escape(AddressLn3)));
+            xml.Add(string.Format("        <City>{0}</City>", SecurityElement.Escape(City)));
+            xml.Add(string.Format("        <StateProv>{0}</StateProv>", SecurityElement.Escape(StateProv)));
+            xml.Add(string.Format("        <PostalCode>{0}</PostalCode>", SecurityElement.Escape(PostalCode)));
+            xml.Add(string.Format("        <Country>{0}</Country>", SecurityElement.Escape(Country)));
             xml.Add(string.Format("        <Tag>{0}</Tag>", Tag));
             xml.Add(string.Format("      </Address>", new object[0]));
         }
