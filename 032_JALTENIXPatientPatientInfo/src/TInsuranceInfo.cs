@@ -3,6 +3,7 @@ namespace JALTENIX.Patient.PatientInfo
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Security;
     using System.Windows.Forms;
     using JALTENIX.App.Logging;
 
@@ -220,17 +221,17 @@ namespace JALTENIX.Patient.PatientInfo
         /// <param name="xml">XML collection to append to</param>
         public void ToXml(List<string> xml)
         {
-            // Values are written in declaration order, each as it is stored, with Tag last inside
+            // Values are written in declaration order, each escaped as XML text, with Tag last inside
             // the element.
             xml.Add(string.Format("    <InsuranceInfo>", new object[0]));
-            xml.Add(string.Format("      <Physician>{0}</Physician>", Physician));
-            xml.Add(string.Format("      <Referral>{0}</Referral>", Referral));
-            xml.Add(string.Format("      <Insurance1>{0}</Insurance1>", Insurance1));
-            xml.Add(string.Format("      <Insurance1Num>{0}</Insurance1Num>", Insurance1Num));
-            xml.Add(string.Format("      <Insurance2>{0}</Insurance2>", Insurance2));
-            xml.Add(string.Format("      <Insurance2Num>{0}</Insurance2Num>", Insurance2Num));
-            xml.Add(string.Format("      <Other>{0}</Other>", Other));
-            xml.Add(string.Format("      <ClientGroup>{0}</ClientGroup>", ClientGroup));
+            xml.Add(string.Format("      <Physician>{0}</Physician>", SecurityElement.Escape(Physician)));
+            xml.Add(string.Format("      <Referral>{0}</Referral>", SecurityElement.Escape(Referral)));
+            xml.Add(string.Format("      <Insurance1>{0}</Insurance1>", SecurityElement.Escape(Insurance1)));
+            xml.Add(string.Format("      <Insurance1Num>{0}</Insurance1Num>", SecurityElement.Escape(Insurance1Num)));
+            xml.Add(string.Format("      <Insurance2>{0}</Insurance2>", SecurityElement.Escape(Insurance2)));
+            xml.Add(string.Format("      <Insurance2Num>{0}</Insurance2Num>", SecurityElement.Escape(Insurance2Num)));
+            xml.Add(string.Format("      <Other>{0}</Other>", SecurityElement.Escape(Other)));
+            xml.Add(string.Format("      <ClientGroup>{0}</ClientGroup>", SecurityElement.Escape(ClientGroup)));
             xml.Add(string.Format("      <Tag>{0}</Tag>", Tag));
             xml.Add(string.Format("    </InsuranceInfo>", new object[0]));
         }
