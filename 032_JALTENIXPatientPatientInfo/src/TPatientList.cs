@@ -202,10 +202,10 @@ namespace JALTENIX.Patient.PatientInfo
                             if (FirstName != "")
                                 results.AddRange(Items.Where(x => x.FirstName.ToUpper().StartsWith(FirstName.ToUpper())));
 
-                            // When the first-name part is empty, results is still empty here, so
-                            // the Intersect returns nothing even if last names match.
+                            // When the first-name part is empty, the last-name matches are taken
+                            // from all items.
                             if (LastName != "")
-                                results = results.Intersect(Items.Where(x => x.LastName.ToUpper().StartsWith(LastName.ToUpper()))).ToList();
+                                results = (FirstName != "" ? results : Items.ToList()).Intersect(Items.Where(x => x.LastName.ToUpper().StartsWith(LastName.ToUpper()))).ToList();
                         }
                         
                                                 
@@ -557,18 +557,18 @@ namespace JALTENIX.Patient.PatientInfo
             strReport += string.Format("  <th>{0}</th>{1}", "Email", Environment.NewLine);
             strReport += string.Format("</tr>{0}",Environment.NewLine);
 
-            // Field values are written into the HTML as they are, with no encoding.
+            // Field values are HTML-encoded before they are written into the HTML.
             foreach(TPatient Record in this)
             {
                 strReport += string.Format("<tr>{0}",Environment.NewLine);
 
                 strReport += string.Format("  <td>{0}</td>{1}",++Count,Environment.NewLine);
-                strReport += string.Format("  <td>{0}</td>{1}",Record.PatientID,Environment.NewLine);                
-                strReport += string.Format("  <td>{0}</td>{1}",Record.LastName,Environment.NewLine);
-                strReport += string.Format("  <td>{0}</td>{1}",Record.FirstName,Environment.NewLine);
-                strReport += string.Format("  <td>{0}</td>{1}", Record.ContactInfo.PhoneHome, Environment.NewLine);
-                strReport += string.Format("  <td>{0}</td>{1}", Record.ContactInfo.PhoneMobile, Environment.NewLine);
-                strReport += string.Format("  <td>{0}</td>{1}", Record.ContactInfo.Email, Environment.NewLine);
+                strReport += string.Format("  <td>{0}</td>{1}",System.Net.WebUtility.HtmlEncode(Record.PatientID),Environment.NewLine);                
+                strReport += string.Format("  <td>{0}</td>{1}",System.Net.WebUtility.HtmlEncode(Record.LastName),Environment.NewLine);
+                strReport += string.Format("  <td>{0}</td>{1}",System.Net.WebUtility.HtmlEncode(Record.FirstName),Environment.NewLine);
+                strReport += string.Format("  <td>{0}</td>{1}", System.Net.WebUtility.HtmlEncode(Record.ContactInfo.PhoneHome), Environment.NewLine);
+                strReport += string.Format("  <td>{0}</td>{1}", System.Net.WebUtility.HtmlEncode(Record.ContactInfo.PhoneMobile), Environment.NewLine);
+                strReport += string.Format("  <td>{0}</td>{1}", System.Net.WebUtility.HtmlEncode(Record.ContactInfo.Email), Environment.NewLine);
                 
                 strReport += string.Format("</tr>{0}",Environment.NewLine);
                 
