@@ -214,10 +214,11 @@ namespace Noah4.FitMod.Install
                             // on a second time.
                             if (Params.Length > i + 1) 
                             {
-                                // Int16.Parse throws FormatException or OverflowException on input
-                                // like "abc" or "40000". Nothing in GetParams or Execute catches
-                                // it, so the exception leaves Execute.
-                                paramManufCode = Int16.Parse(Params[i+1]);
+                                // Input like "abc" or "40000" does not parse, so GetParams
+                                // returns false and Execute shows the usage.
+                                short parsedManufCode;
+                                if (!Int16.TryParse(Params[i+1], out parsedManufCode)) return false;
+                                paramManufCode = parsedManufCode;
                                 ReqToInstall ++;
                                 ReqToUninstall ++;
                             }
@@ -234,7 +235,9 @@ namespace Noah4.FitMod.Install
                     case "--modc":
                             if (Params.Length > i + 1) 
                             {
-                                paramModuleCode = Int16.Parse(Params[i + 1]);
+                                short parsedModuleCode;
+                                if (!Int16.TryParse(Params[i + 1], out parsedModuleCode)) return false;
+                                paramModuleCode = parsedModuleCode;
                                 ReqToInstall ++;
                                 ReqToUninstall ++;
                             }
