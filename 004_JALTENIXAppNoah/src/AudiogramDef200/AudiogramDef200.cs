@@ -18,7 +18,7 @@ namespace JALTENIX.App.Noah.AudiogramDef200
             String sMsg = "\n";
             sMsg += String.Format("Date and Time......... : {0}\n", new String(DateAndTime, 0, LenDateAndTime));
             sMsg += String.Format("Date and Time Length.. : {0}\n", LenDateAndTime);
-            sMsg += String.Format("Time Difference....... : {0}\n", timeDifferential);
+            sMsg += String.Format("Time Difference....... : {0}\n", new String(timeDifferential, 0, lenTimeDifferential));
             sMsg += String.Format("Time Difference Length : {0}\n", lenTimeDifferential);
             return sMsg;
         }
@@ -45,12 +45,12 @@ namespace JALTENIX.App.Noah.AudiogramDef200
             String sMsg = "\n";
             sMsg += String.Format("Audiometer Make Model....... : {0}\n", new String(MakeModel, 0, LenMakeModel));
             sMsg += String.Format("Audiometer Make Model Length : {0}\n", LenMakeModel);
-            sMsg += String.Format("Audiometer Serial Num....... : {0}\n", SerialNo);
+            sMsg += String.Format("Audiometer Serial Num....... : {0}\n", new String(SerialNo, 0, LenSerialNo));
             sMsg += String.Format("Audiometer Serial Num Length : {0}\n", LenSerialNo);
             sMsg += String.Format("Date of Last Calibration.... : {0}\n", DateOfLastCalibration == null ? "" : DateOfLastCalibration.Str());
-            sMsg += String.Format("Audiogram Test Method....... : {0}\n", TestMethod);
+            sMsg += String.Format("Audiogram Test Method....... : {0}\n", new String(TestMethod, 0, LenTestMethod));
             sMsg += String.Format("Audiogram Test Method Length : {0}\n", LenTestMethod);
-            sMsg += String.Format("Test Reliability............ : {0}\n", TestReliability);
+            sMsg += String.Format("Test Reliability............ : {0}\n", new String(TestReliability, 0, LenTestReliability));
             sMsg += String.Format("Test Reliability Length..... : {0}\n", LenTestReliability);
             return sMsg;
         }
