@@ -73,9 +73,9 @@ namespace JALTENIX.App.Tools
         /// </summary>
         private static List<string> GetKeys(string iniFile, string category)
         {
-            string returnString = new string(' ', 32768);
-            GetPrivateProfileString(category, "", "", returnString, 32768, iniFile);
-            List<string> result = new List<string>(returnString.Split('\0'));
+            char[] returnString = new string(' ', 32768).ToCharArray();
+            GetPrivateProfileString(category, null, "", returnString, 32768, iniFile);
+            List<string> result = new List<string>(new string(returnString).Split('\0'));
             // Same trimming as in GetCategories.
             result.RemoveRange(result.Count - 2, 2);
             return result;
