@@ -55,6 +55,34 @@ namespace Tests.Instrument
         }
 
         [Test]
+        public void RefilterKeepsTheSelectedDeviceCode()
+        {
+            TLib_ParameterData l_Param = NewParameter(new List<ushort> { 0, 3, 7 }, true);
+            l_Param.Value = 2;
+
+            // A second filter by device code, as a driver does on a style change.
+            l_Param.FilterDisplayValues(new List<string> { "b", "c" }, new List<ushort> { 3, 7 }, true);
+
+            Assert.AreEqual("c", l_Param.DisplayValue);
+            Assert.AreEqual(7, l_Param.FilterIndexValue);
+        }
+
+        [Test]
+        public void UnfilteredLabelsCanBeShownAndTakenBackWithoutCodes()
+        {
+            TLib_ParameterData l_Param = NewParameter(null, true);
+            l_Param.rw_DisplayValuesUnfiltered = new List<string> { "a", "b", "c", "d" };
+            l_Param.Value = 2;
+
+            l_Param.UseUnfilteredDisplayValues = true;
+            Assert.AreEqual(4, l_Param.DisplayValues.Count);
+            l_Param.UseUnfilteredDisplayValues = false;
+
+            Assert.AreEqual(new[] { "a", "b", "c" }, l_Param.DisplayValues);
+            Assert.AreEqual("c", l_Param.DisplayValue);
+        }
+
+        [Test]
         public void RefusedChangeKeepsTheValue()
         {
             TLib_ParameterData l_Param = NewParameter(null, false);
