@@ -404,7 +404,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         {
             short _memory = 0;
 
-            _memory = TCircuit_DLL_Wrapper.Get_active_program(ref _memory);
+            TCircuit_DLL_Wrapper.Get_active_program(ref _memory);
 
             return (ushort)_memory;
         }
@@ -562,8 +562,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
         /// <summary>
         /// a_Param must be a field of m_ParamMemory_Struct or m_ParamConfig_Struct, matching
         /// a_ParamType. Because it is passed by ref, the assignment changes the cached struct,
-        /// which is then sent whole. The value returned is the SaveToRAM result, and
-        /// a_ParamData.Update runs only when that is NoError.
+        /// which is then sent whole. A failed send returns InvalidParamValue; otherwise the value returned
+        /// is the SaveToRAM result, and a_ParamData.Update runs only when that is NoError.
         /// </summary>
         private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
@@ -593,7 +593,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _Err = TCircuitErrors.None;
             }
 
-            _Err = SaveToRAM(a_ParamType);
+            if ((_errRealTime == TErrorCode.errNone) || ((a_ParamType != TParamType.Memory) && (a_ParamType != TParamType.Config)))
+            {
+                _Err = SaveToRAM(a_ParamType);
+            }
 
             if ((_Err == TCircuitErrors.None) && (a_ParamData != null))
             {
