@@ -1026,7 +1026,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         protected override ushort Lib_GetActiveMemory()
         {
             short CurMem = 0;
-            CurMem = TCircuit_DLL_Wrapper.Get_active_program(ref CurMem);
+            TCircuit_DLL_Wrapper.Get_active_program(ref CurMem);
 
             return ((ushort)CurMem);
         }
@@ -1228,7 +1228,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
 
             if (WriteResult == TErrorCode.errNone)
                 Status = TCircuitErrors.None;
-            Status = SaveToRAM(a_ParamType);
+            // SaveToRAM runs only when the write succeeded or nothing was sent.
+            if (WriteResult == TErrorCode.errNone || (a_ParamType != (TParamType)TCircuitParam.PARAMETERS && a_ParamType != (TParamType)TCircuitParam.CONFIGURATION))
+                Status = SaveToRAM(a_ParamType);
 
             // The helper's display value is refreshed only when the save reports no error and a
             // helper was passed. GetMicInput passes null, so its own display is not refreshed
