@@ -62,9 +62,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
         protected override ushort Lib_GetActiveMemory()
         {
             Int16 memoryNo = 0;
-            // The library's return value, not the ref argument, becomes the program number, so the
-            // value written through ref is overwritten.
-            memoryNo = TCircuit_DLL_Wrapper.Get_active_program(ref memoryNo);
+            // The program number is the value the library writes through ref.
+            TCircuit_DLL_Wrapper.Get_active_program(ref memoryNo);
             return (ushort)memoryNo;
         }
 
