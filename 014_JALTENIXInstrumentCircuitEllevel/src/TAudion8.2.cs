@@ -308,7 +308,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 Result = TCircuitErrors.None;
             }
 
-            Result = SaveToRAM(a_ParamType);
+            if ((CResult == TErrorCode.errNone) || ((a_ParamType != TParamType.Memory) && (a_ParamType != TParamType.Config)))
+                Result = SaveToRAM(a_ParamType);
 
             // The parameter's Update runs only when the save to RAM reports no error, and only if
             // a parameter was given.
