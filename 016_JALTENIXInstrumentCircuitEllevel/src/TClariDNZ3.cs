@@ -595,7 +595,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.ClariDNZ3
                 ret = TCircuitErrors.None;
             }
 
-            ret = SaveToRAM(a_ParamType);
+            if ((tmp_err == TErrorCode.errNone) || ((a_ParamType != TParamType.Memory) && (a_ParamType != TParamType.Config)))
+            {
+                ret = SaveToRAM(a_ParamType);
+            }
             // The bound parameter is only refreshed when the RAM save reports No_Circuit_Error.
             if (ret == TCircuitErrors.None)
             {
