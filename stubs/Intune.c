@@ -94,7 +94,7 @@ short InTune_Get_FR_array(short input_level, TResponse *r)
     model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
-short InTune_Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
+short InTune_Get_IntFR_array(short input_level, TResponse_Int *r) { return 0; }
 short InTune_Set_mic_response(TResponse *r) { return 0; }
 short InTune_Set_mic_response_Int(TResponse_Int *r) { return 0; }
 short InTune_Set_rec_response(TResponse *r) { return 0; }

@@ -96,7 +96,7 @@ short NZ_get_FR_array(short input_level, TResponse *r)
     model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
-short NZ_get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
+short NZ_get_IntFR_array(short input_level, TResponse_Int *r) { return 0; }
 short NZ_set_mic_response(TResponse *r) { return 0; }
 short NZ_set_mic_response_Int(TResponse_Int *r) { return 0; }
 short NZ_set_rec_response(TResponse *r) { return 0; }

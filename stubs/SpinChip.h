@@ -73,8 +73,8 @@ short SetProgram(short p) { cur()->program = p; return 0; }
 
 /* The response: ChipResponse.h's model of the memory parameters, with the matrix gain, the
  * equalizer (-30..0 dB in 2 dB steps) and two channels (ratios CRL and CRH) sharing one kneepoint
- * (threshold, 45..75 dB SPL in 5 dB steps), as SpinNR's driver shows them. The _Int form gets a
- * copy, so nothing comes back. */
+ * (threshold, 45..75 dB SPL in 5 dB steps), as SpinNR's driver shows them. The _Int form fills
+ * nothing. */
 static const TResponseModel model = { .memories = 5, .matrix = BEQ1_ARRAY + 12, .eq = BEQ1_ARRAY, .bands = 12, .centre = centre12,
     .eq_min = -30, .eq_step = 2, .channels = 2, .ratio = 3, .tk = 5, .ratio_next = 1, .tk_next = 0,
     .ratios = ratio7, .ratio_values = 7, .tk_min = 45, .tk_step = 5 };
@@ -84,7 +84,7 @@ short Get_FR_array(short input_level, TResponse *r)
     model_response(&model, cur()->params.v[0], cur()->program, input_level, r->element);
     return 0;
 }
-short Get_IntFR_array(short input_level, TResponse_Int r) { return 0; }
+short Get_IntFR_array(short input_level, TResponse_Int *r) { return 0; }
 short Set_mic_response(TResponse *r) { return 0; }
 short Set_mic_response_Int(TResponse_Int *r) { return 0; }
 short Set_rec_response(TResponse *r) { return 0; }
