@@ -566,7 +566,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
             TParamName? Map = GetAssociatedTrimmerMap(TrimmerNum);
 
             // Clear any associated maps
-            while (Map.HasValue)
+            while (TrimmerNum != 0 && Map.HasValue)
             {
                 // All maps that point at this trimmer are cleared first. The lookup repeats after
                 // each clear because several maps can hold the same trimmer number, and each
