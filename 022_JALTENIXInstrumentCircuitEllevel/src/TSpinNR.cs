@@ -864,7 +864,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.SpinNR
       TParamName? AssociatedTrimmerMap = GetAssociatedTrimmerMap( FromTrimmerNumber );
       // Repeats until no map refers to this trimmer, so duplicate assignments are cleared as well,
       // not just the first.
-      while ( AssociatedTrimmerMap != null )
+      while ( FromTrimmerNumber != 0 && AssociatedTrimmerMap != null )
       {
         m_ParametersConfig[ ( TParamName ) AssociatedTrimmerMap ].Value = 0;
         AssociatedTrimmerMap = GetAssociatedTrimmerMap( FromTrimmerNumber );
