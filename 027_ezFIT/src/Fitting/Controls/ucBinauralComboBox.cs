@@ -131,7 +131,8 @@ namespace ezFIT.Fitting.Controls
                 // and cbxRight is made visible again.
                 case TSide.Left:
                     // Save current width
-                    this._OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[1].Width;
+                    if (cbxLeft.Visibility != Visibility.Collapsed)
+                        this._OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[1].Width;
                     // Show right column
                     grdControlLayoutRoot.ColumnDefinitions[0].Width = _OriginalColumnWidth[(int)TSide.Right];
                     // The hidden column is narrowed to 1 pixel, not zero.
@@ -141,7 +142,8 @@ namespace ezFIT.Fitting.Controls
                     break;
                 case TSide.Right:
                     // Same as above.
-                    this._OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[0].Width;
+                    if (cbxRight.Visibility != Visibility.Collapsed)
+                        this._OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[0].Width;
                     // Mirror of the left case, with the columns swapped.
                     grdControlLayoutRoot.ColumnDefinitions[1].Width = _OriginalColumnWidth[(int)TSide.Left];
                     grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Pixel);
