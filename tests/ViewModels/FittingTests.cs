@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using JALTENIX.App.Customization;
 using JALTENIX.App.Localization;
@@ -11,6 +12,9 @@ using JALTENIX.Fitting;
 using JALTENIX.Instrument.Circuit;
 using JALTENIX.Patient.PatientInfo;
 using NUnit.Framework;
+using OxyPlot;
+using OxyPlot.Axes;
+using OxyPlot.Series;
 using Tests.Drivers;
 
 namespace Tests.ViewModels
@@ -629,6 +633,30 @@ namespace Tests.ViewModels
             Assert.AreEqual(TAutofitEnvironment.Music, l_Loaded.Fitting.AutofitEnvironments[(int)TSide.Left][1]);
             Assert.AreEqual(3, MemoryParam(l_Loaded.Fitting.InstrumentLeft, 1, TParamName.Noise_Reduction).Value);
             l_Loaded.cmdClose();
+        }
+
+        /// <summary>
+        /// A press on the fitting chart away from the curve (TFittingChartViewModel's MouseDown,
+        /// InsertScreenPointIntoSeries) adds a point there; the curve stays in frequency order.
+        /// </summary>
+        [Test]
+        public void ChartPressBetweenTwoFrequenciesInsertsThePointBetweenThem()
+        {
+            PlotModel l_Chart = new PlotModel();
+            l_Chart.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Bottom, Minimum = 0.125, Maximum = 8 });
+            l_Chart.Axes.Add(new LinearAxis { Position = AxisPosition.Left, Minimum = 0, Maximum = 80 });
+            LineSeries l_Curve = new LineSeries();
+            l_Curve.Points.AddRange(new[] { new DataPoint(0.25, 20), new DataPoint(0.5, 20), new DataPoint(1, 20), new DataPoint(2, 20), new DataPoint(4, 20) });
+            l_Chart.Series.Add(l_Curve);
+            SvgExporter.ExportToString(l_Chart, 600, 400, false);
+            // 1.5 kHz, 40 dB: 20 dB above the segment from 1 to 2 kHz, which the hit test finds.
+            ScreenPoint l_Press = l_Curve.Transform(new DataPoint(1.5, 40));
+            OxyMouseDownEventArgs l_Args = new OxyMouseDownEventArgs { Position = l_Press, HitTestResult = new HitTestResult(l_Curve, l_Press, null, 2.5) };
+
+            object l_Index = typeof(ezFIT.Fitting.Controls.TFittingChartViewModel).GetMethod("InsertScreenPointIntoSeries", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { l_Args, l_Curve });
+
+            Assert.AreEqual(3, l_Index);
+            Assert.That(l_Curve.Points.Select(a_Point => a_Point.X), Is.Ordered);
         }
     }
 }
