@@ -157,6 +157,17 @@ namespace ezFIT.Patient.Controls
             MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToMaskingValue, (sender as TextBox).Text));
           }
         }
+        catch (System.OverflowException)
+        {
+          if (!isMasking)
+          {
+            MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToStimulusValue, (sender as TextBox).Text));
+          }
+          else
+          {
+            MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToMaskingValue, (sender as TextBox).Text));
+          }
+        }
       }
 
       if (null != DataContext)
@@ -196,6 +207,10 @@ namespace ezFIT.Patient.Controls
           temp1 = int.Parse((sender as TextBox).Text);
         }
         catch (System.FormatException)
+        {
+          MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToStimulusValue, (sender as TextBox).Text));
+        }
+        catch (System.OverflowException)
         {
           MessageBox.Show(string.Format(JALTENIX.App.Localization.Resources.rsUnableToConvertXToStimulusValue, (sender as TextBox).Text));
         }
