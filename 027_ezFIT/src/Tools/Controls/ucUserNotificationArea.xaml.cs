@@ -131,6 +131,7 @@ namespace ezFIT.Tools.Controls
         private void ActivateTimer()
         {
             _Timer.Interval = TimeSpan.FromSeconds(this._MessageTimeSpanInSeconds);
+            _Timer.Tick -= new EventHandler(timer_Tick);
             _Timer.Tick += new EventHandler(timer_Tick);
             _Timer.Start();
         }
