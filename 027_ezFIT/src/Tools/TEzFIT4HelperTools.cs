@@ -68,7 +68,7 @@ namespace ezFIT.Tools
         /// </summary>
         public static bool LaunchEzFIT4(string PatientLastNameToSelect, string PatientFirstNameToSelect, string PatientRecIDToSelect, string ProgBoxToSelect = "hipro")
         {
-            return LaunchEzFIT4(String.Format("/lastname={0} /firstname={1} /patientrecid={2} /progbox={3}", PatientLastNameToSelect, PatientFirstNameToSelect, PatientRecIDToSelect, ProgBoxToSelect));
+            return LaunchEzFIT4(String.Format("/lastname='{0}' /firstname='{1}' /patientrecid={2} /progbox={3}", PatientLastNameToSelect, PatientFirstNameToSelect, PatientRecIDToSelect, ProgBoxToSelect));
         }
 
         /// <summary>
