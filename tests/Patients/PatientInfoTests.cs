@@ -101,6 +101,7 @@ namespace Tests.Patients
             CollectionAssert.AreEquivalent(new[] { "John" }, lFilter(TPatientSearchCriteria.FirstName, "jo"));
             CollectionAssert.AreEquivalent(new[] { "Mary" }, lFilter(TPatientSearchCriteria.PatientID, "-mar"));
             CollectionAssert.AreEquivalent(new[] { "Mary" }, lFilter(TPatientSearchCriteria.FirstAndLastName, "M/J"));
+            CollectionAssert.AreEquivalent(new[] { "Mary" }, lFilter(TPatientSearchCriteria.FirstAndLastName, "/J"));
             CollectionAssert.AreEquivalent(new[] { "Carl" }, lFilter(TPatientSearchCriteria.SerialNumber, lTag.Insert(3, "-") + " 1"));
             CollectionAssert.AreEquivalent(new[] { "Carl" }, lFilter(TPatientSearchCriteria.Phone, "(316)-" + lTag.Insert(3, "-")));
             CollectionAssert.AreEquivalent(new[] { "John", "Mary" }, lFilter(TPatientSearchCriteria.All, ""));
@@ -159,6 +160,7 @@ namespace Tests.Patients
             TPatientList lList = new TPatientList();
             lList.Add(NewPatient("Smith", "John"));
             lList.Add("Jones", "Mary");
+            lList.Add(NewPatient("<b>Neil</b>", "Sam"));
             try
             {
                 lList.GenerateReport(lFile);
@@ -166,6 +168,7 @@ namespace Tests.Patients
                 StringAssert.Contains("<title>Patient List</title>", lHtml);
                 StringAssert.Contains("<td>Smith</td>", lHtml);
                 StringAssert.Contains("<td>Mary</td>", lHtml);
+                StringAssert.Contains("<td>&lt;b&gt;Neil&lt;/b&gt;</td>", lHtml);
             }
             finally
             {
