@@ -555,8 +555,9 @@ namespace JALTENIX.Patient.PatientInfo
 
         private string GetAge()
         {
-          // Whole years are counted in 365-day blocks, so 20,000 days gives 54.
-          int lYears = (DateTime.Today - m_BirthDate).Days/365;
+          // Whole years are counted up to the last birthday on or before today.
+          int lYears = DateTime.Today.Year - m_BirthDate.Year;
+          if (m_BirthDate > DateTime.Today.AddYears(-lYears)) lYears--;
           int lMonths = ((DateTime.Today - m_BirthDate).Days % 365) / 30;
 
           // Ages of 110 years or more show the not-available text. This covers the cleared birth
