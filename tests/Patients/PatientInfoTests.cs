@@ -68,6 +68,14 @@ namespace Tests.Patients
         }
 
         [Test]
+        public void AgeCountsWholeYearsUpToTheLastBirthday()
+        {
+            TPatient lPatient = new TPatient();
+            lPatient.BirthDate = DateTime.Today.AddYears(-40).AddDays(10);
+            Assert.AreEqual("39", lPatient.Age);
+        }
+
+        [Test]
         public void SearchAndFilters()
         {
             TPatientList lList = new TPatientList();
