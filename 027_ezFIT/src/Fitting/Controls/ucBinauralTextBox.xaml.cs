@@ -22,8 +22,8 @@ namespace ezFIT.Fitting.Controls
         }
 
         /// <summary>
-        /// Shrinks the given ear's column to 0.1 pixel, hides its text box and sets the other
-        /// column to a width stored in _OriginalColumnWidth. The right ear is column 0 and the left
+        /// Shrinks the given ear's column to 0.1 pixel, hides its text box and shows the other
+        /// ear's text box at the width stored in _OriginalColumnWidth (stored only while shown). The right ear is column 0 and the left
         /// ear is column 1.
         /// </summary>
         public void CollapseSide(TSide aSide)
@@ -31,15 +31,19 @@ namespace ezFIT.Fitting.Controls
             switch (aSide)
             {
                 case TSide.Left:
-                    _OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[1].Width;
+                    if (txtLeft.Visibility != Visibility.Hidden)
+                        _OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[1].Width;
                     grdControlLayoutRoot.ColumnDefinitions[0].Width = _OriginalColumnWidth[1];
+                    txtRight.Visibility = Visibility.Visible;
                     grdControlLayoutRoot.ColumnDefinitions[1].Width = new GridLength(0.1, GridUnitType.Pixel);
                     txtLeft.Visibility = Visibility.Hidden;
                     
                     break;
                 case TSide.Right:
-                    _OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[0].Width;
+                    if (txtRight.Visibility != Visibility.Hidden)
+                        _OriginalColumnWidth[(int)aSide] = grdControlLayoutRoot.ColumnDefinitions[0].Width;
                     grdControlLayoutRoot.ColumnDefinitions[1].Width = _OriginalColumnWidth[0];
+                    txtLeft.Visibility = Visibility.Visible;
                     grdControlLayoutRoot.ColumnDefinitions[0].Width = new GridLength(0.1, GridUnitType.Pixel);
                     txtRight.Visibility = Visibility.Hidden;
                     
