@@ -405,7 +405,9 @@ namespace ezFIT.Fitting.Controls
 						dstParamName = string.Format("EnvironmentMemory{0}", DestinationMem + 1);
 						srcParamName = string.Format("EnvironmentMemory{0}", SourceMem + 1);
 
-						HI[(int)DestinationSide].ParametersCustom[dstParamName, false].Value = HI[(int)SourceSide].ParametersCustom[srcParamName].Value;
+						// Only memories 1-4 carry an environment; memory 5 has no EnvironmentMemory5.
+						if (HI[(int)DestinationSide].ParametersCustom[dstParamName, false] != null && HI[(int)SourceSide].ParametersCustom[srcParamName] != null)
+							HI[(int)DestinationSide].ParametersCustom[dstParamName, false].Value = HI[(int)SourceSide].ParametersCustom[srcParamName].Value;
 						
 						// Update Lists
 						OnCopyMemorySelectedEvent(SourceSide, DestinationSide, SourceMem, DestinationMem);
@@ -547,6 +549,7 @@ namespace ezFIT.Fitting.Controls
 						case 1: retButton = btnMem2Left; break;
 						case 2: retButton = btnMem3Left; break;
 						case 3: retButton = btnMem4Left; break;
+						case 4: retButton = btnMem5Left; break;
 						default: retButton = btnMem1Left; break;
 					}
 					break;
@@ -557,6 +560,7 @@ namespace ezFIT.Fitting.Controls
 						case 1: retButton = btnMem2Right; break;
 						case 2: retButton = btnMem3Right; break;
 						case 3: retButton = btnMem4Right; break;
+						case 4: retButton = btnMem5Right; break;
 						default: retButton = btnMem1Right; break;
 					}
 					break;
