@@ -284,7 +284,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         }
 
 
-        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = (TParameter)null, TParamType a_ParamType = (TParamType.Memory))
+        private TCircuitErrors SaveParameter(ref short a_Param, short a_Value, TParameter a_ParamData = null, TParamType a_ParamType = TParamType.Memory)
         {
             TCircuitErrors Result = TCircuitErrors.Setting;
             TErrorCode CResult = TErrorCode.ERRCODE_Failed;

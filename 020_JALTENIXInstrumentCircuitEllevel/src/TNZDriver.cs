@@ -894,7 +894,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         /// <param name="SaveType">
         /// optional parameter because for Ellevel -1 means save to RAM
         /// </param>
-        protected override TErrorCode Lib_SaveToRAM(short SaveType = (short)-1, TParamType a_ParamType = (TParamType)(-1))
+        protected override TErrorCode Lib_SaveToRAM(short SaveType = -1, TParamType a_ParamType = (TParamType)(-1))
         {
             return ((TErrorCode)TCircuit_DLL_Wrapper.Load(SaveType));
         }

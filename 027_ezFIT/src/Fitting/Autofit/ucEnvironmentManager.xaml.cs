@@ -1036,8 +1036,8 @@ namespace ezFIT.Fitting.Autofit
                         break;
                 }
 
-                 double x = (double)0;
-                 double y = (double)0;
+                 double x = 0;
+                 double y = 0;
 
                 switch (srcSide)
                 {
