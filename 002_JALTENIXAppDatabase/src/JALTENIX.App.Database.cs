@@ -44,8 +44,7 @@ namespace JALTENIX.App.Database
 
       public static datasetEzFIT5DB GetDataSet()
       {
-         datasetEzFIT5DB dsEzFit5DB = new datasetEzFIT5DB();
-         return dsEzFit5DB;
+         return new datasetEzFIT5DB();
       }
 
       public static datasetEzFIT5DB.PATIENTDataTable GetPatientTable()
@@ -71,8 +70,7 @@ namespace JALTENIX.App.Database
          // of returning an ID.
          datasetEzFIT5DB.PROC_GET_PATIENTRECIDRow row = (datasetEzFIT5DB.PROC_GET_PATIENTRECIDRow)(dsEzFit5DB.PROC_GET_PATIENTRECID.Rows[0]);
 
-         int recID = row.PATIENTRECID;
-         return recID;
+         return row.PATIENTRECID;
       } 
       
       public static int GetNextFittingSessionRecID()
@@ -82,8 +80,7 @@ namespace JALTENIX.App.Database
          tap.Fill(dsEzFit5DB.PROC_GET_FITSESSIONRECID);
          datasetEzFIT5DB.PROC_GET_FITSESSIONRECIDRow row = (datasetEzFIT5DB.PROC_GET_FITSESSIONRECIDRow)(dsEzFit5DB.PROC_GET_FITSESSIONRECID.Rows[0]);
 
-         int recID = row.FITSESSIONRECID;
-         return recID;
+         return row.FITSESSIONRECID;
       }
 
       public static int GetNextInstrumentParamsRecID()
@@ -93,8 +90,7 @@ namespace JALTENIX.App.Database
          tap.Fill(dsEzFit5DB.PROC_GET_INSTPARAMSRECID);
          datasetEzFIT5DB.PROC_GET_INSTPARAMSRECIDRow row = (datasetEzFIT5DB.PROC_GET_INSTPARAMSRECIDRow)(dsEzFit5DB.PROC_GET_INSTPARAMSRECID.Rows[0]);
 
-         int recID = row.INSTRUMENTPARAMSRECID;
-         return recID;
+         return row.INSTRUMENTPARAMSRECID;
       }
 
    }

@@ -10,8 +10,7 @@ namespace JALTENIX.Patient.AudiologicalInfo
     public Object Convert (Object value, Type targetType, Object parameter, System.Globalization.CultureInfo culture)
       {
       // Value must be a boxed TTympanometryProbeToneFrequency; null or any other type throws here.
-      var x = (Int32)(TTympanometryProbeToneFrequency)value;
-      return x;
+      return (Int32)(TTympanometryProbeToneFrequency)value;
       }
 
     public object ConvertBack (Object value, Type targetType, Object parameter, System.Globalization.CultureInfo culture)

@@ -183,8 +183,7 @@ namespace DBInstaller
         {
             // Success is judged by a count above zero, so an already empty target database reports
             // false.
-            bool bResult = db5.ZapDatabase() > 0;
-            return bResult;
+            return db5.ZapDatabase() > 0;
         }
 
 

@@ -1826,8 +1826,7 @@ namespace JALTENIX.Patient.PatientInfo
         /// </summary>
         private String SanitizeField(String data)
         {
-          string lResult = (data.Contains(",") ? String.Format("\"{0}\"", data) : data);
-          return lResult;
+          return (data.Contains(",") ? String.Format("\"{0}\"", data) : data);
         }
         
         /// <summary>

@@ -83,8 +83,7 @@ namespace ezFIT.Fitting.Solutions {
 
         private ListBoxItem GetSelectedItem(Button sender) {
             if (sender != null) {
-                ListBoxItem listBoxItem = FindAncestor<ListBoxItem>(sender);
-                return listBoxItem;
+                return FindAncestor<ListBoxItem>(sender);
             }
             return (null);
         }
@@ -98,8 +97,7 @@ namespace ezFIT.Fitting.Solutions {
             if (sender != null) {
                 ListBoxItem listBoxItem = FindAncestor<ListBoxItem>(sender);
                 TFittingSolutionAdjustment solutionAdjustment = (TFittingSolutionAdjustment)listBoxItem.Content;
-                int index = lstAdjustments.Items.IndexOf(solutionAdjustment);
-                return index;
+                return lstAdjustments.Items.IndexOf(solutionAdjustment);
             }
             return (-1);
         } 

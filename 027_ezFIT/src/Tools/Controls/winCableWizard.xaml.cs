@@ -152,8 +152,7 @@ namespace ezFIT.Tools.Controls
         private ImageSource GetImageSource(String aUriString)
         {
             Uri imgUri = new Uri(aUriString, UriKind.RelativeOrAbsolute);
-            BitmapImage itemImage = new BitmapImage(imgUri);
-            return itemImage;
+            return new BitmapImage(imgUri);
         }
 
         private String GetCableColor(TProgrammerCableType aProgCableType)
