@@ -69,11 +69,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
         {
             // Exactly 65 points are required, matching m_MaxFreqValues. Any other length throws
             // before anything is sent to the chip.
-            if (a_Models.Length != 65)
+            if (a_Models.Length != TCircuit_DLL_Wrapper.MAX_FREQ_VALUES)
                 throw new ArgumentException(Resources.rsInvalidMicrophoneReceiverModelValues);
 
             // A fresh array is allocated on each call, and each double is narrowed to float.
-            a_ResponseValues.element = new float[65];
+            a_ResponseValues.element = new float[TCircuit_DLL_Wrapper.MAX_FREQ_VALUES];
             for (int Index = 0; Index < a_Models.Length; Index++)
             {
                 a_ResponseValues.element[Index] = (float)a_Models[Index];
@@ -222,8 +222,8 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion8
                 m_FirmwareMajor = m_Detect_Data_Struct.AlgVer_Major;
                 m_FirmwareMinor = m_Detect_Data_Struct.AlgVer_Minor;
                 // Five memories and 65 frequency points. FillResponseValues enforces the same 65.
-                m_MaxMemoriesSupported = 5;
-                m_MaxFreqValues = 65;  // 65 Frequency-Gain pairs
+                m_MaxMemoriesSupported = TCircuit_DLL_Wrapper.MAX_MEM_SUPPORTED;
+                m_MaxFreqValues = TCircuit_DLL_Wrapper.MAX_FREQ_VALUES;  // 65 Frequency-Gain pairs
                 _AutoTelecoilMemorySupported = true;
 
                 //Call the EllevelBase LoadScratch method

@@ -357,14 +357,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
             // Mic and receiver models must have exactly 65 points, the same count as
             // m_MaxFreqValues set in Lib_Initialize. Any other length throws ArgumentException
             // before the library is called.
-            if (a_Models.Length != 65)
+            if (a_Models.Length != TCircuit_DLL_Wrapper.MAX_FREQ_VALUES)
             {
                 throw new ArgumentException(Resources.rsInvalidMicrophoneReceiverModelValues);
             }
 
             // A new array is made on each call, so the struct sent to the library never shares the
             // caller's array. Each double is narrowed to float.
-            a_ResponseValues.element = new float[65];
+            a_ResponseValues.element = new float[TCircuit_DLL_Wrapper.MAX_FREQ_VALUES];
 
             for (int i = 0; i < a_Models.Length; i = i + 1)
             {
@@ -514,9 +514,9 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 m_ManufacturerID = (ushort)m_Detect_Data_Struct.MANF_ID;
                 m_FirmwareMajor = (ushort)m_Detect_Data_Struct.AlgVer_Major;
                 m_FirmwareMinor = (ushort)m_Detect_Data_Struct.AlgVer_Minor;
-                m_MaxMemoriesSupported = 5;
+                m_MaxMemoriesSupported = TCircuit_DLL_Wrapper.MAX_MEM_SUPPORTED;
                 // This must stay equal to the 65-point arrays required by FillResponseValues.
-                m_MaxFreqValues = 65;
+                m_MaxFreqValues = TCircuit_DLL_Wrapper.MAX_FREQ_VALUES;
 
                 _AutoTelecoilMemorySupported = true;
 

@@ -953,11 +953,11 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
         {
             // Models must have exactly 65 points, matching m_MaxFreqValues. Anything else throws,
             // and the two response setters do not catch it.
-            if (a_Models.Length != 65)
+            if (a_Models.Length != TCircuit_DLL_Wrapper.MAX_FREQ_VALUES)
                 throw new System.ArgumentException(Resources.rsInvalidMicrophoneReceiverModelValues);
 
             // A new array is made on each call, and each double is narrowed to float.
-            a_ResponseValues.element = new float[65];
+            a_ResponseValues.element = new float[TCircuit_DLL_Wrapper.MAX_FREQ_VALUES];
             for (int i = 0; i < a_Models.Length; i++)
                 a_ResponseValues.element[i] = (float)a_Models[i];
         }
@@ -1154,10 +1154,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 m_FirmwareMinor = m_Detect_Data_Struct.AlgVer_Minor;
                 // Four memories, which matches the four-entry test and ship value lists of every
                 // memory parameter.
-                m_MaxMemoriesSupported = 4;
+                m_MaxMemoriesSupported = TCircuit_DLL_Wrapper.MAX_MEM_SUPPORTED;
                 // Sixty-five points, the same count FillResponseValues demands of every microphone
                 // or receiver model.
-                m_MaxFreqValues = 65;
+                m_MaxFreqValues = TCircuit_DLL_Wrapper.MAX_FREQ_VALUES;
                 // Auto telecoil is unsupported here; SetHasAutoTCoil also keeps
                 // m_HasBuiltInAutoTelecoil false.
                 _AutoTelecoilMemorySupported = false;
