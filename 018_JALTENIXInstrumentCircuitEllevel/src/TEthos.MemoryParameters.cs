@@ -41,14 +41,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // Every setting carries five test values and five ship values. The position in the
                 // list, not the value, selects which default applies, so each list must keep
                 // exactly five entries in the same order.
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
+                _DisplayData.rw_Min = 0;
                 _DisplayData.rw_Units = "";    // Microphone input has no units.
                 // rw_Index values run from 0 to 42 in the order the settings are added here. Pairs
                 // that edit the same stored value share an index (3, 11, 19, 27), so the numbering
                 // is not unique per entry.
-                _DisplayData.rw_Index = (ushort)0;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Index = 0;
+                _DisplayData.m_ShipValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 _DisplayData.rw_DisplayValues = new List<string>
                     {
                         Resources.rsMicrophoneAbbrev,
@@ -70,7 +70,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // must stay the same length as rw_DisplayValues.
                 _DisplayData.rw_DisplayValuesIndex = new List<ushort>()
                     {
-                        (ushort)0, (ushort)1, (ushort)2, (ushort)3, (ushort)4, (ushort)5, (ushort)6, (ushort)7, (ushort)8, (ushort)9, (ushort)10, (ushort)11, (ushort)12, (ushort)13
+                        0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13
                     };
                 // The maximum is derived from the label count rather than fixed. The 14 labels
                 // above give 14 - 1 = 13, which matches the last entry of rw_DisplayValuesIndex.
@@ -94,12 +94,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // or rw_DisplayValuesIndex that a later setting does not set.
                 _DisplayData.rw_Name = TParamName.Preamp_gain0.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 0", Resources.rsPreampGain);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 4, 4, 4, 4, 4 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)1;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                _DisplayData.rw_Index = 1;
+                _DisplayData.m_ShipValues = new List<ushort>() { 4, 4, 4, 4, 4 };
                 // m_PreampGainLst is assigned by reference and shared with Preamp Gain 1. The
                 // compression, kneepoint, MPO and equalizer entries likewise share one list per
                 // kind, so changing a shared list changes every setting that uses it.
@@ -111,12 +111,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.Preamp_gain1.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsPreampGain);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 4, 4, 4, 4, 4 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)2;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)4, (ushort)4, (ushort)4, (ushort)4, (ushort)4 };
+                _DisplayData.rw_Index = 2;
+                _DisplayData.m_ShipValues = new List<ushort>() { 4, 4, 4, 4, 4 };
                 _DisplayData.rw_DisplayValues = m_PreampGainLst;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.preamp_gain1[m_ActiveMemory];
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
@@ -128,14 +128,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // The fifth test and ship value is 0 for every compression ratio and kneepoint.
                 // Elsewhere it matches the other four, so the fifth slot is set separately for
                 // these settings.
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 8, 8, 8, 8, 0 };
+                _DisplayData.rw_Min = 0;
                 // The range 0 to 15 gives 16 steps, and each step is expected to have a label in
                 // m_CompressionRatioLst.
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)3;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Index = 3;
+                _DisplayData.m_ShipValues = new List<ushort>() { 8, 8, 8, 8, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 // The compression, kneepoint, MPO, equalizer and matrix gain settings use CLSPT
                 // linking. The input, noise reduction, feedback and timing settings leave
@@ -152,12 +152,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // other would let the two names diverge.
                 _DisplayData.rw_Name = TParamName.C1_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 8, 8, 8, 8, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)3;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Index = 3;
+                _DisplayData.m_ShipValues = new List<ushort>() { 8, 8, 8, 8, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_Ratio[m_ActiveMemory];
@@ -171,12 +171,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C2_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 8, 8, 8, 8, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)4;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)8, (ushort)8, (ushort)8, (ushort)8, (ushort)0 };
+                _DisplayData.rw_Index = 4;
+                _DisplayData.m_ShipValues = new List<ushort>() { 8, 8, 8, 8, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C2_Ratio[m_ActiveMemory];
@@ -187,12 +187,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C3_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 7, 7, 7, 7, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)5;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_Index = 5;
+                _DisplayData.m_ShipValues = new List<ushort>() { 7, 7, 7, 7, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C3_Ratio[m_ActiveMemory];
@@ -203,12 +203,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C4_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 7, 7, 7, 7, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)6;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)7, (ushort)7, (ushort)7, (ushort)7, (ushort)0 };
+                _DisplayData.rw_Index = 6;
+                _DisplayData.m_ShipValues = new List<ushort>() { 7, 7, 7, 7, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C4_Ratio[m_ActiveMemory];
@@ -219,12 +219,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C5_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 6, 6, 6, 6, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)7;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_Index = 7;
+                _DisplayData.m_ShipValues = new List<ushort>() { 6, 6, 6, 6, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C5_Ratio[m_ActiveMemory];
@@ -235,12 +235,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C6_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 6, 6, 6, 6, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)8;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)6, (ushort)6, (ushort)6, (ushort)6, (ushort)0 };
+                _DisplayData.rw_Index = 8;
+                _DisplayData.m_ShipValues = new List<ushort>() { 6, 6, 6, 6, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C6_Ratio[m_ActiveMemory];
@@ -251,12 +251,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C7_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)5, (ushort)5, (ushort)5, (ushort)5, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 5, 5, 5, 5, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)9;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)5, (ushort)5, (ushort)5, (ushort)5, (ushort)0 };
+                _DisplayData.rw_Index = 9;
+                _DisplayData.m_ShipValues = new List<ushort>() { 5, 5, 5, 5, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C7_Ratio[m_ActiveMemory];
@@ -267,12 +267,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C8_Ratio.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsCompressionRatioAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)15;
+                _DisplayData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 15;
                 _DisplayData.rw_Units = "";
-                _DisplayData.rw_Index = (ushort)10;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Index = 10;
+                _DisplayData.m_ShipValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionRatioLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C8_Ratio[m_ActiveMemory];
@@ -283,13 +283,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0}", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
                 // The range 0 to 7 gives 8 steps for the kneepoint, taken from m_CompressionTKLst.
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)11;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 11;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[m_ActiveMemory];
@@ -301,12 +301,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // defaults. Only C1_TK through C8_TK are added to the "TK" group.
                 _DisplayData.rw_Name = TParamName.C1_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)11;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 11;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C1_TK[m_ActiveMemory];
@@ -317,12 +317,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C2_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)12;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 12;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C2_TK[m_ActiveMemory];
@@ -333,12 +333,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C3_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)13;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 13;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C3_TK[m_ActiveMemory];
@@ -349,12 +349,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C4_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)14;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 14;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C4_TK[m_ActiveMemory];
@@ -365,12 +365,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C5_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)15;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 15;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C5_TK[m_ActiveMemory];
@@ -381,12 +381,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C6_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)16;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 16;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C6_TK[m_ActiveMemory];
@@ -397,12 +397,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C7_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)17;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 17;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C7_TK[m_ActiveMemory];
@@ -413,12 +413,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C8_TK.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsThresholdKneepointAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)7;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 0 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 7;
                 _DisplayData.rw_Units = "dBSPL";
-                _DisplayData.rw_Index = (ushort)18;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)0 };
+                _DisplayData.rw_Index = 18;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 0 };
                 _DisplayData.rw_DisplayValues = m_CompressionTKLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = (ushort)m_ParamMemory_Struct.C8_TK[m_ActiveMemory];
@@ -429,14 +429,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
                 // The range 0 to 11 gives 12 steps. Both test and ship defaults sit at the top
                 // step, 11.
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)19);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 19;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -449,12 +449,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // C1_MPO through C8_MPO join the "MPO" group.
                 _DisplayData.rw_Name = TParamName.C1_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 1", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)19);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 19;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -466,12 +466,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C2_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 2", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)20);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 20;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -483,12 +483,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C3_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 3", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)21);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 21;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -500,12 +500,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C4_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 4", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)22);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 22;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -517,12 +517,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C5_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 5", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)23);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 23;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -534,12 +534,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C6_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 6", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)24);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 24;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -551,12 +551,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C7_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 7", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)25);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 25;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -568,12 +568,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.C8_MPO.ToString();
                 _DisplayData.rw_DisplayName = string.Format("{0} 8", Resources.rsMaximumPowerOutputAbbrev);
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)11;
+                _DisplayData.m_TestValues = new List<ushort>() { 11, 11, 11, 11, 11 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 11;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = ((ushort)26);
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)11, (ushort)11, (ushort)11, (ushort)11, (ushort)11 };
+                _DisplayData.rw_Index = 26;
+                _DisplayData.m_ShipValues = new List<ushort>() { 11, 11, 11, 11, 11 };
                 _DisplayData.rw_DisplayValues = m_MPOLst;
                 _DisplayData.rw_Direction = TParamDirection.MPO;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
@@ -587,16 +587,16 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // These band labels are fixed strings, not taken from Resources, so they are not
                 // localized.
                 _DisplayData.rw_DisplayName = "200 Hz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
                 // The range 0 to 20 gives 21 steps per band. All twelve bands share
                 // m_EqualizerLst.
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)27;
+                _DisplayData.rw_Index = 27;
                 // For the equalizer bands the ship defaults (18) differ from the test defaults
                 // (17) in the first four slots only. Both lists must be edited on purpose.
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory]);
@@ -608,12 +608,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 // defaults. BEQ1 through BEQ12 join the "EQ" group, so the group holds 12 bands.
                 _DisplayData.rw_Name = TParamName.BEQ01_gain.ToString();
                 _DisplayData.rw_DisplayName = "200 Hz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)27;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 27;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ1_gain[m_ActiveMemory]);
@@ -624,12 +624,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ02_gain.ToString();
                 _DisplayData.rw_DisplayName = "500 Hz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)28;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 28;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ2_gain[m_ActiveMemory]);
@@ -640,12 +640,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ03_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.0 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)29;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 29;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ3_gain[m_ActiveMemory]);
@@ -656,12 +656,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ04_gain.ToString();
                 _DisplayData.rw_DisplayName = "1.5 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)30;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 30;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ4_gain[m_ActiveMemory]);
@@ -672,12 +672,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ05_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.0 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)31;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 31;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ5_gain[m_ActiveMemory]);
@@ -688,12 +688,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ06_gain.ToString();
                 _DisplayData.rw_DisplayName = "2.5 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)32;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 32;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ6_gain[m_ActiveMemory]);
@@ -704,12 +704,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ07_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.0 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)33;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 33;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ7_gain[m_ActiveMemory]);
@@ -720,12 +720,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ08_gain.ToString();
                 _DisplayData.rw_DisplayName = "3.5 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)34;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 34;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ8_gain[m_ActiveMemory]);
@@ -736,12 +736,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ09_gain.ToString();
                 _DisplayData.rw_DisplayName = "4.2 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)35;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 35;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ9_gain[m_ActiveMemory]);
@@ -752,12 +752,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ10_gain.ToString();
                 _DisplayData.rw_DisplayName = "5.2 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)36;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 36;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ10_gain[m_ActiveMemory]);
@@ -768,12 +768,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ11_gain.ToString();
                 _DisplayData.rw_DisplayName = "6.2 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)37;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 37;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ11_gain[m_ActiveMemory]);
@@ -784,12 +784,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.BEQ12_gain.ToString();
                 _DisplayData.rw_DisplayName = "7.2 kHz";
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)17, (ushort)17, (ushort)17, (ushort)17, (ushort)17 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)20;
+                _DisplayData.m_TestValues = new List<ushort>() { 17, 17, 17, 17, 17 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 20;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)38;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)18, (ushort)18, (ushort)18, (ushort)18, (ushort)17 };
+                _DisplayData.rw_Index = 38;
+                _DisplayData.m_ShipValues = new List<ushort>() { 18, 18, 18, 18, 17 };
                 _DisplayData.rw_DisplayValues = m_EqualizerLst;
                 _DisplayData.rw_LinkingType = TParamLinkType.CLSPT;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.BEQ12_gain[m_ActiveMemory]);
@@ -802,12 +802,12 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData.rw_DisplayName = Resources.rsGain;
                 // Matrix gain is the only setting whose test values differ across the five slots
                 // (7, 15, 17, 16, 12). Ship values are 27 in every slot.
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)7, (ushort)15, (ushort)17, (ushort)16, (ushort)12 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)47;
+                _DisplayData.m_TestValues = new List<ushort>() { 7, 15, 17, 16, 12 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 47;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)39;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)27, (ushort)27, (ushort)27, (ushort)27, (ushort)27 };
+                _DisplayData.rw_Index = 39;
+                _DisplayData.m_ShipValues = new List<ushort>() { 27, 27, 27, 27, 27 };
                 // The labels are generated rather than taken from a shared list. This uses the
                 // range 0 to 47 in steps of 1 with rw_Max as the limit, so rw_Max must be set
                 // before this line. If the generated list has one label per step, that gives 48
@@ -825,14 +825,14 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.Noise_Reduction.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsNoiseReduction;
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
+                _DisplayData.rw_Min = 0;
                 // The range 0 to 4 gives five steps. The default is 0 for both test and ship
                 // values.
-                _DisplayData.rw_Max = (ushort)4;
+                _DisplayData.rw_Max = 4;
                 _DisplayData.rw_Units = "dB";
-                _DisplayData.rw_Index = (ushort)40;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Index = 40;
+                _DisplayData.m_ShipValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 _DisplayData.rw_DisplayValues = m_NoiseReductionLst;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.Noise_Reduction[m_ActiveMemory]);
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
@@ -841,13 +841,13 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.FBC_Enable.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsFeedbackCancellation;
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
-                _DisplayData.rw_Min = (ushort)0;
+                _DisplayData.m_TestValues = new List<ushort>() { 0, 0, 0, 0, 0 };
+                _DisplayData.rw_Min = 0;
                 // This is an on/off setting with two steps, labelled by m_Boollst.
-                _DisplayData.rw_Max = (ushort)1;
+                _DisplayData.rw_Max = 1;
                 _DisplayData.rw_Units = "";    // FBC status has no units.
-                _DisplayData.rw_Index = (ushort)41;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 };
+                _DisplayData.rw_Index = 41;
+                _DisplayData.m_ShipValues = new List<ushort>() { 0, 0, 0, 0, 0 };
                 _DisplayData.rw_DisplayValues = m_Boollst;
                 _DisplayData.rw_Value = ((ushort)m_ParamMemory_Struct.FBC_Enable[m_ActiveMemory]);
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
@@ -856,17 +856,17 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Ethos
                 _DisplayData = new TLib_ParameterData();
                 _DisplayData.rw_Name = TParamName.TimeConstants.ToString();
                 _DisplayData.rw_DisplayName = Resources.rsTimeConstants;
-                _DisplayData.m_TestValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)2 };
-                _DisplayData.rw_Min = (ushort)0;
-                _DisplayData.rw_Max = (ushort)8;
+                _DisplayData.m_TestValues = new List<ushort>() { 2, 2, 2, 2, 2 };
+                _DisplayData.rw_Min = 0;
+                _DisplayData.rw_Max = 8;
                 _DisplayData.rw_Units = "msec";
-                _DisplayData.rw_Index = (ushort)42;
-                _DisplayData.m_ShipValues = new List<ushort>() { (ushort)2, (ushort)2, (ushort)2, (ushort)2, (ushort)2 };
+                _DisplayData.rw_Index = 42;
+                _DisplayData.m_ShipValues = new List<ushort>() { 2, 2, 2, 2, 2 };
                 _DisplayData.rw_DisplayValues = m_TimeConstantsLst;
                 // Only positions 1, 4 and 7 are offered out of the 0 to 8 range. The stored value
                 // is converted by GetTimeConstVal on the next line instead of being cast directly,
                 // so the conversion and this index list must agree.
-                _DisplayData.rw_DisplayValuesIndex = new List<ushort>() { (ushort)1, (ushort)4, (ushort)7 };
+                _DisplayData.rw_DisplayValuesIndex = new List<ushort>() { 1, 4, 7 };
                 _DisplayData.rw_Value = GetTimeConstVal(m_ParamMemory_Struct.TimeConstants[m_ActiveMemory]);
                 this.AddParameterSettings(_DisplayData, _ParamList, null, null, null, null);
 
