@@ -8,7 +8,7 @@
  * parameters (Get_FR_array, stubs/ChipResponse.h).
  * Get_/Set_ work on these blocks at any time; the calls that would talk to the box need
  * Initialize first and fail with 1 (errNoProgrammer) after Close.
- * Returns 0 for success (errNone in TErrorCode; the first commit has no driver code for it). */
+ * Returns 0 for success (errNone in TErrorCode; there is no driver code for it). */
 #define PLATFORM 18      /* TCircuitID.Essential: the Platform_ID the driver accepts */
 #define CONFIG_BEFORE_MANF_ID 14
 #define CONFIG_AFTER_MANF_ID 15 /* TParameters_Config: 30 shorts */

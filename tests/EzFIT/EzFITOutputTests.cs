@@ -33,7 +33,7 @@ namespace Tests.EzFIT
 
         /// <summary>
         /// Every product of the list simulated on both ears finds its circuit's instrument, but for
-        /// the two circuits whose driver class the first commit does not hold (README); connecting
+        /// the two circuits whose driver class the code does not hold (README); connecting
         /// through the stored box finds the Audion8 stand-in chips.
         /// </summary>
         [Test]
@@ -53,7 +53,7 @@ namespace Tests.EzFIT
 
         /// <summary>
         /// Every driver library the registry names is beside the program with its dllmap and finds
-        /// its chip, but for Voyageur, not in the first commit, and Spin and Essential, libraries
+        /// its chip, but for Voyageur, not in the code, and Spin and Essential, libraries
         /// without their driver class (README).
         /// </summary>
         [Test]

@@ -15,7 +15,7 @@ namespace Tests.Types
         [Test]
         public void EveryValueOfATextEnumHasOneName()
         {
-            // TManufacturerID keeps the first commit's own duplicates; its values are never turned into text.
+            // TManufacturerID keeps its own duplicates; its values are never turned into text.
             var duplicates = typeof(TParamName).Assembly.GetTypes()
                 .Where(t => t.IsEnum && t.IsPublic && t != typeof(TManufacturerID))
                 .SelectMany(t => Enum.GetNames(t).GroupBy(n => Convert.ToInt64(Enum.Parse(t, n)))
