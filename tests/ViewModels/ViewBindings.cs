@@ -18,11 +18,11 @@ namespace Tests.ViewModels
         private static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
         /// <summary>
-        /// The named elements of a view (a path under 027_ezFIT/src), by x:Name, in document order.
+        /// The named elements of a view (a path under ezFIT/src), by x:Name, in document order.
         /// </summary>
         internal static List<XElement> Elements(string aView)
         {
-            string lFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "027_ezFIT", "src", aView);
+            string lFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "ezFIT", "src", aView);
             return XDocument.Load(lFile).Descendants().Where(e => e.Attribute(Xaml + "Name") != null).ToList();
         }
 
