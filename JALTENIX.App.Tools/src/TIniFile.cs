@@ -13,9 +13,6 @@ namespace JALTENIX.App.Tools
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath
     );
 
-        [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-        private static extern int GetPrivateProfileString(string section, string key, string defaultVal, string retVal, int size, string filePath);
-
         [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode)]
         private static extern int GetPrivateProfileString(string section, string key, string defaultVal, [In, Out] char[] retVal, int size, string filePath);
 
