@@ -39,12 +39,6 @@ namespace ezFIT.Tools
 
         UIElement m_MainControl;
 
-        /// <summary>
-        /// Stays -1 until Display adds the border. It is valid only while no child before this
-        /// index in the layout grid is removed or inserted.
-        /// </summary>
-        int m_pnlChildIdx = -1;
-
         int m_Col = 0;
         int m_Row = 0;
         int m_ColSpan = 1;
@@ -238,7 +232,7 @@ namespace ezFIT.Tools
             // Place the Panel on top of the main layout grid
             m_grdLayoutRoot = grdLayoutRoot;
             // ClosePanel animates and removes m_borderMain itself, wherever it then sits.
-            m_pnlChildIdx = m_grdLayoutRoot.Children.Add(m_borderMain);
+            m_grdLayoutRoot.Children.Add(m_borderMain);
             Grid.SetRow(m_borderMain, m_Row);
             Grid.SetColumn(m_borderMain, m_Col);
             Grid.SetColumnSpan(m_borderMain, m_ColSpan);

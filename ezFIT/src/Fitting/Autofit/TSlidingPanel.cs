@@ -20,7 +20,6 @@ namespace ezFIT.Fitting.Autofit
         private Border m_borderMain = null;
         public Button btnCloseX;
         private UIElement m_MainControl;
-        private int m_pnlChildIdx = -1;
         private int m_Col = 0;
         private int m_Row = 0;
         private int m_ColSpan = 1;
@@ -166,7 +165,7 @@ namespace ezFIT.Fitting.Autofit
             m_borderMain.Child = grdMainControl;
 
             m_grdLayoutRoot = grdLayoutRoot;
-            m_pnlChildIdx = m_grdLayoutRoot.Children.Add(m_borderMain);
+            m_grdLayoutRoot.Children.Add(m_borderMain);
             Grid.SetRow(m_borderMain, m_Row);
             Grid.SetColumn(m_borderMain, m_Col);
 
