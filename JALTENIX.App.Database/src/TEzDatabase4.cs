@@ -143,11 +143,10 @@ namespace JALTENIX.App.Database
             // simply available to use its Fill method to get the dataset of
             // records for the query
             FbDataAdapter  DataAdapter = new FbDataAdapter("SELECT * FROM audiometry" 
-                                                         + " WHERE MedicalHistRecID = @MedHistRecID ",  
+                                                         + " WHERE MedicalHistRecID IN (SELECT MedicalHistRecID FROM MedicalHistory WHERE PatientRecID = @PatientRecID) ",  
                                                          ConnectionStringCfgMgr); 
-            // The patient ID is bound to MedicalHistRecID, so rows match only where the
-            // audiometry's MedicalHistRecID equals the given value; no Patient table is joined.
-            DataAdapter.SelectCommand.Parameters.Add("@MedHistRecID",  PatientRecID); 
+            // The patient's audiometry is found through the patient's medical history records.
+            DataAdapter.SelectCommand.Parameters.Add("@PatientRecID",  PatientRecID); 
             DataAdapter.Fill(DataSet); 
 
             TAppLog.LogMessage("TFbDatabase.GetAudiometryRecFromPatientRecID", "End.", "JALTENIX.Log.txt");

@@ -94,15 +94,15 @@ namespace Tests.Database
         {
             TEzDatabase4 lDb = new TEzDatabase4();
             Seed(lDb, "UPDATE OR INSERT INTO Patient (PatientRecID, PatientID, LastName, FirstName, City, Gender, BirthDate) VALUES (7, @Id, @Last, @First, 'Linz', 'F', '1950-05-06') MATCHING (PatientRecID)", "@Id", "P7", "@Last", "Old", "@First", "Eve");
-            Seed(lDb, "UPDATE OR INSERT INTO MedicalHistory (MedicalHistRecID, PatientRecID) VALUES (@Id, 7) MATCHING (MedicalHistRecID)", "@Id", 7);
-            Seed(lDb, "UPDATE OR INSERT INTO Audiometry (AudiometryRecID, MedicalHistRecID) VALUES (@Id, 7) MATCHING (AudiometryRecID)", "@Id", 8);
-            Seed(lDb, "UPDATE OR INSERT INTO HearingTreatment (HearingTreatmentRecID, MedicalHistRecID) VALUES (@Id, 7) MATCHING (HearingTreatmentRecID)", "@Id", 9);
+            Seed(lDb, "UPDATE OR INSERT INTO MedicalHistory (MedicalHistRecID, PatientRecID) VALUES (@Id, 7) MATCHING (MedicalHistRecID)", "@Id", 12);
+            Seed(lDb, "UPDATE OR INSERT INTO Audiometry (AudiometryRecID, MedicalHistRecID) VALUES (@Id, 12) MATCHING (AudiometryRecID)", "@Id", 8);
+            Seed(lDb, "UPDATE OR INSERT INTO HearingTreatment (HearingTreatmentRecID, MedicalHistRecID) VALUES (@Id, 12) MATCHING (HearingTreatmentRecID)", "@Id", 9);
             Seed(lDb, "UPDATE OR INSERT INTO FittingSession (FitSessionRecID, PatientRecID) VALUES (@Id, 7) MATCHING (FitSessionRecID)", "@Id", 10);
             Seed(lDb, "UPDATE OR INSERT INTO InstrumentParams (InstParamsRecID, FitSessionRecID, ProductCode, EarSide) VALUES (11, 10, @Code, 1) MATCHING (InstParamsRecID)", "@Code", "E8");
 
             Assert.AreEqual("Old", lDb.GetPatientRec(7).Rows[0]["LastName"]);
             Assert.AreEqual(7, lDb.GetPatientRec("Old", "Eve").Rows[0]["PatientRecID"]);
-            Assert.AreEqual(1, lDb.GetMedicalHistRec(7).Rows.Count);
+            Assert.AreEqual(1, lDb.GetMedicalHistRec(12).Rows.Count);
             Assert.AreEqual(1, lDb.GetAudiometryRec(8).Rows.Count);
             Assert.AreEqual(8, lDb.GetAudiometryRecFromPatientRecID(7).Rows[0]["AudiometryRecID"]);
             Assert.AreEqual(1, lDb.GetHearingTreatmentHistRec(9).Rows.Count);
