@@ -157,7 +157,7 @@ namespace JALTENIX.Fitting.Defaults
 
              // The auto-telecoil memory can lie beyond the regular range 0..MaxMemories-1; it is
              // then set separately so it also gets test defaults.
-             if (_Instrument.HasAutoTelecoil && _Instrument.AutoTelecoilMemory > _Instrument.MaxMemories)
+             if (_Instrument.HasAutoTelecoil && _Instrument.AutoTelecoilMemory >= _Instrument.MaxMemories)
                 SetDefaults(_Instrument.AutoTelecoilMemory);
 
              retVal = true;

@@ -30,7 +30,9 @@ namespace Tests.Fitting
         [Test]
         public void CustomTestDefaultsSetsEveryMemory()
         {
-            for (ushort l_Memory = 0; l_Memory < 4; l_Memory++)
+            // Auto telecoil on: its memory 4 lies just past the four regular ones and is set too.
+            m_Instrument.Parameters[TParamName.AutoTelecoil].Value = 1;
+            for (ushort l_Memory = 0; l_Memory < 5; l_Memory++)
             {
                 m_Instrument.Circuit.ChangeMemoryTo(l_Memory);
                 m_Instrument.Parameters[TParamName.Ratio].ParameterItems.ToList().ForEach(a_Item => a_Item.Value = 5);
@@ -43,7 +45,7 @@ namespace Tests.Fitting
             Assert.IsTrue(l_Defaults.CustomTestDefaults(m_Instrument));
 
             Assert.AreEqual(1, m_Instrument.ActiveMemory);
-            for (ushort l_Memory = 0; l_Memory < 4; l_Memory++)
+            for (ushort l_Memory = 0; l_Memory < 5; l_Memory++)
             {
                 m_Instrument.Circuit.ChangeMemoryTo(l_Memory);
                 // Linear compression, every equalizer six steps below its top, overall gain by style.
