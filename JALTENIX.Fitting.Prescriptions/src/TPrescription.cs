@@ -319,9 +319,9 @@ namespace JALTENIX.Fitting.Prescriptions
                     else if (a_HTL <= 95)
                         target = 0.1 * Math.Pow(a_HTL - 40, 1.4);
                          // This if stands apart from the chain above, so whatever the chain set is
-                         // overwritten. Above 95 the result is 25, otherwise DefaultLoudTarget
-                         // decides.
-                         if(a_HTL > 95) target = 25; // do NOT replace this with an else. This it is the default.
+                         // overwritten. Above 95 the result is 25 (not for the no-response level
+                         // 255), otherwise DefaultLoudTarget decides.
+                         if(a_HTL > 95 && a_HTL != 255) target = 25; // do NOT replace this with an else. This it is the default.
                     else target = DefaultLoudTarget(a_HTL);
                     break;
 
@@ -670,11 +670,13 @@ namespace JALTENIX.Fitting.Prescriptions
                             else target = 0;
                             break;
                         case App.Types.TFreq10.Freq4000:
-                            if (a_HTL >= 100) target = 32;
+                            if (a_HTL >= 255) target = 0;
+                            else if (a_HTL >= 100) target = 32;
                             else target = DefaultLoudTarget(a_HTL) - 6;
                             break;
                         case App.Types.TFreq10.Freq6000:
-                            if (a_HTL >= 100) target = 32;
+                            if (a_HTL >= 255) target = 0;
+                            else if (a_HTL >= 100) target = 32;
                             else target = DefaultLoudTarget(a_HTL) - 16;
                             break;
                         default:

@@ -34,6 +34,11 @@ namespace Tests.Prescriptions
 
             Assert.That(Targets(TCurves.Soft), Is.EqualTo(soft).Within(1e-9));
             Assert.That(Targets(TCurves.Average), Is.EqualTo(average).Within(1e-9));
+            // The no-response level 255 gets no gain, also on the CIC and the open-ear (4, 6 kHz) loud curves.
+            Assert.AreEqual(0, Prescription(TPrescriptionType.FIG6WelnedorV2, TInstrumentStyle.CIC, TAutofitAlgorithm.AutofitV2)
+                .GetPrescription(TCurves.Loud, TFreq10.Freq1000, 255, TTubingType.Standard, TPowerMatrix.Standard));
+            Assert.That(new[] { TFreq10.Freq4000, TFreq10.Freq6000 }.Select(f => Prescription(TPrescriptionType.FIG6WelnedorV2, TInstrumentStyle.Slim, TAutofitAlgorithm.AutofitV1)
+                .GetPrescription(TCurves.Loud, f, 255, TTubingType.Open, TPowerMatrix.Standard)), Is.All.EqualTo(0));
         }
 
         [Test]
