@@ -160,6 +160,7 @@ namespace JALTENIX.Fitting.Prescriptions.NALNL1
         [DllImport(DLL_NAME, EntryPoint = "_getMPO@24")]
         internal static extern int getMPO(
             double[] MPO,
+            int type,
             int[] AC,
             int[] BC,
             int channels,
