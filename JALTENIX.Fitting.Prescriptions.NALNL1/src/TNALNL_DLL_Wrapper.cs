@@ -31,7 +31,9 @@ namespace JALTENIX.Fitting.Prescriptions.NALNL1
             double[] CT,
             int dbOption,
             int[] ACother,
-            int noOfAids);
+            int noOfAids,
+            int limiting,
+            int channels);
 
         [DllImport(DLL_NAME, EntryPoint = "_CenterFrequencies@12")]
         internal static extern int CenterFrequencies(
