@@ -421,7 +421,7 @@ namespace ezFIT.Fitting.Autofit
                     HI[(int)GetOppositeSide(SourceSide)].ActiveMemory = SourceMem;
 
                 if (OnCopyMemoryAll != null)
-                    OnCopyMemoryAllEvent(SourceSide, DestinationSide);
+                    OnCopyMemoryAllEvent(aSrcSide, toSide);
                 GetMemButton(DestinationSide, DestinationMem).IsChecked = false;
                 ClearAndResetLinks();
                 // A failed copy shows both a modal box and the panel notification. CloseEvent is
