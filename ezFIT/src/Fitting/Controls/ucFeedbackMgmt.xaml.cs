@@ -352,9 +352,9 @@ namespace ezFIT.Fitting.Controls
                     }
                 }
 
-                // After a decrease this stores the offset value, one above the slider position. In
-                // the example above, 5 is stored while the slider shows 4.
-                _FeedbackManagerLastValue[tmpIndex] = tmpInOutValue[tmpIndex];
+                // After a decrease the offset is taken off again, so the slider position is
+                // stored. In the example above, 4 is stored.
+                _FeedbackManagerLastValue[tmpIndex] = (tmpRequiredValueManipulation == TControlValueManipulation.Decrease) ? tmpInOutValue[tmpIndex] - 1 : tmpInOutValue[tmpIndex];
             }
         }
 
