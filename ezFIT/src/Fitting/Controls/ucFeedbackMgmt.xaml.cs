@@ -367,9 +367,10 @@ namespace ezFIT.Fitting.Controls
         /// <param name="RequiredValueManipulation"></param>
         private void AdjustFeedbackManagementParams(TSide aSide, int StepSelection, TControlValueManipulation RequiredValueManipulation)
         {
-            // Applies the parameter change for one slider position. Steps 1 and 2 set FBC_Enable
-            // to 1 in either direction. Steps 3 to 9 move BEQ band gains by 2, and 10 to 12 move
-            // Matrix_gain by 2. Any other StepSelection, including 0, changes nothing.
+            // Applies the parameter change for one slider position. Step 1 sets FBC_Enable to 1
+            // going up and to 0 going down (back to Off); step 2 sets it to 1 in either direction.
+            // Steps 3 to 9 move BEQ band gains by 2, and 10 to 12 move Matrix_gain by 2. Any
+            // other StepSelection, including 0, changes nothing.
             int tmpIndex = (int)aSide;
 
             if (this.DataContext != null)
@@ -387,7 +388,7 @@ namespace ezFIT.Fitting.Controls
                             // Checked through the single-argument indexer first, so a missing
                             // FBC_Enable leaves steps 1 and 2 without effect. The band steps below
                             // make no such check.
-                            if (HI[tmpIndex].ParametersMemory["FBC_Enable"] != null) HI[tmpIndex].ParametersMemory["FBC_Enable", false].Value = 1;
+                            if (HI[tmpIndex].ParametersMemory["FBC_Enable"] != null) HI[tmpIndex].ParametersMemory["FBC_Enable", false].Value = (ushort)((RequiredValueManipulation == TControlValueManipulation.Decrease) ? 0 : 1);
                             break;
                         case 2:
                             if (HI[tmpIndex].ParametersMemory["FBC_Enable"] != null) HI[tmpIndex].ParametersMemory["FBC_Enable", false].Value = 1;
