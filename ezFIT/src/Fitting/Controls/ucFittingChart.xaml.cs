@@ -930,6 +930,9 @@ namespace ezFIT.Fitting.Controls
 
         public void SetResponseCurveValue(TFreq10 aFreq, int Value, TCurves aCurve)
         {
+            // The response arrays hold one entry per TFreq29 band, so the band is found there by
+            // its frequency (the member of the same name), not by the TFreq10 value.
+            int tmpFreq29Index = (int)(TFreq29)Enum.Parse(typeof(TFreq29), aFreq.ToString());
 
             // Only FormatException is caught. An index outside the array or a null array
             // propagates, and then the update event below is not raised.
@@ -938,16 +941,16 @@ namespace ezFIT.Fitting.Controls
                 switch (aCurve)
                 {
                     case TCurves.Soft:
-                        _InputResponseSoft[(int)aFreq] = Value;
+                        _InputResponseSoft[tmpFreq29Index] = Value;
                         break;
                     case TCurves.Average:
-                        _InputResponseAvg[(int)aFreq] = Value;
+                        _InputResponseAvg[tmpFreq29Index] = Value;
                         break;
                     case TCurves.Loud:
-                        _InputResponseLoud[(int)aFreq] = Value;
+                        _InputResponseLoud[tmpFreq29Index] = Value;
                         break;
                     case TCurves.Output90:
-                        _OutputResponse90[(int)aFreq] = Value;
+                        _OutputResponse90[tmpFreq29Index] = Value;
                         break;
                 }
             }
