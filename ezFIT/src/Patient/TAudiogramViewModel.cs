@@ -1301,7 +1301,7 @@ namespace ezFIT.Patient
                     // or "BC" in the series title, so this depends on the titles set in
                     // CreateAudiogramModel. The first match wins, which is the unmasked curve
                     // because it is added before any masked one.
-                    if (AudiogramModel.Series[i].Title.Contains(string.Format("{0}", aSide)) && 
+                    if (AudiogramModel.Series[i].Title.Contains(string.Format("{0}", aSide)) && strAudiogramContentType != string.Empty &&
                         AudiogramModel.Series[i].Title.Contains(string.Format("{0}", strAudiogramContentType)))
                     {
                         returnLineSeries = (LineSeries)AudiogramModel.Series[i];
