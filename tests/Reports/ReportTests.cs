@@ -71,6 +71,10 @@ namespace Tests.Reports
 
             string ddl = DdlWriter.WriteToString(document);
             Assert.That(ddl, Does.Contain("Jane Doe").And.Contain("Second visit").And.Contain("45dB"));
+
+            // Without a Name entry the patient section is left empty and the rest is still built.
+            data.PatientInfo.Remove("Name");
+            Assert.That(DdlWriter.WriteToString(TPdfDoc.CreateDocumentReport(data)), Does.Contain("Second visit"));
         }
     }
 }

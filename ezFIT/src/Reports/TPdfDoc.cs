@@ -184,7 +184,7 @@ namespace ezFIT.Reports
             int columns = 2;
             Row row = TPdfDoc.SetupSectionTable(aSection, string.Format("{0}: {1}",
                 JALTENIX.App.Localization.Resources.rsPatientInformation,
-                data.PatientInfo["Name"]), columns, MigraDocCore.DocumentObjectModel.Colors.LightGray, aFont);
+                data.PatientInfo.ContainsKey("Name") ? data.PatientInfo["Name"] : string.Empty), columns, MigraDocCore.DocumentObjectModel.Colors.LightGray, aFont);
             // When Name is present, all the other patient keys below are read without their own
             // check.
             if (data.PatientInfo.ContainsKey("Name"))
