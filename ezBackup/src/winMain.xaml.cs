@@ -300,12 +300,11 @@ namespace ezBackup
         {
             if (File.Exists(aSrcFilePath))
             {
-                // The existing target is moved aside before copying, so the overwrite flag on
-                // File.Copy never discards the previous file.
-                RenameFileIfExists(aDstFilePath);
-
                 try
                 {
+                    // The existing target is moved aside before copying, so the overwrite flag on
+                    // File.Copy never discards the previous file.
+                    RenameFileIfExists(aDstFilePath);
                     File.Copy(aSrcFilePath, aDstFilePath, true);
                     MessageBox.Show($"Copied {aSrcFilePath} to {aDstFilePath}", aDialogTitle, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
