@@ -2386,13 +2386,13 @@ namespace ezFIT.Reports
             imgRight.Source = anImageRight.Source;
             if (ImageHeight > -1)
             {
-                anImageLeft.Height = ImageHeight;
-                anImageRight.Height = ImageHeight;
+                imgLeft.Height = ImageHeight;
+                imgRight.Height = ImageHeight;
             }
             if (ImageWidth > -1)
             {
-                anImageLeft.Width = ImageWidth;
-                anImageRight.Width = ImageWidth;
+                imgLeft.Width = ImageWidth;
+                imgRight.Width = ImageWidth;
             }
             imgContainerLeft.Child = imgLeft;
             imgContainerRight.Child = imgRight;
