@@ -90,6 +90,22 @@ namespace Tests.Database
         }
 
         [Test]
+        public void AudiometryAdapter_RowWithNulls_UpdatesAndDeletes()
+        {
+            // As TAudiometry.SaveToDatabase leaves them, the description, date and other optional columns are NULL.
+            Seed(new TEzDatabase5(), "UPDATE OR INSERT INTO Audiometry (AudiometryRecID) VALUES (@Id) MATCHING (AudiometryRecID)", "@Id", 900005);
+            AUDIOMETRYTableAdapter lAdapter = new AUDIOMETRYTableAdapter();
+            datasetEzFIT5DB lSet = new datasetEzFIT5DB { EnforceConstraints = false };
+            lAdapter.Fill(lSet.AUDIOMETRY);
+            DataRow lRow = lSet.Tables["AUDIOMETRY"].Rows.Find(900005);
+
+            lRow["DESCRIPTION"] = "Edited";
+            Assert.AreEqual(1, lAdapter.Update(lRow));
+            lRow.Delete();
+            Assert.AreEqual(1, lAdapter.Update(lRow));
+        }
+
+        [Test]
         public void EzDatabase4_ReadsSeededDatabase()
         {
             TEzDatabase4 lDb = new TEzDatabase4();
