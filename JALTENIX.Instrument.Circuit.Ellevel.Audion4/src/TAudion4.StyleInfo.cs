@@ -164,9 +164,9 @@ public partial class TAudion4 : TEllevelBase
                     }
                     #endregion RECEIVER
 
-                    #region COMMUNICATION KEY
+                    #region RECEIVER LENGTH
 
-                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.VentSize];
+                    l_ParamData = (TLib_ParameterData)m_ParametersCustom[TParamName.TubingSize];
                     if (l_ParamData != null)
                     {
                         l_ParamData.rw_IsVisible = true;
@@ -177,7 +177,7 @@ public partial class TAudion4 : TEllevelBase
                         ((TParameter)l_ParamData).Update();
                     }
 
-                    #endregion COMMUNICATION KEY
+                    #endregion RECEIVER LENGTH
 
                     #region ReceiverTip
 

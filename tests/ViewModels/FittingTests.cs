@@ -340,7 +340,8 @@ namespace Tests.ViewModels
 
         /// <summary>
         /// ucFitting.cbxProductStyle_SelectionChanged on a simulated Intuition RIC 6: the style
-        /// chosen holds through the handler's Read, and the product stays the one simulated.
+        /// chosen holds through the handler's Read, and the product stays the one simulated. On an
+        /// Intuition 4 (Audion4), the RITE style names the tubing size the receiver length.
         /// </summary>
         [Test]
         public void StyleChosenForASimulatedProductHoldsThroughTheRead()
@@ -354,6 +355,14 @@ namespace Tests.ViewModels
             Assert.AreEqual(TInstrumentStyle.ITCPolaris, l_Right.Style);
             Assert.AreEqual("ITCPolaris", l_Right.ParametersCustom["StyleID"].DisplayValue);
             Assert.AreEqual(TProductID.prod_IntuitionRIC6, l_Right.DetectedProductID);
+            l_FittingVM.cmdClose();
+
+            l_FittingVM = SimulatedFitting(TProductID.prod_Intuition4);
+            l_Right = l_FittingVM.Fitting.InstrumentRight;
+            l_StyleID = l_Right.ParametersCustom["StyleID"];
+            l_StyleID.Value = (ushort)l_StyleID.DisplayValues.IndexOf("RITE P10_H");
+            l_Right.Read(true, true);
+            Assert.AreEqual(string.Format("{0} ({1})", Resources.rsLength, Resources.rsReceiver), l_Right.ParametersCustom[TParamName.TubingSize].DisplayName);
             l_FittingVM.cmdClose();
         }
 
