@@ -55,7 +55,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.Audion4
                 paramData = new TLib_ParameterData
                 {
                     rw_Name = TParamName.Auto_Save_VC.ToString(),
-                    rw_DisplayName = Resources.rsAutoTelecoil,
+                    rw_DisplayName = Resources.rsRememberVCandMemory,
                     m_TestValues = new List<ushort> { 0 },
                     rw_Min = 0,
                     rw_Max = 1,

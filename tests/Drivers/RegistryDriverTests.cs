@@ -1,4 +1,5 @@
 using System;
+using JALTENIX.App.Localization;
 using JALTENIX.App.Types;
 using JALTENIX.Instrument.Circuit;
 using NUnit.Framework;
@@ -59,6 +60,17 @@ namespace Tests.Drivers
             // Once the box is closed nothing more is saved.
             l_Instrument.Circuit.CloseProgInterface();
             Assert.AreNotEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+        }
+
+        /// <summary>
+        /// Audion4's configuration names its auto save (of volume and memory) apart from its auto
+        /// telecoil.
+        /// </summary>
+        [Test]
+        public void Audion4NamesTheAutoSave()
+        {
+            THearingInstrument l_Instrument = Detected(TCircuitID.Audion4, TSide.Left);
+            Assert.AreEqual(Resources.rsRememberVCandMemory, l_Instrument.ParametersConfig[TParamName.Auto_Save_VC].DisplayName);
         }
 
         /// <summary>
