@@ -38,6 +38,9 @@ namespace Tests.Instrument
             l_Instrument.ParametersCustom[TParamName.PrescriptionType].Value = (ushort)TPrescriptionType.NALNL1;
             l_Instrument.Audiogram[0] = 30;
             l_Instrument.Audiogram[1] = 45;
+            l_Instrument.ParametersCustom[TParamName.EnvironmentMemory2].Value = 5;
+            // The other ear's instrument, detected meanwhile, keeps its own scratch bytes.
+            RegistryInstruments.Detected(TCircuitID.Wolverine, TSide.Left);
 
             Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
             THearingInstrument l_ReadBack = RegistryInstruments.Detected(TCircuitID.Wolverine, TSide.Right);
@@ -47,6 +50,7 @@ namespace Tests.Instrument
             Assert.AreEqual(TPrescriptionType.NALNL1, l_ReadBack.Circuit.PrescriptionType);
             Assert.AreEqual(30, l_ReadBack.Audiogram[0]);
             Assert.AreEqual(45, l_ReadBack.Audiogram[1]);
+            Assert.AreEqual(5, l_ReadBack.ParametersCustom[TParamName.EnvironmentMemory2].Value);
         }
 
         /// <summary>

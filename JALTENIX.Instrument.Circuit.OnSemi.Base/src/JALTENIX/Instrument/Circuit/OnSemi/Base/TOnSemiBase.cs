@@ -51,7 +51,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
         protected Memory[] m_ARKLastSavedToRAM;
         protected Memory[] m_ARKLastSavedToEEPROM;
 
-        protected static byte[] m_ScratchMemory;
+        protected byte[] m_ScratchMemory;
 
         protected bool[] m_ValidMemories;
 
