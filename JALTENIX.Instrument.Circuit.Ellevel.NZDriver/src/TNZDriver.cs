@@ -2962,7 +2962,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_DisplayName = string.Format("{0} 1", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)0 };
                 TempItem.rw_Min = 0;
-                TempItem.rw_Min = 3;
+                TempItem.rw_Max = 3;
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 23;
                 TempItem.m_ShipValues = new List<ushort> {(ushort)0 };
@@ -2981,7 +2981,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_DisplayName = string.Format("{0} 2", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)0 };
                 TempItem.rw_Min = 0;
-                TempItem.rw_Min = 3;
+                TempItem.rw_Max = 3;
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 24;
                 TempItem.m_ShipValues = new List<ushort> { (ushort)0 };
@@ -2996,7 +2996,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_DisplayName = string.Format("{0} 3", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)0 };
                 TempItem.rw_Min = 0;
-                TempItem.rw_Min = 3;
+                TempItem.rw_Max = 3;
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 25;
                 TempItem.m_ShipValues = new List<ushort> { (ushort)0 };
@@ -3011,7 +3011,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                 TempItem.rw_DisplayName = string.Format("{0} 4", Resources.rsTrimmer);
                 TempItem.m_TestValues = new List<ushort>() { (ushort)0 };
                 TempItem.rw_Min = 0;
-                TempItem.rw_Min = 3;
+                TempItem.rw_Max = 3;
                 TempItem.rw_Units = "";
                 TempItem.rw_Index = 26;
                 TempItem.m_ShipValues = new List<ushort> { (ushort)0 };

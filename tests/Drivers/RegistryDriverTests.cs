@@ -74,6 +74,21 @@ namespace Tests.Drivers
         }
 
         /// <summary>
+        /// NZDriver's trimmer takes the functions of its list and off: trimmer 1 on MPO (type 2)
+        /// drives the MPO map, off releases it.
+        /// </summary>
+        [Test]
+        public void NZDriverTrimmerTakesItsFunctionsAndOff()
+        {
+            THearingInstrument l_Instrument = Detected(TCircuitID.NearZero, TSide.Left);
+            TParameter l_Trimmer = l_Instrument.ParametersCustom[TParamName.Trimmer1];
+            l_Trimmer.Value = 2;
+            Assert.AreEqual(1, l_Instrument.ParametersConfig[TParamName.MPO_MAP].Value);
+            l_Trimmer.Value = 0;
+            Assert.AreEqual(0, l_Instrument.ParametersConfig[TParamName.MPO_MAP].Value);
+        }
+
+        /// <summary>
         /// A memory past the last is refused: the Ellevel base answers InvalidMemory, the OnSemi base
         /// throws.
         /// </summary>
