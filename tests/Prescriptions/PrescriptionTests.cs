@@ -34,6 +34,11 @@ namespace Tests.Prescriptions
 
             Assert.That(Targets(TCurves.Soft), Is.EqualTo(soft).Within(1e-9));
             Assert.That(Targets(TCurves.Average), Is.EqualTo(average).Within(1e-9));
+        }
+
+        [Test]
+        public void NoResponseLevelGetsNoLoudGain()
+        {
             // The no-response level 255 gets no gain, also on the CIC and the open-ear (4, 6 kHz) loud curves.
             Assert.AreEqual(0, Prescription(TPrescriptionType.FIG6WelnedorV2, TInstrumentStyle.CIC, TAutofitAlgorithm.AutofitV2)
                 .GetPrescription(TCurves.Loud, TFreq10.Freq1000, 255, TTubingType.Standard, TPowerMatrix.Standard));
