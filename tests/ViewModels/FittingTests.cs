@@ -667,5 +667,27 @@ namespace Tests.ViewModels
             Assert.AreEqual(3, l_Index);
             Assert.That(l_Curve.Points.Select(a_Point => a_Point.X), Is.Ordered);
         }
+
+        /// <summary>
+        /// A left press on the audiogram off its curves (TAudiogramViewModel's plot MouseDown)
+        /// adds the point to the air conduction curve of the ear the chart shows (ucAudiogram sets
+        /// Side); on a chart of both ears it names no ear and adds none, rather than one on each.
+        /// </summary>
+        [Test]
+        public void AudiogramPressOffTheCurvesAddsToTheChartsEarOnly()
+        {
+            foreach (TAudiogramSide l_Side in new[] { TAudiogramSide.Left, TAudiogramSide.Right, TAudiogramSide.Both })
+            {
+                ezFIT.Patient.TAudiogramViewModel l_Audiogram = new ezFIT.Patient.TAudiogramViewModel { Side = l_Side };
+                l_Audiogram.EnableAudiograms(l_Side);
+                PlotModel l_Chart = l_Audiogram.AudiogramModel;
+                SvgExporter.ExportToString(l_Chart, 600, 400, false);
+
+                l_Chart.HandleMouseDown(l_Chart, new OxyMouseDownEventArgs { ChangedButton = OxyMouseButton.Left, Position = new ScreenPoint(l_Chart.Axes[0].Transform(1), l_Chart.Axes[1].Transform(40)) });
+
+                Assert.AreEqual(l_Side == TAudiogramSide.Left ? 1 : 0, ((LineSeries)l_Chart.Series[0]).Points.Count, "left, " + l_Side);
+                Assert.AreEqual(l_Side == TAudiogramSide.Right ? 1 : 0, ((LineSeries)l_Chart.Series[1]).Points.Count, "right, " + l_Side);
+            }
+        }
     }
 }

@@ -70,7 +70,8 @@ namespace ezFIT.Patient
         /// </summary>
         private TAudiogramSide _Side = TAudiogramSide.None;
         /// <summary>
-        /// Raises no change notification; its value is read only when the mouse marker is created.
+        /// Raises no change notification; its value is read when the mouse marker is created and
+        /// at each press off the curves.
         /// </summary>
         public TAudiogramSide Side
         {
@@ -928,13 +929,14 @@ namespace ezFIT.Patient
             // and each copy edits only its own series and only when IsValidCurveToEdit accepts it.
             // Presses that a series' own MouseDown marks handled do not get here, because OxyPlot
             // then skips the plot-level event, so this path serves clicks that land off the
-            // curves.
+            // curves. Such a click names no ear, so it edits only a chart of one ear (Side); a
+            // chart of both ears would take it on both.
             this.AudiogramModel.MouseDown += (s, e) =>
             {
                 // Edit a data point: Left click and hold down => edit a data point by sliding the mouse over its location
                 if (e.ChangedButton == OxyMouseButton.Left)
                 {
-                    if (IsValidCurveToEdit(aLineSeries, aSide) && !IsReadOnly)
+                    if (IsValidCurveToEdit(aLineSeries, aSide) && Side != TAudiogramSide.Both && !IsReadOnly)
                     {
                         EditDataPoints(aLineSeries, this.AudiogramModel, ref indexOfPointToMove, e);
                         InternalAudiogramUpdateEvent();

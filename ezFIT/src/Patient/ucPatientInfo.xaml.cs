@@ -150,8 +150,9 @@ namespace ezFIT.Patient
                 // A DetectedResults of -1 is treated like L_and_R and binds both ears. Index 0 of
                 // each audiogram array is the left ear and 1 the right. Each binding takes as its
                 // Source the audiogram object held at bind time, so the chart stays tied to that
-                // object even if Audiometry later holds a different one.
-                if ((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Left))
+                // object even if Audiometry later holds a different one. A chart of one ear is
+                // bound to its own ear only.
+                if (((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Left)) && (element != control.chartAudiogramRight))
                 {
                     ////Left
                     TAppLog.LogMessage("ucPatientInfo.BindControlToAppVM", String.Format("Left: control={0}, element={1}, BindTo=AudiogramLeft, Path=AppViewModel.Audiometry.Audiogram[0].StimulusUninterpolated.", control.Name, element.Name), "JALTENIX.Log.txt");
@@ -166,7 +167,7 @@ namespace ezFIT.Patient
                     }
                 }
 
-                if ((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Right))
+                if (((DetResults == TInstrumentDetectedResults.Both) || (DetResults == (TInstrumentDetectedResults)(-1)) || (DetResults == TInstrumentDetectedResults.Right)) && (element != control.chartAudiogramLeft))
                 {
                     //Right
                     TAppLog.LogMessage("ucPatientInfo.BindControlToAppVM", String.Format("Right: control={0}, element={1}, BindTo=AudiogramRight, Path=AppViewModel.Audiometry.Audiogram[1].StimulusUninterpolated.", control.Name, element.Name), "JALTENIX.Log.txt");
