@@ -669,6 +669,32 @@ namespace Tests.ViewModels
         }
 
         /// <summary>
+        /// A press on an audiogram curve away from its points (TAudiogramViewModel's series
+        /// MouseDown, InsertScreenPointIntoSeries) that snaps to a tested frequency, the first one
+        /// too, gives that frequency's point the new level: one threshold a frequency.
+        /// </summary>
+        [Test]
+        public void AudiogramCurvePressAtATestedFrequencySetsItsLevel()
+        {
+            ezFIT.Patient.TAudiogramViewModel l_Audiogram = new ezFIT.Patient.TAudiogramViewModel();
+            LineSeries l_Curve = (LineSeries)l_Audiogram.AudiogramModel.Series[0];
+            l_Curve.Points.AddRange(new[] { new DataPoint(0.5, 20), new DataPoint(1, 20), new DataPoint(2, 20), new DataPoint(4, 20) });
+            SvgExporter.ExportToString(l_Audiogram.AudiogramModel, 600, 400, false);
+            MethodInfo l_Insert = typeof(ezFIT.Patient.TAudiogramViewModel).GetMethod("InsertScreenPointIntoSeries", BindingFlags.NonPublic | BindingFlags.Static);
+
+            // 40 dB at 1 kHz and at 0.5 kHz, 20 dB below their points, on the segment ending (starting) there.
+            foreach (double[] l_Press in new[] { new[] { 1, 0.9, 1 }, new[] { 0.5, 0.1, 0 } })
+            {
+                ScreenPoint l_At = l_Curve.Transform(new DataPoint(l_Press[0], 40));
+                OxyMouseDownEventArgs l_Args = new OxyMouseDownEventArgs { Position = l_At, HitTestResult = new HitTestResult(l_Curve, l_At, null, l_Press[1]) };
+                Assert.AreEqual((int)l_Press[2], l_Insert.Invoke(null, new object[] { l_Args, l_Curve }));
+            }
+
+            Assert.That(l_Curve.Points.Select(a_Point => a_Point.X), Is.EqualTo(new[] { 0.5, 1, 2, 4 }));
+            Assert.That(l_Curve.Points.Select(a_Point => a_Point.Y), Is.EqualTo(new[] { 40, 40, 20, 20 }));
+        }
+
+        /// <summary>
         /// A left press on the audiogram off its curves (TAudiogramViewModel's plot MouseDown)
         /// adds the point to the air conduction curve of the ear the chart shows (ucAudiogram sets
         /// Side); on a chart of both ears it names no ear and adds none, rather than one on each.

@@ -1138,7 +1138,7 @@ namespace ezFIT.Patient
                 // replaced by the X-ordered search below.
                 if (SearchInsertPositionByXValue)
                 {
-                    // We clicked close to the chart line but not on a datapoint => we add a new datapoint
+                    // We clicked close to the chart line but not on a datapoint => we add a new datapoint (or level the one at its frequency)
                     returnValue = (int)(e.HitTestResult.Index) + 1;
 
                     // Search the position for the new pair of x-y values
@@ -1149,14 +1149,15 @@ namespace ezFIT.Patient
                         // Points are kept in ascending X, so the first point at or beyond the
                         // snapped frequency ends the search. Example: with points at 0.5, 1 and 2
                         // and a click snapping to 1.5, the slot is 2. A snapped X equal to an
-                        // existing point's X also stops here, so the new point goes in front of
-                        // that point at the same frequency.
+                        // existing point's X also stops here, at the point of that frequency,
+                        // even when that is the first point.
                         if (aLineSeries.Points[i].X < xValueCorrected)
                         {
                             returnValue = i + 1;
                         }
                         else
                         {
+                            returnValue = i;
                             break;
                         }
                     }
@@ -1164,8 +1165,16 @@ namespace ezFIT.Patient
                     // Always true here, so new points land on a test frequency and a 5 dB step.
                     if (SnapToSupportedFreqAndGainLevels)
                     {
-                        // We force to snap the values to a frequency and gain level of the audiogram
-                        aLineSeries.Points.Insert(returnValue, new DataPoint(xValueCorrected, yValueCorrected));
+                        // We force to snap the values to a frequency and gain level of the audiogram.
+                        // A frequency already holding a point keeps one threshold: that point takes the level.
+                        if (returnValue < aLineSeries.Points.Count && aLineSeries.Points[returnValue].X == xValueCorrected)
+                        {
+                            aLineSeries.Points[returnValue] = new DataPoint(xValueCorrected, yValueCorrected);
+                        }
+                        else
+                        {
+                            aLineSeries.Points.Insert(returnValue, new DataPoint(xValueCorrected, yValueCorrected));
+                        }
                     }
                     else
                     {
