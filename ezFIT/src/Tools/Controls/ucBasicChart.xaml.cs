@@ -275,9 +275,8 @@ namespace ezFIT.Tools.Controls
         }
 
         /// <summary>
-        /// Only indices 0 to 5 are visited, at x = 20 to 120 in steps of 20. Indices that cast to
-        /// one of the four excluded TFreq10 values get no point but keep their x slot, so the
-        /// remaining points stay on the 20-unit grid.
+        /// The TFreq10 entries are visited in order. The four excluded TFreq10 values get no point
+        /// and no x slot, so the six others take x = 20 to 120 in steps of 20.
         /// </summary>
         private void DrawAudiogram(TSide aSide)
         {
@@ -299,7 +298,7 @@ namespace ezFIT.Tools.Controls
 
                 // Points are rebuilt from scratch on each call so repeated draws never pile up.
                 line.Points.Clear();
-                for (int x = 20, f = 0; x < 140; x += 20, f++)
+                for (int x = 20, f = 0; x < 140; f++)
                 {
                     switch ((TFreq10)f)
                     {
@@ -312,9 +311,10 @@ namespace ezFIT.Tools.Controls
                             }
                         default:
                             {
-                                // Indexes Audiogram directly, so the array must hold at least six
-                                // entries.
+                                // Indexes Audiogram directly, so the array must hold the TFreq10
+                                // entries up to 6 kHz.
                                 line.Points.Add(new Point(x, Audiogram[f]));
+                                x += 20;
                                 break;
                             }
                     }
@@ -505,12 +505,12 @@ namespace ezFIT.Tools.Controls
                 pf.StartPoint = new Point(2, this.FittingRangeMax[0]);
 
                 // Holds the index of the most recently plotted frequency, so the extra edge points
-                // at x = 140 and x = 2 repeat the nearest plotted value. For example, if index 5
-                // is the last one kept going right, the right edge point is (140,
-                // FittingRangeMax[5]).
+                // at x = 140 and x = 2 repeat the nearest plotted value. For example, index 8
+                // (6 kHz) is the last one kept going right, so the right edge point is (140,
+                // FittingRangeMax[8]).
                 int last = 0;
 
-                for (int x = 20, f = 0; x < 140; x += 20, f++)
+                for (int x = 20, f = 0; x < 140; f++)
                 {
                     switch ((TFreq10)f)
                     {
@@ -529,6 +529,7 @@ namespace ezFIT.Tools.Controls
                                 });
 
                                 last = f;
+                                x += 20;
                                 break;
                             }
                     }
@@ -543,9 +544,8 @@ namespace ezFIT.Tools.Controls
                     Point = new Point(140, this.FittingRangeMin[last])
                 });
 
-                // Walks x from 120 down to 20 while f counts down from 5 to 0, matching the max
-                // edge.
-                for (int x = 120, f = 5; x > 0; x -= 20, f--)
+                // Walks x from 120 down to 20 while f counts down from 9, matching the max edge.
+                for (int x = 120, f = 9; x > 0; f--)
                 {
                     switch ((TFreq10)f)
                     {
@@ -564,6 +564,7 @@ namespace ezFIT.Tools.Controls
                                 });
 
                                 last = f;
+                                x -= 20;
                                 break;
                             }
                     }
