@@ -128,10 +128,12 @@ namespace ezFIT.Tools.Controls
                 {
                     txtCableRequired.Text = GetCableColor(SelectedProductSpec.ProgrammerCable);
 
-                    // A failure in any step below leaves the later steps, including the notes,
-                    // unapplied.
+                    // A failure in any step below leaves the later steps unapplied, so the notes
+                    // come before the images.
                     try
                     {
+                        txtHousingNotes.Text = SelectedHousingSpec.Notes;
+
                         // The cable's enum name forms the file name, e.g. a value named ezSerialII
                         // gives cable-prog-ezSerialII-left.jpg.
                         imgCableRequired.Source = GetImageSource(String.Format("/ezFIT;component/images/accessories/cable-prog-{0}-left.jpg",                              SelectedHousingSpec.ProgrammerCable.ToString()));
@@ -139,8 +141,6 @@ namespace ezFIT.Tools.Controls
                         // File name is built from housing ID and port, as
                         // housing-conn-{ID}-{port}.jpg.
                         imgHousingProgPort.Source = GetImageSource(String.Format("/ezFIT;component/images/accessories/housing-conn-{0}-{1}.jpg", SelectedHousingSpec.ID.ToString(), SelectedHousingSpec.HousingProgPort.ToString()));
-
-                        txtHousingNotes.Text = SelectedHousingSpec.Notes;
                     }
                     catch
                     {
