@@ -659,11 +659,9 @@ namespace ezFIT.Reports
                 for (int sid = 0; sid < 2; sid++)
                 {
 
-                    // This gate checks Circuit and DetectedProductID, not IsProductSupported as
-                    // the copy loop above does. For a side that loop skipped, GetParamMemory
-                    // returns entries from the lists left by InitializeMemParams or by an earlier
-                    // run.
-                    if ((_Instruments[sid].Circuit != null) && (_Instruments[sid].DetectedProductID != TProductID.prod_Unknown))
+                    // This gate is the copy loop's condition (supported product) plus a circuit,
+                    // so every GetParamMemory call below reads parameters copied in this same run.
+                    if ((_Instruments[sid].Circuit != null) && ((TAppViewModel)this.DataContext).IsProductSupported(_Instruments[sid].DetectedProductID))
                     {
                         // The image values are file names only (fittingchart-side.bmp,
                         // product-side.bmp). Nothing in this method writes those files.
