@@ -1877,7 +1877,8 @@ namespace ezFIT.Reports
             {
                 if (AnInstrument.ParametersMemory[TParamName.FBC_Enable] != null || AnInstrument.ParametersMemory[TParamName.Noise_Reduction] != null)
                 {
-                    if (AnInstrument.ParametersMemory[TParamName.FBC_Enable].IsVisible || AnInstrument.ParametersMemory[TParamName.Noise_Reduction].IsVisible)
+                    if ((AnInstrument.ParametersMemory[TParamName.FBC_Enable] != null && AnInstrument.ParametersMemory[TParamName.FBC_Enable].IsVisible) ||
+                        (AnInstrument.ParametersMemory[TParamName.Noise_Reduction] != null && AnInstrument.ParametersMemory[TParamName.Noise_Reduction].IsVisible))
                     {
                         if (AnInstrument.ParametersMemory[TParamName.FBC_Enable] != null)
                         {
