@@ -1323,6 +1323,9 @@ namespace ezFIT.Reports
         //------------------------------------------------------------------------------------------
         public static System.Drawing.Bitmap BitmapSourceToBitmap2(System.Windows.Media.Imaging.BitmapSource srs)
         {
+            // Whatever its own depth, the source is read as 32 bpp BGRA, the memory layout of
+            // Format32bppArgb, so each row is a whole number of 4-byte units.
+            srs = new FormatConvertedBitmap(srs, System.Windows.Media.PixelFormats.Bgra32, null, 0);
             int width = srs.PixelWidth;
             int height = srs.PixelHeight;
             // Bytes per pixel are rounded up from bits. At 24 bpp that is (24 + 7) / 8 = 3, so a
@@ -1334,7 +1337,7 @@ namespace ezFIT.Reports
             {
                 ptr = Marshal.AllocHGlobal(height * stride);
                 srs.CopyPixels(new System.Windows.Int32Rect(0, 0, width, height), ptr, height * stride, stride);
-                using (var bmp = new System.Drawing.Bitmap(width, height, stride, PixelFormat.Format1bppIndexed, ptr))
+                using (var bmp = new System.Drawing.Bitmap(width, height, stride, PixelFormat.Format32bppArgb, ptr))
                 {
                     // The outer Bitmap copies the pixels. The wrapper is disposed and never owns
                     // the buffer, so the buffer can be freed in finally.
