@@ -112,8 +112,8 @@ namespace ezFIT.Fitting.Controls
         };
 
         /// <summary>
-        /// Last slider value seen for each side, indexed by (int)TSide. It is not reset on a memory
-        /// change or a DataContext change.
+        /// Last slider value seen for each side, indexed by (int)TSide. Loading the stored values on
+        /// a memory change or a DataContext change sets it to the loaded positions.
         /// </summary>
         int[] _FeedbackManagerLastValue = new int[2];
 
@@ -210,6 +210,10 @@ namespace ezFIT.Fitting.Controls
                 {
                     anElement.ValueRight = (double)((object[])((TFittingViewModel)this.DataContext).UIElementsMultiMem[(int)TSide.Right][tmpKey].Values)[tmpActiveMemoryRight];
                 }
+
+                // The next move is compared with the loaded memory's positions, not the previous one's.
+                _FeedbackManagerLastValue[(int)TSide.Left] = (int)anElement.ValueLeft;
+                _FeedbackManagerLastValue[(int)TSide.Right] = (int)anElement.ValueRight;
             }
             _IsInitializingElements = false;
         }
