@@ -309,10 +309,10 @@ namespace ezFIT.Fitting.Controls
         /// <param name="aSide"></param>
         private void ApplyFeedbackManagementStep(TSide aSide)
         {
-            // Moves the instrument one step in the direction this side's slider moved, compared
+            // Steps the instrument in the direction this side's slider moved, compared
             // with the last value seen. tmpIndex indexes both the two-element value array and HI,
-            // so TSide.Left has to map to 0 and Right to 1. Only one step is applied per event,
-            // whatever the size of the jump.
+            // so TSide.Left has to map to 0 and Right to 1. A jump over several positions applies
+            // every step it passes, one after another.
             int tmpIndex = (int)aSide;
 
             ushort tmpValueDifference = 0;
@@ -352,6 +352,16 @@ namespace ezFIT.Fitting.Controls
                     // when the slider sits at 0 unchanged.
                     if (tmpInOutValue[tmpIndex] > 0)
                     {
+                        // The steps passed before the landing one: going up those above the last
+                        // value, going down the last value's step and those below it.
+                        for (int tmpStep = _FeedbackManagerLastValue[tmpIndex] + 1; tmpStep < tmpInOutValue[tmpIndex]; tmpStep++)
+                        {
+                            AdjustFeedbackManagementParams(aSide, tmpStep, tmpRequiredValueManipulation);
+                        }
+                        for (int tmpStep = _FeedbackManagerLastValue[tmpIndex]; tmpStep > tmpInOutValue[tmpIndex]; tmpStep--)
+                        {
+                            AdjustFeedbackManagementParams(aSide, tmpStep, tmpRequiredValueManipulation);
+                        }
                         AdjustFeedbackManagementParams(aSide, tmpInOutValue[tmpIndex], tmpRequiredValueManipulation);
                     }
                 }
