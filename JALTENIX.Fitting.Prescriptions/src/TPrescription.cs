@@ -701,9 +701,10 @@ namespace JALTENIX.Fitting.Prescriptions
             switch (a_TargetCurve)
             {
                 case App.Types.TCurves.Soft:
-                    // From 79 up the target is fixed at 60. The polynomial gives about 59.4 at 78,
-                    // so the step to the cap stays small.
-                    if (a_HTL >= 79) target = 60.0;
+                    // From 79 up the target is fixed at 60 (the no-response level 255 gets 0). The
+                    // polynomial gives about 59.4 at 78, so the step to the cap stays small.
+                    if (a_HTL == 255) target = 0.0;
+                    else if (a_HTL >= 79) target = 60.0;
                     else target = ((-4E-06 * Math.Pow(a_HTL, 4)) + (0.000547 * Math.Pow(a_HTL, 3)) - (0.0127 * Math.Pow(a_HTL, 2)) + (0.3221 * a_HTL));
                     break;
 

@@ -47,6 +47,14 @@ namespace Tests.Prescriptions
         }
 
         [Test]
+        public void NoResponseLevelGetsNoSoftGainOnSuper70()
+        {
+            // The Super70 soft curve gives 60 dB from 79 dB HL up, but 0 for the no-response level 255.
+            Assert.AreEqual(0, Prescription(TPrescriptionType.FIG6WelnedorV2, TInstrumentStyle.Super70, TAutofitAlgorithm.AutofitV2)
+                .GetPrescription(TCurves.Soft, TFreq10.Freq1000, 255, TTubingType.Standard, TPowerMatrix.Standard));
+        }
+
+        [Test]
         public void LimitTargetsCapsTheLargestCurveByStyle()
         {
             TPrescription cic = Prescription(TPrescriptionType.FIG6WelnedorV2, TInstrumentStyle.CIC, TAutofitAlgorithm.AutofitV2);
