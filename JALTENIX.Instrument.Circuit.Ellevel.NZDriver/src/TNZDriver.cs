@@ -1498,11 +1498,10 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                         // instead of directional.
                         InputMux2.FilterDisplayValues(new List<String>() { Resources.rsMicrophoneAbbrev, Resources.rsTelecoil, Resources.rsDirectAudioInputDAIAbbrev }, new List<ushort>() { (ushort)TInput_Mux.FrontMic, (ushort)TInput_Mux.Telecoil, (ushort)TInput_Mux.Aux });
                     }
-                    // These styles are marked as having an external VC whatever the fitter chose.
-                    // The custom entry set to 1 below is the one named Telecoil, the built-in
-                    // telecoil flag.
+                    // These styles are marked as having an external VC whatever the fitter chose,
+                    // and its custom entry is set to 1 to match.
                     m_HasBuiltInExternalVC = true;
-                    TLib_ParameterData IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
+                    TLib_ParameterData IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInExternalVC];
                     if (IsExternalVCEnabled != null)
                     {
                         IsExternalVCEnabled.rw_Value = 1;
@@ -1525,7 +1524,7 @@ namespace JALTENIX.Instrument.Circuit.Ellevel.NZDriver
                     // This variable was declared in the previous case; a switch block shares one
                     // scope. It is reassigned here before use, so this case does not depend on the
                     // other having run.
-                    IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInTelecoil];
+                    IsExternalVCEnabled = (TLib_ParameterData)m_ParametersCustom[TParamName.HasBuiltInExternalVC];
                     if (IsExternalVCEnabled != null)
                     {
                         IsExternalVCEnabled.rw_Value = 1;

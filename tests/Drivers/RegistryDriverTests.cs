@@ -237,5 +237,23 @@ namespace Tests.Drivers
             Assert.AreEqual(4, l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value);
             Assert.AreEqual(1, l_Instrument.ParametersCustom[TParamName.BrandID].Value);
         }
+
+        /// <summary>
+        /// NZDriver: the BTE style (style 3: the Intuition 2 BTE) has the external volume control
+        /// built in; the built-in telecoil stays as it was saved.
+        /// </summary>
+        [Test]
+        public void NZDriverBTEHasTheExternalVC()
+        {
+            THearingInstrument l_Instrument = Detected(TCircuitID.NearZero, TSide.Right);
+            l_Instrument.ParametersCustom[TParamName.ProdAndStyleID].Value = 3;
+            l_Instrument.ParametersCustom[TParamName.HasBuiltInExternalVC].Value = 0;
+            l_Instrument.ParametersCustom[TParamName.HasBuiltInTelecoil].Value = 0;
+            Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+
+            l_Instrument = Detected(TCircuitID.NearZero, TSide.Right);
+            Assert.AreEqual(1, l_Instrument.ParametersCustom[TParamName.HasBuiltInExternalVC].Value);
+            Assert.AreEqual(0, l_Instrument.ParametersCustom[TParamName.HasBuiltInTelecoil].Value);
+        }
     }
 }
