@@ -885,7 +885,6 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                         else
                             aResult = false;
                     }
-                    aResult = true;
                 }
                 catch (Exception)
                 {
