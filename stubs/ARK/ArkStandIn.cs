@@ -4,7 +4,8 @@
 // class is registered for ARK. It implements only the members
 // the project calls and holds everything in memory: a library holds one product, whose audio and
 // control parameters take the memories given to it; each ear has one chip, kept for the life of
-// the process, with five audio memories (0..4), the control memory (5) and the scratch memory (-1).
+// the process, with five audio memories (0..4; those before FirstAudioMemory are storage memories),
+// the control memory (5) and the scratch memory (-1).
 // A parameter named for the first time is created with the range 0..63 and its factory value
 // (FactoryValues: the chip is a Wolverine, hybrid 36, with library 51) or 0. A library opens with
 // any password.
@@ -114,12 +115,16 @@ namespace ARK
     public class ArkChip : ControllerInfo
     {
         public const short ControlMemory = 5;
+        /// <summary>
+        /// The memories before it are storage memories; a test that sets it puts back 0.
+        /// </summary>
+        public static short FirstAudioMemory = 0;
         private static readonly ArkChip[] s_Chips = { new ArkChip(), new ArkChip() };
         private readonly Dictionary<short, ArkMemory> m_Eeprom = new Dictionary<short, ArkMemory>();
         public static ArkChip Of(EarConstants ear) { return s_Chips[(int)ear]; }
         public static MemoryConstants TypeOf(short memoryno)
         {
-            return memoryno < 0 ? MemoryConstants.fScratch : memoryno == ControlMemory ? MemoryConstants.fControl : MemoryConstants.fResistor;
+            return memoryno < 0 ? MemoryConstants.fScratch : memoryno == ControlMemory ? MemoryConstants.fControl : memoryno < FirstAudioMemory ? MemoryConstants.fStorage : MemoryConstants.fResistor;
         }
         public string Name { get { return "Wolverine"; } }
         public short MemoryCount { get { return ControlMemory + 1; } }

@@ -54,6 +54,25 @@ namespace Tests.Instrument
         }
 
         /// <summary>
+        /// A chip whose audio memories start after a storage memory (memory 0) saves as well.
+        /// </summary>
+        [Test]
+        public void SavesWhenTheAudioMemoriesStartAfterAStorageMemory()
+        {
+            ArkChip.FirstAudioMemory = 1;
+            try
+            {
+                THearingInstrument l_Instrument = RegistryInstruments.Detected(TCircuitID.Wolverine, TSide.Left);
+                l_Instrument.ParametersMemory[TParamName.Matrix_gain].Value = 22;
+                Assert.AreEqual(TCircuitErrors.None, l_Instrument.Circuit.Save(true));
+            }
+            finally
+            {
+                ArkChip.FirstAudioMemory = 0;
+            }
+        }
+
+        /// <summary>
         /// IsMuted (which the fitting's mute button shows) follows the instrument's answer: before
         /// detection there is no product to mute, the error is reported and the instrument stays
         /// unmuted; a detected one is muted and unmuted.

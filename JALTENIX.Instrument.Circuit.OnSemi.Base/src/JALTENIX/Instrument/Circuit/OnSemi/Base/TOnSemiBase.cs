@@ -914,7 +914,7 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                     short LocalActiveMem = (short)m_ActiveMemory;
                     short LocalIndex = (short)m_FirstMemory;
                     // Save all the modified memories
-                    for (; LocalIndex < (m_MaxMemoriesSupported + m_FirstMemory); LocalIndex++)
+                    for (; LocalIndex < m_MaxMemoriesSupported; LocalIndex++)
                     {
                         if (m_ARKMemories[LocalIndex] != null)
                         {
