@@ -768,14 +768,14 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                             LocalIndex++;
                         }
                     }
-                    while (((LocalIndex < (m_MaxMemories + m_FirstMemory)) && Success));
+                    while (((LocalIndex < m_MaxMemories) && Success));
                     if (Success)
                     {
                         m_ARKProductStyle.SetControllerMemoryEx(m_ARKMemories[m_ActiveMemory]);
-                        for (LocalIndex = (short)m_FirstMemory; LocalIndex < (m_MaxMemories + m_FirstMemory); LocalIndex++)
+                        for (LocalIndex = (short)m_FirstMemory; LocalIndex < m_MaxMemories; LocalIndex++)
                             m_ARKLastSavedToEEPROM[LocalIndex] = (m_ARKMemories[LocalIndex] as IMemory2).Copy(true);
                         SaveToRAM(TParamType.Undefined);
-                        for (LocalIndex = (short)m_FirstMemory; LocalIndex < (m_MaxMemories + m_FirstMemory); LocalIndex++)
+                        for (LocalIndex = (short)m_FirstMemory; LocalIndex < m_MaxMemories; LocalIndex++)
                         {
                             if (m_ARKLastSavedToEEPROM[LocalIndex] == null)
                                 m_ARKLastSavedToRAM[LocalIndex] = null;
