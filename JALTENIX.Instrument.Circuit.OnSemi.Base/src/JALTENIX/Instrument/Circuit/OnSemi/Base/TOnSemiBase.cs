@@ -955,7 +955,6 @@ namespace JALTENIX.Instrument.Circuit.OnSemi.Base
                         if (SaveControlMemory() && SaveScratchMemory())
                         {
                             FinalizeMaxMemories();
-                            aResult = TCircuitErrors.None;
                         }
                         else
                             aResult = TCircuitErrors.SaveToEEPROMError;
