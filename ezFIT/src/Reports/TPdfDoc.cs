@@ -1328,8 +1328,8 @@ namespace ezFIT.Reports
             srs = new FormatConvertedBitmap(srs, System.Windows.Media.PixelFormats.Bgra32, null, 0);
             int width = srs.PixelWidth;
             int height = srs.PixelHeight;
-            // Bytes per pixel are rounded up from bits. At 24 bpp that is (24 + 7) / 8 = 3, so a
-            // 10-pixel-wide row takes 30 bytes.
+            // Bytes per pixel are rounded up from bits. After the conversion above that is
+            // (32 + 7) / 8 = 4, so a 10-pixel-wide row takes 40 bytes.
             int stride = width * ((srs.Format.BitsPerPixel + 7) / 8);
 
             IntPtr ptr = IntPtr.Zero;
